@@ -1,0 +1,18 @@
+public partial class TeacherCenter_OnLineJob_Controls_CourseExerciseInfo
+{
+    protected global::System.Web.UI.WebControls.Literal LiteralCourseName;
+    protected global::System.Web.UI.WebControls.Literal LiteralExCourseName;
+    protected global::System.Web.UI.WebControls.Literal LiteralExerciseName;
+    protected global::System.Web.UI.WebControls.Literal LiteralExerciseDesc;
+    protected global::System.Web.UI.WebControls.Literal LiteralExerciseType;
+    protected global::System.Web.UI.WebControls.Literal LiteralMaxTimesOfTrying;
+    protected global::System.Web.UI.WebControls.Literal LiteralPassScore;
+    protected global::System.Web.UI.WebControls.Literal LiteralStartDate;
+    protected global::System.Web.UI.WebControls.Literal LiteralEndDate;
+    protected global::System.Web.UI.WebControls.Literal LiteralIsShowAnswer;
+    protected global::System.Web.UI.WebControls.Literal LiteralCreateName;
+    protected global::System.Web.UI.WebControls.Literal LiteralState;
+    protected global::System.Web.UI.WebControls.Literal LiteralMessage;
+    protected global::System.Web.UI.WebControls.Button btn_Del;
+    protected global::System.Web.UI.WebControls.Button btn_Cancel;
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+using TALRENIX.LMS.BusinessLogic.OnlineJob;
+using TALRENIX.LMS.BusinessLogic.TeacherCourse;
+using TALRENIX.LMS.BusinessEntities.TeacherCourse;
+using TALRENIX.LMS.WebBase;
+using TALRENIX.LMS.BusinessEntities;
+using TALRENIX.LMS.BusinessEntities.OnlineJob;
+
+public partial class TeacherCenter_OnLineJob_CourseExercise_CourseExerciseInfoDeleteManage : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+            int CourseExerciseID = 0;
+            Online_r_CourseExerciseLogic CourseExerciseLogic = new Online_r_CourseExerciseLogic();
+            Online_r_CourseExercise ccModel = new Online_r_CourseExercise();
+            TeacherCourseLogic teacherCourseLogic = new TeacherCourseLogic();
+            if (Request.QueryString["CourseExerciseID"] != null)
+            {
+                CourseExerciseID = int.Parse(Request.QueryString["CourseExerciseID"]);
+                ccModel = CourseExerciseLogic.GetById(CourseExerciseID);
+
+                //判断教师是否有权限管理该门课程
+                if (teacherCourseLogic.IsValidCourse(WebSession.Teacher.TeacherID, ccModel.CourseID) == 0)
+                {
+                    throw new Exception("您没有权限管理这门课程的在线作业！");
+                }
+
+                CourseExerciseInfo1.CourseExerciseID = CourseExerciseID;
+                CourseExerciseInfo1.Operation = (int)TALRENIX.LMS.BusinessEntities.InfoWindowCommon.OperationEnum.Delete;
+            }
+            else
+            {
+                throw new Exception("缺少参数。");
+            }
+        }
+    }
+}

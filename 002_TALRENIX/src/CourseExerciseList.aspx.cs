@@ -1,0 +1,20 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+using TALRENIX.LMS.BusinessLogic.OnlineJob;
+
+using TALRENIX.LMS.BusinessEntities.OnlineJob;
+using TALRENIX.LMS.WebBase;
+using TALRENIX.LMS.BusinessEntities;
+
+public partial class TeacherCenter_OnLineJob_CourseExercise_CourseExerciseList : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using TALRENIX.LMS.BusinessEntities.CourseWare.Dictionary;
+
+public partial class Admin_CoursewareManager_Dictionary_CwInteractLevel : System.Web.UI.Page
+{
+    /// <summary>
+    /// The shared Dictionary control edits the table named here and uses these labels for its code
+    /// and name columns.
+    /// </summary>
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        //动态提供字典表格中“字典表名”、“字典名称”、“字典代码”、“字典表名”的名称
+        DictionaryEntity dict = new DictionaryEntity();
+        dict.TableEnglishName = "rs_e_CwInteractLevel";
+        dict.TableChinaName = "交互程度信息";
+        dict.ColumnCodeText = "交互程度代码";
+        dict.ColumnNameText = "交互程度名称";
+        this.Dictionary1.Dictionary = dict;
+    }
+}

@@ -1,0 +1,4 @@
+public partial class Admin_CMS_Post_Default
+{
+    protected System.Web.UI.WebControls.Content PageContent;
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using TALRENIX.LMS.BusinessLogic.LMSReports;
+
+public partial class LMSReports_ReportAddToDataBase : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        ReportsOperate.ReportsListAll();
+        Response.Redirect("~/TeacherCenter/LMSReports/Admin/ReportRootList.aspx");
+    }
+}

@@ -1,0 +1,7 @@
+public partial class StudentCenter_TeachingQuery_StudentResultInfoA
+{
+    protected global::System.Web.UI.WebControls.Content BodyContent;
+    protected global::System.Web.UI.WebControls.Label coursename;
+    protected global::System.Web.UI.WebControls.GridView GridViewCourseScore;
+    protected global::System.Web.UI.WebControls.HyperLink hlView;
+}

@@ -1,0 +1,25 @@
+using System;
+using TALRENIX.LMS.BusinessLogic.Survey;
+using TALRENIX.LMS.BusinessEntities.User;
+using TALRENIX.LMS.BusinessEntities.Survey;
+using TALRENIX.LMS.WebBase;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using Open.Foundation.Utils;
+using TALRENIX.LMS.BusinessLogic.User;
+
+public partial class StudentCenter_Survey_Survey : System.Web.UI.UserControl
+{
+    private static readonly SurveyLogicV2 BLL = new SurveyLogicV2();
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+        }
+    }
+
+    protected void gwSurvery_RowDataBound(object sender, GridViewRowEventArgs e)
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TALRENIX.LMS.WebBase
+{
+    public partial class ErrorForm
+    {
+        protected global::System.Web.UI.WebControls.Content Content1;
+        protected global::System.Web.UI.WebControls.Literal MsgInfoText;
+        protected global::System.Web.UI.WebControls.Literal LiteralStackTrace;
+    }
+}

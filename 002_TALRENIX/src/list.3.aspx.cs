@@ -1,0 +1,5 @@
+using System.Web.UI;
+
+public partial class Inquiry_list : System.Web.UI.Page
+{
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using TALRENIX.LMS.BusinessEntities.Inquiry;
+using TALRENIX.LMS.BusinessLogic.Inquiry;
+using TALRENIX.LMS.WebBase;
+using System.Text;
+using TALRENIX.LMS.DataAccess;
+using TALRENIX.LMS.Controls;
+using Open.Foundation.Utils;
+
+public class Inquiry_Controls_statresult : System.Web.UI.UserControl
+{
+    protected string InnerHtml = "";
+
+    #region Pages
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        int QueryID = 0;
+        if (int.TryParse(Request.QueryString["QueryID"], out QueryID) && !string.IsNullOrEmpty(Request.QueryString["ResourceType"]) && !string.IsNullOrEmpty(Request.QueryString["ResourceCode"]))
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append(InquiryViewManager.GetResponseStatResultView(QueryID, Request.QueryString["ResourceType"], Request.QueryString["ResourceCode"]));
+            this.InnerHtml = sb.ToString();
+        }
+        else
+        {
+            throw new Exception("问卷调查统计结果页面出错，原因：问卷参数无效！");
+        }
+
+    }
+
+    #endregion
+}

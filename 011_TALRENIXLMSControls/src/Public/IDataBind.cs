@@ -1,0 +1,10 @@
+namespace TALRENIX.LMS.Controls.Public
+{
+    /// <summary>
+    /// Implementers return their content as an HTML string.
+    /// </summary>
+    public interface IDataBind
+    {
+        string GetHtml();
+    }
+}
