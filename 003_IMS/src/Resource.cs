@@ -12,6 +12,21 @@ namespace IMS
         void LoadXML(string xml);
     }
 
+    /// <summary>
+    /// Content of a block, such as a paragraph or an interaction, that writes its own element.
+    /// </summary>
+    public interface IFlow
+    {
+        String ToXML();
+    }
+
+    /// <summary>
+    /// Content that stands inside a line of text.
+    /// </summary>
+    public interface IInline
+    {
+    }
+
     public interface IInlineStatic : IInline
     {
         String ToXML();
