@@ -65,7 +65,9 @@ namespace IMS
         Initial,
         PendingSubmission,
         PendingResponseProcessing,
-        Final
+        Final,
+        Unknown,
+        PendingFinal
     }
 
     public enum ShowHide

@@ -107,10 +107,9 @@ namespace IMS
             _strFieldIdentifier = DomUtil.GetAttribute(xmlValue, "fieldIdentifier");
 
             string baseType = DomUtil.GetAttribute(xmlValue, "baseType");
-            // The field is set directly, so the flag checked by ToXML is not changed here.
             if (baseType != null)
             {
-                _btBaseType = IMS.Enum.parseBaseType(baseType);
+                BaseType = IMS.Enum.parseBaseType(baseType);
             }
         }
     }

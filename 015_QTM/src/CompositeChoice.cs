@@ -150,7 +150,7 @@ namespace QTM
             // is 33.33, and the remainder by 5 is not zero, so it throws.
             if ((_BoundScore * 10) % 5 != 0)
             {
-                throw new Exception("此题共有" + this._lstSubChoices.Count.ToString() + "个小题平均每个小题的分值必须是0.5的倍数！");
+                throw new System.Exception("此题共有" + this._lstSubChoices.Count.ToString() + "个小题平均每个小题的分值必须是0.5的倍数！");
                 
             }
 
@@ -160,8 +160,8 @@ namespace QTM
                 // Declarations are named Response_0, Response_1 and so on, but the interactions
                 // below bind to the sub-item IDs instead.
                 responseDeclaration.Identifier = "Response_"+ i.ToString();
-                responseDeclaration.Cardinality = Cardinality._single;
-                responseDeclaration.BaseType = BaseType._identifier;
+                responseDeclaration.Cardinality = Cardinality.Single;
+                responseDeclaration.BaseType = BaseType.Identifier;
 
                 CorrectResponse cr = new CorrectResponse();
                 Mapping mp = new Mapping();
@@ -184,9 +184,9 @@ namespace QTM
                 responseDeclaration.Mapping.Add(mp);
                 item.ResponseDeclaration.Add(responseDeclaration);
             }
-            OutcomeDeclaration outCome = new OutcomeDeclaration("Score", Cardinality._single, this._strScoreType);
+            OutcomeDeclaration outCome = new OutcomeDeclaration("Score", Cardinality.Single, (BaseType)System.Enum.Parse(typeof(BaseType), this._strScoreType.ToString()));
             DefaultValue dValue = new DefaultValue();
-            dValue.Value.Add(new IMS.Value("", BaseType._float, this._strDefaultScore));
+            dValue.Value.Add(new IMS.Value("", BaseType.Float, this._strDefaultScore));
             outCome.DefaultValue = dValue;
             item.OutcomeDeclaration.Add(outCome);
 

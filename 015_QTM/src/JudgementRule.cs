@@ -11,8 +11,8 @@ namespace QTM
         {
             switch (judgementType)
             {
-                case JudgementType.分段: return "按数量分段给分";
-                case JudgementType.按分数比例: return "按分数分段给分";
+                case JudgementType.Quantity: return "按数量分段给分";
+                case JudgementType.Score: return "按分数分段给分";
                 default: return "";
             }
         }
@@ -22,7 +22,7 @@ namespace QTM
             List<ListItem> judgementTypeList = new List<ListItem>();
             // Items follow the declared order of the enum values, and each item's value is the
             // enum's integer as text.
-            foreach (JudgementType judgementType in Enum.GetValues(typeof(JudgementType)))
+            foreach (JudgementType judgementType in System.Enum.GetValues(typeof(JudgementType)))
             {
                 ListItem item = new ListItem(GetJudgementTypeName(judgementType), Convert.ToInt32(judgementType).ToString());
                 judgementTypeList.Add(item);
@@ -60,9 +60,9 @@ namespace QTM
         public static float GetScore(IMS.JudgementRule judgementRule, float score, int sectionCorrectQuestionCount)
         {
             float finalScore = 0;
-            // A 分段 rule matches on the number of correct answers in the section; every other rule
+            // A Quantity rule matches on the number of correct answers in the section; every other rule
             // matches on the raw score.
-            float item = judgementRule.JudgementType == JudgementType.分段 ? Convert.ToSingle(sectionCorrectQuestionCount) : score;
+            float item = judgementRule.JudgementType == JudgementType.Quantity ? Convert.ToSingle(sectionCorrectQuestionCount) : score;
             foreach (JudgementItem judgementItem in judgementRule.JudgementItem)
             {
                 if (item >= judgementItem.Min && item <= judgementItem.Max)

@@ -145,8 +145,9 @@ namespace QTM
                         break;
                 }
             }
-            catch
+            catch (System.FormatException e)
             {
+                throw new QTM.Exception.ScoreFormatException("分数格式不正确：" + ScoreValue, e);
             }
         }
 

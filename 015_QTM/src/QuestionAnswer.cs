@@ -99,9 +99,9 @@ namespace QTM
 				case QuestionAnswerStatus.Unknown:
 					return CompletionStatus.Unknown;
 				case QuestionAnswerStatus.Initial:
-					return CompletionStatus.NotAttempted;
+					return CompletionStatus.Not_Attempted;
 				case QuestionAnswerStatus.StudentResponding:
-					return CompletionStatus.InProgress;
+					return CompletionStatus.Incomplete;
 				case QuestionAnswerStatus.StudentSubmited:
 					return CompletionStatus.Completed;
 				case QuestionAnswerStatus.TeacherMarking:

@@ -147,6 +147,7 @@ namespace QTM
                 IMS.OutcomeDeclaration outcomeDeclaration = new IMS.OutcomeDeclaration("Score", IMS.Cardinality.Single, IMS.BaseType.Float);
                 outcomeDeclaration.NormalMinimum = _minScore;
                 outcomeDeclaration.NormalMaximum = _maxScore;
+                outcomeDeclaration.MasteryValue = _masteryValue;
                 IMS.DefaultValue defaultValue = new IMS.DefaultValue();
                 // The default score is written as current-culture text. LoadIMSXML parses it the
                 // same way, so the round trip holds only within one culture.
@@ -158,7 +159,7 @@ namespace QTM
 
                 // There is one linear part, submitted all at once. Each item allows a single
                 // attempt with no review, comment or solution, but it does show feedback.
-                IMS.TestPart testPart = new IMS.TestPart(IMS.NavigationMode.Linear, IMS.SubmissionMode.Simultaneous);
+                IMS.TestPart testPart = new IMS.TestPart(IMS.NavigationMode.Liner, IMS.SubmissionMode.Simultaneous);
                 IMS.ItemSessionControl itemSessionControl = new IMS.ItemSessionControl();
                 itemSessionControl.AllowReview = false;
                 itemSessionControl.MaxAttempts = 1;
@@ -171,7 +172,7 @@ namespace QTM
                     testPart.AssessmentSection.Add(testPaperSection.ToIMSAssessmentSection());
                 assessmentTest.TestPart.Add(testPart);
             }
-            catch (Exception ex) {
+            catch (System.Exception ex) {
                 throw ex;
             } 
             return assessmentTest;

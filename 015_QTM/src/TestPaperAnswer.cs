@@ -94,6 +94,7 @@ namespace QTM
             }
             OutcomeVariable ov = new OutcomeVariable("Score");
             ov.MasteryValue = _masteryValue;
+            ov.Value.Add(new Value(_score.ToString()));
             session.OutcomeVariable.Add(ov);
             tResult.TestSession = session;
             result.TestResult = tResult;

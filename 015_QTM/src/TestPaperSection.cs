@@ -102,7 +102,7 @@ namespace QTM
                     assessmentSection.SectionPart.Add(question.ToIMSAssessmentItem());
                 }
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 throw e;
             }

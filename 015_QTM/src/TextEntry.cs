@@ -136,7 +136,7 @@ namespace QTM
 
             if ((_BoundScore * 10) % 5 != 0)
             {
-                throw new Exception ("此题有"+this._correctAnswer.Count.ToString()+"个填空，平均每个填空的分值必须是0.5的倍数！");
+                throw new System.Exception ("此题有"+this._correctAnswer.Count.ToString()+"个填空，平均每个填空的分值必须是0.5的倍数！");
                 
             }
             //填空项目
@@ -144,8 +144,8 @@ namespace QTM
             {
                 IMS.ResponseDeclaration rd = new IMS.ResponseDeclaration();
                 rd.Identifier = de.Key.ToString();
-                rd.BaseType = IMS.BaseType._identifier;
-                rd.Cardinality = IMS.Cardinality._single;
+                rd.BaseType = IMS.BaseType.Identifier;
+                rd.Cardinality = IMS.Cardinality.Single;
                 IMS.CorrectResponse cr = new IMS.CorrectResponse();
                 cr.Value.Add(new IMS.Value(de.Value.ToString()));
                 IMS.Mapping mp = new IMS.Mapping();
