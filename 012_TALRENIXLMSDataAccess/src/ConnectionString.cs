@@ -24,6 +24,7 @@ namespace TALRENIX.LMS.DataAccess
         public static string LMSRead_Interactive = ConfigurationManager.ConnectionStrings["LMS_Read"].ConnectionString;
         public static string LMSWrite_Interactive = ConfigurationManager.ConnectionStrings["LMS_Write"].ConnectionString;
         public static string OracleConn = ConfigurationManager.ConnectionStrings["Oracle_Conn"].ConnectionString;
+        public static string KingbaseES = ConfigurationManager.ConnectionStrings["KingbaseES"].ConnectionString;
 
         public static string LoggingWrite = ConfigurationManager.ConnectionStrings["Logging_Write"].ConnectionString;
         public static string CourseWareRead = ConfigurationManager.ConnectionStrings["CourseWare_Read"].ConnectionString;

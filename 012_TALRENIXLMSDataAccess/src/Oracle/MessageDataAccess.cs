@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data.OracleClient;
 using System.Data;
 
-using Open.Foundation.Utils;
 
 using TALRENIX.Oracle.Data;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.Odbc;
-using Open.Foundation.Utils;
 using OdbcSpace;
 using log4net;
 using TALRENIX.LMS.BusinessEntities.OnlineJob;

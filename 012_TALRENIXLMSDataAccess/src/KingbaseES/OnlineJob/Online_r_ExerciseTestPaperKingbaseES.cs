@@ -1,6 +1,5 @@
 using System.Data;
 using System.Data.Odbc;
-using Open.Foundation.Utils;
 
 using TALRENIX.LMS.BusinessEntities.OnlineJob;
 

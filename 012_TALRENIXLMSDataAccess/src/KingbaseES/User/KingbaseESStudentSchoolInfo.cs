@@ -7,7 +7,6 @@ using OdbcSpace;
 
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.DataAccess.KingbaseES.User;
-using TALRENIX.LMS.DataAccess.User;
 
 namespace TALRENIX.LMS.DataAccess.KingbaseES.User
 {

@@ -6,7 +6,6 @@ using System.Data;
 using OdbcSpace;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.DataAccess.KingbaseES.User;
-using TALRENIX.LMS.DataAccess.User;
 
 namespace TALRENIX.LMS.DataAccess.KingbaseES.User
 {

@@ -2,7 +2,6 @@ using System.Data;
 using TALRENIX.Oracle.Data;
 using TALRENIX.LMS.BusinessEntities;
 using System.Data.OracleClient;
-using Microsoft.ApplicationBlocks.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Collections;

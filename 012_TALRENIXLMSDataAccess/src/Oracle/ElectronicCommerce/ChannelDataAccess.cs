@@ -2,7 +2,6 @@ using System;
 using System.Data.OracleClient;
 using TALRENIX.Oracle.Data;
 using System.Data;
-using Open.Foundation.Utils;
 
 namespace TALRENIX.LMS.DataAccess.Oracle.ElectronicCommerce
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using TALRENIX.LMS.BusinessEntities.ElectronicCommerce;
 using log4net;
-using Open.Foundation.Utils;
 using TALRENIX.Oracle.Data;
 using System.Data.OracleClient;
 using System.Text;

@@ -6,7 +6,6 @@ using TALRENIX.Oracle.Data;
 using System.Data;
 using System.Data.OleDb;
 using TALRENIX.LMS.DataAccess.Oracle;
-using Open.Foundation.Utils;
 
 namespace TALRENIX.LMS.DataAccess.Oracle.ElectronicCommerce
 {

@@ -3,7 +3,6 @@ using System.Data;
 using TALRENIX.Oracle.Data;
 using System.Data.OracleClient;
 using log4net;
-using Open.Foundation.Utils;
 
 namespace TALRENIX.LMS.DataAccess.Oracle.NetSignUp
 {

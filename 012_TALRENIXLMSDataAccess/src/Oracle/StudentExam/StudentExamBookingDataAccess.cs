@@ -2,10 +2,7 @@ using System;
 using System.Data;
 using System.Data.OracleClient;
 using System.Collections;
-using Microsoft.ApplicationBlocks.Data;
 using log4net;
-using Open.Foundation.Utils;
-using TALRENIX.LMS.BusinessEntities.StudentExam;
 using TALRENIX.Oracle.Data;
 namespace TALRENIX.LMS.DataAccess.Oracle.StudentExam
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.OracleClient;
-using Microsoft.ApplicationBlocks.Data;
 namespace TALRENIX.LMS.DataAccess.Oracle.StudentGraduate
 {
     /// <summary>

@@ -32,7 +32,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentQuery
             strSQL = @"select realname 姓名,to_char(birthdate,'yyyy-mm-dd') 出生日期,certificatetype 证件类型,certificateno 证件号码,lcentername 学习中心,studentcode 报名编号,openstuno 奥鹏卡号,recruitbatchcode 入学批次,stustatusbatchcode 学籍批次,levelname 层次,currentspecialityname 专业,loginname 用户名,universitystuno 院校学号,facttuition 学费标准,entrancetype 入学方式, studenttype 学籍状态,studentstyle 学生类型,avoidexamreason 免试原因 from studentinfo_v where studentcode=:studentcode";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -47,7 +47,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentQuery
             strSQL = @"select case studyschool when '' then '是' else '否' end  是否在读,graduateschool 毕业院校,studentsource 学生来源,maxdegree 最高学历,case isaccordrecruit when 'Y' then '是' else '否' end 是否通过招生验证,studyschool 在读院校,graduatespeciality 毕业专业,studyspeciality 在读专业,pregraduatecardno 原毕业证编号,To_Char(graduatedate,'yyyy-mm-dd') 毕业时间,case isadmitdegree when 'Y' then '是' else '否' end 最高学历是否国家承认 from studentinfo_v where studentcode=:studentcode";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -68,7 +68,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentQuery
             // One bound value serves all three occurrences of the placeholder in the statement
             // above.
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -85,7 +85,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentQuery
             strSQL += @" from studentbaseinfo a where Openstuno=:Openstuno";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("Openstuno", OracleType.VarChar).Value = strOpenStuNo;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -98,7 +98,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentQuery
         public DataTable GetNation()
         {
             strSQL = @"select NationCode, name  as NationName from DIC_NATION";
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, null);
             oraHelper.CloseDb();
             return dtReturn;
@@ -111,7 +111,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentQuery
         public DataTable GetPolitics()
         {
             strSQL = @"select PoliticsCode,name as PoliticesName from dic_politics";
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, null);
             oraHelper.CloseDb();
             return dtReturn;
@@ -129,7 +129,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentQuery
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
             oraParameters.Add("LevelID", OracleType.Int32).Value = iLevelID;
             oraParameters.Add("SpecialityID", OracleType.Int32).Value = iSpecialityID;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -148,7 +148,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentQuery
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
             oraParameters.Add("ExamType", OracleType.Int16).Value = examtype;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -164,7 +164,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentQuery
             strSQL = @"select count(subjectid) count1 from kw_matriculation_subject A,student B where A.recruitbatchid=B.recruitbatchid and B.studentcode=:studentcode";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -184,7 +184,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentQuery
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
             oraParameters.Add("LevelID", OracleType.Int32).Value = iLevelID;
             oraParameters.Add("SpecialityID", OracleType.Int32).Value = iSpecialityID;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -203,7 +203,7 @@ from studentinfo_v t1,student t2, zs_matriculate_student c
 where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.studentcode = c.studentcode(+) ";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -218,7 +218,7 @@ where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.stude
              strSQL = @"select count(studentcode) count from zs_matriculate_advstudent where recruitbatchid=:recruitbatchid and status='1'";
              OracleParameterCollection oraParameters = new OracleParameterCollection();
              oraParameters.Add("RecruitBatchid", OracleType.VarChar).Value = strRecruitbatchid;
-             OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+             OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
              DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
              oraHelper.CloseDb();
              return dtReturn;
@@ -234,7 +234,7 @@ where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.stude
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("RecruitBatchid", OracleType.VarChar).Value = strRecruitbatchid;
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -249,7 +249,7 @@ where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.stude
             strSQL = @"select studentrealname,universityname,specialityname,levelname,batchcode,batchname,lcentername,matricdate from student_matriculate_v where studentcode=:studentcode";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -267,7 +267,7 @@ where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.stude
             strSQL += @" and a.STUDENTCODE=:studentcode and a.LcenterCode=i.LcenterCode and a.STATUSBATCHID=j.STATUSBATCHID";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = studentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -289,7 +289,7 @@ where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.stude
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("functionID", OracleType.VarChar).Value = functionID;
             oraParameters.Add("universityCode", OracleType.VarChar).Value = universityCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             // The select is from dual, so row 0 always exists. The cell is DBNull when neither the
@@ -312,7 +312,7 @@ where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.stude
             strSQL = @"select teachplanid,name,currentspecialityname,levelname,universityname ,stustatusbatchcode,recruitbatchcode,decode(B.studymode,'2',currentterm,(select term From JW_TEACHPLAN_TERM where sysdate between termbegintime and termendtime and teachplanid=a.teachplanid))  currentterm ,A.remark tplanremark from jw_teachplan_info A, studentinfo_v B where A.specialityid=B.currentspecialityid and A.levelid=B.levelid and A.recruitbatchid=B.recruitbatchid and studentcode=:studentcode";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -327,7 +327,7 @@ where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.stude
             // Only ownership rows whose start-to-end window contains the current database time are
             // returned, so the result changes as the date moves with no change to the data.
             strSQL = @"select *From jw_Tplan_OwnerShip where sysdate between starttime and endtime";
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, null);
             oraHelper.CloseDb();
             return dtReturn;
@@ -348,7 +348,7 @@ where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.stude
 
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("TeachPlanid", OracleType.VarChar).Value = planid;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -366,7 +366,7 @@ where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.stude
 
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -382,7 +382,7 @@ where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.stude
 
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -398,7 +398,7 @@ where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.stude
             strSQL = @"select distinct courseexambatchid,courseexambatchname,upbuildcoursename,examgrade,showtotalgrade from student_coursegrade_v where studentcode=:studentcode and gradeissueflag=1 order by courseexambatchid desc";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -424,7 +424,7 @@ where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.stude
             strSQL += "  and courseid in( select distinct courseid from JW_TPLAN_COURSEINFO where couattricode in ('10','11'))  ";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -440,7 +440,7 @@ where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.stude
             strSQL = @"select recruitbatchcode,realname,loginname,certificateno,levelname,currentspecialityname,lcentername,entrancetype,studenttype,facttuition from studentinfo_v where studentcode=:studentcode";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -533,7 +533,7 @@ where t1.studentcode=:studentcode and t1.studentcode=t2.studentcode and t2.stude
 
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -578,7 +578,7 @@ sum(NVL(pay,0)) totalpay,sum(NVL(withdraw,0)) totalwithdraw,sum(NVL(subtract,0))
 from " + accountsTable + @" where studentcode=:studentcode";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -596,7 +596,7 @@ from " + accountsTable + @" where studentcode=:studentcode";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("UniversityCode", OracleType.VarChar).Value = strSchoolCode;
 
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -614,7 +614,7 @@ from " + accountsTable + @" where studentcode=:studentcode";
                    from kw_stu_bookingexam B,kw_courseexam_batch A,kw_courseexam_subject C where B.studentcode=:studentcode And B.subjectid=C.subjectid and B.status='1'  and C.batchid=A.batchid order by A.batchid desc";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -633,7 +633,7 @@ from " + accountsTable + @" where studentcode=:studentcode";
             strSQL+=" And B.subjectid=C.subjectid and B.status='1'  and C.batchid=A.batchid order by  A.batchid desc ";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -661,7 +661,7 @@ Inner Join dic_CourseAttribute j On d.CouAttriCode=j.CouAttriCode Left Join jw_S
             // their exam-grade columns are null.
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -684,7 +684,7 @@ Inner Join dic_CourseAttribute j On d.CouAttriCode=j.CouAttriCode Left Join jw_S
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
             oraParameters.Add("StuCourseId", OracleType.VarChar).Value = Courseid;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -717,7 +717,7 @@ Inner Join dic_CourseAttribute j On d.CouAttriCode=j.CouAttriCode Left Join jw_S
             strSQL += @" Where a.StudentCode=:studentcode  Order by rownum,i.Name,j.Name ";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -748,7 +748,7 @@ Inner Join dic_CourseAttribute j On d.CouAttriCode=j.CouAttriCode Left Join jw_S
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
             oraParameters.Add("StuCourseId", OracleType.VarChar).Value = Courseid;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -774,7 +774,7 @@ Inner Join kw_CourseExam_Subject e On e.SubjectID=a.SubjectID Inner Join kw_Cour
 Inner Join jw_Student_course i on a.StuCourseID=i.StuCourseID Left Join kw_CourseExam_ExamName h On h.CourseExamNameID=f.CourseExamNameID Where a.StuCourseID=:courseid and e.gradeissueflag=1 ";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("CourseId", OracleType.VarChar).Value = strCourseId;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -803,7 +803,7 @@ Inner Join jw_Student_course i on a.StuCourseID=i.StuCourseID Left Join kw_Cours
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
             oraParameters.Add("BatchID", OracleType.VarChar).Value = batchid;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -818,7 +818,7 @@ Inner Join jw_Student_course i on a.StuCourseID=i.StuCourseID Left Join kw_Cours
             strSQL = @"select sitename,principal,contactphone from kw_courseexam_site where siteid=:siteid";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("SiteId", OracleType.VarChar).Value = strsiteid;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -833,7 +833,7 @@ Inner Join jw_Student_course i on a.StuCourseID=i.StuCourseID Left Join kw_Cours
             strSQL = @"select ExamNotice from kw_Examination_Notice where BatchID=:batchid";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("BatchID", OracleType.VarChar).Value = strBatchID;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -855,7 +855,7 @@ Inner Join jw_Student_course i on a.StuCourseID=i.StuCourseID Left Join kw_Cours
             strSQL += @" jw_Student_Course Where StudentCode=a.StudentCode And CourseID=a.CourseID And UpbuildCourseID=a.UpbuildCourseID) And a.StudentCode=:studentcode Order by rownum,c.Name";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -878,7 +878,7 @@ Inner Join jw_Student_course i on a.StuCourseID=i.StuCourseID Left Join kw_Cours
                       where  a.StudentCode=:StudentCode and exists(select 1 from jw_Student_Course where a.StudentCode =StudentCode and i.CourseID = CourseID)";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -909,7 +909,7 @@ Inner Join jw_Student_course i on a.StuCourseID=i.StuCourseID Left Join kw_Cours
             strSQL += @" where a.studentcode=:StudentCode";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = l_sStudentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -925,7 +925,7 @@ Inner Join jw_Student_course i on a.StuCourseID=i.StuCourseID Left Join kw_Cours
             strSQL = " select Fun_GetStudentAccountMoney(:v_OpenStuNo) from dual";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("v_OpenStuNo", OracleType.VarChar).Value = OpenStuNo;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -946,7 +946,7 @@ Inner Join jw_Student_course i on a.StuCourseID=i.StuCourseID Left Join kw_Cours
             oraParameters.Add("p_StudyCardNo", OracleType.VarChar).Value = StudyCardNo;
             oraParameters.Add("p_StudyCardPsw", OracleType.VarChar).Value = StudyCardPsw;
             oraParameters.Add("p_STUDYCARDTYPECODE", OracleType.VarChar).Value = STUDYCARDTYPECODE;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -966,7 +966,7 @@ Inner Join jw_Student_course i on a.StuCourseID=i.StuCourseID Left Join kw_Cours
             oraParameters.Add("p_INITIALIP", OracleType.VarChar).Value = htSearch["INITIALIP"];
             oraParameters.Add("p_REMARK", OracleType.VarChar).Value = htSearch["REMARK"];
             oraParameters.Add("p_OPERATOR", OracleType.VarChar).Value = htSearch["OPERATOR"];
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             oraHelper.ExecuteNonQuery(CommandType.StoredProcedure, "Pkg_fy_StudentAccount.Pr_ec_StudyCard_I_Stu", oraParameters);
             oraHelper.CloseDb();
         }
@@ -993,7 +993,7 @@ Inner Join jw_Student_course i on a.StuCourseID=i.StuCourseID Left Join kw_Cours
             // parameters above changes which ones become outputs.
             oraParameters[6].Direction = ParameterDirection.Output;
             oraParameters[7].Direction = ParameterDirection.Output;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             oraHelper.ExecuteNonQuery(CommandType.StoredProcedure, "Pkg_fy_StudentAccount.Pr_ec_StudyCard_Study_I_Stu", oraParameters);
             oraHelper.CloseDb();
         }
@@ -1015,7 +1015,7 @@ Inner Join jw_Student_course i on a.StuCourseID=i.StuCourseID Left Join kw_Cours
             oraParameters.Add("p_operateMessage", OracleType.VarChar, 1000).Value = "";
             oraParameters[6].Direction = ParameterDirection.Output;
             oraParameters[7].Direction = ParameterDirection.Output;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             oraHelper.ExecuteNonQuery(CommandType.StoredProcedure, "Pkg_fy_StudentAccount.Pr_ec_StudyCard_Study_I_Stu", oraParameters);
             // The outputs are read after the procedure has run. A procedure that leaves them unset
             // yields a value whose ToString is empty.
@@ -1047,7 +1047,7 @@ Inner Join jw_Student_course i on a.StuCourseID=i.StuCourseID Left Join kw_Cours
                  where b.studycardno=:p_StudyCardNo ";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("p_StudyCardNo", OracleType.VarChar).Value = StudyCardNo;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -1069,7 +1069,7 @@ From ec_StudyCard_Student a inner join EC_STUDYCARD b on a.studycardid=b.studyca
  where a.studentid=:p_OpenStudentCardNo order by a.createdate desc";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("p_OpenStudentCardNo", OracleType.VarChar).Value = OpenStudentCardNo;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -1089,7 +1089,7 @@ From ec_StudyCard_Student a inner join EC_STUDYCARD b on a.studycardid=b.studyca
             strSQL = "select sum(nvl(Pay,0)-nvl(Refundment,0)) Pay from fy_StudentAccount where Openstuno=:p_Openstuno group by Openstuno";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("p_Openstuno", OracleType.VarChar).Value = Openstuno;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -1107,7 +1107,7 @@ From ec_StudyCard_Student a inner join EC_STUDYCARD b on a.studycardid=b.studyca
             strSQL = "select sum(nvl(Subtract,0)-nvl(withdraw,0)) Subtract from fy_StudentAccount where Openstuno=:p_Openstuno group by Openstuno";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("p_Openstuno", OracleType.VarChar).Value = Openstuno;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -1124,7 +1124,7 @@ From ec_StudyCard_Student a inner join EC_STUDYCARD b on a.studycardid=b.studyca
             strSQL = "select Fun_GetStudentAccountMoney(:p_Openstuno) Money from dual";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("p_Openstuno", OracleType.VarChar).Value = Openstuno;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -1139,7 +1139,7 @@ From ec_StudyCard_Student a inner join EC_STUDYCARD b on a.studycardid=b.studyca
             strSQL = "select Fun_GetStudentOpAccountPoint(:p_Openstuno) Money from dual";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("p_Openstuno", OracleType.VarChar).Value = Openstuno;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -1163,7 +1163,7 @@ from fy_StudentAccount where Openstuno = :p_Openstuno  order by ACCOUNTID desc
 ";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("p_Openstuno", OracleType.VarChar).Value = Openstuno;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             return dtReturn;
@@ -1188,7 +1188,7 @@ from fy_StudentAccount where Openstuno = :p_Openstuno  order by ACCOUNTID desc
             oraParameters.Add("p_INITIALIP", OracleType.VarChar).Value = string.IsNullOrEmpty(tp.Initialip) ? DBNull.Value : (object)(tp.Initialip);
             oraParameters.Add("p_REMARK", OracleType.VarChar).Value = tp.Remark;
             oraParameters.Add("p_OPERATOR", OracleType.VarChar).Value = tp.Operator;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             oraHelper.ExecuteNonQuery(CommandType.StoredProcedure, "Pkg_fy_StudentAccountPX.Pr_fy_StudentAccount_Pay", oraParameters);
             oraHelper.CloseDb();
         }
@@ -1210,7 +1210,7 @@ from fy_StudentAccount where Openstuno = :p_Openstuno  order by ACCOUNTID desc
             oraParameters.Add("p_Status", OracleType.Char).Value = tp.Status;
             oraParameters.Add("p_Initialip", OracleType.VarChar).Value = string.IsNullOrEmpty(tp.Initialip) ? DBNull.Value : (object)(tp.Initialip);
             oraParameters.Add("p_Remark", OracleType.VarChar).Value = tp.Remark;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             oraHelper.ExecuteNonQuery(CommandType.StoredProcedure, "Pkg_fy_StudentAccountPX.Pr_fy_TenPayRecord_I_Stu", oraParameters);
             oraHelper.CloseDb();
         }
@@ -1231,7 +1231,7 @@ jc_universitystate c
  and states='15' and ststates='1' and a.STUDENTCODE=:p_StudentCode";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("p_StudentCode", OracleType.VarChar).Value = studentCode;
-            OracleHelper oraHelper = new OracleHelper(TALRENIX.LMS.BusinessEntities.ConnectionString.OracleConn);
+            OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dtReturn = oraHelper.ExecuteDataTable(CommandType.Text, strSQL, oraParameters);
             oraHelper.CloseDb();
             // True as soon as any row matches. The row's contents are not examined.

@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using System.Data.OracleClient;
-using TALRENIX.LMS.BusinessEntities.UnitExamExemption;
 using TALRENIX.Oracle.Data;
 using System.Data;
-using TALRENIX.LMS.DataAccess.InterFace.UnitExamExemption;
 
 namespace TALRENIX.LMS.DataAccess.Oracle.UnitExamExemption
 {

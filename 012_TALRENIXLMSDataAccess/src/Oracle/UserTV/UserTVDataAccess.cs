@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using TALRENIX.LMS.BusinessEntities;
-using TALRENIX.LMS.Utility;
-using TALRENIX.LMS.Commanding;
 using TALRENIX.LMS.DataAccess;
 using System.Data.OracleClient;
 using TALRENIX.Oracle.Data;
