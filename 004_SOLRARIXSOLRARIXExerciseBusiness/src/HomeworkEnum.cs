@@ -22,7 +22,30 @@ namespace SOLRARIX.SOLRARIXExerciseBusinessEntities.SOLRARIXExercise
         /// <summary>
         /// 老师已批改
         /// </summary>
-        TeacherSubmited = 4
+        TeacherSubmited = 4,
+
+        // The names below are the ones that the pages use; each is the state above of the same
+        // value.
+        /// <summary>
+        /// 学生作答中，还未提交
+        /// </summary>
+        Doing = StudentMaking,
+        NotSubmit = StudentMaking,
+        /// <summary>
+        /// 学生已提交，老师还未评阅
+        /// </summary>
+        SubmittedAndNotReviewed = StudentSubmited,
+        /// <summary>
+        /// 老师评阅中（已保存但未提交评阅）
+        /// </summary>
+        SubmittedAndReviewing = TeacherMarking,
+        MarkThenSave = TeacherMarking,
+        /// <summary>
+        /// 已评阅（已判分）
+        /// </summary>
+        Marked = TeacherSubmited,
+        MarkFinished = TeacherSubmited,
+        Judged = TeacherSubmited
     }
 
 
@@ -38,7 +61,13 @@ namespace SOLRARIX.SOLRARIXExerciseBusinessEntities.SOLRARIXExercise
         /// stored numeric value.
         /// </summary>
         Insert,
-        Update
+        Update,
+
+        // The names that the pages use: a student's first save or submit inserts, later ones and
+        // the teacher's marking update.
+        HomeworkAdd = Insert,
+        HomeworkSave = Update,
+        Edit = Update
     }
 
 

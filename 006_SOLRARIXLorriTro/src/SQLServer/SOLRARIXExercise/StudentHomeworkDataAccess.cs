@@ -32,8 +32,8 @@ namespace SOLRARIX.LorriTro.SQLServer.SOLRARIXExercise
             // The student is identified by a code string. A null value is handed to the procedure
             // as given.
             database.AddInParameter(dbCommand, "@StudentCode", DbType.String, studentCode);
-            database.AddInParameter(dbCommand, "@PaperMode", DbType.Int32, exerciseType);
-            database.AddInParameter(dbCommand, "@ExerciseType", DbType.Int32, paperMode);
+            database.AddInParameter(dbCommand, "@PaperMode", DbType.Int32, paperMode);
+            database.AddInParameter(dbCommand, "@ExerciseType", DbType.Int32, exerciseType);
             database.AddInParameter(dbCommand, "@HomeworkState", DbType.Int32, homeworkState);
             // Rows are mapped one by one while the reader is open. The list is complete once the
             // using block ends and the connection is released.
@@ -58,8 +58,8 @@ namespace SOLRARIX.LorriTro.SQLServer.SOLRARIXExercise
 
             database.AddInParameter(dbCommand, "@CourseId", DbType.Int32, courseId);
             database.AddInParameter(dbCommand, "@StudentCode", DbType.String, openStudentCardNo);
-            database.AddInParameter(dbCommand, "@PaperMode", DbType.Int32, exerciseType);
-            database.AddInParameter(dbCommand, "@ExerciseType", DbType.Int32, paperMode);
+            database.AddInParameter(dbCommand, "@PaperMode", DbType.Int32, paperMode);
+            database.AddInParameter(dbCommand, "@ExerciseType", DbType.Int32, exerciseType);
             database.AddInParameter(dbCommand, "@HomeworkState", DbType.Int32, homeworkState);
             // This returns the raw result set without mapping, so column types and nulls are left
             // as the procedure returns them. ExecuteDataSet opens and closes its own connection.
