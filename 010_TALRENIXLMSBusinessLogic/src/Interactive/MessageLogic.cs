@@ -14,6 +14,7 @@ using Open.Security.Provider;
 
 namespace TALRENIX.LMS.BusinessLogic.Interactive
 {
+    using Message = TALRENIX.LMS.BusinessEntities.Interactive.Message;
     /// <summary>
     /// Paged list methods keep the total row count in an instance field so the matching GetRowCount
     /// overload can return it afterwards; the count is only valid on the same instance and only

@@ -14,6 +14,14 @@ namespace TALRENIX.LMS.BusinessLogic.Logging
         /// </summary>
         Logout = 102,
         /// <summary>
+        /// 后台管理登录
+        /// </summary>
+        AdminLogin = 103,
+        /// <summary>
+        /// 后台管理退出
+        /// </summary>
+        AdminLogout = 104,
+        /// <summary>
         /// 学员档案-删除
         /// </summary>
         StudentBaseInfoRemove = 111,
@@ -1039,5 +1047,9 @@ namespace TALRENIX.LMS.BusinessLogic.Logging
         /// with a value above 6100, or into an unused gap, and should not reuse an existing number.
         /// </summary>
         Tb_e_UserLogAdd = 6100,
+        /// <summary>
+        /// 知识分享（云学课程跳转）
+        /// </summary>
+        知识分享 = 6200,
     }
 }

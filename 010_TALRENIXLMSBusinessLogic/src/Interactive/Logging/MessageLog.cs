@@ -4,6 +4,7 @@ using TALRENIX.LMS.BusinessEntities.Interactive;
 
 namespace TALRENIX.LMS.BusinessLogic.Interactive.Logging
 {
+    using Message = TALRENIX.LMS.BusinessEntities.Interactive.Message;
     /// <summary>
     /// Writes business audit entries for messages, keyed by MessageID.
     /// </summary>

@@ -1,0 +1,97 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Globalization;
+using System.Resources;
+
+namespace TALRENIX.LMS.BusinessLogic.Teaching.Resources
+{
+    /// <summary>
+    /// 教学管理异常信息资源
+    /// </summary>
+    [DebuggerNonUserCode]
+    [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
+    internal class ExceptionResource
+    {
+        private static ResourceManager resourceMan;
+
+        private static CultureInfo resourceCulture;
+
+        internal ExceptionResource()
+        {
+        }
+
+        /// <summary>
+        /// 资源管理器
+        /// </summary>
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        internal static ResourceManager ResourceManager
+        {
+            get
+            {
+                if (object.ReferenceEquals(resourceMan, null))
+                {
+                    ResourceManager temp = new ResourceManager("TALRENIX.LMS.BusinessLogic.Teaching.Resources.ExceptionResource", typeof(ExceptionResource).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+
+        /// <summary>
+        /// 区域性
+        /// </summary>
+        [EditorBrowsable(EditorBrowsableState.Advanced)]
+        internal static CultureInfo Culture
+        {
+            get
+            {
+                return resourceCulture;
+            }
+            set
+            {
+                resourceCulture = value;
+            }
+        }
+
+        internal static string LearningCenterNotFoundMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("LearningCenterNotFoundMessage", resourceCulture);
+            }
+        }
+
+        internal static string LevelNotFoundMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("LevelNotFoundMessage", resourceCulture);
+            }
+        }
+
+        internal static string RecruitBatchNotFoundMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("RecruitBatchNotFoundMessage", resourceCulture);
+            }
+        }
+
+        internal static string SpecialityNotFoundMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("SpecialityNotFoundMessage", resourceCulture);
+            }
+        }
+
+        internal static string UniversityNotFoundMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("UniversityNotFoundMessage", resourceCulture);
+            }
+        }
+    }
+}
