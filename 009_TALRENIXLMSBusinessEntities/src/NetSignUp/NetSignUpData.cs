@@ -202,4 +202,150 @@ namespace TALRENIX.LMS.BusinessEntities.NetSignUp
         public int Status;
         public string StatusNote;
     }
+    /// <summary>
+    /// 前置机注册用户对象类
+    /// </summary>
+    [Serializable]
+    public class UserInfo
+    {
+        /// <summary>
+        /// 注册ID
+        /// </summary>
+        public int RegisterID;
+        /// <summary>
+        /// 用户名
+        /// </summary>
+        public string NickName;
+        /// <summary>
+        /// 密码
+        /// </summary>
+        public string Password;
+        /// <summary>
+        /// 真实姓名
+        /// </summary>
+        public string RealName;
+        /// <summary>
+        /// 性别：1男 2女
+        /// </summary>
+        public int Sex;
+        /// <summary>
+        /// 出生日期
+        /// </summary>
+        public DateTime Birthday;
+        /// <summary>
+        /// 民族
+        /// </summary>
+        public string Nation;
+        /// <summary>
+        /// 证件类型
+        /// </summary>
+        public string PINType;
+        /// <summary>
+        /// 证件号码
+        /// </summary>
+        public string PIN;
+        /// <summary>
+        /// 婚姻状况
+        /// </summary>
+        public string MaritalStatus;
+        /// <summary>
+        /// 政治面貌
+        /// </summary>
+        public string PoliticalStatus;
+        /// <summary>
+        /// 户口
+        /// </summary>
+        public string Hukou;
+        /// <summary>
+        /// 手机
+        /// </summary>
+        public string MobilePhone;
+        /// <summary>
+        /// 家庭电话
+        /// </summary>
+        public string HomePhone;
+        /// <summary>
+        /// 办公电话
+        /// </summary>
+        public string OfficePhone;
+        /// <summary>
+        /// 通信地址
+        /// </summary>
+        public string Address;
+        /// <summary>
+        /// 邮编
+        /// </summary>
+        public string ZipCode;
+        /// <summary>
+        /// 家庭住址
+        /// </summary>
+        public string HomeAddress;
+        /// <summary>
+        /// 职业分类
+        /// </summary>
+        public string WorkStatus;
+        /// <summary>
+        /// 单位性质
+        /// </summary>
+        public string CompanyType;
+        /// <summary>
+        /// 工作单位
+        /// </summary>
+        public string Company;
+        /// <summary>
+        /// 职务
+        /// </summary>
+        public string Titles;
+        /// <summary>
+        /// 电子邮箱
+        /// </summary>
+        public string Email;
+        /// <summary>
+        /// 是否接收邮件
+        /// </summary>
+        public int IsReceiveMail;
+        /// <summary>
+        /// 报名来源ID
+        /// </summary>
+        public int SignupSourceId;
+        /// <summary>
+        /// 报名来源
+        /// </summary>
+        public int SignupSource;
+        /// <summary>
+        /// 小灵通
+        /// </summary>
+        public string Mobile;
+        /// <summary>
+        /// 电话
+        /// </summary>
+        public string Tel;
+        /// <summary>
+        /// 学历
+        /// </summary>
+        public string Education;
+        /// <summary>
+        /// 开放学号
+        /// </summary>
+        public string OPENSTUNO;
+        /// <summary>
+        /// 学员状态
+        /// </summary>
+        public string StudentCurrentStatus;
+    }
+    /// <summary>
+    /// 会员测试状态查询结果的类
+    /// </summary>
+    [Serializable]
+    public class TestResultInfo
+    {
+        /// <summary>
+        /// 状态：1已测试 0未测试
+        /// </summary>
+        public int Status;
+        /// <summary>
+        /// 状态说明
+        /// </summary>
+        public string StatusNote;
+    }
 }

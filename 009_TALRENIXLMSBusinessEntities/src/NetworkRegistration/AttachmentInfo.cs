@@ -1,3 +1,5 @@
+using TALRENIX.LMS.BusinessEntities.NetSignUp;
+
 namespace TALRENIX.LMS.BusinessEntities.NetworkRegistration
 {
     /// <summary>

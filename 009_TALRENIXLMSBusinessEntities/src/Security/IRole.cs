@@ -1,0 +1,22 @@
+using System;
+
+namespace TALRENIX.LMS.BusinessEntities.Security
+{
+    /// <summary>
+    /// 角色接口
+    /// </summary>
+    public interface IRole
+    {
+        /// <summary>
+        /// 角色代码
+        /// </summary>
+        string RoleCode
+        { get; set; }
+
+        /// <summary>
+        /// 映射的角色代码
+        /// </summary>
+        string RoleMapCode
+        { get; set; }
+    }
+}
