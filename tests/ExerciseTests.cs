@@ -60,7 +60,6 @@ namespace TALRENIX.Tests
             Assert.Contains("[Error] Error EventId=6 Priority=0 修改: failed " + mark, error);
         }
 
-#if false // needs part 009's UserInfo: remove this line and its #endif once 005's logic classes compile
         [Fact]
         public void MissingExerciseOrHomework_RaisesItsOwnExceptionWithItsMessage()
         {
@@ -103,7 +102,6 @@ namespace TALRENIX.Tests
             public List<Homework> GetHomeworkListOfTheExercise(Guid exerciseID) { return new List<Homework>(); }
             public List<Homework> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria, out int totalRecords) { totalRecords = 0; return new List<Homework>(); }
         }
-#endif
 
         class NoTestPaper : ITestPaperDataAccess
         {
