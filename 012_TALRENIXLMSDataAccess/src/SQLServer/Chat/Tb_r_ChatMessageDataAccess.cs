@@ -18,7 +18,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             const string sql = "dbo.Pr_tb_r_ChatMessage_Insert";
 
             // Get a cached parameter set
-            System.Data.SqlClient.SqlParameter[] sqlParameters = Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.GetCachedParameterSet(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSWrite, sql);
+            System.Data.SqlClient.SqlParameter[] sqlParameters = Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.GetCachedParameterSet(TALRENIX.LMS.DataAccess.ConnectionString.LMSWrite, sql);
 
             // If the paramters weren't cached in a previous execution, create them now
             // and then cache them so they only need to be created once
@@ -32,7 +32,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
 				                                                            new System.Data.SqlClient.SqlParameter("@ChatPlanID", System.Data.SqlDbType.Int)};
                 // Cached per connection string and procedure name, so changing the parameter list
                 // needs the cache key or the read-side array to stay consistent.
-                Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.CacheParameterSet(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSWrite, sql, sqlParameters);
+                Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.CacheParameterSet(TALRENIX.LMS.DataAccess.ConnectionString.LMSWrite, sql, sqlParameters);
             }
 
             // populate all the paramters's values since
@@ -42,7 +42,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             sqlParameters[2].Value = tb_r_ChatMessage.ChatPlanID;
 
             // execute the sql
-            Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSWrite, System.Data.CommandType.StoredProcedure, sql, sqlParameters);
+            Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(TALRENIX.LMS.DataAccess.ConnectionString.LMSWrite, System.Data.CommandType.StoredProcedure, sql, sqlParameters);
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             const string sql = "dbo.Pr_tb_r_ChatMessage_Delete";
 
             // Get a cached parameter set
-            System.Data.SqlClient.SqlParameter[] sqlParameters = Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.GetCachedParameterSet(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSWrite, sql);
+            System.Data.SqlClient.SqlParameter[] sqlParameters = Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.GetCachedParameterSet(TALRENIX.LMS.DataAccess.ConnectionString.LMSWrite, sql);
 
             // If the paramters weren't cached in a previous execution, create them now
             // and then cache them so they only need to be created once
@@ -61,7 +61,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             {
                 sqlParameters = new System.Data.SqlClient.SqlParameter[]{
 				                                                            new System.Data.SqlClient.SqlParameter("@ChatMessageID", System.Data.SqlDbType.Int)};
-                Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.CacheParameterSet(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSWrite, sql, sqlParameters);
+                Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.CacheParameterSet(TALRENIX.LMS.DataAccess.ConnectionString.LMSWrite, sql, sqlParameters);
             }
 
             // populate all the paramters's values since
@@ -69,7 +69,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             sqlParameters[0].Value = chatMessageID;
 
             // execute the sql
-            Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSWrite, System.Data.CommandType.StoredProcedure, sql, sqlParameters);
+            Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(TALRENIX.LMS.DataAccess.ConnectionString.LMSWrite, System.Data.CommandType.StoredProcedure, sql, sqlParameters);
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             const string sql = "dbo.Pr_tb_r_ChatMessage_Update";
 
             // Get a cached parameter set
-            System.Data.SqlClient.SqlParameter[] sqlParameters = Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.GetCachedParameterSet(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSWrite, sql);
+            System.Data.SqlClient.SqlParameter[] sqlParameters = Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.GetCachedParameterSet(TALRENIX.LMS.DataAccess.ConnectionString.LMSWrite, sql);
 
             // If the paramters weren't cached in a previous execution, create them now
             // and then cache them so they only need to be created once
@@ -90,7 +90,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
 				                                                            new System.Data.SqlClient.SqlParameter("@ChatMessageID", System.Data.SqlDbType.Int),
 				                                                            new System.Data.SqlClient.SqlParameter("@MessageID", System.Data.SqlDbType.BigInt),
 				                                                            new System.Data.SqlClient.SqlParameter("@ChatPlanID", System.Data.SqlDbType.Int)};
-                Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.CacheParameterSet(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSWrite, sql, sqlParameters);
+                Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.CacheParameterSet(TALRENIX.LMS.DataAccess.ConnectionString.LMSWrite, sql, sqlParameters);
             }
 
             // populate all the paramters's values since
@@ -100,7 +100,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             sqlParameters[2].Value = tb_r_ChatMessage.ChatPlanID;
 
             // execute the sql
-            Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSWrite, System.Data.CommandType.StoredProcedure, sql, sqlParameters);
+            Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(TALRENIX.LMS.DataAccess.ConnectionString.LMSWrite, System.Data.CommandType.StoredProcedure, sql, sqlParameters);
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             const string sql = "dbo.Pr_tb_r_ChatMessage_GetByPK";
 
             // Get a cached parameter set
-            System.Data.SqlClient.SqlParameter[] sqlParameters = Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.GetCachedParameterSet(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSRead, sql);
+            System.Data.SqlClient.SqlParameter[] sqlParameters = Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.GetCachedParameterSet(TALRENIX.LMS.DataAccess.ConnectionString.LMSRead, sql);
 
             // If the paramters weren't cached in a previous execution, create them now
             // and then cache them so they only need to be created once
@@ -121,7 +121,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             {
                 sqlParameters = new System.Data.SqlClient.SqlParameter[]{
 				                                                            new System.Data.SqlClient.SqlParameter("@ChatMessageID", System.Data.SqlDbType.Int)};
-                Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.CacheParameterSet(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSRead, sql, sqlParameters);
+                Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.CacheParameterSet(TALRENIX.LMS.DataAccess.ConnectionString.LMSRead, sql, sqlParameters);
             }
 
             // populate all the paramters's values since
@@ -129,7 +129,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             sqlParameters[0].Value = chatMessageID;
 
             // execute the sql
-            using (System.Data.SqlClient.SqlDataReader reader = Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteReader(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSRead, System.Data.CommandType.StoredProcedure, sql, sqlParameters))
+            using (System.Data.SqlClient.SqlDataReader reader = Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteReader(TALRENIX.LMS.DataAccess.ConnectionString.LMSRead, System.Data.CommandType.StoredProcedure, sql, sqlParameters))
             {
                 if (reader.Read())
                 {
@@ -149,7 +149,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             System.Collections.Generic.List<TALRENIX.LMS.BusinessEntities.Chat.Tb_r_ChatMessage> collection = new System.Collections.Generic.List<TALRENIX.LMS.BusinessEntities.Chat.Tb_r_ChatMessage>();
 
             // Passing null parameters is required because Pr_tb_r_ChatMessage_GetAll takes none.
-            using (System.Data.SqlClient.SqlDataReader reader = Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteReader(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSRead, System.Data.CommandType.StoredProcedure, sql, null))
+            using (System.Data.SqlClient.SqlDataReader reader = Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteReader(TALRENIX.LMS.DataAccess.ConnectionString.LMSRead, System.Data.CommandType.StoredProcedure, sql, null))
             {
                 while (reader.Read())
                 {
@@ -171,7 +171,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             const string sql = "dbo.Pr_tb_r_ChatMessage_GetPagedList";
 
             // Get a cached parameter set
-            System.Data.SqlClient.SqlParameter[] sqlParameters = Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.GetCachedParameterSet(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSRead, sql);
+            System.Data.SqlClient.SqlParameter[] sqlParameters = Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.GetCachedParameterSet(TALRENIX.LMS.DataAccess.ConnectionString.LMSRead, sql);
 
             // If the paramters weren't cached in a previous execution, create them now
             // and then cache them so they only need to be created once
@@ -185,7 +185,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
 				                                                            new System.Data.SqlClient.SqlParameter("@SortExpression", System.Data.SqlDbType.VarChar),
 				                                                            new System.Data.SqlClient.SqlParameter("@Criteria", System.Data.SqlDbType.VarChar),
 				                                                            new System.Data.SqlClient.SqlParameter("@ReturnValue", System.Data.SqlDbType.Int, 4, System.Data.ParameterDirection.ReturnValue, false, 0, 0, String.Empty, System.Data.DataRowVersion.Default, null)};
-                Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.CacheParameterSet(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSRead, sql, sqlParameters);
+                Microsoft.ApplicationBlocks.Data.SqlHelperParameterCache.CacheParameterSet(TALRENIX.LMS.DataAccess.ConnectionString.LMSRead, sql, sqlParameters);
             }
 
             // populate all the paramters's values since
@@ -196,7 +196,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             sqlParameters[3].Value = criteria;
 
             // execute the sql
-            using (System.Data.SqlClient.SqlDataReader reader = Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteReader(TALRENIX.LMS.DataAccess.SQLServer.ConnectionString.LMSRead, System.Data.CommandType.StoredProcedure, sql, sqlParameters))
+            using (System.Data.SqlClient.SqlDataReader reader = Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteReader(TALRENIX.LMS.DataAccess.ConnectionString.LMSRead, System.Data.CommandType.StoredProcedure, sql, sqlParameters))
             {
                 while (reader.Read())
                 {

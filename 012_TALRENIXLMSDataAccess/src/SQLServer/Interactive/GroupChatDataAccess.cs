@@ -95,7 +95,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
 					new SqlParameter("@MaximumRows", SqlDbType.Int),
 					new SqlParameter("@SortExpression", SqlDbType.VarChar),
 					new SqlParameter("@Criteria", SqlDbType.VarChar),
-					new SqlParameter("@ReturnValue", SqlDbType.Int, 4, ParameterDirection.ReturnValue, 0, 0, string.Empty, DataRowVersion.Default, null)};
+					new SqlParameter("@ReturnValue", SqlDbType.Int, 4, ParameterDirection.ReturnValue, false, 0, 0, string.Empty, DataRowVersion.Default, null)};
 
                 // Once cached, this array shape is reused for every later call.
                 SqlHelperParameterCache.CacheParameterSet(ConnectionString.LMSRead_Interactive, spName, commandParameters);
@@ -245,7 +245,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
 			 {
 				 // Build parameter collection.
 				 commandParameters = new SqlParameter[]{
-					new SqlParameter("@ChatID", SqlDbType.Int, 4, ParameterDirection.Output, 0, 0, string.Empty, DataRowVersion.Default, null),
+					new SqlParameter("@ChatID", SqlDbType.Int, 4, ParameterDirection.Output, false, 0, 0, string.Empty, DataRowVersion.Default, null),
 					new SqlParameter("@GroupID", SqlDbType.Int),
 					new SqlParameter("@SenderID", SqlDbType.Int),
 					new SqlParameter("@Content", SqlDbType.NText),
@@ -547,7 +547,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
 					new SqlParameter("@MaximumRows", SqlDbType.Int),
 					new SqlParameter("@SortExpression", SqlDbType.VarChar),
 					new SqlParameter("@Criteria", SqlDbType.VarChar),
-					new SqlParameter("@ReturnValue", SqlDbType.Int, 4, ParameterDirection.ReturnValue, 0, 0, string.Empty, DataRowVersion.Default, null)};
+					new SqlParameter("@ReturnValue", SqlDbType.Int, 4, ParameterDirection.ReturnValue, false, 0, 0, string.Empty, DataRowVersion.Default, null)};
 
 
 				 // Cache parameter collection.

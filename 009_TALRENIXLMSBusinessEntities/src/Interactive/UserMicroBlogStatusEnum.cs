@@ -1,0 +1,20 @@
+namespace TALRENIX.LMS.BusinessEntities.Interactive
+{
+    /// <summary>
+    /// 微博状态
+    /// </summary>
+    public enum UserMicroBlogStatusEnum
+    {
+        /// <summary>
+        /// 有效
+        /// </summary>
+        [Enum("有效")]
+        Valid = 1,
+
+        /// <summary>
+        /// 无效
+        /// </summary>
+        [Enum("无效")]
+        Invalid = 0,
+    }
+}
