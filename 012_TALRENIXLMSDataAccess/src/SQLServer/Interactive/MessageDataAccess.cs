@@ -15,6 +15,8 @@ using TALRENIX.LMS.DataAccess;
 
 namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
 {
+    // the namespace TALRENIX.LMS.DataAccess.SQLServer.Message would hide the entity
+    using Message = TALRENIX.LMS.BusinessEntities.Interactive.Message;
     /// <summary>
     /// 消息(MessageDataAccess)类.
     /// </summary>

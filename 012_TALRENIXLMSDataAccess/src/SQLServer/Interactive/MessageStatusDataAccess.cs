@@ -326,7 +326,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
 					new SqlParameter("@MaximumRows", SqlDbType.Int),
 					new SqlParameter("@SortExpression", SqlDbType.VarChar),
 					new SqlParameter("@Criteria", SqlDbType.VarChar),
-					new SqlParameter("@ReturnValue", SqlDbType.Int, 4, ParameterDirection.ReturnValue, 0, 0, string.Empty, DataRowVersion.Default, null)};
+					new SqlParameter("@ReturnValue", SqlDbType.Int, 4, ParameterDirection.ReturnValue, false, 0, 0, string.Empty, DataRowVersion.Default, null)};
 
 
 				 // Cache parameter collection.
