@@ -7,6 +7,8 @@ using System.Drawing.Design;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.ComponentModel.Design;
+[assembly: WebResource("TALRENIX.LMS.Controls.Interactive.AjaxPager.AjaxPager.js", "text/javascript")]
+[assembly: WebResource("TALRENIX.LMS.Controls.Interactive.AjaxPager.AjaxPager.css", "text/css")]
 namespace TALRENIX.LMS.Controls.Interactive
 {
     /// <summary>
@@ -407,7 +409,9 @@ namespace TALRENIX.LMS.Controls.Interactive
                 PagerStyle.CssClass = "AjaxPager";// CSS类：AjaxPager
 
             //渲染样式
-            writer.EnterStyle(PagerStyle, HtmlTextWriterTag.Div);
+            // Mono's HtmlTextWriter has no EnterStyle; this is what it does for a div.
+            PagerStyle.AddAttributesToRender(writer);
+            writer.RenderBeginTag(HtmlTextWriterTag.Div);
             //渲染统计信息
             writer.AddAttribute(HtmlTextWriterAttribute.Class, "PageInfo");//CSS类：PageInfo
             writer.RenderBeginTag(HtmlTextWriterTag.Span);

@@ -413,7 +413,7 @@ namespace TALRENIX.LMS.Controls.Interactive
             }
             set
             {
-                if (PreviousPageText != value)
+                if (ButtonGoText != value)
                 {
                     ViewState["ButtonGoText"] = value;
                     OnPropertyChanged();
@@ -632,6 +632,7 @@ namespace TALRENIX.LMS.Controls.Interactive
         void IStateManager.TrackViewState()
         {
             _isTracking = true;
+            ((IStateManager)ViewState).TrackViewState();
         }
 
         bool IStateManager.IsTrackingViewState

@@ -167,11 +167,36 @@ namespace TALRENIX.LMS.Controls.Interactive
             base.OnLoad(e);
         }
 
+        /// <summary>
+        /// Mono's DataList reads DataSource rather than GetData, and its GetData reads only a
+        /// DataSourceID, so while the items are created DataSource gives the data that GetData
+        /// has paged.
+        /// </summary>
+        private IEnumerable _pagedData;
+
+        public override object DataSource
+        {
+            get { return _pagedData ?? base.DataSource; }
+            set { base.DataSource = value; }
+        }
+
+        protected override void CreateControlHierarchy(bool useDataSource)
+        {
+            _pagedData = useDataSource && !IsBoundUsingDataSourceID ? GetData() : null;
+            try { base.CreateControlHierarchy(useDataSource); }
+            finally { _pagedData = null; }
+        }
+
         protected override System.Collections.IEnumerable GetData()
         {
+            if (_pagedData != null) return _pagedData;
             // Counts only ICollection or IListSource sources; any other enumerable counts as zero
             // and is treated as empty.
             IEnumerable data = base.GetData();
+            if (data == null && !IsBoundUsingDataSourceID)
+            {
+                data = base.DataSource is IListSource ? ((IListSource)base.DataSource).GetList() : base.DataSource as IEnumerable;
+            }
             if (data != null)
             {
                 int count = 0;
