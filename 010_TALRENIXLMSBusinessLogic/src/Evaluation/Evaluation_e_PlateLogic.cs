@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Collections.Generic;
 using System.Transactions; //For New Transaction
 
-using Open.Foundation.Utils.DatabaseHelper;
 using Open.Security.Provider;
 using TALRENIX.LMS.BusinessEntities.Evaluation;
 using TALRENIX.LMS.BusinessLogic.Evaluation.Exceptions;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using Microsoft.ApplicationBlocks.Data;
-using TALRENIX.LMS.SQLServerDAFactory;
 using TALRENIX.LMS.BusinessEntities.ArticlePublish;
 
 namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish

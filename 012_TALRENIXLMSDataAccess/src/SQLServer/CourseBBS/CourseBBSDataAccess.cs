@@ -2,7 +2,6 @@ using TALRENIX.LMS.DataAccess;
 using System.Data;
 using System.Data.SqlClient;
 using Microsoft.ApplicationBlocks.Data;
-using TALRENIX.LMS.BusinessEntities.CourseBBS;
 
 namespace TALRENIX.LMS.DataAccess.SQLServer.CourseBBS
 {

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Data.OracleClient;
 using Microsoft.ApplicationBlocks.Data;
 using TALRENIX.LMS.BusinessEntities.CourseWare;
-using TALRENIX.LMS.BusinessEntities.ErrorLog;
 
 namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
 {

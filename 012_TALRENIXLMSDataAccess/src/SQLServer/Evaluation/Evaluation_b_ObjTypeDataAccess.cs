@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using TALRENIX.LMS.BusinessEntities;
 using TALRENIX.LMS.BusinessEntities.Evaluation;
-using Open.Foundation.Utils.Log;
 using Microsoft.ApplicationBlocks.Data;
 
 namespace TALRENIX.LMS.DataAccess.SQLServer.Evaluation

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Data;
 using Microsoft.ApplicationBlocks.Data;
 using TALRENIX.LMS.BusinessEntities.Evaluation;
-using TALRENIX.LMS.BusinessEntities.Evaluation.SearchEntities;
 
 namespace TALRENIX.LMS.DataAccess.SQLServer.Evaluation
 {

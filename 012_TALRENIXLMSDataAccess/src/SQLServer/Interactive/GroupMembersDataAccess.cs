@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 
 using TALRENIX.LMS.BusinessEntities.Interactive;
 using Microsoft.ApplicationBlocks.Data;
-using Open.Foundation.Utils.Configuration;
 
 namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using Microsoft.ApplicationBlocks.Data;
 using System.Data;
-using TALRENIX.LMS.BusinessEntities.LCenterBehaviorScore;
 using log4net;
 namespace TALRENIX.LMS.DataAccess.SQLServer.LCenterBehaviorScore
 {

@@ -8,7 +8,6 @@ using System.Data.SqlTypes;
 using System.Text;
 using Microsoft.ApplicationBlocks.Data;
 using TALRENIX.LMS.BusinessEntities.OfflineHw; 
-using Open.Foundation.Utils.Constants;
 using Open.Foundation.Utils;
 
 #endregion ----------------------------------

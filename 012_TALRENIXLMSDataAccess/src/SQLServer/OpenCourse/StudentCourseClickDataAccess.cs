@@ -4,10 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using Microsoft.ApplicationBlocks.Data;
 using TALRENIX.LMS.BusinessEntities;
-using TALRENIX.LMS.BusinessEntities.CourseForUS;
-using TALRENIX.LMS.BusinessEntities.CourseForUs;
 using TALRENIX.LMS.BusinessEntities.OpenCourse;
-using TALRENIX.LMS.BusinessEntities.ExamAndRecord;
 using Open.Foundation.Utils;
 
 namespace TALRENIX.LMS.DataAccess.SQLServer.OpenCourse

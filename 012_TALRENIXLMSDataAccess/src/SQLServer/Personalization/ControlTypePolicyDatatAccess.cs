@@ -2,8 +2,6 @@ using System.Data;
 using System.Data.SqlClient;
 using Microsoft.ApplicationBlocks.Data;
 using TALRENIX.LMS.BusinessEntities;
-using TALRENIX.LMS.BusinessEntities.CourseForUs;
-using TALRENIX.LMS.BusinessEntities.ExamAndRecord;
 
 
 namespace TALRENIX.LMS.DataAccess.SQLServer.Personalization

@@ -2,9 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Microsoft.ApplicationBlocks.Data;
-using TALRENIX.LMS.BusinessEntities.Exercise;
-using TALRENIX.LMS.BusinessEntities.Exercise.SearchEntities;
-using TALRENIX.LMS.BusinessEntities.Exercise.ReturnEntities;
 
 namespace TALRENIX.LMS.DataAccess.SQLServer.Pts
 {

@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using Microsoft.ApplicationBlocks.Data;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.BusinessEntities.StudentInfomation;
 using TALRENIX.LMS.BusinessEntities;
 
 namespace TALRENIX.LMS.DataAccess.SQLServer.StudentInfomation

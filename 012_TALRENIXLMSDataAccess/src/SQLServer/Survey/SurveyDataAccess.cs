@@ -2,7 +2,6 @@ using System.Data;
 using System.Data.SqlClient;
 
 using Microsoft.ApplicationBlocks.Data;
-using Open.Foundation.Utils.Log;
 
 namespace TALRENIX.LMS.DataAccess.SQLServer.Survey
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using Microsoft.ApplicationBlocks.Data;
-using Open.Foundation.Utils.Log;
 using TALRENIX.LMS.BusinessEntities.Teaching;
 
 
