@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using TALRENIX.LMS.WebBase;
-using Open.Security.Provider.Models.User;
 using TALRENIX.LMS.BusinessLogic.Address;
 using TALRENIX.LMS.BusinessLogic.User;
 using TALRENIX.LMS.WebBase.UserOnline;

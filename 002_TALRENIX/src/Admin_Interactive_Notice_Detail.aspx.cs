@@ -9,9 +9,7 @@ using TALRENIX.LMS.BusinessEntities;
 using TALRENIX.LMS.BusinessEntities.Interactive;
 using TALRENIX.LMS.DataAccess.SQLServer.Interactive;
 using TALRENIX.LMS.WebBase;
-using ComService.NetClient;
 using TALRENIX.LMS.BusinessEntities.WebService;
-using TALRENIX.Framework.WebControls.DataSaver;
 
 public partial class Admin_Interactive_Notice_Detail : TALRENIX.LMS.WebBase.BasePage
 {

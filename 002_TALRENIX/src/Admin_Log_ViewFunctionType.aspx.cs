@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessEntities;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.DataAccess.SQLServer.Resource;
-using TALRENIX.Framework.WebControls.DataSaver.NetTiers;
 using TALRENIX.LMS.BusinessEntities.WebService;
 using TALRENIX.LMS.DataAccess.SQLServer.User;
 using TALRENIX.LMS.Controls.Public;

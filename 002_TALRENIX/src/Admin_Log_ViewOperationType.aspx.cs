@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using TALRENIX.LMS.BusinessEntities;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.DataAccess.SQLServer.Resource;
-using TALRENIX.Framework.WebControls.DataSaver.NetTiers;
 using TALRENIX.LMS.BusinessEntities.WebService;
 using TALRENIX.LMS.DataAccess.SQLServer.User;
 using TALRENIX.LMS.Controls.Public;

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using WebRreferences.ItemDB.Chapter;
-using WebRreferences.ItemDB.TeacherCourse;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic.TeacherCourse;
 using TALRENIX.LMS.BusinessLogic.Course;

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities.Calendar;
 using TALRENIX.LMS.BusinessLogic;
-using TALRENIX.LMS.LanguageResource;
 using TALRENIX.LMS.BusinessEntities;
 using System.Collections;
 

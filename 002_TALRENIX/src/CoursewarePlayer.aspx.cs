@@ -1,7 +1,6 @@
 using TALRENIX.LMS.BusinessEntities.CourseWare;
 using TALRENIX.LMS.BusinessLogic.CourseWare;
 using TALRENIX.LMS.DataAccess;
-using TALRENIX.LMS.LanguageResource;
 using TALRENIX.LMS.WebBase;
 using System;
 using System.Web;

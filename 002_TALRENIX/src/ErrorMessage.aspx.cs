@@ -14,7 +14,6 @@ using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities.Course;
 using Open.Security.Provider;
 using TALRENIX.LMS.WebBase.Common;
-using Open.Foundation.Utils;
 
 public partial class StudentCenter_GraduateManage_ErrorMessage : System.Web.UI.Page
 {

@@ -3,12 +3,9 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using Open.Foundation.Utils;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.WebBase.WebControlService;
-using DateTimeUtility=Open.Foundation.Utils.DateTimeUtility;
 using System.Data;
-using Open.Foundation.Controls.GridViewPager;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessLogic.Thesis;
 

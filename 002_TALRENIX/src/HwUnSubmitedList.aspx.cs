@@ -14,8 +14,6 @@ using TALRENIX.LMS.BusinessLogic.Course;
 using TALRENIX.LMS.DataAccess.SQLServer.OfflineHw;
 using TALRENIX.LMS.WebBase;
 
-using Open.Framework.Utils;
-using Open.Foundation.Utils;
 
 #endregion
 

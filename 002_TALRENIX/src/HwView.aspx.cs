@@ -14,8 +14,6 @@ using TALRENIX.LMS.BusinessLogic.OfflineHw;
 using TALRENIX.LMS.BusinessLogic.OfflineHw.Exceptions;
 using TALRENIX.LMS.WebBase;
 
-using Open.Framework.Utils;
-using Open.Foundation.Utils;
 
 #endregion
 

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities;
-using Open.Security.Principal;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessEntities.Teaching;
 

@@ -13,7 +13,6 @@ using TALRENIX.LMS.BusinessEntities.OpenCourse;
 using TALRENIX.LMS.WebBase;
 using System.Text;
 
-using Open.Security.Provider.Common;
 
 public partial class StudentCenter_kjbCourseWare_Control_RecentVisitCourse : System.Web.UI.UserControl
 {

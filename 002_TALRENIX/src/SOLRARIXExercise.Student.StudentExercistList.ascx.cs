@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using TALRENIX.LMS.DataSetOperation;
 using TALRENIX.LMS.WebBase;
 using SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise;
 using SOLRARIX.SOLRARIXExerciseBusinessEntities.SOLRARIXExercise;

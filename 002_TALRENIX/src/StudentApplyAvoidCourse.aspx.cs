@@ -13,7 +13,6 @@ using TALRENIX.LMS.BusinessLogic.StudentInfo;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic.StudentCourse;
-using Open.Foundation.Utils;
 
 public partial class StudentCenter_TeachingManage_StudentApplyAvoidCourse : System.Web.UI.Page
 {

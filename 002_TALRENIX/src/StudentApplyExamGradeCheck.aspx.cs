@@ -13,7 +13,6 @@ using TALRENIX.LMS.BusinessLogic.StudentExam;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.WebBase;
 using System.Drawing;
-using Open.Foundation.Utils;
 
 public partial class StudentCenter_TeachingManage_StudentApplyExamGradeCheck : System.Web.UI.Page
 {

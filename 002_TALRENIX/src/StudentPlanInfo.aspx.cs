@@ -7,12 +7,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using TALRENIX.LMS.Utility.Array;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic.StudentQuery;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessLogic.StudentCourse;
-using Open.Foundation.Utils;
 
 public partial class StudentCenter_TeachingQuery_StudentPlanInfo : System.Web.UI.Page
 {

@@ -8,9 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.DataAccess.Oracle.StudentQuery;
 using TALRENIX.LMS.DataAccess.Oracle.Public;
-using TALRENIX.LMS.Utility.Array;
 using TALRENIX.LMS.WebBase;
-using Open.Framework.WebControls;
 
 
 using TALRENIX.LMS.BusinessLogic.StudentQuery;

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.DataAccess.Oracle.StudentQuery;
-using TALRENIX.LMS.Utility.Array;
 using TALRENIX.LMS.WebBase;
 
 public partial class StudentCenter_TeachingQuery_StudentRecruitInfo : System.Web.UI.Page

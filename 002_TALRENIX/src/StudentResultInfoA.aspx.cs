@@ -10,7 +10,6 @@ using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessLogic.Course;
 using TALRENIX.LMS.BusinessLogic.StudentQuery;
 using TALRENIX.LMS.DataAccess.Oracle.StudentQuery;
-using TALRENIX.LMS.Utility.Array;
 using TALRENIX.LMS.WebBase;
 
 public partial class StudentCenter_TeachingQuery_StudentResultInfoA : System.Web.UI.Page

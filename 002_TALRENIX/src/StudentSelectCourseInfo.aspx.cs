@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessLogic.StudentCourse;
-using TALRENIX.LMS.Utility.Array;
 using TALRENIX.LMS.WebBase;
 
 public partial class StudentCenter_TeachingQuery_StudentSelectCourseInfo : System.Web.UI.Page

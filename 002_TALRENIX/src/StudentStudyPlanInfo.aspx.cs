@@ -15,7 +15,6 @@ using TALRENIX.LMS.BusinessLogic.StudentCourse;
 
 using TALRENIX.LMS.WebBase;
 
-using ExtendControlsLibrary;
 
 
 

@@ -11,8 +11,6 @@ using TALRENIX.LMS.BusinessEntities.StudySchollProcess;
 using TALRENIX.LMS.BusinessLogic.StudySchollProcess;
 using TALRENIX.LMS.DataAccess.Oracle.User;
 using TALRENIX.LMS.WebBase;
-using ExtendControlsLibrary;
-using MyUtility;
 using TALRENIX.LMS.BusinessLogic.Exam;
 using TALRENIX.LMS.BusinessEntities.Exam;
 using TALRENIX.LMS.BusinessLogic.User;

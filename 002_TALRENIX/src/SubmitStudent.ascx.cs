@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using System.Data.OleDb;
 using TALRENIX.LMS.BusinessLogic.Thesis;
 using TALRENIX.LMS.BusinessEntities.Thesis;
-using Open.Foundation.Utils;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 

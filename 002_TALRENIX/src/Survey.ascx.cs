@@ -5,7 +5,6 @@ using TALRENIX.LMS.BusinessEntities.Survey;
 using TALRENIX.LMS.WebBase;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using Open.Foundation.Utils;
 using TALRENIX.LMS.BusinessLogic.User;
 
 public partial class StudentCenter_Survey_Survey : System.Web.UI.UserControl

@@ -9,7 +9,6 @@ using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessLogic.Survey;
 using System.Text;
-using Open.Foundation.Utils;
 
 public partial class StudentCenter_Survey_SurveyResult : BasePage
 {

@@ -8,9 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessLogic.Thesis;
 using TALRENIX.LMS.BusinessEntities.User;
-using Open.Framework.WebControls;
 using TALRENIX.LMS.WebBase;
-using Open.Foundation.Utils;
 
 public partial class StudentCenter_Thesis_ThemeResourceAdd : BasePage
 {

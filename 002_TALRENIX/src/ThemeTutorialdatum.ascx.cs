@@ -10,7 +10,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessLogic.Thesis;
 using TALRENIX.LMS.WebBase;
-using Open.Foundation.Utils;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 
 public partial class TeacherCenter_Thesis_ThemeTutorialdatum : System.Web.UI.UserControl

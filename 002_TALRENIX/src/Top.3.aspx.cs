@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Open.Security.Principal;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.WebBase;
 using System.Data;

@@ -2,7 +2,6 @@ using System.Web;
 using System.Web.Services;
 using SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise;
 using SOLRARIX.SOLRARIXExerciseBusinessEntities.SOLRARIXExercise;
-using TALRENIX.LMS.WebServiceExerciseBodyObjectEntities;
 using System.Xml.Serialization;
 using System.Data;
 

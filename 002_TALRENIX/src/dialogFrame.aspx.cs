@@ -11,13 +11,10 @@ using TALRENIX.LMS.BusinessEntities;
 using TALRENIX.LMS.BusinessLogic;
 
 using Open.Security;
-using Open.Security.Extensions;
-using Open.Foundation.Controls;
 
 using ICSharpCode.SharpZipLib.Zip;
 
 
-using Open.Foundation.Utils;
 
 public class OpenTestPaper_Dialog_DialogFrame : System.Web.UI.Page
 {

@@ -16,7 +16,6 @@ using TALRENIX.LMS.BusinessLogic.Controls;
 using TALRENIX.LMS.BusinessLogic.Tutor;
 using TALRENIX.LMS.BusinessLogic.Scorm;
 
-using Open.Foundation.Controls;
 
 
 public class Scorm_index : System.Web.UI.Page

@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using System.Web.UI;
-using Open.Security.Principal;
 using TALRENIX.LMS.BusinessEntities.User;
 
 public partial class TeacherCenter_index : System.Web.UI.Page

@@ -8,7 +8,6 @@ using TALRENIX.LMS.BusinessLogic.Inquiry;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities.Inquiry;
 using TALRENIX.LMS.BusinessLogic.Security;
-using TALRENIX.LMS.Competence;
 using TALRENIX.LMS.BusinessLogic.TeacherCourse;
 using TALRENIX.LMS.BusinessLogic.TeacherCourse.Exceptions;
 

@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.LanguageResource;
 
 public partial class StudentCenter_p_learning_play : System.Web.UI.Page 
 {

@@ -9,7 +9,6 @@ using TALRENIX.LMS.WebBase;
 using System.Text;
 using TALRENIX.LMS.DataAccess;
 using TALRENIX.LMS.Controls;
-using Open.Foundation.Utils;
 
 public class Inquiry_Controls_statresult : System.Web.UI.UserControl
 {

@@ -7,7 +7,6 @@ using TALRENIX.LMS.BusinessLogic.Inquiry;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.DataAccess;
 using TALRENIX.LMS.Controls;
-using Open.Foundation.Utils;
 
 public class Inquiry_Controls_statresultexport : System.Web.UI.UserControl
 {

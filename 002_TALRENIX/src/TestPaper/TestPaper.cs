@@ -657,4 +657,11 @@ namespace OpenTestPaper
             _showLimitedTime = true;
         }
     }
+
+    /// <summary>
+    /// TestPaper 试卷组件（以组件文件名称呼的 UserControl_TestPaper）。
+    /// </summary>
+    public class TestPaper : UserControl_TestPaper
+    {
+    }
 }

@@ -1,5 +1,4 @@
 using System;
-using Open.Foundation.Utils;
 using Open.Security.Provider;
 
 namespace TALRENIX.LMS.WebBase
