@@ -11,8 +11,28 @@ namespace TALRENIX.LMS.BusinessEntities.Interactive
       #region majority data field define
       private int messageIDField;
       private int userIDField;
-      private byte statusField;
+      private short statusField;
       #endregion
+
+      /// <summary>
+      /// 构造函数
+      /// </summary>
+      public MessageStatus()
+      {
+      }
+
+      /// <summary>
+      /// 构造函数
+      /// </summary>
+      /// <param name="messageID">消息ID</param>
+      /// <param name="userID">用户ID</param>
+      /// <param name="status">消息状态</param>
+      public MessageStatus(int messageID, int userID, short status)
+      {
+         this.messageIDField = messageID;
+         this.userIDField = userID;
+         this.statusField = status;
+      }
 
       #region majority data field property
 
@@ -28,7 +48,7 @@ namespace TALRENIX.LMS.BusinessEntities.Interactive
          set { this.userIDField = value; }
       }
 
-      public byte Status
+      public short Status
       {
          get { return this.statusField; }
          set { this.statusField = value; }

@@ -2,12 +2,10 @@ using System.Collections.Generic;
 using System.Transactions;
 using TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish;
 using TALRENIX.LMS.DataAccess.SQLServer.Inquiry;
-using TALRENIX.LMS.DataAccess.SqlHelper;
 
 
 using TALRENIX.LMS.BusinessEntities.ArticlePublish;
 using TALRENIX.LMS.BusinessLogic.Logging;
-using TALRENIX.LMS.BusinessLogic.Logging.Exceptions;
 
 
 namespace TALRENIX.LMS.BusinessLogic.ArticlePublish

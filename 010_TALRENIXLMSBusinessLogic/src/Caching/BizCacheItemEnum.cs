@@ -6,6 +6,10 @@ namespace TALRENIX.LMS.BusinessLogic.Caching
     public enum BizCacheItemEnum
     {
         /// <summary>
+        /// 课程栏目文章
+        /// </summary>
+        Article,
+        /// <summary>
         /// 课程
         /// </summary>
         Course,
@@ -17,6 +21,10 @@ namespace TALRENIX.LMS.BusinessLogic.Caching
         /// 课程学员人数
         /// </summary>
         CourseStudentNumber,
+        /// <summary>
+        /// 课件
+        /// </summary>
+        CourseWare,
         /// <summary>
         /// 数据字典
         /// </summary>
@@ -38,9 +46,17 @@ namespace TALRENIX.LMS.BusinessLogic.Caching
         /// </summary>
         ELN_Product_TypeName,
         /// <summary>
+        /// 资源的调查问卷列表
+        /// </summary>
+        Inquiry,
+        /// <summary>
         /// 层次
         /// </summary>
         Level,
+        /// <summary>
+        /// 记录访问日志的页面地址
+        /// </summary>
+        LmsUserRequestLog,
         /// <summary>
         /// 学习中心消息
         /// </summary>

@@ -6,7 +6,6 @@ using TALRENIX.LMS.BusinessLogic.Caching;
 using TALRENIX.LMS.BusinessLogic.Logging;
 using TALRENIX.LMS.BusinessLogic.Security;
 using System.Transactions;
-using TALRENIX.LMS.BusinessLogic.NewsCenter;
 using TALRENIX.LMS.BusinessLogic.Chat.Logging;
 using TALRENIX.LMS.DataAccess.SQLServer.Chat;
 using TALRENIX.LMS.BusinessEntities.Chat;

@@ -106,14 +106,14 @@ namespace TALRENIX.LMS.BusinessLogic.Course
             // "_AverageStatEvaluation_37".
             var cacheKey = string.Format("_AverageStatEvaluation_{0}", courseID);
 
-            var dt = CacheHelper.GetCacheItem<DataTable>(Caching.BizCacheItemEnum.Course, cacheKey);
+            var dt = CacheHelper.GetCacheItem<DataTable>(BizCacheItemEnum.Course, cacheKey);
             // On a miss the statistic is computed with userLoged 2 and cached. This class never
             // removes the entry, so later evaluations or audits show only once the entry leaves
             // the cache.
             if (dt == null)
             {
                 dt = AverageStatByCourse(courseID, 2);
-                CacheHelper.AddCacheItem<DataTable>(Caching.BizCacheItemEnum.Course, cacheKey, dt);
+                CacheHelper.AddCacheItem<DataTable>(BizCacheItemEnum.Course, cacheKey, dt);
             }
             return dt;
         }

@@ -3,12 +3,10 @@ using System.Transactions;
 using TALRENIX.LMS.DataAccess.SQLServer.Course;
 using TALRENIX.LMS.DataAccess.SQLServer.Evaluation;
 using TALRENIX.LMS.DataAccess.SQLServer.Inquiry;
-using TALRENIX.LMS.DataAccess.SqlHelper;
 
 
 using TALRENIX.LMS.BusinessEntities.Course;
 using TALRENIX.LMS.BusinessLogic.Logging;
-using TALRENIX.LMS.BusinessLogic.Logging.Exceptions;
 
 
 namespace TALRENIX.LMS.BusinessLogic.Course

@@ -4,14 +4,12 @@ using System.Collections.Generic;
 using System.Transactions;
 using TALRENIX.LMS.DataAccess.SQLServer.CourseWare;
 using TALRENIX.LMS.DataAccess.SQLServer.Inquiry;
-using TALRENIX.LMS.DataAccess.SqlHelper;
 
 
 using TALRENIX.LMS.BusinessEntities.CourseWare;
 using TALRENIX.LMS.BusinessLogic.CourseWare.Exceptions;
 using TALRENIX.LMS.BusinessLogic.CourseWare.Logging;
 using TALRENIX.LMS.BusinessLogic.Logging;
-using TALRENIX.LMS.BusinessLogic.Logging.Exceptions;
 
 namespace TALRENIX.LMS.BusinessLogic.CourseWare
 {

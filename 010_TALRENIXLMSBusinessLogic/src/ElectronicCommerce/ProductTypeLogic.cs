@@ -1,7 +1,4 @@
 using TALRENIX.LMS.DataAccess.Oracle.ElectronicCommerce;
-using TALRENIX.LMS.DataAccess.Interface.ElectronicCommerce;
-using TALRENIX.LMS.DataAccess.Interface.Common;
-using TALRENIX.LMS.DataAccess.Oracle.Common;
 using System.Data;
 
 namespace TALRENIX.LMS.BusinessLogic.ElectronicCommerce

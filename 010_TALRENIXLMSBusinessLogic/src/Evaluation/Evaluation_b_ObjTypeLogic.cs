@@ -2,13 +2,11 @@ using System.Collections.Generic;
 using System.Transactions;
 using TALRENIX.LMS.DataAccess.SQLServer.Evaluation;
 using TALRENIX.LMS.DataAccess.SQLServer.Inquiry;
-using TALRENIX.LMS.DataAccess.SqlHelper;
 
 
 using TALRENIX.LMS.BusinessEntities.Evaluation;
 using TALRENIX.LMS.BusinessLogic.Evaluation.Exceptions;
 using TALRENIX.LMS.BusinessLogic.Logging;
-using TALRENIX.LMS.BusinessLogic.Logging.Exceptions;
 
 
 namespace TALRENIX.LMS.BusinessLogic.Evaluation

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Transactions;
 
-using TALRENIX.LMS.DalFactory;
 using TALRENIX.LMS.BusinessEntities.Inquiry;
 using TALRENIX.LMS.BusinessLogic.Inquiry.Logging;
 using TALRENIX.LMS.BusinessLogic.Inquiry.Exceptions;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Transactions;
 using System.Data.SqlClient;
 
-using TALRENIX.LMS.DalFactory;
 using TALRENIX.LMS.BusinessEntities.Inquiry;
 using TALRENIX.LMS.BusinessLogic.Inquiry.Logging;
 using TALRENIX.LMS.BusinessLogic.Inquiry.Exceptions;

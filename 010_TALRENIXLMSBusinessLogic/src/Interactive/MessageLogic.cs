@@ -8,7 +8,6 @@ using TALRENIX.LMS.BusinessEntities.Interactive;
 using TALRENIX.LMS.DataAccess.SQLServer.Interactive;
 using TALRENIX.LMS.BusinessLogic.Interactive.Exceptions;
 
-using Open.Foundation.Utils.DatabaseHelper;
 using System.Web;
 using Open.Security.Provider;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using TALRENIX.LMS.BusinessEntities.Interactive;
-using TALRENIXDatabase;
 using TALRENIX.LMS.BusinessLogic.Logging;
 using TALRENIX.LMS.BusinessLogic.Interactive.Exceptions;
 using TALRENIX.LMS.BusinessLogic.Interactive.Logging;

@@ -1,6 +1,5 @@
 using System.Data;
 
-using TALRENIX.LMS.BusinessEntities.LCenterBehaviorScore;
 using TALRENIX.LMS.DataAccess.SQLServer.LCenterBehaviorScore;
 using TALRENIX.LMS.DataAccess.Excel;
 

@@ -141,5 +141,29 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare.Resources
                 return ResourceManager.GetString("Rs_r_DefaultAdsNotFoundMessage", resourceCulture);
             }
         }
+
+        internal static string Rs_e_CoursewareNotFoundMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("Rs_e_CoursewareNotFoundMessage", resourceCulture);
+            }
+        }
+
+        internal static string Rs_r_CourseWareExecuteOrderNotFoundMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("Rs_r_CourseWareExecuteOrderNotFoundMessage", resourceCulture);
+            }
+        }
+
+        internal static string Rs_r_CoursewarePromulgateNotFoundMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("Rs_r_CoursewarePromulgateNotFoundMessage", resourceCulture);
+            }
+        }
     }
 }

@@ -69,5 +69,13 @@ namespace TALRENIX.LMS.BusinessLogic.LMSReports.Resources
                 return ResourceManager.GetString("ReportRootListNotFoundMessage", resourceCulture);
             }
         }
+
+        internal static string ReportResourceListNotFoundMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("ReportResourceListNotFoundMessage", resourceCulture);
+            }
+        }
     }
 }

@@ -1,0 +1,42 @@
+using Open.Foundation.Utils;
+using Open.Foundation.Utils.BizCache;
+using TALRENIX.LMS.BusinessEntities.Course;
+using TALRENIX.LMS.BusinessLogic.Caching;
+
+namespace TALRENIX.LMS.BusinessLogic.Course.Caching
+{
+    /// <summary>
+    /// 课程缓存
+    /// </summary>
+    class CourseCache
+    {
+        /// <summary>
+        /// 加入课程
+        /// </summary>
+        /// <param name="courseID">课程编号</param>
+        /// <param name="course">课程对象</param>
+        public static void AddCourse(int courseID, Tb_e_Course course)
+        {
+            BizCacheItem cacheItem = BizCacheUtility.GetConfig(BizCacheItemEnum.Course.ToString());
+            if (cacheItem.Enabled)
+            {
+                CacheHelper.Add(string.Format(cacheItem.CacheKey, courseID), course, cacheItem.CacheDuration);
+            }
+        }
+
+        /// <summary>
+        /// 获取课程，未缓存时为 null
+        /// </summary>
+        /// <param name="courseID">课程编号</param>
+        /// <returns>课程对象</returns>
+        public static Tb_e_Course GetCourse(int courseID)
+        {
+            BizCacheItem cacheItem = BizCacheUtility.GetConfig(BizCacheItemEnum.Course.ToString());
+            if (cacheItem.Enabled)
+            {
+                return (Tb_e_Course)CacheHelper.Get(string.Format(cacheItem.CacheKey, courseID));
+            }
+            return null;
+        }
+    }
+}
