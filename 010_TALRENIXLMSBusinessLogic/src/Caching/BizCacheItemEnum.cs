@@ -38,6 +38,10 @@ namespace TALRENIX.LMS.BusinessLogic.Caching
         /// </summary>
         ELN_Product_TypeName,
         /// <summary>
+        /// 学习中心
+        /// </summary>
+        LearningCenter,
+        /// <summary>
         /// 层次
         /// </summary>
         Level,

@@ -12,8 +12,6 @@ namespace TALRENIX.LMS.BusinessLogic.Course
 {
     using System.Data;
     using TALRENIX.LMS.BusinessEntities.Security;
-    using TALRENIX.LMS.BusinessLogic.Course.Caching;
-    using TALRENIX.LMS.BusinessLogic.Course.Logging;
     using TALRENIX.LMS.BusinessLogic.Security;
     using TALRENIX.LMS.DataAccess;
     using TALRENIX.LMS.DataAccess.SQLServer;

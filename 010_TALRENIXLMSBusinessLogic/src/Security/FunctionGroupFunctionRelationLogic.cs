@@ -5,6 +5,7 @@ using TALRENIX.LMS.DataAccess.SQLServer.Security;
 
 namespace TALRENIX.LMS.BusinessLogic.Security {
     public class FunctionGroupFunctionRelationLogic : DefaultManager {
+        public FunctionGroupFunctionRelationLogic() : this(null) { }
         public FunctionGroupFunctionRelationLogic(IReportPk manager) : base(manager, new FunctionDataAccess()) { }
 
         protected override void doAssociate(BusinessEntities.Security.IReportPk member) {

@@ -8,6 +8,7 @@ namespace TALRENIX.LMS.BusinessLogic.Security
     public class FunctionPageUrlRelationLogic : DefaultManager
     {
         #region ctor
+        public FunctionPageUrlRelationLogic() : this(null) { }
         public FunctionPageUrlRelationLogic(IReportPk manager)
             : base(manager, new PageUrlDataAccess())
         { }

@@ -4,7 +4,6 @@ using TALRENIX.LMS.DataAccess.SQLServer.User;
 using TALRENIX.LMS.BusinessEntities.User;
 
 using TALRENIX.LMS.BusinessLogic.User.Exceptions;
-using TALRENIX.LMS.BusinessLogic.VECenter.Exceptions;
 
 namespace TALRENIX.LMS.BusinessLogic.User
 {

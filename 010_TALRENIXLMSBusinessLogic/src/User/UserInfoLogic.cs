@@ -3,13 +3,9 @@
 using System;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.DataAccess.Oracle;
-using Open.Foundation.Data;
-using TALRENIX.LMS.DataAccess.Oracle.Transaction;
 
-using dataAccOra = TALRENIX.LMS.DataAccess.Oracle.LMSSys;
 using dalOra = TALRENIX.LMS.DataAccess.Oracle;
 using LMSOraDAL = TALRENIX.LMS.DataAccess.Oracle.User;
-using openOra = Open.Foundation.Data.Oracle;
 using dataAcc = TALRENIX.LMS.DataAccess.SQLServer.User;
 #endregion
 

@@ -6,9 +6,7 @@ using System.Data;
 using OdbcSpace;
 
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.BusinessEntities.TeachingPlan;
 
-using TALRENIX.LMS.DataAccess.TeachingPlan;
 using TALRENIX.LMS.DataAccess.KingbaseES.User;
 
 namespace TALRENIX.LMS.DataAccess.KingbaseES.User
