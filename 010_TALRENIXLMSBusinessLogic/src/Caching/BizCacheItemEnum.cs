@@ -54,6 +54,10 @@ namespace TALRENIX.LMS.BusinessLogic.Caching
         /// </summary>
         MessageUniversity,
         /// <summary>
+        /// 离线作业操作记录
+        /// </summary>
+        OperatingRecords,
+        /// <summary>
         /// 个性化环境
         /// </summary>
         Personalization_Environment,

@@ -1,7 +1,6 @@
 using System.Data;
 using TALRENIX.LMS.DataAccess;
 using TALRENIX.LMS.DataAccess.SQLServer.Message;
-using TALRENIX.LMS.BusinessEntities.Message;
 
 namespace TALRENIX.LMS.BusinessLogic.Message
 {

@@ -2,14 +2,12 @@ using System.Collections.Generic;
 using System.Transactions;
 using TALRENIX.LMS.DataAccess.SQLServer.Inquiry;
 using TALRENIX.LMS.DataAccess.SQLServer.OfflineHw;
-using TALRENIX.LMS.DataAccess.SqlHelper;
 
 
 using TALRENIX.LMS.BusinessEntities.OfflineHw;
 using TALRENIX.LMS.BusinessLogic.OfflineHw.Exceptions;
 using TALRENIX.LMS.BusinessLogic.OfflineHw.Logging;
 using TALRENIX.LMS.BusinessLogic.Logging;
-using TALRENIX.LMS.BusinessLogic.Logging.Exceptions;
 
 
 namespace TALRENIX.LMS.BusinessLogic.OfflineHw

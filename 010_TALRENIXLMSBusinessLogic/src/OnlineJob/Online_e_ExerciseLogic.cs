@@ -183,7 +183,7 @@ namespace TALRENIX.LMS.BusinessLogic.OnlineJob
             // unmapped code falls to the default label instead of throwing.
             switch (ExerciseTypeValue)
             {
-                case (int)ExerciseType.Standard:
+                case (int)ExerciseType.StandardExam:
                     {
                         return "标准考试";
                     }
@@ -195,11 +195,11 @@ namespace TALRENIX.LMS.BusinessLogic.OnlineJob
                     {
                         return "练习";
                     }
-                case (int)ExerciseType.Baseline:
+                case (int)ExerciseType.BeforeLearnTest:
                     {
                         return "课前自测";
                     }
-                case (int)ExerciseType.Examination:
+                case (int)ExerciseType.Test:
                     {
                         return "测试";
                     }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using TALRENIX.LMS.BusinessEntities.OnlineJob;
-using TALRENIXDatabase;
 using TALRENIX.LMS.BusinessLogic.Logging;
 using TALRENIX.LMS.BusinessLogic.OnlineJob.Exceptions;
 using TALRENIX.LMS.BusinessLogic.OnlineJob.Logging;

@@ -5,8 +5,6 @@ using System.Data;
 using System.Transactions;
 using TALRENIX.LMS.BusinessLogic.Logging;
 
-using TALRENIX.LMS.DataAccess.Oracle.Message;
-using TALRENIX.LMS.BusinessEntities.Message;
 
 using System.Collections;
 using Open.Foundation.Utils.BizCache;

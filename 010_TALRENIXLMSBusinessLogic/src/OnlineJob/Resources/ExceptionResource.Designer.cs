@@ -62,6 +62,14 @@ namespace TALRENIX.LMS.BusinessLogic.OnlineJob.Resources
             }
         }
 
+        internal static string Online_e_TestPaperNotFoundMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("Online_e_TestPaperNotFoundMessage", resourceCulture);
+            }
+        }
+
         internal static string Online_r_BatchCourseExerciseNotFoundMessage
         {
             get
