@@ -18,6 +18,10 @@ namespace TALRENIX.LMS.BusinessLogic.Caching
         /// </summary>
         CourseStudentNumber,
         /// <summary>
+        /// 国培统计分析
+        /// </summary>
+        CyriFen,
+        /// <summary>
         /// 数据字典
         /// </summary>
         Dictionary,

@@ -1,7 +1,6 @@
 using System;
 using TALRENIX.LMS.DataAccess.SQLServer.Pts;
 using TALRENIX.LMS.BusinessEntities.Pts;
-using TALRENIX.LMS.BusinessLogic.Pts.Exceptions;
 using TALRENIX.LMS.BusinessLogic.Pts.Logging;
 using TALRENIX.LMS.BusinessLogic.Logging;
 using System.Transactions;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using TALRENIX.LMS.BusinessEntities.Site;
-using TALRENIXDatabase;
 using TALRENIX.LMS.BusinessLogic.Site.Exceptions;
-using TALRENIX.LMS.BusinessLogic.Site.Logging;
 using TALRENIX.LMS.DataAccess.SQLServer.Site;
 using System.Transactions;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using TALRENIX.LMS.BusinessLogic.Site.Logging;
 using TALRENIX.LMS.BusinessEntities.Site;
 using TALRENIX.LMS.BusinessLogic.Site.Exceptions;
 using TALRENIX.LMS.DataAccess.SQLServer.Site;

@@ -6,8 +6,6 @@ using TALRENIX.LMS.BusinessLogic.Caching;
 using TALRENIX.LMS.BusinessLogic.Logging;
 using TALRENIX.LMS.BusinessLogic.Security;
 using System.Transactions;
-using TALRENIX.LMS.BusinessLogic.NewsCenter;
-using TALRENIX.LMS.BusinessLogic.Site.Logging;
 using TALRENIX.LMS.DataAccess.SQLServer.Site;
 using TALRENIX.LMS.BusinessEntities.Site;
 using TALRENIX.LMS.BusinessLogic.Site.Exceptions;

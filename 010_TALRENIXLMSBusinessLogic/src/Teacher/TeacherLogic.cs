@@ -1,10 +1,6 @@
-using TALRENIX.LMS.BusinessEntities.Teacher;
 using System.Data.OracleClient;
 using TALRENIX.LMS.BusinessEntities.Course;
-using TALRENIX.LMS.DataAccess.Oracle.LMSSys;
 using System.Data;
-using TALRENIX.LMS.BusinessEntities.Exam;
-using Open.Foundation.Data;
 using TALRENIX.LMS.DataAccess.SQLServer.Teacher;
 using TALRENIX.LMS.DataAccess.Oracle.TeacherInfo;
 

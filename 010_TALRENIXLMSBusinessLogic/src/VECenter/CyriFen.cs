@@ -131,7 +131,7 @@ namespace TALRENIX.LMS.BusinessLogic.VECenter
                 // This table comes straight from the data layer with no merge or derived rates.
                 dt = gdal.GetGpProvinceLevelStatistic(levelType);
 
-                TALRENIX.LMS.BusinessLogic.VECenter.Caching.CyriFenCache.AddGpProvinceStatistic(levelType, DateTime.Now.ToString("yyyyMMdd"), dt);
+                TALRENIX.LMS.BusinessLogic.VECenter.Caching.CyriFenCache.AddGpProvinceLevelStatistic(levelType, DateTime.Now.ToString("yyyyMMdd"), dt);
             }
             return dt;
         }

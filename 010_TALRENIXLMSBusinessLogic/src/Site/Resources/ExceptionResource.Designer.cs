@@ -94,6 +94,14 @@ namespace TALRENIX.LMS.BusinessLogic.Site.Resources
             }
         }
 
+        internal static string Site_EnvironmentTypeNotFoundMessage
+        {
+            get
+            {
+                return ResourceManager.GetString("Site_EnvironmentTypeNotFoundMessage", resourceCulture);
+            }
+        }
+
         internal static string Site_FunctionTypeNotFoundMessage
         {
             get
