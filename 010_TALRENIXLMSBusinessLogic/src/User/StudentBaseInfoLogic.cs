@@ -11,6 +11,7 @@ namespace TALRENIX.LMS.BusinessLogic.User
     public class StudentBaseInfoLogic
     {
         private static readonly TALRENIX.LMS.DataAccess.SQLServer.User.StudentBaseInfoDataAccess studentBaseInfoDal = new TALRENIX.LMS.DataAccess.SQLServer.User.StudentBaseInfoDataAccess();
+        private static readonly TALRENIX.LMS.DataAccess.SQLServer.User.UserInfoDataAccess userInfoDal = new TALRENIX.LMS.DataAccess.SQLServer.User.UserInfoDataAccess();
 
         /// <summary>
         /// 根据学生编号读出学生基本信息，没有时返回null
@@ -51,6 +52,35 @@ namespace TALRENIX.LMS.BusinessLogic.User
                 return 2;
             }
             StudentBaseInfoLog.WriteLog(student, BaseOperationEnum.Add);
+            return 1;
+        }
+
+        /// <summary>
+        /// 为学生开通邮箱：在邮件服务器上建立邮箱帐户，并把学生的登录名、邮箱和密码改为该帐户的
+        /// </summary>
+        /// <param name="studentID">学生编号</param>
+        /// <param name="openStudentCardNo">学习卡号</param>
+        /// <param name="mailName">邮箱名（即新的登录名）</param>
+        /// <param name="password">密码</param>
+        /// <param name="universityCode">院校代码，zj002的邮箱在合作方邮件域下</param>
+        /// <returns>1：成功；-1：邮箱名已被他人使用；-2：无法连接到邮件服务器；-3：增加邮箱失败</returns>
+        public int RegisterStudent(int studentID, string openStudentCardNo, string mailName, string password, string universityCode)
+        {
+            UserInfo owner = userInfoDal.GetByLoginName(mailName);
+            if (owner != null && owner.UserID != studentID)
+            {
+                return -1;
+            }
+            string email = mailName + (string.Equals(universityCode, "zj002", StringComparison.OrdinalIgnoreCase) ? "@partner-mail.example" : "@campus-mail.example");
+            switch (Open.Foundation.Utils.MailUtility.AddAccount(email, password))
+            {
+                case -1:
+                    return -2;
+                case 0:
+                    return -3;
+            }
+            studentBaseInfoDal.ChangeUserAccount(studentID, mailName, email, password);
+            StudentBaseInfoLog.WriteLog(studentID, BaseOperationEnum.Save);
             return 1;
         }
     }

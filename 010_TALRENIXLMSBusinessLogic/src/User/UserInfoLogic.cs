@@ -24,6 +24,21 @@ namespace TALRENIX.LMS.BusinessLogic.User
         private static readonly dalOra.TeacherInfo.TeacherInfoDataAccess teacherInfoDalOracle = new dalOra.TeacherInfo.TeacherInfoDataAccess();
 
         /// <summary>
+        /// ChangePassword的返回值
+        /// </summary>
+        public enum ChangeStatus
+        {
+            /// <summary>成功</summary>
+            Success = 1,
+            /// <summary>修改帐户信息失败</summary>
+            DbFailure = -1,
+            /// <summary>无法连接到邮件服务器</summary>
+            MailFailure = -2,
+            /// <summary>修改邮箱密码失败</summary>
+            AllFailure = -3
+        }
+
+        /// <summary>
         /// 根据登录名读出用户基本信息
         /// </summary>
         /// <param name="account">用户登录账号</param>

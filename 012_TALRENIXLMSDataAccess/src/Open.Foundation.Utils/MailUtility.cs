@@ -7,6 +7,11 @@ namespace Open.Foundation.Utils
     /// </summary>
     public static class MailUtility
     {
+        public static int AddAccount(string email, string password)
+        {
+            return -1;
+        }
+
         public static int ChangePassword(string email, string password)
         {
             return -1;
