@@ -8,6 +8,12 @@ namespace TALRENIX.LMS.BusinessEntities.Security
     public interface IRole
     {
         /// <summary>
+        /// 角色ID
+        /// </summary>
+        int RoleID
+        { get; set; }
+
+        /// <summary>
         /// 角色代码
         /// </summary>
         string RoleCode
