@@ -13,16 +13,6 @@ namespace TALRENIX.Tests
 {
     public class ControlsTests
     {
-        // Under Mono the first page hands the process's configuration over to the web
-        // configuration, which outside a host holds none of the site's settings that other tests
-        // read; marking the hand-over as done keeps the test's own configuration.
-        static ControlsTests()
-        {
-            FieldInfo config = typeof(System.Web.Configuration.WebConfigurationManager).GetField("config", BindingFlags.NonPublic | BindingFlags.Static);
-            MethodInfo instance = config == null ? null : config.FieldType.GetMethod("GetInstance", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static);
-            if (instance != null && config.GetValue(null) == null) config.SetValue(null, instance.Invoke(null, null));
-        }
-
         // The site renders these controls inside its forms; here they render on a bare page.
         class FormPage : Page
         {

@@ -44,11 +44,6 @@ namespace TALRENIX.Tests
         {
             public string[] Steps()
             {
-                // keep the site's settings that turn the caches on (see ControlsTests)
-                FieldInfo config = typeof(WebConfigurationManager).GetField("config", BindingFlags.NonPublic | BindingFlags.Static);
-                MethodInfo instance = config == null ? null : config.FieldType.GetMethod("GetInstance", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static);
-                if (instance != null && config.GetValue(null) == null) config.SetValue(null, instance.Invoke(null, null));
-
                 // what a first call put into the cache (Web.config turns each cache on)
                 var course = new Tb_e_Course();
                 var courseware = new Rs_e_Courseware();

@@ -26,6 +26,10 @@ namespace TALRENIX.LMS.BusinessLogic.Caching
         /// </summary>
         CourseWare,
         /// <summary>
+        /// 国培统计分析
+        /// </summary>
+        CyriFen,
+        /// <summary>
         /// 数据字典
         /// </summary>
         Dictionary,
@@ -50,6 +54,10 @@ namespace TALRENIX.LMS.BusinessLogic.Caching
         /// </summary>
         Inquiry,
         /// <summary>
+        /// 学习中心
+        /// </summary>
+        LearningCenter,
+        /// <summary>
         /// 层次
         /// </summary>
         Level,
@@ -65,6 +73,10 @@ namespace TALRENIX.LMS.BusinessLogic.Caching
         /// 研究院消息
         /// </summary>
         MessageUniversity,
+        /// <summary>
+        /// 离线作业操作记录
+        /// </summary>
+        OperatingRecords,
         /// <summary>
         /// 个性化环境
         /// </summary>

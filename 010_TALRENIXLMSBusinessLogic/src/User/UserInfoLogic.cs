@@ -3,13 +3,9 @@
 using System;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.DataAccess.Oracle;
-using Open.Foundation.Data;
-using TALRENIX.LMS.DataAccess.Oracle.Transaction;
 
-using dataAccOra = TALRENIX.LMS.DataAccess.Oracle.LMSSys;
 using dalOra = TALRENIX.LMS.DataAccess.Oracle;
 using LMSOraDAL = TALRENIX.LMS.DataAccess.Oracle.User;
-using openOra = Open.Foundation.Data.Oracle;
 using dataAcc = TALRENIX.LMS.DataAccess.SQLServer.User;
 #endregion
 
@@ -26,6 +22,21 @@ namespace TALRENIX.LMS.BusinessLogic.User
         private static readonly dataAcc.StudentBaseInfoDataAccess studentBaseInfoDal = new dataAcc.StudentBaseInfoDataAccess();
         private static readonly dalOra.StudentInfo.StudentInfoDataAccess studentInfoDalOracle = new dalOra.StudentInfo.StudentInfoDataAccess();
         private static readonly dalOra.TeacherInfo.TeacherInfoDataAccess teacherInfoDalOracle = new dalOra.TeacherInfo.TeacherInfoDataAccess();
+
+        /// <summary>
+        /// ChangePassword的返回值
+        /// </summary>
+        public enum ChangeStatus
+        {
+            /// <summary>成功</summary>
+            Success = 1,
+            /// <summary>修改帐户信息失败</summary>
+            DbFailure = -1,
+            /// <summary>无法连接到邮件服务器</summary>
+            MailFailure = -2,
+            /// <summary>修改邮箱密码失败</summary>
+            AllFailure = -3
+        }
 
         /// <summary>
         /// 根据登录名读出用户基本信息
