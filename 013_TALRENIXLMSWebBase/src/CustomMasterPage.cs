@@ -3,14 +3,8 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web;
-using Open.Utilities;
-using TALRENIX.LMS.Biz;
 using TALRENIX.LMS.BusinessEntities;
 using TALRENIX.LMS.Controls.Public;
-using Open.Error;
-using Open.Log;
-using TALRENIX.LMS.Security;
-using Open.Flow;
 using TALRENIX.LMS.BusinessLogic;
 
 namespace TALRENIX.LMS.WebBase

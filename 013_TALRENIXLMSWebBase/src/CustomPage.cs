@@ -9,10 +9,7 @@ using TALRENIX.LMS.BusinessEntities.Security;
 using TALRENIX.LMS.WebBase.Context;
 using TALRENIX.LMS.BusinessEntities.Site;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.Open.SecurityProvider;
 using TALRENIX.LMS.BusinessLogic.Site;
-using TALRENIX.LMS.WebBase.Session;
-using TALRENIX.Foundation.Utility;
 using System.IO;
 
 namespace TALRENIX.LMS.WebBase

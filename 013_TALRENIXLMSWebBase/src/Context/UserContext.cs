@@ -3,8 +3,6 @@ using System.Web;
 
 using TALRENIX.LMS.BusinessEntities.Security;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.BusinessEntities.Student;
-using TALRENIX.LMS.BusinessEntities.Organization;
 using TALRENIX.LMS.BusinessLogic.Security;
 // 用户上下文
 
