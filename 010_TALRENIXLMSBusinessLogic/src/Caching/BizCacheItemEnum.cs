@@ -38,6 +38,10 @@ namespace TALRENIX.LMS.BusinessLogic.Caching
         /// </summary>
         ELN_Product_TypeName,
         /// <summary>
+        /// 学习中心
+        /// </summary>
+        LearningCenter,
+        /// <summary>
         /// 层次
         /// </summary>
         Level,
@@ -49,6 +53,10 @@ namespace TALRENIX.LMS.BusinessLogic.Caching
         /// 研究院消息
         /// </summary>
         MessageUniversity,
+        /// <summary>
+        /// 离线作业操作记录
+        /// </summary>
+        OperatingRecords,
         /// <summary>
         /// 个性化环境
         /// </summary>
