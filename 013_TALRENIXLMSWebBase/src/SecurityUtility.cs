@@ -19,7 +19,6 @@ using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessEntities.Security;
 using TALRENIX.LMS.BusinessEntities.Site;
 using TALRENIX.LMS.BusinessLogic.StudentInfo;
-using TALRENIX.LMS.BusinessLogic.Homework;
 using TALRENIX.LMS.BusinessLogic.Site;
 using TALRENIX.LMS.BusinessLogic.Logging;
 using Open.Foundation.Utils;

@@ -28,6 +28,14 @@ namespace TALRENIX.LMS.WebBase.Context
             m_Environments = environments;
         }
 
+        /// <summary>
+        /// 只有一个环境（即当前环境）的用户上下文
+        /// </summary>
+        public UserContext(UserInfo userInfo, IEnvironment environment)
+            : this(userInfo, new IEnvironment[] { environment })
+        {
+        }
+
         #region IUserContext成员
 
         /// <summary>
