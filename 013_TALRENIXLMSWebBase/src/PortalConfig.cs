@@ -150,7 +150,7 @@ namespace TALRENIX.LMS.WebBase
         /// </summary>
         public PortalSite this[int siteID]
         {
-            get { return (PortalSite)BaseGet(siteID); }
+            get { return (PortalSite)BaseGet((object)siteID); }
         }
     }
 }

@@ -1,0 +1,238 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Web;
+using System.Web.SessionState;
+using TALRENIX.LMS.BusinessEntities.Security;
+using TALRENIX.LMS.BusinessEntities.Site;
+using TALRENIX.LMS.BusinessEntities.User;
+using TALRENIX.LMS.WebBase;
+using TALRENIX.LMS.WebBase.Context;
+using Xunit;
+
+namespace TALRENIX.Tests
+{
+    /// <summary>
+    /// The site as the README starts it (./start.sh) on free ports, stopped with its process group.
+    /// </summary>
+    public class SiteFixture : IDisposable
+    {
+        readonly Process start;
+        public readonly string BaseUrl;
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public SiteFixture()
+        {
+            string root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
+            int port = FreePort();
+            BaseUrl = "http://127.0.0.1:" + port + "/";
+            var info = new ProcessStartInfo("setsid", "./start.sh") { WorkingDirectory = root, UseShellExecute = false };
+            info.EnvironmentVariables["PORT"] = port.ToString();
+            info.EnvironmentVariables["FASTCGI_PORT"] = FreePort().ToString();
+            start = Process.Start(info);
+            for (DateTime until = DateTime.Now.AddMinutes(5); DateTime.Now < until && !start.HasExited; Thread.Sleep(2000))
+            {
+                try
+                {
+                    Get(BaseUrl, null);
+                    return;
+                }
+                catch (WebException) { }
+            }
+            throw new InvalidOperationException("the site did not start at " + BaseUrl);
+        }
+
+        public static HttpWebResponse Get(string url, CookieContainer cookies, string form = null)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(url);
+            request.CookieContainer = cookies;
+            request.Timeout = 100000;
+            if (form != null)
+            {
+                request.Method = "POST";
+                request.ContentType = "application/x-www-form-urlencoded";
+                using (var body = new StreamWriter(request.GetRequestStream())) body.Write(form);
+            }
+            return (HttpWebResponse)request.GetResponse();
+        }
+
+        public static string Text(HttpWebResponse response)
+        {
+            using (var reader = new StreamReader(response.GetResponseStream())) return reader.ReadToEnd();
+        }
+
+        public void Dispose()
+        {
+            // setsid made start.sh the leader of a process group that holds nginx and the FastCGI server
+            Process.Start("kill", "-TERM -- -" + start.Id).WaitForExit();
+            start.WaitForExit(20000);
+        }
+    }
+
+    public class WebBaseSiteTests : IClassFixture<SiteFixture>
+    {
+        readonly SiteFixture site;
+
+        public WebBaseSiteTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void LoginPage_OpensAtTheRoot_AndALoginWithoutUserNameShowsItsMessage()
+        {
+            var cookies = new CookieContainer();
+            string page = SiteFixture.Text(SiteFixture.Get(site.BaseUrl, cookies));
+            Assert.Contains("name=\"txtUserName\"", page);
+
+            string form = "__EVENTTARGET=lbtnLogin&__EVENTARGUMENT=&txtUserName=+&txtPassword=secret";
+            foreach (Match hidden in Regex.Matches(page, "<input type=\"hidden\" name=\"(__VIEWSTATE[A-Z]*|__EVENTVALIDATION)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                form += "&" + hidden.Groups[1].Value + "=" + Uri.EscapeDataString(hidden.Groups[2].Value);
+            string answer = SiteFixture.Text(SiteFixture.Get(site.BaseUrl + "Login.aspx", cookies, form));
+            Assert.Contains("alert('用户名不能为空！')", answer);
+        }
+
+        [Fact]
+        public void ValidatePic_AnswersWithAPicture()
+        {
+            HttpWebResponse answer = SiteFixture.Get(site.BaseUrl + "ValidatePic.aspx", null);
+            var picture = new MemoryStream();
+            answer.GetResponseStream().CopyTo(picture);
+            Assert.Equal("image/jpeg", answer.ContentType);
+            Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { picture.GetBuffer()[0], picture.GetBuffer()[1] });
+        }
+    }
+
+    public class WebBaseTests
+    {
+        // Under Mono the first HttpContext hands the process's configuration over to the web
+        // configuration, which outside a host holds none of the site's settings (PortalConfig among
+        // them); marking the hand-over as done keeps the test's own configuration.
+        static WebBaseTests()
+        {
+            FieldInfo config = typeof(System.Web.Configuration.WebConfigurationManager).GetField("config", BindingFlags.NonPublic | BindingFlags.Static);
+            MethodInfo instance = config == null ? null : config.FieldType.GetMethod("GetInstance", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static);
+            if (instance != null && config.GetValue(null) == null) config.SetValue(null, instance.Invoke(null, null));
+        }
+
+        static HttpContext Request(string url)
+        {
+            var context = new HttpContext(new HttpRequest("", url, new Uri(url).Query.TrimStart('?')), new HttpResponse(new StringWriter()));
+            SessionStateUtility.AddHttpSessionStateToContext(context, new HttpSessionStateContainer("s", new SessionStateItemCollection(),
+                new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            HttpContext.Current = context;
+            return context;
+        }
+
+        [Fact]
+        public void Login_NeedsAUserNameAndAPasswordBeforeTheUserLookup()
+        {
+            Assert.Equal("userName", Assert.Throws<ArgumentNullException>(() => SecurityUtility.Login("", "p", null, null)).ParamName);
+            Assert.Equal("password", Assert.Throws<ArgumentNullException>(() => SecurityUtility.Login("u", null, null, null)).ParamName);
+            Assert.Equal("password", Assert.Throws<ArgumentNullException>(() => SecurityUtility.AdminLogin("u", "", null, null)).ParamName);
+        }
+
+        [Fact]
+        public void AnonymousUser_HasRole00_AndItsContextStartsAFreshSession()
+        {
+            HttpContext context = Request("http://127.0.0.1/Default.aspx");
+            context.Session["left"] = "from before";
+            UserInfo anonym = SecurityUtility.GetAnonymUser();
+            Assert.Same(anonym, SecurityUtility.GetAnonymUser());
+            Assert.Equal("00", anonym.MapRole.RoleMapCode);
+
+            var site = new Site_Environment(3, "site", "University", "10001");
+            UserContext.SetCurrentUserContext(new UserContext(anonym, new IEnvironment[] { site, Site_Environment.PublicEnvironment }));
+            Assert.Null(context.Session["left"]);
+            Assert.True(UserContext.IsAnonymLogin);
+            Assert.Same(site, UserContext.CurrentUserContext.CurrentEnvironment);
+            Assert.False(UserContext.CurrentUserContext.IsStudent || UserContext.CurrentUserContext.IsTeacher);
+
+            // a signed-in student keeps the session, and the roles come from the kind of user
+            context.Session["left"] = "kept";
+            UserContext.SetCurrentUserContext(new UserContext(new StudentBaseInfo { MapRole = new Role { RoleCode = "01" } }, site));
+            Assert.Equal("kept", context.Session["left"]);
+            Assert.True(UserContext.CurrentUserContext.IsStudent);
+            Assert.False(UserContext.IsAnonymLogin);
+        }
+
+        // Response.Redirect resolves "~" against the application, so the login redirects run in an
+        // AppDomain set up as the web application of the site's web root.
+        [Fact]
+        public void ToLogin_SendsToTheLoginPageWithTheReturnUrl_OrBackToThePartner()
+        {
+            Assert.Equal(new[] { "/Login.htm?URL=StudentCenter$Index.aspx", "0", "http://partner.example/login" }, InWebApplication(run => run.ToLoginWithReturnUrl()));
+        }
+
+        [Fact]
+        public void ToLogin_FromASitePage_BuildsTheSiteLoginUrlWithThePageItLeaves()
+        {
+            Assert.Equal(new[] { "1", "0", "/login.aspx?url=$course$list.aspx?Id=A|b=1" }, InWebApplication(run => run.ToLoginFromSitePage()));
+        }
+
+        static string[] InWebApplication(Func<WebApplicationRun, string[]> steps)
+        {
+            string root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
+            AppDomain domain = AppDomain.CreateDomain("WebBase", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.SetData(".appVPath", "/");
+                domain.SetData(".appPath", Path.Combine(root, "002_TALRENIX", "web") + "/");
+                return steps((WebApplicationRun)domain.CreateInstanceAndUnwrap(typeof(WebApplicationRun).Assembly.FullName, typeof(WebApplicationRun).FullName));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        public class WebApplicationRun : MarshalByRefObject
+        {
+            public WebApplicationRun()
+            {
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WebBaseTests).TypeHandle);
+            }
+
+            public string[] ToLoginWithReturnUrl()
+            {
+                HttpContext context = Request("http://127.0.0.1/StudentCenter/Index.aspx");
+                context.Session["other"] = 1;
+                SecurityUtility.ToLogin("StudentCenter$Index.aspx");
+                string toLogin = context.Response.RedirectLocation;
+                string left = context.Session.Count.ToString();
+
+                context = Request("http://127.0.0.1/StudentCenter/Index.aspx");
+                context.Session["loginURLFrom"] = "http://partner.example/login";
+                SecurityUtility.ToLogin("x");
+                return new[] { toLogin, left, context.Response.RedirectLocation };
+            }
+
+            public string[] ToLoginFromSitePage()
+            {
+                var page = new CustomPage();
+                typeof(CustomPage).GetField("m_Site_Setting", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, new Site_Setting { SettingID = 1 });
+                HttpContext context = Request("http://127.0.0.1/Portal/Course/List.aspx?Id=A&b=1");
+                context.Handler = page;
+                PortalConfig portal = PortalUtility.GetPortalConfigInstance();
+                SecurityUtility.ToLogin();
+                return new[] { portal.getSiteIDByHost("LOCALHOST", false).ToString(), portal.getSiteIDByHost("other.example", true).ToString(), context.Response.RedirectLocation };
+            }
+        }
+    }
+}
