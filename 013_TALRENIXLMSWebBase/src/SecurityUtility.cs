@@ -981,7 +981,7 @@ namespace TALRENIX.LMS.WebBase
                 AnonymUser.LoginName = "anonym";
                 AnonymUser.RealName = "匿名用户";
                 AnonymUser.MapRole = new Role();
-                ((Role)AnonymUser.MapRole).RoleID = 0;
+                AnonymUser.MapRole.RoleID = 0;
                 AnonymUser.MapRole.RoleMapCode = "00";
                 AnonymUser.MapRole.RoleCode = "00";
             }
@@ -1001,7 +1001,7 @@ namespace TALRENIX.LMS.WebBase
             impersonatedUser.LoginName = String.IsNullOrEmpty(loginName) ? "Impersonater" : loginName;
             impersonatedUser.RealName = String.IsNullOrEmpty(realName) ? "" : realName;
             impersonatedUser.MapRole = new Role();
-            ((Role)impersonatedUser.MapRole).RoleID = 0;
+            impersonatedUser.MapRole.RoleID = 0;
             impersonatedUser.MapRole.RoleMapCode = String.IsNullOrEmpty(roleCode) ? "01" : roleCode;
             impersonatedUser.MapRole.RoleCode = impersonatedUser.MapRole.RoleMapCode;
             impersonatedUser.RealName = string.Format("模拟用户-{0}(rolecode={1})", impersonatedUser.RealName, impersonatedUser.MapRole.RoleCode);
