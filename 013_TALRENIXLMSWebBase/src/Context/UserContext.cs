@@ -3,8 +3,6 @@ using System.Web;
 
 using TALRENIX.LMS.BusinessEntities.Security;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.BusinessEntities.Student;
-using TALRENIX.LMS.BusinessEntities.Organization;
 using TALRENIX.LMS.BusinessLogic.Security;
 // 用户上下文
 
@@ -28,6 +26,14 @@ namespace TALRENIX.LMS.WebBase.Context
         {
             m_UserInfo = userInfo;
             m_Environments = environments;
+        }
+
+        /// <summary>
+        /// 只有一个环境（即当前环境）的用户上下文
+        /// </summary>
+        public UserContext(UserInfo userInfo, IEnvironment environment)
+            : this(userInfo, new IEnvironment[] { environment })
+        {
         }
 
         #region IUserContext成员
