@@ -51,8 +51,13 @@ namespace TALRENIX.Tests
                     Get(BaseUrl, null);
                     return;
                 }
-                catch (WebException) { }
+                catch (WebException e)
+                {
+                    // any answer of the host (an error page too) means that the site is up
+                    if (e.Response != null) return;
+                }
             }
+            Dispose();
             throw new InvalidOperationException("the site did not start at " + BaseUrl);
         }
 
@@ -80,6 +85,8 @@ namespace TALRENIX.Tests
             // setsid made start.sh the leader of a process group that holds nginx and the FastCGI server
             Process.Start("kill", "-TERM -- -" + start.Id).WaitForExit();
             start.WaitForExit(20000);
+            // the FastCGI server may outlive the TERM
+            Process.Start("kill", "-KILL -- -" + start.Id).WaitForExit();
         }
     }
 

@@ -1,4 +1,5 @@
 using System;
+using Open.Foundation.Utils;
 using Open.Security.Provider;
 
 namespace TALRENIX.LMS.WebBase
