@@ -12,13 +12,10 @@ using TALRENIX.LMS.BusinessLogic.Address;
 using TALRENIX.LMS.BusinessLogic.User;
 using TALRENIX.LMS.WebBase.UserOnline;
 using TALRENIX.LMS.BusinessEntities.Address;
-using TALRENIX.LMS.BusinessEntities.Mail;
-using TALRENIX.LMS.BusinessLogic.Mail;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessEntities.PublicEnum;
 using TALRENIX.LMS.BusinessEntities.Course;
 using TALRENIX.LMS.BusinessLogic.Course;
-using TALRENIX.LMS.BusinessLogic.Student;
 
 public partial class Address_AddRight : System.Web.UI.Page
 {

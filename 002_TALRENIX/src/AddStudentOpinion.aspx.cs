@@ -8,10 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using TALRENIX.LMS.DataAccess.Oracle.Assist;
-using TALRENIX.LMS.BusinessEntities.OnlineService;
-using TALRENIX.LMS.BusinessEntities.QuestionBank;
-using TALRENIX.LMS.BusinessEntities.TestPaper;
-using TALRENIX.LMS.BusinessLogic.OnlineService;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.WebBase;
 

@@ -128,7 +128,7 @@ public partial class Admin_Interactive_Notice_Detail : TALRENIX.LMS.WebBase.Base
         Message notice = (Message)e.InputParameters[0];
         notice.SenderID = WebSession.Administrator.UserID;
         notice.ReceiverID = 0;
-        notice.MessageType = (int)(MessageType.Notice);
+        notice.MessageType = (int)(MessageTypeEnum.Notice);
         notice.SendTime = DateTime.Now;
     }
     private void SetDateTimeTextBoxAttribute(bool setDateTime)

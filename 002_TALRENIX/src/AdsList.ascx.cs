@@ -9,7 +9,6 @@ using TALRENIX.LMS.BusinessEntities.CourseWare;
 using TALRENIX.LMS.BusinessLogic.CourseWare;
 using TALRENIX.LMS.Controls.Public;
 using System.Collections;
-using TALRENIX.LMS.BusinessEntities.Environment;
 
 public partial class Admin_CoursewareManager_VideoAds_Controls_AdsList : System.Web.UI.UserControl
 {

@@ -14,8 +14,6 @@ using TALRENIX.LMS.BusinessLogic.TeacherCourse;
 using TALRENIX.LMS.BusinessLogic.Course;
 using TALRENIX.LMS.BusinessLogic.User;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.BusinessEntities.Console;
-using TALRENIX.LMS.BusinessLogic.Console;
 
 using SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise;
 using SOLRARIX.SOLRARIXExerciseBusinessEntities.SOLRARIXExercise;

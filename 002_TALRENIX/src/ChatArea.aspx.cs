@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessLogic.Teaching;
-using TALRENIX.LMS.BusinessEntities.LMS;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities.Chat;
 using TALRENIX.LMS.BusinessLogic.Chat;

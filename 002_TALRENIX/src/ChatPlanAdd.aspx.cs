@@ -6,9 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessEntities.Chat;
-using TALRENIX.LMS.BusinessEntities.Teacher;
 using TALRENIX.LMS.BusinessEntities.Course;
-using TALRENIX.LMS.Controls.CourseControls;
 using TALRENIX.LMS.BusinessLogic.Chat;
 using TALRENIX.LMS.WebBase;
 

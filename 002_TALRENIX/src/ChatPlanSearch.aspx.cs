@@ -13,7 +13,6 @@ using TALRENIX.LMS.BusinessLogic;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessLogic.User;
 using TALRENIX.LMS.BusinessLogic.TeacherCourse;
-using TALRENIX.LMS.BusinessEntities.TeacherCourse;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.BusinessEntities.Teaching;
 

@@ -8,8 +8,6 @@ using System.Web.UI.HtmlControls;
 
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities;
-using TALRENIX.LMS.BusinessEntities.Survey;
-using TALRENIX.LMS.BusinessEntities.Discuss;
 using TALRENIX.LMS.BusinessEntities.Chat;
 using TALRENIX.LMS.BusinessLogic;
 using TALRENIX.LMS.BusinessLogic.Chat;

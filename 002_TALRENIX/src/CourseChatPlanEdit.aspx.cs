@@ -7,9 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessEntities.Survey;
 using TALRENIX.LMS.BusinessEntities;
-using TALRENIX.LMS.BusinessEntities.Discuss;
 using TALRENIX.LMS.BusinessEntities.Chat;
 
 

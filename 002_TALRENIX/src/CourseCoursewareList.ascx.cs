@@ -3,7 +3,7 @@ using System.Data;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using TALRENIX.LMS.BusinessLogic.CourseWare;
-using TALRENIX.LMS.BusinessLogic.CourseWare.Dictionary;
+using TALRENIX.LMS.BusinessLogic.Public;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.BusinessEntities.CourseWare;
 using System.Collections.Generic;
@@ -12,8 +12,6 @@ using TALRENIX.LMS.WebBase.Context;
 using TALRENIX.LMS.WebBase.Utility;
 using System.Collections;
 using System.Web;
-using TALRENIX.LMS.BusinessEntities.CourseWare.Dictionary;
-using TALRENIX.LMS.Controls.Course.CoursewareQuery;
 
 public partial class Admin_CoursewareManager_Control_CourseCoursewareList : System.Web.UI.UserControl
 {

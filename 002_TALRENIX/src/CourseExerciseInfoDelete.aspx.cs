@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using TALRENIX.LMS.BusinessLogic.OnlineJob;
-using TALRENIX.LMS.BusinessEntities.TeacherCourse;
 using TALRENIX.LMS.BusinessLogic.TeacherCourse;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities;

@@ -7,7 +7,7 @@ using System.Configuration;
 
 using TALRENIX.LMS.BusinessEntities.OnlineJob;
 using TALRENIX.LMS.BusinessLogic.OnlineJob;
-using TALRENIX.LMS.BusinessEntities.Public;
+using TALRENIX.LMS.Controls.Public;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic.Public;
 using System.Data;

@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using TALRENIX.LMS.BusinessLogic.Teaching;
-using TALRENIX.LMS.BusinessEntities.NET;
 
 public partial class Admin_StaDataExport_Controls_CourseList : System.Web.UI.UserControl
 {

@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using TALRENIX.LMS.BusinessLogic.Admin;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessLogic.Teacher;

@@ -5,7 +5,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using TALRENIX.LMS.WebBase.Context;
 using TALRENIX.LMS.BusinessEntities;
-using TALRENIX.LMS.BusinessLogic.Environment;
 
 public partial class Admin_CoursewareManager_VideoAds_Controls_CourseSearchCond : System.Web.UI.UserControl
 {

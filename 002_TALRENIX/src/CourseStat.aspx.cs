@@ -13,7 +13,6 @@ using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.BusinessLogic.TeacherCourse;
 using TALRENIX.LMS.BusinessLogic.Exercise;
 using TALRENIX.LMS.BusinessLogic.Course;
-using TALRENIX.LMS.BusinessEntities.Exercise;
 
 
 public partial class TeacherCenter_Exercise_CourseStat : System.Web.UI.Page

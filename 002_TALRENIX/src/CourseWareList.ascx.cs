@@ -10,7 +10,6 @@ using TALRENIX.LMS.BusinessEntities.Course;
 using System.Data;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.WebBase.UserCenter;
-using TALRENIX.LMS.BusinessLogic.StudyRecord;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.BusinessEntities.Teaching;
 using TALRENIX.LMS.WebBase.WebServiceInterface;

@@ -7,10 +7,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase.Context;
-using TALRENIX.LMS.BusinessLogic.CourseWare.Dictionary;
+using TALRENIX.LMS.BusinessLogic.Public;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.BusinessLogic.CourseWare;
-using TALRENIX.LMS.BusinessEntities.CourseWare.Dictionary;
 
 public partial class Admin_CoursewareManager_Control_CwExportCond : System.Web.UI.UserControl
 {

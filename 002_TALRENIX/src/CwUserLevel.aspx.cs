@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using TALRENIX.LMS.BusinessEntities.CourseWare.Dictionary;
+using TALRENIX.LMS.BusinessEntities.Dictionary;
 
 public partial class Admin_CoursewareManager_Dictionary_CwUserLevel : System.Web.UI.Page
 {

@@ -12,18 +12,12 @@ using TALRENIX.LMS.BusinessEntities.CMS;
 using TALRENIX.LMS.BusinessLogic.Security;
 using TALRENIX.LMS.BusinessLogic.CMS;
 using TALRENIX.LMS.BusinessEntities;
-using TALRENIX.LMS.BusinessLogic.Learn;
 using TALRENIX.LMS.BusinessLogic;
 using ICSharpCode.SharpZipLib.Zip;
 using TALRENIX.LMS.BusinessEntities.Site;
 using TALRENIX.LMS.BusinessLogic.Site;
 using TALRENIX.LMS.DataAccess;
-using TALRENIX.LMS.BusinessEntities.Examination;
-using TALRENIX.LMS.BusinessLogic.Examination;
-using TALRENIX.LMS.BusinessLogic.Exam;
 using TALRENIX.LMS.BusinessLogic.Exercise;
-using TALRENIX.LMS.BusinessEntities.Exercise;
-using TALRENIX.LMS.BusinessEntities.Learn;
 
 public class Admin_Role_Catalog_Default : TALRENIX.LMS.WebBase.BasePage {
     protected Admin_Controls_RoleTree RoleTree1;

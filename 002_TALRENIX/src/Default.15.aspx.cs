@@ -5,7 +5,6 @@ using TALRENIX.LMS.BusinessEntities.Site;
 using TALRENIX.LMS.BusinessLogic.Site;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.Controls.Public;
-using TALRENIX.LMS.BusinessLogic.Org;
 #endregion using System;
 
 /// <summary>

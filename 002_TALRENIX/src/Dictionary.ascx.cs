@@ -13,10 +13,8 @@ using TALRENIX.LMS.Controls;
 using TALRENIX.LMS.BusinessEntities.Teaching;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.BusinessEntities.CourseWare;
-using TALRENIX.LMS.BusinessEntities.CourseWare.Dictionary;
+using TALRENIX.LMS.BusinessEntities.Dictionary;
 using TALRENIX.LMS.BusinessLogic.CourseWare;
-using TALRENIX.LMS.BusinessEntities.Student;
-using TALRENIX.LMS.BusinessLogic.Student;
 using TALRENIX.LMS.BusinessLogic.Dictionary;
 public partial class Admin_DataDictionary_Controls_Dictionary : System.Web.UI.UserControl
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
-using TALRENIX.LMS.BusinessEntities.Registration;
 using TALRENIX.LMS.WebBase.Common.XmlHelper;
 using System.Web;
 using System.Web.SessionState;

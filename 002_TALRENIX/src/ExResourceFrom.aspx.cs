@@ -14,8 +14,6 @@ using TALRENIX.LMS.BusinessEntities.Teaching;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.BusinessEntities.CourseWare;
 using TALRENIX.LMS.BusinessLogic.CourseWare;
-using TALRENIX.LMS.BusinessEntities.Student;
-using TALRENIX.LMS.BusinessLogic.Student;
 using TALRENIX.LMS.BusinessLogic.Dictionary;
 using TALRENIX.LMS.BusinessEntities.Dictionary;
 public partial class Admin_Dictionray_ExResourceFrom : System.Web.UI.Page

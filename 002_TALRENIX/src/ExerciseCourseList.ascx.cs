@@ -10,7 +10,6 @@ using TALRENIX.LMS.BusinessEntities;
 using TALRENIX.LMS.BusinessEntities.OnlineJob;
 using TALRENIX.LMS.BusinessLogic.OnlineJob;
 using TALRENIX.LMS.Controls;
-using TALRENIX.LMS.BusinessEntities.ControlEntities;
 
 /// <summary>
 /// 上课的班级与作业对应的关系，当做作业时，选择课程，然后选择班级

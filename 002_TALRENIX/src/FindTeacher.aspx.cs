@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.WebBase.Context;
 using TALRENIX.LMS.BusinessLogic.Teacher;
-using TALRENIX.LMS.BusinessEntities.Teacher;
 using TALRENIX.LMS.BusinessLogic.Chat;
 
 public partial class Admin_Chat_FindTeacher : System.Web.UI.Page

@@ -14,7 +14,6 @@ using TALRENIX.LMS.BusinessEntities.Security;
 using TALRENIX.LMS.BusinessLogic;
 using TALRENIX.LMS.BusinessLogic.Exercise;
 using TALRENIX.LMS.BusinessLogic.Security;
-using TALRENIX.LMS.BusinessLogic.Training;
 using TALRENIX.LMS.DataAccess;
 using TALRENIX.LMS.Controls;
 using TALRENIX.LMS.WebBase;

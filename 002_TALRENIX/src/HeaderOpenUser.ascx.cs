@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase;
 using System.Net;
-using TALRENIX.LMS.BusinessLogic.Learning;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 
 /// <summary>

@@ -6,10 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessEntities.Base;
-using TALRENIX.LMS.BusinessLogic.Learning;
 using TALRENIX.LMS.Controls;
-using TALRENIX.LMS.BusinessEntities.Learning;
 using TALRENIX.LMS.BusinessEntities.Teaching;
 
 public class Ascx_HeaderStudent : System.Web.UI.UserControl

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessLogic.Learning;
 
 /// <summary>
 /// Popup header that shows only the student logo; it has no load logic.

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessLogic.Course;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessEntities.Paging;
 
 /// <summary>
 /// Header for courseware pages. The digital-library link is set only on first load; on postback it

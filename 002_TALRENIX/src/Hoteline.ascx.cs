@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.BusinessLogic.LMSManagement.KjbCourseware;
-using TALRENIX.LMS.BusinessEntities.LMSManagement.KjbCourseware;
 
 public class Ascx_Hoteline : System.Web.UI.UserControl
 {

@@ -5,8 +5,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using TALRENIX.LMS.DataAccess.Common;
-using TALRENIX.LMS.DataAccess.OfflineHw;
 using TALRENIX.LMS.BusinessEntities.OfflineHw;
 using TALRENIX.LMS.WebBase;
 

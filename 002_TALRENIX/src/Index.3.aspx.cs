@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic;
 using TALRENIX.LMS.BusinessEntities;
-using TALRENIX.LMS.BusinessEntities.Query;
 
 public partial class StudentCenter_Index : System.Web.UI.Page 
 {

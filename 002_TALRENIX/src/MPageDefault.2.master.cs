@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Configuration;
-using TALRENIX.LMS.BusinessEntities.Message;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessEntities;

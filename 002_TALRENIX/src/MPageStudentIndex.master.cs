@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessLogic.Message;
-using TALRENIX.LMS.BusinessEntities.Message;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities;
 using TALRENIX.LMS.BusinessLogic.User;

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.BusinessEntities.Message;
 using TALRENIX.LMS.WebBase;
 
 public class MasterPages_MPageTeacherIndex : System.Web.UI.MasterPage

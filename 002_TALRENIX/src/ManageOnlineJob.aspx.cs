@@ -12,7 +12,6 @@ using System.Data.SqlClient;
 using TALRENIX.LMS.BusinessLogic.OnlineJob;
 using TALRENIX.LMS.Controls.Public;
 using TALRENIX.LMS.DataAccess.SQLServer.Exercise;
-using TALRENIX.LMS.BusinessEntities.Exercise;
 using TALRENIX.LMS.WebBase.Context;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 

@@ -6,11 +6,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessEntities.Base;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.BusinessLogic.Learning;
 using TALRENIX.LMS.BusinessLogic.Teaching;
-using TALRENIX.LMS.BusinessEntities.Learning;
 using TALRENIX.LMS.Controls;
 
 public class Ascx_MasterPageHeader : System.Web.UI.UserControl

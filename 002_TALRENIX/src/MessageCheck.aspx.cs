@@ -11,7 +11,6 @@ using System.Data.SqlClient;
 using TALRENIX.LMS.WebBase.Context;
 using TALRENIX.LMS.BusinessLogic.Message;
 using TALRENIX.LMS.Controls.Public;
-using TALRENIX.LMS.BusinessEntities.Message;
 public class Admin_Message_MessageCheck : System.Web.UI.Page
 {
     protected string TotalRowCount;

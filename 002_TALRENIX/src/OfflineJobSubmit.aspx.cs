@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using TALRENIX.LMS.BusinessEntities.NET;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.WebBase.Context;
 using TALRENIX.LMS.BusinessLogic.StaDataExport;

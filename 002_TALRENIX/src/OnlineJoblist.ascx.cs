@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using TALRENIX.LMS.BusinessEntities.Sys.LMSResource;
-using TALRENIX.LMS.BusinessLogic.Sys.LMSResource;
 using TALRENIX.LMS.WebBase;
 
 public partial class TeacherCenter_Controls_OnlineJoblist : System.Web.UI.UserControl

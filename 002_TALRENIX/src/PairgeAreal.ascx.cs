@@ -10,7 +10,6 @@ using TALRENIX.LMS.BusinessEntities.User;
 //用户基础数据的引用
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic;
-using TALRENIX.LMS.BusinessEntities.WebUser;
 
 
 public partial class StudentCenter_Controls_PairgeAreal : System.Web.UI.UserControl

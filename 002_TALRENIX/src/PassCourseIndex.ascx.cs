@@ -8,16 +8,12 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessEntities.StudentCourse;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.BusinessEntities.Authorization;
 using TALRENIX.LMS.BusinessLogic.StudentCourse.Exceptions;
 using TALRENIX.LMS.BusinessLogic.StudentCourse;
 using TALRENIX.LMS.BusinessEntities.Course;
 using TALRENIX.LMS.BusinessLogic.Course;
 using TALRENIX.LMS.BusinessLogic.Teaching;
-using TALRENIX.LMS.Controls.LDC;
-using TALRENIX.LMS.BusinessLogic.LearningSchedule;
 using TALRENIX.LMS.Controls.Public;
 
 

@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessEntities.Evaluation;
 using TALRENIX.LMS.BusinessLogic.Evaluation;
 using TALRENIX.LMS.Controls;
-using TALRENIX.LMS.DataAccess.Evaluation;
 using TALRENIX.LMS.WebBase;
 
 public partial class Admin_Evaluation_Controls_PlateBaseInfo : System.Web.UI.UserControl

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessLogic.StandardTest;
 using TALRENIX.LMS.BusinessLogic.CMS;
 using TALRENIX.LMS.BusinessEntities.CMS;
 

@@ -87,7 +87,7 @@ public partial class Admin_CoursewareManager_Control_QuestionList : System.Web.U
         // requested as index 0.
         DataTable dttb = logic.GetPagedListByCoursewareID(pageIndex - 1, pageSize, "", CoursewareID, out totalRecords);
 
-        TALRENIX.LMS.BusinessLogic.Public.PageDataSourceProvider provider = new PageDataSourceProvider(dttb, pageIndex, pageSize);
+        TALRENIX.LMS.Controls.Public.PageDataSourceProvider provider = new TALRENIX.LMS.Controls.Public.PageDataSourceProvider(dttb, pageIndex, pageSize);
         return provider.PageDataSource;
     }
     #endregion

@@ -9,7 +9,6 @@ using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.WebBase.Context;
 using TALRENIX.LMS.BusinessLogic.UpLoadResourceManage;
 using System.Data.SqlClient;
-using TALRENIX.LMS.DataAccess.SQLServer.UpLoadResourceManage;
 
 /// <summary>
 /// 资源管理

@@ -1,7 +1,6 @@
 using System;
 using TALRENIX.LMS.WebBase;
 using System.Configuration;
-using TALRENIX.LMS.BusinessEntities.Survey;
 using TALRENIX.LMS.BusinessLogic.Survey;
 
 public partial class StudentCenter_Survey_SOLNOZA_learningstyleguide : System.Web.UI.Page

@@ -8,9 +8,7 @@ using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessEntities.CourseWare;
 using TALRENIX.LMS.BusinessLogic.CourseWare;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessLogic.Student;
 using TALRENIX.LMS.BusinessLogic.Course;
-using TALRENIX.LMS.BusinessLogic.Authorization.SecurityProvider;
 
 public partial class Scorm_Scorm : System.Web.UI.Page
 {

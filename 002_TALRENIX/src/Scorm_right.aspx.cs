@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessLogic.Authorization.SecurityProvider;
 
 public partial class Scorm_right : System.Web.UI.Page
 {

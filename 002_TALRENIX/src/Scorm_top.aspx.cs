@@ -9,8 +9,6 @@ using TALRENIX.LMS.BusinessLogic.Course;
 using TALRENIX.LMS.BusinessLogic.CourseWare;
 using TALRENIX.LMS.BusinessEntities.CourseWare;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessEntities.Chapter.Rs_e_Chapter_StudentStudyProcess;
-using TALRENIX.LMS.BusinessLogic.Authorization.SecurityProvider;
 public partial class Scorm_top : System.Web.UI.Page
 {
     public int CourseID

@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessEntities.StudentCourse;
 using TALRENIX.LMS.BusinessLogic.StudentCourse;
 using TALRENIX.LMS.BusinessEntities.User;
 

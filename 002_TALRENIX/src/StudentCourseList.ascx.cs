@@ -13,7 +13,6 @@ using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.BusinessLogic.Course;
 using TALRENIX.LMS.BusinessEntities.Course;
-using TALRENIX.LMS.BusinessLogic.LmsPost;
 
 public class StudentCenter_Controls_StudentCourseList : System.Web.UI.UserControl
 {

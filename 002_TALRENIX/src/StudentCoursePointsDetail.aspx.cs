@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using TALRENIX.LMS.BusinessLogic.Behavior;
 using TALRENIX.LMS.BusinessLogic.Course;
-using TALRENIX.LMS.BusinessEntities.Behavior;
 
 
 public partial class TeacherCenter_behavior_StudentCoursePointsDetail : System.Web.UI.Page

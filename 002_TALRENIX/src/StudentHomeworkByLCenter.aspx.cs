@@ -12,7 +12,6 @@ using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic.Course;
 using TALRENIX.LMS.BusinessLogic.Exercise;
-using TALRENIX.LMS.BusinessLogic.Resource;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.BusinessLogic.TeacherCourse;
 

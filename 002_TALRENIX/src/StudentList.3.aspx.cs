@@ -12,7 +12,6 @@ using System.Collections.Generic;
 
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.BusinessLogic.BatchInfo;
 using TALRENIX.LMS.BusinessLogic.TeacherCourse;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.BusinessLogic.TeacherCourse.Exceptions;

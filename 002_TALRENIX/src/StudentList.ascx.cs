@@ -15,7 +15,6 @@ using TALRENIX.LMS.BusinessEntities;
 using TALRENIX.LMS.BusinessLogic;
 using TALRENIX.LMS.BusinessEntities.OnlineJob;
 using TALRENIX.LMS.BusinessLogic.OnlineJob;
-using TALRENIX.LMS.BusinessEntities.TeacherCourse;
 using TALRENIX.LMS.BusinessLogic.TeacherCourse;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic.Teaching;
@@ -128,7 +127,7 @@ public partial class TeacherCenter_OnLineJob_Controls_StudentList : System.Web.U
         Online_r_HomeworkLogic hLogic = new Online_r_HomeworkLogic();
         DataTable dt = hLogic.GetCourseExerciseStudentList(CourseExerciseID, LCenterName, LCenterCode, StudentInfoType, StudentInfo, State, pageIndex, pageSize, Sort, TeacherID, out totalRecords);
 
-        TALRENIX.LMS.BusinessLogic.Public.PageDataSourceProvider pdp = new TALRENIX.LMS.BusinessLogic.Public.PageDataSourceProvider(dt, pageIndex, pageSize);
+        TALRENIX.LMS.Controls.Public.PageDataSourceProvider pdp = new TALRENIX.LMS.Controls.Public.PageDataSourceProvider(dt, pageIndex, pageSize);
         return pdp.PageDataSource;
     }
 

@@ -7,8 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.BusinessEntities.StudySchollProcess;
-using TALRENIX.LMS.BusinessLogic.StudySchollProcess;
 using TALRENIX.LMS.DataAccess.Oracle.User;
 using TALRENIX.LMS.WebBase;
 using ExtendControlsLibrary;

@@ -1,7 +1,6 @@
 using System;
 using TALRENIX.LMS.BusinessLogic.Survey;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.BusinessEntities.Survey;
 using TALRENIX.LMS.WebBase;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;

@@ -9,7 +9,6 @@ using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.Controls;
 using TALRENIX.LMS.Controls.Public;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessEntities.Exercise;
 using TALRENIX.LMS.BusinessLogic.Exercise;
 using TALRENIX.LMS.BusinessLogic.TeacherCourse;
 using System.Data;

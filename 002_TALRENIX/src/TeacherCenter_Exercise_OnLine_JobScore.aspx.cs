@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using TALRENIX.LMS.Controls;
 using TALRENIX.LMS.DataAccess;
-using TALRENIX.LMS.BusinessEntities.Exercise;
 using TALRENIX.LMS.Controls.Public;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic.Exercise;

@@ -11,8 +11,6 @@ using TALRENIX.LMS.BusinessEntities.Course;
 using TALRENIX.LMS.BusinessEntities.Teaching;
 using TALRENIX.LMS.BusinessLogic.User;
 using TALRENIX.LMS.BusinessLogic.Teaching;
-using TALRENIX.LMS.DataAccess.User;
-using TALRENIX.LMS.DataAccess.Schema;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessLogic.Security;

@@ -11,8 +11,6 @@ using System.Collections;
 using TALRENIX.LMS.BusinessLogic.Thesis;
 using TALRENIX.LMS.WebBase;
 using System.Net.Mail;
-using TALRENIX.LMS.DataAccess.Thesis;
-using TALRENIX.LMS.BusinessEntities.Thesis;
 using TALRENIX.LMS.BusinessLogic;
 using TALRENIX.LMS.WebBase.Controls;
 

@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.DataAccess.Oracle.RequirePlan;
-using TALRENIX.LMS.BusinessLogic.Facility;
 using TALRENIX.LMS.BusinessLogic.Inquiry;
 using TALRENIX.LMS.BusinessEntities.Inquiry;
 using TALRENIX.LMS.BusinessEntities.User;

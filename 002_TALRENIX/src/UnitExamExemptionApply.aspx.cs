@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessEntities.UnitExamExemption;
 using TALRENIX.LMS.DataAccess.Oracle.UnitExamExemption;
 
 public partial class StudentCenter_UnitExamExemption_UnitExamExemptionApply : System.Web.UI.Page

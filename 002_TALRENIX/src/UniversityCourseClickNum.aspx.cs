@@ -12,10 +12,7 @@ using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.Controls.Public;
 using System.Data.SqlClient;
 using TALRENIX.LMS.BusinessLogic.Teaching;
-using TALRENIX.LMS.BusinessLogic.QuestionAnswer;
-using TALRENIX.LMS.BusinessEntities.QuestionAnswer;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.BusinessLogic.Teaching.Teacher;
 using TALRENIX.LMS.BusinessLogic.TeacherCourse;
 using TALRENIX.LMS.BusinessLogic.Behavior;
 

@@ -12,7 +12,6 @@ using TALRENIX.LMS.BusinessEntities.Site;
 using TALRENIX.LMS.BusinessLogic.Site;
 using TALRENIX.LMS.Controls.Public;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessLogic.SqlDbo;
 
 public partial class Admin_Site_Config_Controltype_UserControl : UserControl ,IMuliViewControl
 {

@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.Security;
 using TALRENIX.LMS.BusinessLogic.Logging;
-using TALRENIX.LMS.BusinessEntities.Log;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Threading;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities;
-using TALRENIX.LMS.BusinessLogic.Controls;
 using TALRENIX.LMS.BusinessLogic;
 using TALRENIX.LMS.BusinessLogic.Scorm;
 

@@ -10,7 +10,6 @@ using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities;
 using TALRENIX.LMS.DataAccess;
 using TALRENIX.LMS.BusinessLogic.Logging;
-using TALRENIX.LMS.BusinessEntities.Log;
 using TALRENIX.LMS.BusinessLogic;
 
 public class InterFace_check_login : System.Web.UI.Page

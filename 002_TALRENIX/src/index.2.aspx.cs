@@ -9,11 +9,8 @@ using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities;
 using TALRENIX.LMS.BusinessLogic;
-using TALRENIX.LMS.BusinessLogic.Courses;
 
 
-using TALRENIX.LMS.BusinessLogic.Controls;
-using TALRENIX.LMS.BusinessLogic.Tutor;
 using TALRENIX.LMS.BusinessLogic.Scorm;
 
 using Open.Foundation.Controls;

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessLogic.RequirePlan;
 using TALRENIX.LMS.DataAccess.Oracle.RequirePlan;
 
 /// <summary>
