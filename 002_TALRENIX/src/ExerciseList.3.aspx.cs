@@ -92,7 +92,7 @@ public partial class TeacherCenter_OnLineJob_ExerciseList : System.Web.UI.Page
         Online_e_ExerciseLogic logic = new Online_e_ExerciseLogic();
         int beginIndex = (pageIndex - 1) * pageSize;
         System.Data.DataTable dt = logic.GetPagedList(beginIndex, pageSize, CourseID, ExerciseType, PaperMode, out totalRecords);
-        PageDataSourceProvider provider = new PageDataSourceProvider(dt, pageIndex, pageSize);
+        TALRENIX.LMS.Controls.Public.PageDataSourceProvider provider = new TALRENIX.LMS.Controls.Public.PageDataSourceProvider(dt, pageIndex, pageSize);
         return provider.PageDataSource;
 
     }

@@ -74,7 +74,7 @@ public partial class TeacherCenter_TeacherQuery_Bulletin_InfoStaticCyriFen : Sys
         // pager.
         DataTable dt = l.GetArticlesStatic_GP(ht, iStartRowIndex, pageSize, out totalRecords);
 
-        PageDataSourceProvider pds = new PageDataSourceProvider(dt, pageIndex, pageSize);
+        TALRENIX.LMS.Controls.Public.PageDataSourceProvider pds = new TALRENIX.LMS.Controls.Public.PageDataSourceProvider(dt, pageIndex, pageSize);
 
         return pds.PageDataSource;
     }

@@ -235,7 +235,7 @@ public partial class Admin_CMS_ManagerList : System.Web.UI.UserControl
         //查询数据并分页
         PostLogic logic = new PostLogic();
         DataTable dt = logic.GetPostList(queryParm, pageIndex, pageSize, out totalRecords);
-        PageDataSourceProvider dataSource = new PageDataSourceProvider(dt, pageIndex, pageSize);
+        TALRENIX.LMS.Controls.Public.PageDataSourceProvider dataSource = new TALRENIX.LMS.Controls.Public.PageDataSourceProvider(dt, pageIndex, pageSize);
         return dataSource.PageDataSource;
     }
     protected void GridViewList_RowDataBound(object sender, GridViewRowEventArgs e)

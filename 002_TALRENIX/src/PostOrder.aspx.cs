@@ -204,7 +204,7 @@ public partial class Admin_CMS_Post_PostOrder : System.Web.UI.Page
 
         PostLogic bll = new PostLogic();
         DataTable source = bll.GetPostList(queryParm, pageIndex, pageSize, out totalRecords);
-        PageDataSourceProvider PDS = new PageDataSourceProvider(source, pageIndex, pageSize);
+        TALRENIX.LMS.Controls.Public.PageDataSourceProvider PDS = new TALRENIX.LMS.Controls.Public.PageDataSourceProvider(source, pageIndex, pageSize);
         return PDS.PageDataSource;
     }
     #endregion

@@ -79,7 +79,7 @@ public partial class TeacherCenter_Pts_RateView : System.Web.UI.Page
         List<Tb_r_PtScoreDetailRate> detailRates = detailRateLogic.GetPagedListByBatchAndTeacher(startIndex, pageSize, "", batchId, teacherId);
         totalRecords = detailRateLogic.GetRowCount(startIndex, pageSize, "", batchId, teacherId);
         
-        PageDataSourceProvider dataSourceProvider = new PageDataSourceProvider(detailRates, pageIndex, pageSize);
+        TALRENIX.LMS.Controls.Public.PageDataSourceProvider dataSourceProvider = new TALRENIX.LMS.Controls.Public.PageDataSourceProvider(detailRates, pageIndex, pageSize);
         return dataSourceProvider.PageDataSource;
     }
 
