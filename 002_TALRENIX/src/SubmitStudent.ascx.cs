@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.OleDb;
 using TALRENIX.LMS.BusinessLogic.Thesis;
-using TALRENIX.LMS.BusinessEntities.Thesis;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 

@@ -13,7 +13,6 @@ using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic;
 using TALRENIX.LMS.BusinessLogic.Exercise;
 using TALRENIX.LMS.BusinessLogic.Thesis;
-using TALRENIX.LMS.WebBase.Control;
 using System.Text;
 using Open.Foundation.Utils;
 using TALRENIX.LMS.BusinessLogic.Teaching;

@@ -41,6 +41,14 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw
         }
 
         /// <summary>
+        /// 模板作业已发布到的课程作业
+        /// </summary>
+        public DataTable GetCourseListByTemplateJobID(int templateJobID, int teacherID, int authorized)
+        {
+            return tb_e_OffLineJobDal.GetCourseListByTemplateJobID(templateJobID, teacherID, authorized);
+        }
+
+        /// <summary>
         /// 把模板作业发布到多门课程
         /// </summary>
         /// <param name="CourseString">以逗号分隔的课程编号串</param>

@@ -21,5 +21,15 @@ namespace WebRreferences.ItemDB.Rules
             result = (string)results[1];
             return (bool)results[0];
         }
+
+        /// <summary>
+        /// 取课程的组卷规则，第一张表每行一条规则（RuleID、RuleName）
+        /// </summary>
+        [SoapDocumentMethod("http://tempuri.org/GetRulesList", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet GetRulesList(int courseID)
+        {
+            object[] results = this.Invoke("GetRulesList", new object[] { courseID });
+            return (System.Data.DataSet)results[0];
+        }
     }
 }

@@ -22,6 +22,13 @@ namespace TALRENIX.LMS.WebRreferences.ItemDB
             return service;
         }
 
+        public static global::WebRreferences.ItemDB.Chapter.Chapter CreateChapterService()
+        {
+            global::WebRreferences.ItemDB.Chapter.Chapter service = new global::WebRreferences.ItemDB.Chapter.Chapter();
+            service.Url = ConfigurationManager.AppSettings["ItemDBHost"].TrimEnd('/') + "/WebService/Chapter.asmx";
+            return service;
+        }
+
         public static CyriFenWebService CreateCyriFenWebService()
         {
             CyriFenWebService service = new CyriFenWebService();

@@ -1,0 +1,4 @@
+public partial class TeacherCenter_OnLineJob_CourseExercise_CourseExerciseInfoView
+{
+    protected global::TeacherCenter_OnLineJob_Controls_CourseExerciseInfo CourseExerciseInfo1;
+}

@@ -1,0 +1,4 @@
+public partial class TeacherCenter_OfflineJob_Controls_HwCourseList
+{
+    protected global::System.Web.UI.WebControls.GridView gw_Job;
+}

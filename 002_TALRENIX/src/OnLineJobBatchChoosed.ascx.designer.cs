@@ -1,0 +1,4 @@
+public partial class TeacherCenter_OnLineJob_BatchCourseExercise_BatchChoosed
+{
+    protected global::System.Web.UI.WebControls.GridView GridViewList;
+}

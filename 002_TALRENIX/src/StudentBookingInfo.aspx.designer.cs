@@ -1,0 +1,8 @@
+public partial class TeacherCenter_StudentExam_StudentBookingInfo
+{
+    protected global::System.Web.UI.WebControls.Label lblBatchID;
+    protected global::System.Web.UI.WebControls.Label lblTeacherID;
+    protected global::System.Web.UI.WebControls.Button btnQuery;
+    protected global::System.Web.UI.WebControls.DropDownList CourseID;
+    protected global::System.Web.UI.WebControls.GridView gwExamPlan;
+}

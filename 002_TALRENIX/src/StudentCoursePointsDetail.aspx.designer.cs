@@ -1,0 +1,4 @@
+public partial class TeacherCenter_behavior_StudentCoursePointsDetail
+{
+    protected global::System.Web.UI.WebControls.GridView gw_StudentCoursePointsDetail;
+}

@@ -1,0 +1,4 @@
+public partial class TeacherCenter_TeacherInfoEdit
+{
+    protected global::System.Web.UI.WebControls.FormView FormView1;
+}

@@ -1,0 +1,4 @@
+public partial class TeacherCenter_OnLineJob_TestPaper_TestPaperList
+{
+    protected global::System.Web.UI.WebControls.GridView gv_PaperList;
+}

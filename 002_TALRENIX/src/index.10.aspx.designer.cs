@@ -1,0 +1,9 @@
+public partial class TeacherCenter_Thesis_index
+{
+    protected global::System.Web.UI.WebControls.MultiView MultiView1;
+    protected global::System.Web.UI.WebControls.LinkButton LinkButton1;
+    protected global::System.Web.UI.WebControls.LinkButton LinkButton2;
+    protected global::System.Web.UI.WebControls.LinkButton LinkButton3;
+    protected global::System.Web.UI.WebControls.LinkButton LinkButton4;
+    protected global::System.Web.UI.WebControls.LinkButton LinkButton5;
+}

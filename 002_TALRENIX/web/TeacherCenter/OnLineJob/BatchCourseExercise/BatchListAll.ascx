@@ -1,0 +1,13 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_BatchCourseExercise_BatchListAll" %>
+<asp:TextBox ID="txtBatchCode" runat="server" />
+<asp:GridView ID="gw_Batch" runat="server" AutoGenerateColumns="false">
+    <Columns>
+        <asp:TemplateField>
+            <ItemTemplate>
+                <asp:CheckBox ID="ChkOption" runat="server" OnCheckedChanged="ChkOption_CheckedChanged" AutoPostBack="true" />
+            </ItemTemplate>
+        </asp:TemplateField>
+    </Columns>
+</asp:GridView>
+<asp:Button ID="btnQuery" runat="server" OnClick="btnQuery_Click" />
+<asp:CheckBox ID="ChkAll" runat="server" OnCheckedChanged="ChkAll_CheckedChanged" AutoPostBack="true" />

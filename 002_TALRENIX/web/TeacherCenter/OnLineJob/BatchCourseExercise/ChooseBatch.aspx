@@ -1,0 +1,19 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_BatchCourseExercise_ChooseBatch" %>
+<%@ Register Src="~/TeacherCenter/OnLineJob/BatchCourseExercise/BatchChoosed.ascx" TagName="BatchChoosed" TagPrefix="uc1" %>
+<%@ Register Src="~/TeacherCenter/OnLineJob/BatchCourseExercise/BatchListAll.ascx" TagName="BatchListAll" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc1:BatchChoosed ID="BatchChoosed1" runat="server" />
+        <asp:Literal ID="LiteralExerciseName" runat="server" />
+        <uc1:BatchListAll ID="BatchListAll1" runat="server" />
+        <asp:Button ID="btn_Add" runat="server" OnClick="btn_Add_Click" />
+        <asp:Button ID="btn_Del" runat="server" OnClick="btn_Del_Click" />
+    </form>
+</body>
+</html>

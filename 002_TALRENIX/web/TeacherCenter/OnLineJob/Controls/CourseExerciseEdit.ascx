@@ -1,0 +1,36 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_Controls_CourseExerciseEdit" %>
+<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="cc1" %>
+<cc1:ToolkitScriptManager ID="ToolkitScriptManager1" runat="server" />
+<asp:Literal ID="LiteralCourseName" runat="server" />
+<asp:Literal ID="LiteralExCourseName" runat="server" />
+<asp:TextBox ID="txtExerciseName" runat="server" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" />
+<asp:TextBox ID="txtExerciseDesc" runat="server" />
+<asp:DropDownList ID="ddlExerciseType" runat="server" />
+<asp:TextBox ID="txtMaxTry" runat="server" />
+<cc1:NumericUpDownExtender ID="NumericUpDownExtender1" runat="server" />
+<asp:TextBox ID="txtPassScore" runat="server" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" />
+<asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" />
+<asp:TextBox ID="txtStartDate" runat="server" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" />
+<asp:TextBox ID="txtEndDate" runat="server" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" />
+<asp:UpdatePanel ID="UpdatePanel2" runat="server" />
+<asp:Panel ID="panel1" runat="server" />
+<asp:RadioButtonList ID="rblIsShowAnswer" runat="server">
+    <asp:ListItem Value="0">0</asp:ListItem>
+    <asp:ListItem Value="1">1</asp:ListItem>
+</asp:RadioButtonList>
+<asp:CustomValidator ID="vld_ShowanswerConditionNotNull" runat="server" OnServerValidate="vld_ShowanswerConditionNotNull_ServerValidate" />
+<asp:Panel ID="spnShowAnswerCondition" runat="server" />
+<asp:CheckBox ID="chkUntilPass" runat="server" />
+<asp:CheckBox ID="chkUntilMaxTry" runat="server" />
+<asp:CheckBox ID="chkUntilDate" runat="server" />
+<asp:TextBox ID="txtShowDate" runat="server" />
+<asp:DropDownList ID="ddl_State" runat="server">
+    <asp:ListItem Value="0">0</asp:ListItem>
+</asp:DropDownList>
+<asp:Button ID="btn_Save" runat="server" OnClick="btn_Save_Click" />
+<asp:Button ID="btn_Cancel" runat="server" />
+<asp:RadioButtonList ID="RadioButtonList" runat="server" OnSelectedIndexChanged="RadioButtonList_SelectedIndexChanged" AutoPostBack="true" />

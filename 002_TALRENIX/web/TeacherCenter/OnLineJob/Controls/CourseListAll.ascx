@@ -1,0 +1,15 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_Controls_CourseListAll" %>
+<asp:DropDownList ID="UniversityCode" runat="server" />
+<asp:TextBox ID="CourseName" runat="server" />
+<asp:Button ID="btnQuery" runat="server" OnClick="btnQuery_Click" />
+<asp:GridView ID="gw_Course" runat="server" AutoGenerateColumns="false">
+    <Columns>
+        <asp:TemplateField>
+            <ItemTemplate>
+                <asp:CheckBox ID="ChkOption" runat="server" OnCheckedChanged="ChkOption_CheckedChanged" AutoPostBack="true" />
+            </ItemTemplate>
+        </asp:TemplateField>
+    </Columns>
+</asp:GridView>
+<asp:CheckBox ID="ChkAll" runat="server" OnCheckedChanged="ChkAll_CheckedChanged" AutoPostBack="true" />
+<asp:CheckBox ID="ChkOption" runat="server" />

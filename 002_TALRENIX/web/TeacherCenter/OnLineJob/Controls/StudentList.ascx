@@ -1,0 +1,12 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_Controls_StudentList" %>
+<asp:GridView ID="GridViewList" runat="server" />
+<%-- TODO PageSet1: Ascx_PageSet --%>
+<asp:Literal ID="liStudentNumInfo" runat="server" />
+<asp:DropDownList ID="ddl_Lcenter" runat="server" />
+<asp:TextBox ID="txt_LCenterName" runat="server" OnTextChanged="txt_LCenterName_TextChanged" AutoPostBack="true" />
+<asp:DropDownList ID="ddl_StudentInfoType" runat="server" />
+<asp:TextBox ID="txt_StudentInfo" runat="server" />
+<asp:Button ID="btn_Search" runat="server" OnClick="btn_Search_Click" />
+<asp:LinkButton ID="lbtnUnScore" runat="server" OnClick="lbtnUnScore_Click" />
+<asp:LinkButton ID="lbtnSaveScore" runat="server" OnClick="lbtnSaveScore_Click" />
+<asp:LinkButton ID="lbtnSubmitScore" runat="server" OnClick="lbtnSubmitScore_Click" />

@@ -1,0 +1,15 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_TeacherInfo_ChangePassword" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:TextBox ID="TextBoxOriginalPassword" runat="server" />
+        <asp:TextBox ID="TextBoxPassword" runat="server" />
+        <asp:Button ID="ButtonChange" runat="server" OnClick="ButtonChange_Click" />
+    </form>
+</body>
+</html>

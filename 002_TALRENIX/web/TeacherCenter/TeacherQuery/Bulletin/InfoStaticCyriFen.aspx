@@ -1,0 +1,21 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_TeacherQuery_Bulletin_InfoStaticCyriFen" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <%-- TODO PageSet1: Ascx_PageSet --%>
+        <asp:GridView ID="gw_Article" runat="server" />
+        <asp:DropDownList ID="ColumnCode" runat="server" />
+        <asp:TextBox ID="BeginDate" runat="server" />
+        <asp:TextBox ID="EndDate" runat="server" />
+        <asp:TextBox ID="MainHead" runat="server" />
+        <asp:GridView ID="gw_Export" runat="server" />
+        <asp:Button ID="btnQuery" runat="server" OnClick="btnQuery_Click" />
+        <asp:Button ID="btnOutput" runat="server" OnClick="btnOutput_Click" />
+    </form>
+</body>
+</html>

@@ -1,0 +1,38 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_Thesis_ThesisTacheGradeAdd" MasterPageFile="~/MasterPages/MPageTeacherCenter.master" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <asp:Label ID="lblWriteBatch" runat="server" />
+    <asp:Label ID="lblWriteTache" runat="server" />
+    <asp:Label ID="lblThemeName" runat="server" />
+    <asp:RadioButtonList ID="rbConfirmContribution" runat="server" OnSelectedIndexChanged="rbConfirmContribution_SelectedIndexChanged" AutoPostBack="true">
+        <asp:ListItem Value="N">N</asp:ListItem>
+        <asp:ListItem Value="Y">Y</asp:ListItem>
+    </asp:RadioButtonList>
+    <div id="colorprompt" runat="server"></div>
+    <table><tr id="showSelfThesisTheme" runat="server"><td></td></tr></table>
+    <asp:Label ID="lblSelfThesisTheme" runat="server" />
+    <asp:TextBox ID="txtSelfThesisTheme" runat="server" />
+    <asp:Label ID="lblRealname" runat="server" />
+    <asp:Label ID="lblUniversitystuno" runat="server" />
+    <asp:Label ID="lblLevelName" runat="server" />
+    <asp:Label ID="lblSpecialityName" runat="server" />
+    <asp:Label ID="lblgraduateschool" runat="server" />
+    <asp:Label ID="lblspeciality" runat="server" />
+    <asp:Label ID="lblcompany" runat="server" />
+    <asp:Label ID="lblemail" runat="server" />
+    <asp:Label ID="lblofficephone" runat="server" />
+    <asp:Label ID="lblhomephone" runat="server" />
+    <asp:Label ID="lblmobilephone" runat="server" />
+    <asp:Label ID="lblstudentsavepath" runat="server" />
+    <asp:Label ID="lblTeacherRemarkTime" runat="server" />
+    <asp:DropDownList ID="dropTacheMark" runat="server" />
+    <asp:TextBox ID="txtTacheMark" runat="server" />
+    <asp:Label ID="lblteacherreadsavepath" runat="server" />
+    <asp:FileUpload ID="txtAddFile" runat="server" />
+    <asp:TextBox ID="txtTeacherRemark" runat="server" />
+    <table><tr id="showThesisTheme" runat="server"><td></td></tr></table>
+    <asp:TextBox ID="txtThesisTheme" runat="server" />
+    <asp:Label ID="lblReportMessage" runat="server" />
+    <asp:Button ID="btnOK" runat="server" OnClick="btnOK_Click" />
+    <asp:Button ID="btnBack" runat="server" OnClick="btnBack_Click" />
+    <asp:Literal ID="lblTable" runat="server" />
+</asp:Content>

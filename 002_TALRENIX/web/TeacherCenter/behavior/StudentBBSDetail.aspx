@@ -1,0 +1,23 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_behavior_StudentBBSDetail" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <%-- TODO PageSet1: Ascx_PageSet --%>
+        <asp:GridView ID="gw_Studenthomework" runat="server" />
+        <asp:DropDownList ID="ddlUniversityCode" runat="server" />
+        <asp:TextBox ID="BeginDate" runat="server" />
+        <asp:TextBox ID="EndDate" runat="server" />
+        <asp:DropDownList ID="ddlCourseID" runat="server" />
+        <asp:TextBox ID="Username" runat="server" />
+        <asp:GridView ID="gw_Export" runat="server" />
+        <asp:DropDownList ID="UniversityCode" runat="server" OnSelectedIndexChanged="UniversityCode_SelectedIndexChanged" AutoPostBack="true" />
+        <asp:Button ID="btnQuery" runat="server" OnClick="btnQuery_Click" />
+        <asp:Button ID="btnOutput" runat="server" OnClick="btnOutput_Click" />
+    </form>
+</body>
+</html>

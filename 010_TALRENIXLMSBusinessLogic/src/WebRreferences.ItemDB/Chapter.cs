@@ -1,0 +1,25 @@
+using System;
+using System.Data;
+using System.Web.Services;
+using System.Web.Services.Description;
+using System.Web.Services.Protocols;
+
+namespace WebRreferences.ItemDB.Chapter
+{
+    /// <summary>
+    /// 题库章节服务（Chapter.asmx）的 Web 服务代理
+    /// </summary>
+    [WebServiceBinding(Name = "ChapterSoap", Namespace = "http://tempuri.org/")]
+    public class Chapter : SoapHttpClientProtocol
+    {
+        /// <summary>
+        /// 取课程的章节，第一张表每行一个章节（ChapterID、ChapterName、ParentID）
+        /// </summary>
+        [SoapDocumentMethod("http://tempuri.org/GetSubjectChapter", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public DataSet GetSubjectChapter(int courseID)
+        {
+            object[] results = this.Invoke("GetSubjectChapter", new object[] { courseID });
+            return (DataSet)results[0];
+        }
+    }
+}
