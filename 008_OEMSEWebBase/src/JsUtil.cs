@@ -82,7 +82,7 @@ namespace OEMSEWebBase
 
 			// The script assigns the URL after the user dismisses the alert, because alert blocks
 			// until it is closed.
-			sOut = sOut + "   this.Location=\"" + HttpUtility.JavaScriptStringEncode(sDescURL) + "\"; \r\n ";
+			sOut = sOut + "   window.location=\"" + HttpUtility.JavaScriptStringEncode(sDescURL) + "\"; \r\n ";
 
 			sOut = sOut + "</Script> \r\n";
 

@@ -23,7 +23,19 @@ namespace TALRENIX.LMS.WebBase
         //学生 ( 点拨 )
         ElhStudentRequired = 3,
         //学生 ( 包括点拨学生 )
-        StudentOrElhStudentRequired = 4
+        StudentOrElhStudentRequired = 4,
+        //教师 ( 同TeacherRequired )
+        Teacher = 5,
+        //学生 ( 各类学生用户 )
+        Student = 6,
+        //有学历信息的学生
+        StudentOnly = 7,
+        //已登录用户 ( 同AnyLoggedInUser )
+        All = 8,
+        //学生或教师
+        AllStudentAndTeacher = 9,
+        //开放平台用户 ( 各类学生用户 )
+        OpenUser = 10
     }
 
 }

@@ -653,7 +653,7 @@ namespace TALRENIX.LMS.WebBase
             else
             {
                 //  验证当前用户身份是否符合要求
-                if (userType == UserTypeCheckEnum.TeacherRequired
+                if ((userType == UserTypeCheckEnum.TeacherRequired || userType == UserTypeCheckEnum.Teacher)
                     && currentUserType != UserTypeEnum.Teacher)
                 {
                     WebUtility.ShowMessagePage("您没有操作此项功能的权限（身份类型不符）！");
@@ -672,6 +672,23 @@ namespace TALRENIX.LMS.WebBase
                 if (userType == UserTypeCheckEnum.StudentOrElhStudentRequired
                     && currentUserType != UserTypeEnum.Student
                     && currentUserType != UserTypeEnum.Elh)
+                {
+                    WebUtility.ShowMessagePage("您没有操作此项功能的权限（身份类型不符）！");
+                }
+
+                if (userType == UserTypeCheckEnum.StudentOnly
+                    && currentUserType != UserTypeEnum.Student)
+                {
+                    WebUtility.ShowMessagePage("您没有操作此项功能的权限（身份类型不符）！");
+                }
+                //学生、开放平台用户：教师与合作伙伴以外的各类学生用户
+                if ((userType == UserTypeCheckEnum.Student || userType == UserTypeCheckEnum.OpenUser)
+                    && (currentUserType == UserTypeEnum.Teacher || currentUserType == UserTypeEnum.Partner))
+                {
+                    WebUtility.ShowMessagePage("您没有操作此项功能的权限（身份类型不符）！");
+                }
+                if (userType == UserTypeCheckEnum.AllStudentAndTeacher
+                    && currentUserType == UserTypeEnum.Partner)
                 {
                     WebUtility.ShowMessagePage("您没有操作此项功能的权限（身份类型不符）！");
                 }
