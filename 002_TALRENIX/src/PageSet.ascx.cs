@@ -1,0 +1,95 @@
+using System;
+using System.Collections;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using TALRENIX.LMS.Controls.Interactive;
+using TALRENIX.LMS.WebBase;
+
+/// <summary>
+/// 表格分页控件：页面以pageInit给出表格和取数委托（页码从1开始），控件只取当前页绑定到表格，
+/// 并以DefaultPager显示分页条
+/// </summary>
+public partial class Ascx_PageSet : System.Web.UI.UserControl
+{
+    private GridView m_GridView;
+    private DataSourceDelegate m_DataSource;
+    private bool m_Bound;
+
+    /// <summary>
+    /// 当前页码，从1开始
+    /// </summary>
+    public int PageIndex
+    {
+        get { return Pager1.PageIndex + 1; }
+        set { Pager1.PageIndex = value - 1; }
+    }
+
+    /// <summary>
+    /// 每页记录数，默认为Web.config的GridPageSize
+    /// </summary>
+    public int PageSize
+    {
+        get
+        {
+            object obj = ViewState["PageSize"];
+            return obj == null ? WebUtility.GridPageSizeDefault : (int)obj;
+        }
+        set { ViewState["PageSize"] = value; }
+    }
+
+    /// <summary>
+    /// 设置要分页的表格及取数委托，每次请求（包括回发）都须调用
+    /// </summary>
+    public void pageInit(GridView gridView, DataSourceDelegate dataSource)
+    {
+        m_GridView = gridView;
+        m_DataSource = dataSource;
+    }
+
+    /// <summary>
+    /// 查询条件改变：回到第1页并绑定
+    /// </summary>
+    public void QueryChange()
+    {
+        PageIndex = 1;
+        dataBind();
+    }
+
+    /// <summary>
+    /// 按当前页取数并绑定表格
+    /// </summary>
+    public void dataBind()
+    {
+        int totalRecords;
+        IList data = m_DataSource(PageIndex, PageSize, out totalRecords);
+        // 数据已是当前页，不再由表格分页
+        m_GridView.AllowPaging = false;
+        m_GridView.DataSource = data;
+        m_GridView.DataBind();
+        Pager1.PageSize = PageSize;
+        Pager1.RecordCount = totalRecords;
+        m_Bound = true;
+    }
+
+    protected override void OnInit(EventArgs e)
+    {
+        base.OnInit(e);
+        Pager1.PageIndexChanging += Pager1_PageIndexChanging;
+    }
+
+    protected override void OnLoad(EventArgs e)
+    {
+        base.OnLoad(e);
+        // 首次打开时，页面未自行绑定则显示第1页
+        if (!IsPostBack && !m_Bound && m_DataSource != null)
+        {
+            QueryChange();
+        }
+    }
+
+    private void Pager1_PageIndexChanging(object sender, PagerEventArgs e)
+    {
+        // 分页条已把新页码记入PageIndex
+        dataBind();
+    }
+}
