@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_ExerciseList" %>
+<%@ Register Src="~/Ascx/PageSet.ascx" TagName="PageSet" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -8,7 +9,7 @@
 <body>
     <form id="form1" runat="server">
         <asp:GridView ID="GridViewList" runat="server" />
-        <%-- TODO PageSet1: Ascx_PageSet --%>
+        <uc1:PageSet ID="PageSet1" runat="server" />
         <asp:DropDownList ID="ddl_University" runat="server" OnSelectedIndexChanged="ddl_University_SelectedIndexChanged" AutoPostBack="true" />
         <asp:DropDownList ID="ddl_CourseName" runat="server" />
         <asp:HyperLink ID="btn_Add" runat="server" />

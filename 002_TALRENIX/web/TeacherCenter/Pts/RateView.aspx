@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_Pts_RateView" %>
+<%@ Register Src="~/Ascx/PageSet.ascx" TagName="PageSet" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -16,7 +17,7 @@
                 </asp:TemplateField>
             </Columns>
         </asp:GridView>
-        <%-- TODO PageSet1: Ascx_PageSet --%>
+        <uc1:PageSet ID="PageSet1" runat="server" />
         <asp:Label ID="LblBatch" runat="server" />
         <asp:GridView ID="gw_Export" runat="server" />
         <asp:LinkButton ID="LinkButtonCompute" runat="server" OnClick="LinkButtonCompute_Click" />

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_StudentInfo_Studentlist" %>
+<%@ Register Src="~/Ascx/PageSet.ascx" TagName="PageSet" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -7,7 +8,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <%-- TODO PageSet1: Ascx_PageSet --%>
+        <uc1:PageSet ID="PageSet1" runat="server" />
         <asp:GridView ID="gwStudent" runat="server" />
         <asp:DropDownList ID="CourseID" runat="server" />
         <asp:Label ID="lblLoginName" runat="server" />

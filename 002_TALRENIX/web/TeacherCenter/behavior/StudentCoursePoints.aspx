@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_behavior_StudentCoursePoints" %>
+<%@ Register Src="~/Ascx/PageSet.ascx" TagName="PageSet" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -7,7 +8,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <%-- TODO PageSet1: Ascx_PageSet --%>
+        <uc1:PageSet ID="PageSet1" runat="server" />
         <asp:GridView ID="gw_StudentCoursePoints" runat="server" />
         <asp:DropDownList ID="ddlUniversityCode" runat="server" OnSelectedIndexChanged="ddlUniversityCode_SelectedIndexChanged" AutoPostBack="true" />
         <asp:DropDownList ID="ddlCourseID" runat="server" />

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_behavior_TeacherCourseStat" %>
+<%@ Register Src="~/Ascx/PageSet.ascx" TagName="PageSet" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -8,7 +9,7 @@
 <body>
     <form id="form1" runat="server">
         <asp:GridView ID="GridViewTeacher" runat="server" />
-        <%-- TODO PageSet1: Ascx_PageSet --%>
+        <uc1:PageSet ID="PageSet1" runat="server" />
         <asp:DropDownList ID="ddlUniversityCode" runat="server" />
         <asp:TextBox ID="txtBeginDate" runat="server" />
         <asp:TextBox ID="txtEndDate" runat="server" />

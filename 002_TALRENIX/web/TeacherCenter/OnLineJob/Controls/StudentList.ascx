@@ -1,6 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_Controls_StudentList" %>
+<%@ Register Src="~/Ascx/PageSet.ascx" TagName="PageSet" TagPrefix="uc1" %>
 <asp:GridView ID="GridViewList" runat="server" />
-<%-- TODO PageSet1: Ascx_PageSet --%>
+<uc1:PageSet ID="PageSet1" runat="server" />
 <asp:Literal ID="liStudentNumInfo" runat="server" />
 <asp:DropDownList ID="ddl_Lcenter" runat="server" />
 <asp:TextBox ID="txt_LCenterName" runat="server" OnTextChanged="txt_LCenterName_TextChanged" AutoPostBack="true" />

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_TeacherQuery_Bulletin_infoStatic" %>
+<%@ Register Src="~/Ascx/PageSet.ascx" TagName="PageSet" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -7,7 +8,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <%-- TODO PageSet1: Ascx_PageSet --%>
+        <uc1:PageSet ID="PageSet1" runat="server" />
         <asp:GridView ID="gw_Article" runat="server" />
         <asp:DropDownList ID="ColumnCode" runat="server" OnSelectedIndexChanged="ColumnCode_SelectIndexChanged" AutoPostBack="true" />
         <asp:DropDownList ID="ArticleType" runat="server" />

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_TeacherQuery_CourseInfo_CourseInfo" %>
+<%@ Register Src="~/Ascx/PageSet.ascx" TagName="PageSet" TagPrefix="uc1" %>
 <%@ Register Src="~/TeacherCenter/Controls/RelationCourseInfo.ascx" TagName="RelationCourseInfo" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
@@ -8,7 +9,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <%-- TODO PageSet1: Ascx_PageSet --%>
+        <uc1:PageSet ID="PageSet1" runat="server" />
         <asp:GridView ID="gw_Course" runat="server" />
         <asp:DropDownList ID="UniversityCode" runat="server" OnSelectedIndexChanged="UniversityCode_SelectedIndexChanged" AutoPostBack="true" />
         <uc1:RelationCourseInfo ID="RelationCourse1" runat="server" />
