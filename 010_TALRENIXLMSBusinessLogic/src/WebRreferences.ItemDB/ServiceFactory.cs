@@ -24,9 +24,7 @@ namespace TALRENIX.LMS.WebRreferences.ItemDB
 
         public static global::WebRreferences.ItemDB.Chapter.Chapter CreateChapterService()
         {
-            global::WebRreferences.ItemDB.Chapter.Chapter service = new global::WebRreferences.ItemDB.Chapter.Chapter();
-            service.Url = ConfigurationManager.AppSettings["ItemDBHost"].TrimEnd('/') + "/WebService/Chapter.asmx";
-            return service;
+            return new global::WebRreferences.ItemDB.Chapter.Chapter();
         }
 
         public static CyriFenWebService CreateCyriFenWebService()

@@ -8,7 +8,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:GridView ID="GridViewPtsDetail" runat="server" OnRowDataBound="GridViewPtsDetail_RowDataBound" AutoGenerateColumns="false">
+        <asp:GridView ID="GridViewPtsDetail" runat="server" DataKeyNames="CourseID" OnRowDataBound="GridViewPtsDetail_RowDataBound" AutoGenerateColumns="false">
             <Columns>
                 <asp:TemplateField>
                     <ItemTemplate>

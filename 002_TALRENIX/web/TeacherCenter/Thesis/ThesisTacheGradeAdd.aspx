@@ -4,8 +4,8 @@
     <asp:Label ID="lblWriteTache" runat="server" />
     <asp:Label ID="lblThemeName" runat="server" />
     <asp:RadioButtonList ID="rbConfirmContribution" runat="server" OnSelectedIndexChanged="rbConfirmContribution_SelectedIndexChanged" AutoPostBack="true">
-        <asp:ListItem Value="N">N</asp:ListItem>
-        <asp:ListItem Value="Y">Y</asp:ListItem>
+        <asp:ListItem Value="N">未定稿</asp:ListItem>
+        <asp:ListItem Value="Y">定稿</asp:ListItem>
     </asp:RadioButtonList>
     <div id="colorprompt" runat="server"></div>
     <table><tr id="showSelfThesisTheme" runat="server"><td></td></tr></table>

@@ -10,13 +10,12 @@
     <form id="form1" runat="server">
         <asp:GridView ID="GridViewTeacher" runat="server" />
         <uc1:PageSet ID="PageSet1" runat="server" />
-        <asp:DropDownList ID="ddlUniversityCode" runat="server" />
+        <asp:DropDownList ID="ddlUniversityCode" runat="server" OnSelectedIndexChanged="UniversityCode_SelectedIndexChanged" AutoPostBack="true" />
         <asp:TextBox ID="txtBeginDate" runat="server" />
         <asp:TextBox ID="txtEndDate" runat="server" />
         <asp:DropDownList ID="ddlCourseID" runat="server" />
         <asp:TextBox ID="txtUsername" runat="server" />
         <asp:GridView ID="gw_Export" runat="server" />
-        <asp:DropDownList ID="UniversityCode" runat="server" OnSelectedIndexChanged="UniversityCode_SelectedIndexChanged" AutoPostBack="true" />
         <asp:Button ID="btnQuery" runat="server" OnClick="btnQuery_Click" />
         <asp:Button ID="btnOutput" runat="server" OnClick="btnOutput_Click" />
     </form>

@@ -1,5 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OfflineJob_Controls_BatchChoosed" %>
-<asp:GridView ID="GridViewList" runat="server" AutoGenerateColumns="false">
+<asp:GridView ID="GridViewList" runat="server" DataKeyNames="OfflineJobBatchID" AutoGenerateColumns="false">
     <Columns>
         <asp:TemplateField>
             <ItemTemplate>

@@ -1,7 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OfflineJob_Controls_BatchListAll" %>
 <asp:TextBox ID="txtBatchCode" runat="server" />
 <asp:Button ID="btnQuery" runat="server" OnClick="btnQuery_Click" />
-<asp:GridView ID="gw_Batch" runat="server" AutoGenerateColumns="false">
+<asp:GridView ID="gw_Batch" runat="server" DataKeyNames="RecruitBatchID" AutoGenerateColumns="false">
     <Columns>
         <asp:TemplateField>
             <ItemTemplate>

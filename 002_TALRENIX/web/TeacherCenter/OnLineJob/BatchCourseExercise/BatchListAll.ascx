@@ -1,6 +1,6 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_BatchCourseExercise_BatchListAll" %>
 <asp:TextBox ID="txtBatchCode" runat="server" />
-<asp:GridView ID="gw_Batch" runat="server" AutoGenerateColumns="false">
+<asp:GridView ID="gw_Batch" runat="server" DataKeyNames="RecruitBatchID" AutoGenerateColumns="false">
     <Columns>
         <asp:TemplateField>
             <ItemTemplate>

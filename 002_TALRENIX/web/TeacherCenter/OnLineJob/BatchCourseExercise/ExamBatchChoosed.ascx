@@ -1,5 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_BatchCourseExercise_ExamBatchChoosed" %>
-<asp:GridView ID="GridViewList" runat="server" AutoGenerateColumns="false">
+<asp:GridView ID="GridViewList" runat="server" DataKeyNames="BatchID" AutoGenerateColumns="false">
     <Columns>
         <asp:TemplateField>
             <ItemTemplate>

@@ -1,5 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_BatchCourseExercise_ExamBatchListAll" %>
-<asp:GridView ID="gw_Batch" runat="server" AutoGenerateColumns="false">
+<asp:GridView ID="gw_Batch" runat="server" DataKeyNames="BatchID" AutoGenerateColumns="false">
     <Columns>
         <asp:TemplateField>
             <ItemTemplate>

@@ -3,7 +3,7 @@
 <asp:TextBox ID="txtEndDate" runat="server" />
 <asp:TextBox ID="txtModEndDate" runat="server" />
 <asp:Button ID="btnChange" runat="server" OnClick="btnChange_Click" />
-<asp:GridView ID="GridViewList" runat="server" AutoGenerateColumns="false">
+<asp:GridView ID="GridViewList" runat="server" DataKeyNames="CourseExerciseID" AutoGenerateColumns="false">
     <Columns>
         <asp:TemplateField>
             <ItemTemplate>

@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_Controls_CourseExerciseList" %>
+<%@ Register Src="~/Ascx/PageSet.ascx" TagName="PageSet" TagPrefix="uc1" %>
 <asp:GridView ID="GridViewList" runat="server" OnRowDataBound="GridViewList_RowDataBound" AutoGenerateColumns="false">
     <Columns>
         <asp:TemplateField>
@@ -11,6 +12,7 @@
         </asp:TemplateField>
     </Columns>
 </asp:GridView>
+<uc1:PageSet ID="PageSet1" runat="server" />
 <asp:Label ID="LabNo" runat="server" />
 <asp:Label ID="LabExerciseName" runat="server" />
 <asp:HyperLink ID="lbtn_ExerciseTestpaperList" runat="server" />

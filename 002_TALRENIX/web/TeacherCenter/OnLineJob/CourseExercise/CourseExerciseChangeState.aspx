@@ -9,7 +9,10 @@
 <body>
     <form id="form1" runat="server">
         <uc1:ChangeState ID="ChangeState1" runat="server" />
-        <asp:RadioButtonList ID="rblState" runat="server" OnSelectedIndexChanged="rblState_SelectedIndexChanged" AutoPostBack="true" />
+        <asp:RadioButtonList ID="rblState" runat="server" OnSelectedIndexChanged="rblState_SelectedIndexChanged" AutoPostBack="true">
+            <asp:ListItem Value="0" Selected="True">已关闭</asp:ListItem>
+            <asp:ListItem Value="1">已启用</asp:ListItem>
+        </asp:RadioButtonList>
     </form>
 </body>
 </html>
