@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase;
-using System.Net;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 
 /// <summary>

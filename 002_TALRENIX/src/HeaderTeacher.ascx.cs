@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic.Teaching;
-using System.Net;
 using TALRENIX.LMS.BusinessEntities.User;
 public class Ascx_HeaderTeacher : System.Web.UI.UserControl
 {
