@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="Ascx_HeaderPublic" %>
+<div class="<%: strLogo %>"></div>

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="Ascx_LogoVocation" %>
+<div class="<%: strLogo %>"></div>

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="Ascx_LogokjbCourseware" %>
+<div><%: strName %></div>
