@@ -5,8 +5,8 @@
     <meta charset="utf-8" />
     <title></title>
 </head>
-<body>
-    <form id="form1" runat="server">
-    </form>
-</body>
+<frameset rows="100,*">
+    <frame name="top" src="Top.aspx" />
+    <frame name="main" src="<%= GetUrl() %>" />
+</frameset>
 </html>
