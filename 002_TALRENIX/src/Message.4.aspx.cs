@@ -21,7 +21,7 @@ public partial class TeacherCenter_Thesis_Message : TALRENIX.LMS.WebBase.BasePag
 
     protected void Page_Init(object sender, EventArgs e)
     {
-        SecurityUtility.RequireLoggedin(UserTypeCheckEnum.Student);
+        SecurityUtility.RequireLoggedin(UserTypeCheckEnum.Teacher);
     }
 
     protected void Page_Load(object sender, EventArgs e)
