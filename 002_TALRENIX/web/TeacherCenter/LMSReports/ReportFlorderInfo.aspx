@@ -1,0 +1,34 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="LMSReports_ReportFlorderInfo" %>
+<script runat="server">
+    // Mono passes the query string to the select method as text: it takes a Guid
+    protected void ObjectDataSource1_Selecting(object sender, ObjectDataSourceSelectingEventArgs e)
+    {
+        e.InputParameters["rootID"] = new Guid((string)e.InputParameters["rootID"]);
+    }
+</script>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title>编辑报表分类</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" OnSelecting="ObjectDataSource1_Selecting" TypeName="TALRENIX.LMS.DataAccess.SQLServer.LMSReports.ReportRootListDataAccess"
+            DataObjectTypeName="TALRENIX.LMS.BusinessEntities.LMSReports.ReportRootList" SelectMethod="GetById" UpdateMethod="Save"
+            OnUpdating="ObjectDataSource1_Updating" OnUpdated="ObjectDataSource1_Updated">
+            <SelectParameters>
+                <asp:QueryStringParameter Name="rootID" QueryStringField="RootID" DbType="Guid" />
+            </SelectParameters>
+        </asp:ObjectDataSource>
+        <asp:DetailsView ID="DetailsView1" runat="server" DataSourceID="ObjectDataSource1" DefaultMode="Edit" AutoGenerateRows="False"
+            DataKeyNames="RootID,OrderId">
+            <Fields>
+                <asp:BoundField DataField="RootName" HeaderText="分类名称" />
+                <asp:BoundField DataField="State" HeaderText="状态" />
+                <asp:CommandField ShowEditButton="True" />
+            </Fields>
+        </asp:DetailsView>
+    </form>
+</body>
+</html>
