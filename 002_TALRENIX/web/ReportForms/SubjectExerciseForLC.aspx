@@ -1,0 +1,3 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="ReportForms_SubjectExerciseForLC" MasterPageFile="~/MasterPages/MasterPageLcenter.master" Title="课程作业" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+</asp:Content>
