@@ -121,7 +121,7 @@ public class TeacherCenter_Exercise_StudentHomeworkByLCenter : System.Web.UI.Pag
     {
         // Placeholder {0} is used for both LCenterCode and ExerciseId, and {1}, the exercise ID,
         // fills ExerciseName.
-        return string.Format("~/TeacherCenter/Exercise/HomeWorkSubmittedStudent.aspx?LCenterCode={0}&ExerciseId={0}&ExerciseName={1}", LCenterCode, exerciseId);
+        return string.Format("~/TeacherCenter/Exercise/HomeWorkSubmittedStudent.aspx?LCenterCode={0}&ExerciseId={1}&ExerciseName={1}", LCenterCode, exerciseId);
     }
     // 学习中心已批阅已提交地址
     protected string GetSubmittedStudentUrl(string LCenterCode, int courseId, Guid exerciseId)

@@ -56,7 +56,7 @@ public partial class TeacherCenter_ArticlePublish_upload : System.Web.UI.Page
                     }
                     string file_name = GetFileName() + file_end;
                     string file_path = GetFilePath(temppath);
-                    string uppath = "/mnt/lms/attachment/Lms/Article/" + file_path + "/" + file_name;
+                    string uppath = temppath + file_path + "/" + file_name;
                     uploadfile.SaveAs(uppath);
                     //取得公告附件的Url地址
                     string articleUrl = TALRENIX.LMS.WebBase.WebUtility.ArticleUrl;

@@ -70,6 +70,22 @@ namespace TALRENIX.LMS.BusinessLogic.Exercise
         }
 
         /// <summary>
+        /// 已提交作业的学生及成绩
+        /// </summary>
+        public DataSet GetCourseStatSubmittedStudent(int CourseExerciseId)
+        {
+            return exerciseDal.GetCourseStatSubmittedStudent(CourseExerciseId);
+        }
+
+        /// <summary>
+        /// 未提交作业的学生
+        /// </summary>
+        public DataSet GetCourseStatUnsubmitStudent(int courseId, Guid exerciseId)
+        {
+            return exerciseDal.GetCourseStatUnsubmitStudent(courseId, exerciseId);
+        }
+
+        /// <summary>
         /// 作业类型的文字显示
         /// </summary>
         /// <param name="typeId">作业类型，见 ExerciseType</param>

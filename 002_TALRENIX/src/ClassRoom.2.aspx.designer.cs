@@ -1,0 +1,4 @@
+public partial class TeacherCenter_ClassRoom
+{
+    protected global::System.Web.UI.WebControls.PlaceHolder Area;
+}

@@ -1,0 +1,4 @@
+public partial class TeacherCenter_ArticlePublish_CourseArticle
+{
+    protected global::System.Web.UI.WebControls.GridView gw_Article;
+}

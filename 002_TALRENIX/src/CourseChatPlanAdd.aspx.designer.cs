@@ -1,0 +1,4 @@
+public partial class TeacherCenter_Chat_Manage_CourseChatPlanAdd
+{
+    protected global::Admin_Chat_Controls_ChatPlanEdit CourseChatPlanEdit1;
+}

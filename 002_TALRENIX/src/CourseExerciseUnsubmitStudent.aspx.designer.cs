@@ -1,0 +1,4 @@
+public partial class TeacherCenter_Exercise_CourseExerciseUnsubmitStudent
+{
+    protected global::System.Web.UI.WebControls.Literal LiteralExerciseName;
+}

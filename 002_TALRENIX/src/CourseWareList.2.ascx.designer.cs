@@ -1,0 +1,4 @@
+public partial class TeacherCenter_CourseWare_CourseWareList
+{
+    protected global::System.Web.UI.WebControls.DataList dlCourseware;
+}

@@ -1,0 +1,4 @@
+public partial class TeacherCenter_Controls_Notices
+{
+    protected global::System.Web.UI.WebControls.Repeater Notice;
+}

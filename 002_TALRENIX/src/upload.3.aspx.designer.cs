@@ -1,0 +1,4 @@
+public partial class TeacherCenter_ArticlePublish_upload
+{
+    protected global::System.Web.UI.WebControls.FileUpload uploadfile;
+}

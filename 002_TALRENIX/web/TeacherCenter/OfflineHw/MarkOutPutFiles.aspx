@@ -1,0 +1,15 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OfflineHw_MarkOutPutFiles" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:Literal ID="Literal1" runat="server" />
+        <asp:Literal ID="Literal2" runat="server" />
+        <asp:LinkButton ID="LinkButton2" runat="server" />
+    </form>
+</body>
+</html>
