@@ -94,9 +94,9 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
         }
 
         /// <summary>
-        /// These throw unless a subclass overrides them.
+        /// These throw unless a subclass overrides them. The pages call the first one without a filter.
         /// </summary>
-        public virtual IReportPk[] GetAllMembers(string filter) {
+        public virtual IReportPk[] GetAllMembers(string filter = null) {
             throw new Exception("The method or operation is not implemented.");
         }
 

@@ -33,6 +33,30 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw
         }
 
         /// <summary>
+        /// 布置离线作业
+        /// </summary>
+        public void Add(Tb_e_OffLineJob tb_e_OffLineJob)
+        {
+            tb_e_OffLineJobDal.Add(tb_e_OffLineJob);
+        }
+
+        /// <summary>
+        /// 修改离线作业
+        /// </summary>
+        public void Save(Tb_e_OffLineJob tb_e_OffLineJob)
+        {
+            tb_e_OffLineJobDal.Save(tb_e_OffLineJob);
+        }
+
+        /// <summary>
+        /// 删除离线作业
+        /// </summary>
+        public void Remove(Tb_e_OffLineJob tb_e_OffLineJob)
+        {
+            tb_e_OffLineJobDal.Remove(tb_e_OffLineJob.JobID);
+        }
+
+        /// <summary>
         /// 教师所教的全部课程及其发布该模板作业的情况
         /// </summary>
         public DataTable GetTeacherCourseListAll(int TeacherID, string UniversityCode, string CourseName, int TemplateJobID)

@@ -5,15 +5,15 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>选择考试批次</title>
 </head>
 <body>
     <form id="form1" runat="server">
+        <p><asp:Literal ID="LiteralExerciseName" runat="server" /></p>
         <uc1:ExamBatchListAll ID="ExamBatchListAll1" runat="server" />
+        <asp:Button ID="btn_Add" runat="server" Text="添加" OnClick="btn_Add_Click" />
+        <asp:Button ID="btn_Del" runat="server" Text="移除" OnClick="btn_Del_Click" />
         <uc1:ExamBatchChoosed ID="ExamBatchChoosed1" runat="server" />
-        <asp:Literal ID="LiteralExerciseName" runat="server" />
-        <asp:Button ID="btn_Add" runat="server" OnClick="btn_Add_Click" />
-        <asp:Button ID="btn_Del" runat="server" OnClick="btn_Del_Click" />
     </form>
 </body>
 </html>

@@ -1,11 +1,8 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_Inquiry_Controls_Resource_Rx" %>
-<%@ Register Assembly="TALRENIX.LMS.Controls" Namespace="TALRENIX.LMS.Controls.Public" TagPrefix="cc1" %>
-<cc1:CustomGridView ID="GridView1" runat="server" OnRowDataBound="GridView1_RowDataBound" AutoGenerateColumns="false">
+<%@ Register TagPrefix="lms" Namespace="TALRENIX.LMS.Controls.Public" Assembly="TALRENIX.LMS.Controls" %>
+<lms:CustomGridView ID="GridView1" runat="server" AutoGenerateColumns="false" OnRowDataBound="GridView1_RowDataBound">
     <Columns>
-        <asp:TemplateField>
-            <ItemTemplate>
-                <asp:HyperLink ID="lkEdit" runat="server" />
-            </ItemTemplate>
-        </asp:TemplateField>
+        <asp:BoundField HeaderText="资源类型" DataField="ResourceTypeName" />
+        <asp:TemplateField><ItemTemplate><asp:HyperLink ID="lkEdit" runat="server" /></ItemTemplate></asp:TemplateField>
     </Columns>
-</cc1:CustomGridView>
+</lms:CustomGridView>

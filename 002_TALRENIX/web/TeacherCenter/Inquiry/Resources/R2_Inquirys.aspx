@@ -4,11 +4,11 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>课程问卷</title>
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:HyperLink ID="hy1" runat="server" />
+        <p><asp:HyperLink ID="hy1" runat="server" Text="新增问卷" /></p>
         <uc1:Resource_R2_Inquirys ID="R2_Inquirys1" runat="server" />
     </form>
 </body>

@@ -3,11 +3,10 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>报表</title>
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:Label ID="ReportViewer1" runat="server" OnPreRender="ReportViewer1_PreRender" />
     </form>
 </body>
 </html>

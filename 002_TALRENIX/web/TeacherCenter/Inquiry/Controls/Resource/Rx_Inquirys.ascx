@@ -1,14 +1,17 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_Inquiry_Controls_Resource_Rx_Inquirys" %>
-<%@ Register Assembly="TALRENIX.LMS.Controls" Namespace="TALRENIX.LMS.Controls.Public" TagPrefix="cc1" %>
-<cc1:CustomGridView ID="GridView1" runat="server" OnRowDataBound="GridView1_RowDataBound" OnRowCommand="GridView1_RowCommand" AutoGenerateColumns="false">
+<%@ Register TagPrefix="lms" Namespace="TALRENIX.LMS.Controls.Public" Assembly="TALRENIX.LMS.Controls" %>
+<lms:CustomGridView ID="GridView1" runat="server" AutoGenerateColumns="false" OnRowDataBound="GridView1_RowDataBound">
     <Columns>
+        <asp:BoundField HeaderText="问卷" DataField="QueryName" />
+        <asp:BoundField HeaderText="开始时间" DataField="BeginTime" />
         <asp:TemplateField>
             <ItemTemplate>
-                <asp:LinkButton ID="lbDelete" runat="server" />
-                <asp:HyperLink ID="lkEdit" runat="server" />
-                <asp:HyperLink ID="lkView" runat="server" />
-                <asp:HyperLink ID="lkView1" runat="server" />
+                <asp:HyperLink ID="lkEdit" runat="server" Text="管理" />
+                <asp:HyperLink ID="lkView" runat="server" Text="统计结果" Target="_blank" />
+                <asp:HyperLink ID="lkView1" runat="server" Text="导出" Target="_blank" />
+                <asp:LinkButton ID="lkbtnRefresh" runat="server" Text="刷新统计" CommandName="refresh" CommandArgument='<%# Eval("QueryID") + "|" + Request.QueryString["ResourceCode"] %>' />
+                <asp:LinkButton ID="lbDelete" runat="server" Text="取消发布" CommandName="remove" CommandArgument='<%# Eval("QueryID") %>' />
             </ItemTemplate>
         </asp:TemplateField>
     </Columns>
-</cc1:CustomGridView>
+</lms:CustomGridView>

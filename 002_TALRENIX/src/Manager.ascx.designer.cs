@@ -1,8 +1,0 @@
-public partial class TeacherCenter_Inquiry_Controls_Manager
-{
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl divQueryManager;
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl divColumnManager;
-    protected global::System.Web.UI.HtmlControls.HtmlGenericControl divTitleManager;
-    protected global::Inquiry_Controls_Tb_e_QueryManager QueryManager;
-    protected global::System.Web.UI.WebControls.TreeView Tree;
-}
