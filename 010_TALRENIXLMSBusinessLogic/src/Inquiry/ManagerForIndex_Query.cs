@@ -53,7 +53,7 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
         /// state.
         /// </summary>
         private static readonly Tb_e_QueryLogic queryLogic=new Tb_e_QueryLogic();
-        public override IReportPk[] GetAllMembers(string filter)
+        public override IReportPk[] GetAllMembers(string filter = null)
         {
             // Here the manager's key goes in as the first argument as a string, and 0 is the third
             // argument.

@@ -182,7 +182,7 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
 
         #region IManager 成员
 
-        public override IReportPk[] GetAllMembers(string filter)
+        public override IReportPk[] GetAllMembers(string filter = null)
         {
             // Passing 0 for the query ID lists every query published to this course. The filter
             // argument is ignored.
