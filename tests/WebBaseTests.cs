@@ -53,8 +53,10 @@ namespace TALRENIX.Tests
                 }
                 catch (WebException e)
                 {
-                    // any answer of the host (an error page too) means that the site is up
-                    if (e.Response != null) return;
+                    // any answer of the host (an error page too) means that the site is up; nginx
+                    // answers 502 until the FastCGI server listens
+                    var answer = e.Response as HttpWebResponse;
+                    if (answer != null && answer.StatusCode != HttpStatusCode.BadGateway) return;
                 }
             }
             Dispose();

@@ -94,9 +94,9 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
         }
 
         /// <summary>
-        /// These throw unless a subclass overrides them.
+        /// These throw unless a subclass overrides them. The pages call the first one without a filter.
         /// </summary>
-        public virtual IReportPk[] GetAllMembers(string filter) {
+        public virtual IReportPk[] GetAllMembers(string filter = null) {
             throw new Exception("The method or operation is not implemented.");
         }
 
@@ -182,7 +182,7 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
 
         #region IManager 成员
 
-        public override IReportPk[] GetAllMembers(string filter)
+        public override IReportPk[] GetAllMembers(string filter = null)
         {
             // Passing 0 for the query ID lists every query published to this course. The filter
             // argument is ignored.

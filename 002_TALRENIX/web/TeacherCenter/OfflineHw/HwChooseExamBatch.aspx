@@ -1,0 +1,19 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OfflineHw_HwChooseExamBatch" %>
+<%@ Register Src="~/TeacherCenter/OfflineHw/Controls/ExamBatchListAll.ascx" TagName="ExamBatchListAll" TagPrefix="uc1" %>
+<%@ Register Src="~/TeacherCenter/OfflineHw/Controls/ExamBatchChoosed.ascx" TagName="ExamBatchChoosed" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title>选择考试批次</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <p><asp:Literal ID="LiteralExerciseName" runat="server" /></p>
+        <uc1:ExamBatchListAll ID="ExamBatchListAll1" runat="server" />
+        <asp:Button ID="btn_Add" runat="server" Text="添加" OnClick="btn_Add_Click" />
+        <asp:Button ID="btn_Del" runat="server" Text="移除" OnClick="btn_Del_Click" />
+        <uc1:ExamBatchChoosed ID="ExamBatchChoosed1" runat="server" />
+    </form>
+</body>
+</html>
