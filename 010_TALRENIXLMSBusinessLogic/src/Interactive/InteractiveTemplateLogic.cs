@@ -14,6 +14,38 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         private int totalRecords;
 
         /// <summary>
+        /// 新增互动模板
+        /// </summary>
+        public void Add(InteractiveTemplate interactiveTemplate)
+        {
+            interactiveTemplateDal.Add(interactiveTemplate);
+        }
+
+        /// <summary>
+        /// 删除互动模板
+        /// </summary>
+        public void Remove(InteractiveTemplate interactiveTemplate)
+        {
+            interactiveTemplateDal.Remove(interactiveTemplate.TemplateID);
+        }
+
+        /// <summary>
+        /// 保存互动模板
+        /// </summary>
+        public void Save(InteractiveTemplate interactiveTemplate)
+        {
+            interactiveTemplateDal.Save(interactiveTemplate);
+        }
+
+        /// <summary>
+        /// 根据模板ID取得互动模板
+        /// </summary>
+        public InteractiveTemplate GetById(int templateID)
+        {
+            return interactiveTemplateDal.GetById(templateID);
+        }
+
+        /// <summary>
         /// 取得分页互动模板列表
         /// </summary>
         /// <param name="startRowIndex">起始行</param>

@@ -21,6 +21,14 @@ namespace TALRENIX.LMS.Controls.Public
         public IEnumerable EmptyData { get; set; }
 
         /// <summary>
+        /// 数据为空时代为绑定的实体类型：EmptyData 设为只含一个该类型空实体的数组
+        /// </summary>
+        public Type EmptyDataType
+        {
+            set { EmptyData = new object[] { Activator.CreateInstance(value) }; }
+        }
+
+        /// <summary>
         /// 最近一次绑定的数据是否为空（此时绑定的是 EmptyData）
         /// </summary>
         public bool IsEmpty
