@@ -9,7 +9,7 @@ using TALRENIX.LMS.BusinessEntities;
 using TALRENIX.LMS.BusinessEntities.Interactive;
 using TALRENIX.LMS.DataAccess.SQLServer.Interactive;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessEntities.WebService;
+using Message = TALRENIX.LMS.BusinessEntities.Interactive.Message;
 
 public partial class Admin_Interactive_Notice_Detail : TALRENIX.LMS.WebBase.BasePage
 {

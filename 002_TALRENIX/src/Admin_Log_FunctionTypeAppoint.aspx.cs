@@ -10,8 +10,6 @@ using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
 using TALRENIX.LMS.BusinessEntities;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.DataAccess.SQLServer.Resource;
-using TALRENIX.LMS.BusinessEntities.WebService;
 using TALRENIX.LMS.DataAccess.SQLServer.User;
 using TALRENIX.LMS.Controls.Public;
 using TALRENIX.LMS.BusinessEntities.Logging;

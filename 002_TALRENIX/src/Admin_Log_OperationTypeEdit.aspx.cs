@@ -8,8 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessEntities;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.DataAccess.SQLServer.Resource;
-using TALRENIX.LMS.BusinessEntities.WebService;
 using TALRENIX.LMS.DataAccess.SQLServer.User;
 using TALRENIX.LMS.Controls.Public;
 using TALRENIX.LMS.DataAccess.SQLServer.Logging;

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using TALRENIX.LMS.BusinessLogic.Teaching;
-using TALRENIX.LMS.BusinessEntities.NET;
 using TALRENIX.LMS.WebBase.Context;
 using TALRENIX.LMS.WebBase;
 

@@ -6,6 +6,7 @@ using TALRENIX.LMS.BusinessEntities.Interactive;
 using TALRENIX.LMS.BusinessLogic.Interactive;
 using TALRENIX.LMS.Controls.Public;
 using TALRENIX.LMS.WebBase;
+using Message = TALRENIX.LMS.BusinessEntities.Interactive.Message;
 
 public partial class Admin_Interactive_Notice_Default : BasePage
 {

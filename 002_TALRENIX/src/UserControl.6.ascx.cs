@@ -104,7 +104,7 @@ public class Admin_Site_Template_UserControl : System.Web.UI.UserControl, IMuliV
 
             // The site drop-down is filled once; on postback its items and selection come back
             // from view state.
-            foreach (var item in WebSession.Administrator.GetSitesAndModules())
+            foreach (var item in TALRENIX.LMS.WebBase.Context.AdminContext.GetEnvironmentsByType(new Site_EnvironmentTypeLogic().GetAll().ToArray()))
             {
                 ddlSites1.Items.Add(new ListItem(item.Name, item.ID.ToString()));
             }
@@ -161,7 +161,7 @@ public class Admin_Site_Template_UserControl : System.Web.UI.UserControl, IMuliV
 
             // The site list is filled before the new-record return, so an add form still offers
             // every site.
-            foreach (var item in WebSession.Administrator.GetSitesAndModules())
+            foreach (var item in TALRENIX.LMS.WebBase.Context.AdminContext.GetEnvironmentsByType(new Site_EnvironmentTypeLogic().GetAll().ToArray()))
             {
                 ddlSites.Items.Add(new ListItem(item.Name, item.ID.ToString()));
             }

@@ -210,7 +210,7 @@ public partial class Admin_User_Function_View : TALRENIX.LMS.WebBase.BasePage
         RadioButtonList RBtnListState = (RadioButtonList)dvRole.FindControl("rbtnlistState");
         user.Status = Convert.ToInt32(RBtnListState.SelectedValue);
 
-        user.RoleID = Convert.ToInt32(PageRequestArgs[1].ParameterValue.ToString());
+        user.RoleID = Convert.ToInt32(PageRequestArgs[3].ParameterValue.ToString());
     }
 
     /// <summary>

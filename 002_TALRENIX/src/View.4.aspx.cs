@@ -7,7 +7,6 @@ using TALRENIX.LMS.BusinessEntities.Site;
 using TALRENIX.LMS.BusinessLogic.Site;
 using TALRENIX.LMS.Controls.Public;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.WebBase.Admin;
 
 public partial class Admin_Site_Config_Controltype_View : BasePage
 {

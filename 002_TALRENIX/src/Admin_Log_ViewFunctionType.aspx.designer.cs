@@ -1,0 +1,4 @@
+public partial class Admin_Log_ViewFunctionType
+{
+    protected global::System.Web.UI.WebControls.GridView GridView1;
+}

@@ -1,0 +1,6 @@
+public partial class Admin_StaDataExport_Controls_DatetimeScope
+{
+    protected global::System.Web.UI.WebControls.TextBox BeginDate;
+    protected global::System.Web.UI.WebControls.TextBox EndDate;
+    protected global::System.Web.UI.WebControls.Literal LiteralTitle;
+}

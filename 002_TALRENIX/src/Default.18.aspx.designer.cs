@@ -1,0 +1,4 @@
+public partial class Admin_User_Function_Default
+{
+    protected global::TALRENIX.LMS.Controls.Public.CustomGridView gvRoles;
+}

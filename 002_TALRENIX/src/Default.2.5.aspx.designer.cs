@@ -1,0 +1,4 @@
+public partial class Admin_Site_FunctionType_Default
+{
+    protected global::Admin_Site_FunctionType_UserControl UserControl1;
+}

@@ -1,0 +1,4 @@
+public partial class Admin_Site_Environment_Default
+{
+    protected global::Admin_Site_Environment_UserControl UserControl1;
+}

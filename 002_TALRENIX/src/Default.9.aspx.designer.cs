@@ -1,0 +1,5 @@
+public partial class Admin_Interactive_GroupType_Default
+{
+    protected global::Ascx_PageSet PageSet1;
+    protected global::System.Web.UI.WebControls.GridView grvGroupType;
+}

@@ -1,0 +1,4 @@
+public partial class Admin_Inquiry_QueryArea_R4_List
+{
+    protected global::TALRENIX.LMS.Controls.Public.CustomGridView CustomGridView1;
+}

@@ -1,0 +1,27 @@
+public partial class Admin_Site_Style_UserControl
+{
+    protected global::TALRENIX.LMS.Controls.Public.CustomMuliView Views;
+    protected global::System.Web.UI.WebControls.HyperLink hylkAdd;
+    protected global::TALRENIX.LMS.Controls.Public.CustomGridView GridViewList;
+    protected global::Ascx_PageSet PageSet1;
+    protected global::System.Web.UI.WebControls.DropDownList ddlSites1;
+    protected global::System.Web.UI.WebControls.DropDownList ddlSites;
+    protected global::System.Web.UI.WebControls.TextBox txtName;
+    protected global::System.Web.UI.WebControls.TextBox txtPath;
+    protected global::System.Web.UI.WebControls.TextBox txtImageUrl;
+    protected global::System.Web.UI.WebControls.TextBox txtDescription;
+    protected global::System.Web.UI.WebControls.RadioButtonList rblsStatus;
+    protected global::System.Web.UI.WebControls.Label lblStyleID;
+    protected global::System.Web.UI.WebControls.Label lblSiteID;
+    protected global::System.Web.UI.WebControls.Label lblName;
+    protected global::System.Web.UI.WebControls.Label lblPath;
+    protected global::System.Web.UI.WebControls.Label lblImageUrl;
+    protected global::System.Web.UI.WebControls.Label lblDescription;
+    protected global::System.Web.UI.WebControls.Label lblStatus;
+    protected global::System.Web.UI.WebControls.Label lblCreator;
+    protected global::System.Web.UI.WebControls.Label lblCreateTime;
+    protected global::System.Web.UI.WebControls.Label lblModifier;
+    protected global::System.Web.UI.WebControls.Label lblModifyTime;
+    protected global::System.Web.UI.WebControls.GridView GridViewReadList;
+    protected global::Ascx_PageSet PageSet2;
+}

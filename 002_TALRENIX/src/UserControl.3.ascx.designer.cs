@@ -1,0 +1,16 @@
+public partial class Admin_Site_Environment_UserControl
+{
+    protected global::TALRENIX.LMS.Controls.Public.CustomMuliView Views;
+    protected global::System.Web.UI.WebControls.HyperLink hylkAdd;
+    protected global::TALRENIX.LMS.Controls.Public.CustomGridView GridViewList;
+    protected global::Ascx_PageSet PageSet1;
+    protected global::System.Web.UI.WebControls.DropDownList ddlTypeSelecter;
+    protected global::System.Web.UI.WebControls.TextBox txtquery;
+    protected global::System.Web.UI.WebControls.DropDownList ddlType;
+    protected global::System.Web.UI.WebControls.TextBox txtName;
+    protected global::System.Web.UI.WebControls.TextBox txtParm;
+    protected global::System.Web.UI.WebControls.Label lblID;
+    protected global::System.Web.UI.WebControls.Label lblName;
+    protected global::System.Web.UI.WebControls.Label lblType;
+    protected global::System.Web.UI.WebControls.Label lblParm;
+}

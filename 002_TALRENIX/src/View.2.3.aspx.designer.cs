@@ -1,0 +1,9 @@
+public partial class Admin_Site_Config_Paths_View
+{
+    protected global::Admin_Site_Config_Paths_UserControl UserControl1;
+    protected global::Admin_Site_Policy_UserControl UserControl2;
+    protected global::System.Web.UI.WebControls.Button btnAdd;
+    protected global::System.Web.UI.WebControls.Button btnUpdate;
+    protected global::System.Web.UI.WebControls.Button btnDelete;
+    protected global::System.Web.UI.WebControls.Button btnReturn;
+}

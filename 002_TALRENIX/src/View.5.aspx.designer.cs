@@ -1,0 +1,8 @@
+public partial class Admin_Site_Environment_View
+{
+    protected global::Admin_Site_Environment_UserControl UserControl1;
+    protected global::System.Web.UI.WebControls.Button btnAdd;
+    protected global::System.Web.UI.WebControls.Button btnUpdate;
+    protected global::System.Web.UI.WebControls.Button btnDelete;
+    protected global::System.Web.UI.WebControls.Button btnReturn;
+}

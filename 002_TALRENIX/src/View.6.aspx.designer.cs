@@ -1,0 +1,8 @@
+public partial class Admin_Site_FunctionType_View
+{
+    protected global::Admin_Site_FunctionType_UserControl UserControl1;
+    protected global::System.Web.UI.WebControls.Button btnAdd;
+    protected global::System.Web.UI.WebControls.Button btnUpdate;
+    protected global::System.Web.UI.WebControls.Button btnDelete;
+    protected global::System.Web.UI.WebControls.Button btnReturn;
+}

@@ -1,0 +1,4 @@
+public partial class Admin_testMD5
+{
+    protected global::System.Web.UI.WebControls.Label Label1;
+}

@@ -1,0 +1,23 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_Site_Config_Paths_View" %>
+<%@ Register Src="~/Admin/Site/Config/Paths/UserControl.ascx" TagName="UserControl" TagPrefix="uc1" %>
+<%@ Register Src="~/Admin/Site/Policy/UserControl.ascx" TagName="PolicyControl" TagPrefix="uc2" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title>页面路径</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <h3><%= Operator %>页面路径</h3>
+        <uc1:UserControl ID="UserControl1" runat="server" />
+        <uc2:PolicyControl ID="UserControl2" runat="server" />
+        <p>
+            <asp:Button ID="btnAdd" runat="server" Text="添加" CommandName="add" OnClick="btn_ClickHandle" />
+            <asp:Button ID="btnUpdate" runat="server" Text="保存" CommandName="edit" OnClick="btn_ClickHandle" />
+            <asp:Button ID="btnDelete" runat="server" Text="删除" CommandName="delete" OnClick="btn_ClickHandle" OnClientClick="return confirm('确认要删除？');" />
+            <asp:Button ID="btnReturn" runat="server" Text="返回" CommandName="return" OnClick="btn_ClickHandle" CausesValidation="false" />
+        </p>
+    </form>
+</body>
+</html>

@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_Site_FunctionType_Default" %>
+<%@ Register Src="~/Admin/Site/FunctionType/UserControl.ascx" TagName="UserControl" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title>功能分类</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc1:UserControl ID="UserControl1" runat="server" />
+    </form>
+</body>
+</html>
