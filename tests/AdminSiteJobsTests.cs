@@ -54,5 +54,16 @@ namespace TALRENIX.Tests
             Assert.DoesNotContain("id=\"btnUpdate\"", page);
             Assert.DoesNotContain("id=\"btnDelete\"", page);
         }
+
+        [Fact]
+        public void NoticeDetail_InAddMode_HidesTheRowsThatTheInsertFillsIn()
+        {
+            string page = SiteFixture.Text(SiteFixture.Get(site.BaseUrl + "Admin/Interactive/Notice/Detail.aspx?Op=add", null));
+            Assert.Contains("增加公告", page);
+            Assert.Contains("id=\"DetailsViewMessage_TextBoxExpireTime\"", page);
+            Assert.Contains("id=\"DetailsViewMessage_ButtonInsertOk\"", page);
+            Assert.DoesNotContain("编号", page);
+            Assert.DoesNotContain("发布时间", page);
+        }
     }
 }
