@@ -8,7 +8,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <a href='View.aspx?op=add&amp;id=0&amp;roleid=<%= Request.QueryString["roleid"] %>'>添加用户</a>
+        <a href='View.aspx?op=add&amp;id=0&amp;roleid=<%: Request.QueryString["roleid"] %>'>添加用户</a>
         <cc1:CustomGridView ID="gvRoles" runat="server" AutoGenerateColumns="false" OnRowDataBound="gvRoles_RowDataBound">
             <Columns>
                 <asp:TemplateField HeaderText="序号" />
