@@ -1,0 +1,4 @@
+public partial class StudentCenter_OnLineJob_ExerciseNotVisitedList
+{
+    protected global::System.Web.UI.WebControls.GridView gv_StudentHomework;
+}

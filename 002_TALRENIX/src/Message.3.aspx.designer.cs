@@ -1,0 +1,5 @@
+public partial class StudentCenter_Thesis_Message
+{
+    protected global::System.Web.UI.WebControls.Button btnOK;
+    protected global::System.Web.UI.WebControls.TextBox txtMessage;
+}

@@ -1,0 +1,5 @@
+public partial class StudentCenter_p_learning_Control_OpenUserInfo
+{
+    protected global::System.Web.UI.WebControls.Label lblRealName;
+    protected global::System.Web.UI.WebControls.Label lblOpenStuNo;
+}

@@ -1,0 +1,4 @@
+public partial class StudentCenter_StudentInfo_StudentBehavior
+{
+    protected global::System.Web.UI.WebControls.GridView gwBeHavior;
+}

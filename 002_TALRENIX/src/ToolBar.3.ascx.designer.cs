@@ -1,0 +1,4 @@
+public partial class StudentCenter_kjbCourseWare_Control_ToolBar
+{
+    protected global::System.Web.UI.WebControls.HyperLink hlDigitalLibrary;
+}

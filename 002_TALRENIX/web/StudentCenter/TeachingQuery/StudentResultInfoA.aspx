@@ -1,0 +1,6 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="StudentCenter_TeachingQuery_StudentResultInfoA" MasterPageFile="~/MasterPages/MPageStudentCenter.master" %>
+<asp:Content ID="BodyContent" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <asp:Label ID="coursename" runat="server" />
+    <asp:GridView ID="GridViewCourseScore" runat="server" OnRowDataBound="GridViewCourseScore_RowDataBound" />
+    <asp:HyperLink ID="hlView" runat="server" />
+</asp:Content>

@@ -1,0 +1,5 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="StudentCenter_WebsiteMessage_StudentWebsiteMessageList" MasterPageFile="~/MasterPages/MPageStudentCenter.master" %>
+<%@ Register Src="~/WebsiteMessage/WebsiteMessageList.ascx" TagName="WebsiteMessageList" TagPrefix="uc1" %>
+<asp:Content ID="content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <uc1:WebsiteMessageList ID="WebsiteMessageList1" runat="server" />
+</asp:Content>

@@ -1,0 +1,21 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="StudentCenter_p_learning_CourseClassListByColumn" %>
+<%@ Register Src="~/StudentCenter/p_learning/Control/CourseClass.ascx" TagName="CourseClass" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:Repeater ID="Repeater1" runat="server" OnItemDataBound="Repeater1_ItemDataBound">
+            <ItemTemplate>
+                <uc1:CourseClass ID="CourseClass1" runat="server" />
+                <asp:Label ID="lbClassCode" runat="server" />
+                <asp:Label ID="lbClassName" runat="server" />
+            </ItemTemplate>
+        </asp:Repeater>
+        <asp:Label ID="lColumnName" runat="server" />
+    </form>
+</body>
+</html>
