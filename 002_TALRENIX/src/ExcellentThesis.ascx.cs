@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.WebBase.WebControlService;
 using System.Data;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessLogic.Thesis;

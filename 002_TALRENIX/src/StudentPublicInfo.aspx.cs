@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.DataAccess.Oracle.StudentQuery;
-using TALRENIX.LMS.DataAccess.Oracle.Public;
 using TALRENIX.LMS.WebBase;
 
 

@@ -9,8 +9,6 @@ using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.DataAccess.Oracle.User;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessLogic.Exam;
-using TALRENIX.LMS.BusinessEntities.Exam;
 using TALRENIX.LMS.BusinessLogic.User;
 using TALRENIX.LMS.BusinessLogic.StudentQuery;
 using TALRENIX.LMS.BusinessLogic.StudentInfo;

@@ -11,7 +11,6 @@ using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.BusinessLogic.Thesis;
-using TALRENIX.LMS.WebBase.Controls.User;
 public partial class StudentCenter_Thesis_ThemeSelection : System.Web.UI.UserControl
 {
     #region 全局变量

@@ -12,7 +12,6 @@ using TALRENIX.LMS.BusinessLogic.Thesis;
 using TALRENIX.LMS.WebBase;
 using System.Net.Mail;
 using TALRENIX.LMS.BusinessLogic;
-using TALRENIX.LMS.WebBase.Controls;
 
 public partial class StudentCenter_Thesis_ThemeTutorialdatum : TALRENIX.LMS.WebBase.BasePage
 {

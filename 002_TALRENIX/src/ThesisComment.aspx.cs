@@ -10,7 +10,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Collections;
 using TALRENIX.LMS.BusinessLogic.Thesis;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.WebBase.Controls;
 
 public partial class StudentCenter_Thesis_ThesisComment : TALRENIX.LMS.WebBase.BasePage
 {
