@@ -8,6 +8,7 @@
 <body>
     <form id="form1" runat="server">
         <asp:Label ID="ExerciseName" runat="server" />
+        <asp:Label ID="ExerciseType" runat="server" />
         <asp:Label ID="ExerciseDesc" runat="server" />
         <asp:Label ID="ExerciseDate" runat="server" />
         <asp:Label ID="PaperLimitingTime" runat="server" />

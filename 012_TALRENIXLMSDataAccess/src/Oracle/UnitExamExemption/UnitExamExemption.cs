@@ -237,7 +237,8 @@ SELECT a.courseid, a.NAME coursename,B.UNIONEXAMSUBJECTID,B.UNIONEXAMSUBJECTNAME
                                                         string s_remark,
                                                         string s_operator,
                                                         string s_role,
-                                                        string provinceCodes
+                                                        string provinceCodes,
+                                                        string certificateNo
             )
         {
             DataTable returndt = new DataTable();
@@ -292,9 +293,9 @@ SELECT a.courseid, a.NAME coursename,B.UNIONEXAMSUBJECTID,B.UNIONEXAMSUBJECTNAME
 
                 MyCommmand.Parameters[0].Value = i_batchid;
                 MyCommmand.Parameters[1].Value = s_studentcodes;
-                // Index 2 through index 13 are passed as empty strings. The procedure is called
-                // only with the batch, the student codes, the courses, the reasons, the remark,
-                // the operator, the role and the provinces.
+                // Index 2 through index 13 but 12 are passed as empty strings. The procedure is called
+                // only with the batch, the student codes, the certificate number, the courses, the
+                // reasons, the remark, the operator, the role and the provinces.
                 MyCommmand.Parameters[2].Value = "";
                 MyCommmand.Parameters[3].Value = "";
                 MyCommmand.Parameters[4].Value = "";
@@ -305,7 +306,7 @@ SELECT a.courseid, a.NAME coursename,B.UNIONEXAMSUBJECTID,B.UNIONEXAMSUBJECTNAME
                 MyCommmand.Parameters[9].Value = "";
                 MyCommmand.Parameters[10].Value = "";
                 MyCommmand.Parameters[11].Value = "";
-                MyCommmand.Parameters[12].Value = "";
+                MyCommmand.Parameters[12].Value = certificateNo;
                 MyCommmand.Parameters[13].Value = "";
                 // The selected course ids go into p_subjects, and the reason ids go into
                 // p_unitexamvoidreasonids. The names differ from the C# arguments, so keep this
