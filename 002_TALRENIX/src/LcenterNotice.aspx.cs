@@ -41,7 +41,7 @@ public partial class StudentCenter_Notice_LcenterNotice : System.Web.UI.Page
         System.Collections.Hashtable htReqDa1 = new System.Collections.Hashtable();
         System.Collections.Hashtable htInfo = new System.Collections.Hashtable();
         htReqDa1.Add("MessageID", iMessageID);
-        htReqDa1.Add("TeacherID", WebSession.User.LoginName);//用户名	学号
+        htReqDa1.Add("LoginName", WebSession.User.LoginName);//用户名	学号
         htReqDa1.Add("RoleID", "1");
         UniversityNoticeLogic universityNoticeLogic = new UniversityNoticeLogic();
         htInfo = universityNoticeLogic.InsertMessageuservisit(htReqDa1);
