@@ -3,13 +3,13 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>修改密码</title>
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:Button ID="ButtonChange" runat="server" OnClick="ButtonChange_Click" />
-        <asp:TextBox ID="TextBoxOriginalPassword" runat="server" />
-        <asp:TextBox ID="TextBoxPassword" runat="server" />
+        原密码：<asp:TextBox ID="TextBoxOriginalPassword" runat="server" TextMode="Password" /><br />
+        新密码：<asp:TextBox ID="TextBoxPassword" runat="server" TextMode="Password" /><br />
+        <asp:Button ID="ButtonChange" runat="server" Text="修改" OnClick="ButtonChange_Click" />
     </form>
 </body>
 </html>
