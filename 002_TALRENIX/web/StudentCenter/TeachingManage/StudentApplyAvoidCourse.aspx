@@ -3,18 +3,18 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>课程申请</title>
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:Label ID="lblTitle" runat="server" />
-        <asp:Label ID="lblCourse" runat="server" />
-        <asp:Label ID="lblUniversityName" runat="server" />
-        <asp:Label ID="lblApplyType" runat="server" />
-        <asp:Label ID="lblApplyRule" runat="server" />
-        <asp:TextBox ID="txtApplyReason" runat="server" />
-        <input type="file" id="UploadAddFile" runat="server" />
-        <asp:Button ID="btnSave" runat="server" OnClick="btnSave_Click" />
+        <h3><asp:Label ID="lblTitle" runat="server" /></h3>
+        课程：<asp:Label ID="lblCourse" runat="server" /><br />
+        学校：<asp:Label ID="lblUniversityName" runat="server" /><br />
+        申请类型：<asp:Label ID="lblApplyType" runat="server" /><br />
+        申请规则：<asp:Label ID="lblApplyRule" runat="server" /><br />
+        申请理由：<asp:TextBox ID="txtApplyReason" runat="server" TextMode="MultiLine" /><br />
+        附件：<input type="file" id="UploadAddFile" runat="server" /><br />
+        <asp:Button ID="btnSave" runat="server" Text="申请" OnClick="btnSave_Click" />
     </form>
 </body>
 </html>
