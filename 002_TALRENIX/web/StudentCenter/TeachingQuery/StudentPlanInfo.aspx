@@ -2,14 +2,14 @@
 <asp:Content ID="BodyContent" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:FormView ID="FormViewCredit" runat="server">
         <ItemTemplate>
-            <asp:Label ID="requestplan" runat="server" />
-            <asp:Label ID="needrequest" runat="server" />
-            <asp:Label ID="haverequest" runat="server" />
-            <asp:Label ID="spexxrequest" runat="server" />
-            <asp:Label ID="publicxxrequest" runat="server" />
+            毕业要求：<asp:Label ID="requestplan" runat="server" /><br />
+            应修学分：<asp:Label ID="needrequest" runat="server" /><br />
+            已修学分：<asp:Label ID="haverequest" runat="server" /><br />
+            专业选修：<asp:Label ID="spexxrequest" runat="server" /><br />
+            公共选修：<asp:Label ID="publicxxrequest" runat="server" />
         </ItemTemplate>
     </asp:FormView>
     <asp:Label ID="lblTPlanRemark" runat="server" />
-    <asp:GridView ID="GridViewCourse" runat="server" OnRowDataBound="GridViewCourse_RowDataBound" />
+    <asp:GridView ID="GridViewCourse" runat="server" ShowFooter="true" OnRowDataBound="GridViewCourse_RowDataBound" />
     <asp:Label ID="LabelSequence" runat="server" />
 </asp:Content>

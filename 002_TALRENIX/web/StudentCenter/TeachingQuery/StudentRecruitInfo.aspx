@@ -4,5 +4,5 @@
     <asp:GridView ID="gwRoom" runat="server" />
     <asp:GridView ID="gwScore" runat="server" OnRowDataBound="gwScore_RowDataBound" />
     <asp:Label ID="infolist" runat="server" />
-    <asp:Button ID="btnPrint" runat="server" OnClick="btnPrint_Click" />
+    <asp:Button ID="btnPrint" runat="server" Text="打印" OnClick="btnPrint_Click" />
 </asp:Content>
