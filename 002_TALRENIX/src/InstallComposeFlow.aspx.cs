@@ -30,7 +30,7 @@ public partial class StudentCenter_Thesis_InstallComposeFlow : TALRENIX.LMS.WebB
         System.Data.DataTable dt = f.GetComposeCourseTache(htPara);
         txtTachecode.Text = dt.Rows[0]["Tachecode"].ToString();
         txtTacheName.Text = dt.Rows[0]["TacheName"].ToString();
-        txtTacheIndex.Text = dt.Rows[0]["TacheName"].ToString();
+        txtTacheIndex.Text = dt.Rows[0]["TacheIndex"].ToString();
         dropIsMust.SelectedValue = dt.Rows[0]["IsMust"].ToString();
         dpStuSubmitBTime.Text =Convert.ToDateTime(dt.Rows[0]["StuSubmitBTime"]).ToLongDateString();
         dpStuSubmitETime.Text = Convert.ToDateTime(dt.Rows[0]["StuSubmitETime"]).ToLongDateString();

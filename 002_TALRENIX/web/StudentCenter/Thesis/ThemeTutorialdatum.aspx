@@ -3,11 +3,11 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>论题指导资料</title>
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:Label ID="lblTheme" runat="server" />
+        论题方向：<asp:Label ID="lblTheme" runat="server" /><br />
         <asp:GridView ID="GridView1" runat="server" />
     </form>
 </body>
