@@ -5,7 +5,7 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>学生中心</title>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -3,11 +3,11 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>学生中心</title>
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:Label ID="LblScroll" runat="server" />
+        <marquee><asp:Label ID="LblScroll" runat="server" /></marquee>
         <asp:PlaceHolder ID="Area" runat="server" />
     </form>
 </body>

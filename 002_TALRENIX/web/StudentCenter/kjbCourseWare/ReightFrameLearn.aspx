@@ -3,11 +3,11 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>课件宝</title>
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:HyperLink ID="hlDigitalLibrary" runat="server" />
+        <asp:HyperLink ID="hlDigitalLibrary" runat="server" Text="数字图书馆" Target="_blank" />
         <div id="divBanner" runat="server"></div>
         <asp:Literal ID="liCourseList" runat="server" />
     </form>

@@ -4,15 +4,15 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>专题课程</title>
 </head>
 <body>
     <form id="form1" runat="server">
         <asp:Repeater ID="Repeater1" runat="server" OnItemDataBound="Repeater1_ItemDataBound">
             <ItemTemplate>
                 <uc1:CourseClass ID="CourseClass1" runat="server" />
-                <asp:Label ID="lbClassCode" runat="server" />
-                <asp:Label ID="lbClassName" runat="server" />
+                <asp:Label ID="lbClassCode" runat="server" Text='<%# Eval("ClassCode") %>' Visible="false" />
+                <asp:Label ID="lbClassName" runat="server" Text='<%# Eval("ClassName") %>' Visible="false" />
             </ItemTemplate>
         </asp:Repeater>
     </form>

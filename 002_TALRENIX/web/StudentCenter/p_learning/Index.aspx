@@ -3,10 +3,13 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>个人学习</title>
 </head>
-<body>
-    <form id="form1" runat="server">
-    </form>
-</body>
+<frameset rows="90,*">
+    <frame name="topFrame" src="TopFrame.aspx" scrolling="no" />
+    <frameset cols="220,*">
+        <frame name="leftFrame" src="leftFrame.aspx" />
+        <frame name="mainFrame" src="RightFrame.aspx" />
+    </frameset>
+</frameset>
 </html>

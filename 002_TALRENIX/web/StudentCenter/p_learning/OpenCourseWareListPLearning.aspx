@@ -3,11 +3,11 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>课件</title>
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:Label ID="lblCourseName" runat="server" />
+        课程：<asp:Label ID="lblCourseName" runat="server" />
         <asp:GridView ID="gwCourseWare" runat="server" />
     </form>
 </body>

@@ -1,2 +1,2 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="StudentCenter_p_learning_Control_RecentVisitCourse" %>
-<asp:Literal ID="LiStudentOpenCourse" runat="server" />
+最近学习的课程：<ul><asp:Literal ID="LiStudentOpenCourse" runat="server" /></ul>
