@@ -1,27 +1,107 @@
 using System;
-using System.Data;
 using System.Collections;
+using System.Data;
 using TALRENIX.LMS.DataAccess.Oracle.Thesis;
-
 namespace TALRENIX.LMS.BusinessLogic.Thesis
 {
     /// <summary>
-    /// 学生论文端业务类(论文申请、选题、写作、与指导教师对话、历史成绩、优秀论文)
+    /// 学生论文端业务类
     /// </summary>
-    /// <remarks>
-    /// Most members hand on to StudentThesisDataAccess. A few join several of its queries into the
-    /// one table a page reads: the student's application row with its batch and application state
-    /// (StudentApplyInformation, GetStudent), the batch's stages with the student's submissions
-    /// (GetWriteTache), the chosen topic with the current stage (GetStudentCompose), and the
-    /// application conditions with the student's own values (GetApplyCondition). Times are read
-    /// from the database clock, as the pages do.
-    /// </remarks>
+    /// <FileName>StudentThesisLogic.cs</FileName>
     public class StudentThesisLogic
     {
         /// <summary>
         /// TALRENIX.LMS.DataAccess.Oracle.Thesis.StudentThesisDataAccess实例
         /// </summary>
         private StudentThesisDataAccess m_StudentDataAccess = new StudentThesisDataAccess();
+
+        /// <summary>
+        /// 获取批次是否已发布成绩
+        /// </summary>
+        /// <param name="ht">WriteBatchID</param>
+        /// <returns></returns>
+        public bool isGradeIssue(Hashtable ht)
+        {
+            return m_StudentDataAccess.isGradeIssue(ht).Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// 获取学生每个环节的教师的批语和打开路径
+        /// </summary>
+        /// <param name="ht">WriteBatchID、StudentCode、WriteTacheID</param>
+        /// <returns></returns>
+        public DataTable GetWriteTacheEachComment(Hashtable ht)
+        {
+            // 带上该环节的名称、顺序和成绩类型(批语页按环节显示成绩)
+            DataTable dt = m_StudentDataAccess.GetStudentThemeWriteEachComment(ht);
+            DataTable dtTache = m_StudentDataAccess.GetWriteSingleTache(ht);
+            foreach (DataColumn dc in dtTache.Columns)
+            {
+                if (!dt.Columns.Contains(dc.ColumnName))
+                {
+                    dt.Columns.Add(dc.ColumnName, dc.DataType);
+                    foreach (DataRow dr in dt.Rows)
+                    {
+                        if (dtTache.Rows.Count > 0)
+                        {
+                            dr[dc.ColumnName] = dtTache.Rows[0][dc];
+                        }
+                    }
+                }
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// 获取成绩记录方式的等级
+        /// </summary>
+        /// <param name="sGraderecType"></param>
+        /// <returns></returns>
+        public DataTable GetGraderecordType(string sGraderecType)
+        {
+            return m_StudentDataAccess.GetGraderecordType(sGraderecType);
+        }
+
+        /// <summary>
+        /// 新增指导老师与学生对话，对话人取哈希表的ren
+        /// </summary>
+        /// <param name="ht">查询字符串各项</param>
+        /// <param name="sText"></param>
+        /// <param name="sAlert"></param>
+        /// <returns></returns>
+        public bool SetTeacherTopic(Hashtable ht, string sText, out string sAlert)
+        {
+            bool bResult = m_StudentDataAccess.SetTeacherTopic(ht, Convert.ToString(ht["ren"]), sText);
+
+            sAlert = bResult == true ? "保存对话完成" : "保存对话出错!";
+
+            return bResult;
+        }
+
+        /// <summary>
+        /// 与指导老师对话回复
+        /// </summary>
+        /// <param name="sTopicId"></param>
+        /// <param name="sRen"></param>
+        /// <param name="sText"></param>
+        /// <param name="sState"></param>
+        /// <param name="sAlert"></param>
+        /// <returns></returns>
+        public bool SetTeacherTopic(string sTopicId, string sRen, string sText, string sState, out string sAlert)
+        {
+            bool bResult = m_StudentDataAccess.SetTeacherTopic(sTopicId, sRen, sText, sState);
+
+            sAlert = bResult == true ? "保存对话完成" : "保存对话出错!";
+
+            return bResult;
+        }
+
+        // The members below join several StudentThesisDataAccess queries into the one table a
+        // page reads: the student's application row with its batch and application state
+        // (StudentApplyInformation, GetStudent), the batch's stages with the student's submissions
+        // (GetWriteTache), the chosen topic with the current stage (GetStudentCompose), and the
+        // application conditions with the student's own values (GetApplyCondition). Times are read
+        // from the database clock, as the pages do.
 
         /// <summary>
         /// 数据库系统时间
@@ -483,14 +563,6 @@ namespace TALRENIX.LMS.BusinessLogic.Thesis
         }
 
         /// <summary>
-        /// 批次是否已发布成绩
-        /// </summary>
-        public bool isGradeIssue(Hashtable ht)
-        {
-            return m_StudentDataAccess.isGradeIssue(ht).Rows.Count > 0;
-        }
-
-        /// <summary>
         /// 获取批次的全部写作环节(按环节顺序)
         /// </summary>
         public DataTable GetComposeCourse(Hashtable ht)
@@ -591,39 +663,6 @@ namespace TALRENIX.LMS.BusinessLogic.Thesis
         }
 
         /// <summary>
-        /// 获取学生一个环节每次教师的批语，带上该环节的名称、顺序和成绩类型
-        /// </summary>
-        /// <param name="ht">WriteBatchID，StudentCode，WriteTacheID</param>
-        public DataTable GetWriteTacheEachComment(Hashtable ht)
-        {
-            DataTable dt = m_StudentDataAccess.GetStudentThemeWriteEachComment(ht);
-            DataTable dtTache = m_StudentDataAccess.GetWriteSingleTache(ht);
-            foreach (DataColumn dc in dtTache.Columns)
-            {
-                if (!dt.Columns.Contains(dc.ColumnName))
-                {
-                    dt.Columns.Add(dc.ColumnName, dc.DataType);
-                    foreach (DataRow dr in dt.Rows)
-                    {
-                        if (dtTache.Rows.Count > 0)
-                        {
-                            dr[dc.ColumnName] = dtTache.Rows[0][dc];
-                        }
-                    }
-                }
-            }
-            return dt;
-        }
-
-        /// <summary>
-        /// 获取总体环节类型的获评结果集
-        /// </summary>
-        public DataTable GetGraderecordType(string sGraderecType)
-        {
-            return m_StudentDataAccess.GetGraderecordType(sGraderecType);
-        }
-
-        /// <summary>
         /// 新增学生环节稿件
         /// </summary>
         public bool AddStudentThemeWrite(Hashtable ht, out string sAlert)
@@ -662,27 +701,6 @@ namespace TALRENIX.LMS.BusinessLogic.Thesis
         {
             bool bResult = m_StudentDataAccess.DeleteTopic(ht);
             sAlert = bResult ? "删除对话成功！" : "删除对话失败！";
-            return bResult;
-        }
-
-        /// <summary>
-        /// 新增对话(ren 为发言人：teacher 或 student)
-        /// </summary>
-        public bool SetTeacherTopic(Hashtable htValue, string sText, out string sAlert)
-        {
-            string sRen = htValue["ren"] == null ? "" : htValue["ren"].ToString();
-            bool bResult = m_StudentDataAccess.SetTeacherTopic(htValue, sRen, sText);
-            sAlert = bResult ? "保存成功！" : "保存失败！";
-            return bResult;
-        }
-
-        /// <summary>
-        /// 修改或回复对话
-        /// </summary>
-        public bool SetTeacherTopic(string sTopicId, string sRen, string sText, string sState, out string sAlert)
-        {
-            bool bResult = m_StudentDataAccess.SetTeacherTopic(sTopicId, sRen, sText, sState);
-            sAlert = bResult ? "保存成功！" : "保存失败！";
             return bResult;
         }
 
