@@ -9,10 +9,8 @@ using TALRENIX.LMS.BusinessEntities.CourseWare;
 using TALRENIX.LMS.BusinessEntities.Course;
 using System.Data;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.WebBase.UserCenter;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.BusinessEntities.Teaching;
-using TALRENIX.LMS.WebBase.WebServiceInterface;
 using Open.Security.Provider;
 
 public partial class StudentCenter_CourseWare_CourseWareList : System.Web.UI.UserControl

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
-using TALRENIX.LMS.WebBase.Common.XmlHelper;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
@@ -12,7 +11,6 @@ using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities.Course;
 using Open.Security.Provider;
-using TALRENIX.LMS.WebBase.Common;
 
 public partial class StudentCenter_GraduateManage_ErrorMessage : System.Web.UI.Page
 {

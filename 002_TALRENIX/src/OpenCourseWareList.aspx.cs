@@ -9,7 +9,6 @@ using TALRENIX.LMS.BusinessLogic.Course;
 using System.Data;
 using TALRENIX.LMS.BusinessEntities.OpenCourse;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.WebBase.UserCenter;
 
 public partial class StudentCenter_CourseWare_OpenCourseWareList : System.Web.UI.Page
 {

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using TALRENIX.LMS.BusinessLogic.StudentGraduate;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.WebBase.Controls;
 using TALRENIX.LMS.BusinessEntities.Teaching;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessEntities.Course;
@@ -16,7 +15,6 @@ using TALRENIX.LMS.BusinessLogic;
 using TALRENIX.LMS.BusinessLogic.Course;
 using TALRENIX.LMS.BusinessLogic.StudentCourse;
 using TALRENIX.LMS.BusinessLogic.Teaching;
-using TALRENIX.LMS.WebBase.UI;
 
 public class StudentCenter_Controls_StudentCourseScoreForGraduate : System.Web.UI.UserControl
 {

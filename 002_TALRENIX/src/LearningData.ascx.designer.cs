@@ -1,0 +1,4 @@
+public partial class StudentCenter_LearningData_LearningData
+{
+    protected global::System.Web.UI.WebControls.Label LearningData;
+}

@@ -1,0 +1,15 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="StudentCenter_Behavior_Mall_ExchangeHistory" %>
+<%@ Register Src="~/StudentCenter/Behavior/Mall/Controls/MyExHistoryList.ascx" TagName="MyExHistoryList" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc1:MyExHistoryList ID="MyExHistoryList1" runat="server" />
+        <asp:Label ID="lblPointsTips" runat="server" />
+    </form>
+</body>
+</html>

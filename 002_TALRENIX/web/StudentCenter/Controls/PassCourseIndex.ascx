@@ -1,0 +1,13 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="StudentCenter_Controls_PassCourseIndex" %>
+<%@ Register Src="~/StudentCenter/CourseWare/CourseWareList.ascx" TagName="CourseWareList" TagPrefix="uc1" %>
+<%@ Register Src="~/StudentCenter/Chat/UC/CourseChatBooking.ascx" TagName="CourseChatBooking" TagPrefix="uc1" %>
+<%@ Register Src="~/StudentCenter/LearningData/LearningData.ascx" TagName="LearningData" TagPrefix="uc1" %>
+<%@ Register Src="~/StudentCenter/Controls/Inquiry/QueryList.ascx" TagName="QueryList" TagPrefix="uc1" %>
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
+<asp:Literal ID="liCourse" runat="server" />
+<asp:Literal ID="liSpeciality" runat="server" />
+<asp:DropDownList ID="ddlCourse" runat="server" />
+<uc1:CourseWareList ID="CourseWareList1" runat="server" />
+<uc1:CourseChatBooking ID="CourseChatBooking1" runat="server" />
+<uc1:LearningData ID="LearningData1" runat="server" />
+<uc1:QueryList ID="QueryList1" runat="server" />

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="StudentCenter_E_Learning_Hub_Control_RecentVisitCourse" %>
+<asp:Literal ID="LiStudentOpenCourse" runat="server" />
