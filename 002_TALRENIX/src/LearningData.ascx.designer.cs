@@ -1,4 +1,4 @@
 public partial class StudentCenter_LearningData_LearningData
 {
-    protected global::System.Web.UI.WebControls.Label LearningData;
+    protected global::System.Web.UI.WebControls.Literal LearningData;
 }

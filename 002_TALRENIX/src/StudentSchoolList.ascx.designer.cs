@@ -1,5 +1,5 @@
 public partial class StudentCenter_Controls_StudentSchoolList
 {
     protected global::System.Web.UI.WebControls.DataList DataListStudentSchoolList;
-    protected global::System.Web.UI.WebControls.Label ECli;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl ECli;
 }

@@ -3,10 +3,13 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>学生中心</title>
 </head>
-<body>
-    <form id="form1" runat="server">
-    </form>
-</body>
+<frameset rows="100,*">
+    <frame name="topFrame" src="top.aspx" scrolling="no" />
+    <frameset cols="200,*">
+        <frame name="leftFrame" src="left.aspx" />
+        <frame name="mainFrame" src="<%= HttpUtility.HtmlAttributeEncode(GetUrl()) %>" />
+    </frameset>
+</frameset>
 </html>

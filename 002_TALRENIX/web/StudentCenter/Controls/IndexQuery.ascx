@@ -1,1 +1,2 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="StudentCenter_Controls_IndexQuery" %>
+<ul><%= QueryList %></ul>

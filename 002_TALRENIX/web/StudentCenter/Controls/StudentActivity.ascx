@@ -1,3 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="StudentCenter_Controls_StudentActivity" %>
-<div id="openClassmate" runat="server"></div>
-<asp:Literal ID="Liapnk" runat="server" />
+<ul>
+    <li id="openClassmate" runat="server">同学录</li>
+    <asp:Literal ID="Liapnk" runat="server" />
+</ul>

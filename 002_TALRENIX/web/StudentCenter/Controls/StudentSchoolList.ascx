@@ -1,8 +1,10 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="StudentCenter_Controls_StudentSchoolList" %>
-<asp:DataList ID="DataListStudentSchoolList" runat="server" OnItemDataBound="DataListStudentSchoolList_ItemDataBound">
+<ul>
+<asp:DataList ID="DataListStudentSchoolList" runat="server" RepeatLayout="Flow" OnItemDataBound="DataListStudentSchoolList_ItemDataBound">
     <ItemTemplate>
-        <li id="liItem" runat="server"></li>
+        <li id="liItem" runat="server"><asp:LinkButton ID="LinkButtonStudentSchoolInfo" runat="server" CommandArgument='<%# Container.ItemIndex %>' Text='<%# GetSpecialityName((int)Eval("LevelID"), (int)Eval("SpecialityID")) %>' OnClick="LinkButtonStudentSchoolInfo_Click" /></li>
     </ItemTemplate>
 </asp:DataList>
-<asp:Label ID="ECli" runat="server" />
-<asp:LinkButton ID="LinkButtonStudentSchoolInfo" runat="server" OnClick="LinkButtonStudentSchoolInfo_Click" />
+<% IsShowECCourseLink(); %>
+<li id="ECli" runat="server"><a href="<%= ResolveUrl("~/ECStudentCenter/default.aspx") %>" target="_top">我购买的课程</a></li>
+</ul>

@@ -3,10 +3,13 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>公开课程学习</title>
 </head>
-<body>
-    <form id="form1" runat="server">
-    </form>
-</body>
+<frameset rows="80,*">
+    <frame name="topFrame" src="TopFrame.aspx" scrolling="no" />
+    <frameset cols="200,*">
+        <frame name="leftFrame" src="leftFrame.aspx" />
+        <frame name="mainFrame" src="RightFrame.aspx" />
+    </frameset>
+</frameset>
 </html>

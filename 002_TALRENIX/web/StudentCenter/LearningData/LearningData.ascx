@@ -1,2 +1,2 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="StudentCenter_LearningData_LearningData" %>
-<asp:Label ID="LearningData" runat="server" />
+<ul><asp:Literal ID="LearningData" runat="server" /></ul>

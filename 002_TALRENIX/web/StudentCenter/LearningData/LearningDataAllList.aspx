@@ -3,11 +3,17 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>学习资料</title>
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:GridView ID="GridView1" runat="server" />
+        <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="false" ShowHeader="false">
+            <Columns>
+                <asp:TemplateField>
+                    <ItemTemplate><a href='LearningData.aspx?SendObjectID=<%# Eval("SendObjectID") %>&amp;CourseID=<%# Server.UrlEncode(Request.QueryString["CourseID"]) %>' target="_blank"><%# Eval("MainHead") %></a></ItemTemplate>
+                </asp:TemplateField>
+            </Columns>
+        </asp:GridView>
     </form>
 </body>
 </html>
