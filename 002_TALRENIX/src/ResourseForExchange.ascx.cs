@@ -131,7 +131,7 @@ public partial class StudentCenter_Behavior_Mall_Controls_ResourseForExchange : 
     {
         int index = (pageIndex - 1) * pageSize;
         Ex_e_ResourceLogic logic = new Ex_e_ResourceLogic();
-        DataTable data = logic.GetPagedListForExchange(index, pageSize, SortExpression, StudentCode, 1, ExPointsFrom, ExPointsTo, ResTypeCode, ResourceName, 0, out total);
+        DataTable data = logic.GetPagedListForExchange(index, pageSize, SortExpression, StudentCode, 1, ExPointsFrom, ExPointsTo, ResTypeCode, ResourceName, out total);
         PageDataSourceProvider scoure = new PageDataSourceProvider(data, pageIndex, pageSize);
         return scoure.PageDataSource;
     }
