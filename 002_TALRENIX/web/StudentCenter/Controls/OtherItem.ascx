@@ -1,2 +1,4 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="StudentCenter_Controls_OtherItem" %>
-<asp:HyperLink ID="hlExam" runat="server" />
+<ul>
+    <li><asp:HyperLink ID="hlExam" runat="server" Text="统考辅导" Target="_blank" /></li>
+</ul>

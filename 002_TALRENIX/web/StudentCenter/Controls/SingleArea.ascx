@@ -5,7 +5,7 @@
 <%@ Register Src="~/StudentCenter/Controls/OtherItem.ascx" TagName="OtherItem" TagPrefix="uc1" %>
 <%@ Register Src="~/StudentCenter/Controls/StudentActivity.ascx" TagName="StudentActivity" TagPrefix="uc1" %>
 <uc1:MyTopic ID="MyTopic" runat="server" />
-<uc1:WordStation ID="WordStation1" runat="server" />
 <uc1:IndexQuery ID="IndexQuery1" runat="server" />
+<uc1:WordStation ID="WordStation1" runat="server" />
 <uc1:OtherItem ID="OtherItem1" runat="server" />
 <uc1:StudentActivity ID="StudentActivity1" runat="server" />

@@ -4,12 +4,12 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>兑换记录</title>
 </head>
 <body>
     <form id="form1" runat="server">
+        <p><asp:Label ID="lblPointsTips" runat="server" /></p>
         <uc1:MyExHistoryList ID="MyExHistoryList1" runat="server" />
-        <asp:Label ID="lblPointsTips" runat="server" />
     </form>
 </body>
 </html>

@@ -4,16 +4,15 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>我的资源</title>
 </head>
 <body>
     <form id="form1" runat="server">
+        <p><asp:Label ID="lblPointsTips" runat="server" /> <asp:Button ID="btnExResource" runat="server" Text="兑换资源" OnClick="btnExResource_Click" /></p>
+        <p>资源类别：<asp:DropDownList ID="ddlResType" runat="server" />
+           资源名称：<asp:TextBox ID="txtResourceName" runat="server" />
+           <asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" /></p>
         <uc1:MyResourceList ID="MyResourceList1" runat="server" />
-        <asp:DropDownList ID="ddlResType" runat="server" />
-        <asp:Label ID="lblPointsTips" runat="server" />
-        <asp:TextBox ID="txtResourceName" runat="server" />
-        <asp:Button ID="btnSearch" runat="server" OnClick="btnSearch_Click" />
-        <asp:Button ID="btnExResource" runat="server" OnClick="btnExResource_Click" />
     </form>
 </body>
 </html>

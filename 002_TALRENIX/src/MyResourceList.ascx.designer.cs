@@ -1,0 +1,5 @@
+public partial class StudentCenter_Behavior_Mall_Controls_MyResourceList
+{
+    protected global::Ascx_PageSet PageSet1;
+    protected global::System.Web.UI.WebControls.GridView gv_ExchangedResource;
+}

@@ -1,0 +1,40 @@
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using Xunit;
+
+namespace TALRENIX.Tests
+{
+    [Collection("StudentCenterSite")]
+    public class StudentCenterJobsTests
+    {
+        readonly SiteFixture site;
+
+        public StudentCenterJobsTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        // The courseware login of the training partner: the page signs the user, the school, the
+        // course, its shared key and the key it was given.
+        [Fact]
+        public void CourseWareEnauth_SendsToThePartnerLoginWithTheSignedKey()
+        {
+            HttpWebResponse answer = StudentCenterSite.GetNoRedirect(site.BaseUrl + "StudentCenter/CourseWare/enauth.aspx?user_name=s01&course_code=C7&key=k9");
+            byte[] hash = MD5.Create().ComputeHash(Encoding.ASCII.GetBytes("YOUR_SCHOOL_CODEs01C7YOUR_SHARED_KEYk9"));
+            var md5 = new StringBuilder();
+            foreach (byte b in hash) md5.Append(b.ToString("x2"));
+
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            Assert.Equal("http://training.partner.example/common/netinterfacelogin.jsf?user_name=s01&school_code=YOUR_SCHOOL_CODE&course_code=C7&md5key=" + md5,
+                answer.Headers["Location"]);
+        }
+
+        [Fact]
+        public void GraduateErrorMessage_ShowsTheMessageItIsGiven_Encoded()
+        {
+            string page = SiteFixture.Text(StudentCenterSite.GetNoRedirect(site.BaseUrl + "StudentCenter/GraduateManage/ErrorMessage.aspx?ERROR_MESSAGE=" + WebUtility.UrlEncode("<b>批次未开放</b>")));
+            Assert.Contains("&lt;b&gt;批次未开放&lt;/b&gt;", page);
+        }
+    }
+}

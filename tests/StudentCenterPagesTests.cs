@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace TALRENIX.Tests
+{
+    /// <summary>
+    /// One running site for the student centre's test classes.
+    /// </summary>
+    [CollectionDefinition("StudentCenterSite")]
+    public class StudentCenterSite : ICollectionFixture<SiteFixture>
+    {
+        /// <summary>
+        /// The answer of the site to a GET, error pages too, without following a redirect.
+        /// </summary>
+        public static HttpWebResponse GetNoRedirect(string url)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(url);
+            request.AllowAutoRedirect = false;
+            request.Timeout = 300000;
+            try
+            {
+                return (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException e) when (e.Response != null)
+            {
+                return (HttpWebResponse)e.Response;
+            }
+        }
+    }
+
+    [Collection("StudentCenterSite")]
+    public class StudentCenterPagesTests
+    {
+        readonly SiteFixture site;
+
+        public StudentCenterPagesTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        // Every page under StudentCenter/ and every page of a StudentCenter_ class elsewhere (the
+        // controls and master pages come with the pages that hold them); an error of the page's own
+        // code or of the database is no failure here.
+        [Fact]
+        public void EveryStudentCentrePage_IsServedWithoutAParserOrCompilationError()
+        {
+            string root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
+            string web = Path.Combine(root, "002_TALRENIX", "web");
+            string area = Path.Combine(web, "StudentCenter") + Path.DirectorySeparatorChar;
+            List<string> pages = Directory.GetFiles(web, "*.aspx", SearchOption.AllDirectories)
+                .Where(f => f.StartsWith(area) || File.ReadAllText(f).Contains("Inherits=\"StudentCenter_"))
+                .Select(f => f.Substring(web.Length + 1).Replace(Path.DirectorySeparatorChar, '/'))
+                .OrderBy(f => f, StringComparer.Ordinal).ToList();
+            Assert.NotEmpty(pages);
+
+            var failures = new List<string>();
+            foreach (string page in pages)
+            {
+                string body = SiteFixture.Text(StudentCenterSite.GetNoRedirect(site.BaseUrl + page));
+                Match error = Regex.Match(body, @"Parser Error|Compilation Error|error CS\d{4}|Cannot find type|Could not load type|Unknown server tag");
+                if (error.Success) failures.Add(page + ": " + error.Value);
+            }
+            Assert.Empty(failures);
+        }
+    }
+}
