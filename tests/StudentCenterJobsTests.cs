@@ -20,14 +20,19 @@ namespace TALRENIX.Tests
         [Fact]
         public void CourseWareEnauth_SendsToThePartnerLoginWithTheSignedKey()
         {
-            HttpWebResponse answer = StudentCenterSite.GetNoRedirect(site.BaseUrl + "StudentCenter/CourseWare/enauth.aspx?user_name=s01&course_code=C7&key=k9");
+            string location;
+            HttpStatusCode status;
+            using (HttpWebResponse answer = StudentCenterSite.GetNoRedirect(site.BaseUrl + "StudentCenter/CourseWare/enauth.aspx?user_name=s01&course_code=C7&key=k9"))
+            {
+                status = answer.StatusCode;
+                location = answer.Headers["Location"];
+            }
             byte[] hash = MD5.Create().ComputeHash(Encoding.ASCII.GetBytes("YOUR_SCHOOL_CODEs01C7YOUR_SHARED_KEYk9"));
             var md5 = new StringBuilder();
             foreach (byte b in hash) md5.Append(b.ToString("x2"));
 
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            Assert.Equal("http://training.partner.example/common/netinterfacelogin.jsf?user_name=s01&school_code=YOUR_SCHOOL_CODE&course_code=C7&md5key=" + md5,
-                answer.Headers["Location"]);
+            Assert.Equal(HttpStatusCode.Found, status);
+            Assert.Equal("http://training.partner.example/common/netinterfacelogin.jsf?user_name=s01&school_code=YOUR_SCHOOL_CODE&course_code=C7&md5key=" + md5, location);
         }
 
         [Fact]
