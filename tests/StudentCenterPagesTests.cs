@@ -9,9 +9,10 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// One running site for the student centre's test classes.
+    /// One running site for the student centre's test classes, started after the parallel tests so
+    /// that two builds of the site do not overlap.
     /// </summary>
-    [CollectionDefinition("StudentCenterSite")]
+    [CollectionDefinition("StudentCenterSite", DisableParallelization = true)]
     public class StudentCenterSite : ICollectionFixture<SiteFixture>
     {
         /// <summary>
