@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic.Address;
 using TALRENIX.LMS.BusinessLogic.User;
-using TALRENIX.LMS.WebBase.UserOnline;
 using TALRENIX.LMS.BusinessEntities.Address;
 using TALRENIX.LMS.BusinessEntities.User;
 using TALRENIX.LMS.BusinessEntities.PublicEnum;

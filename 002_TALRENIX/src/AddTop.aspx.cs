@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic.Address;
 using TALRENIX.LMS.BusinessLogic.User;
-using TALRENIX.LMS.WebBase.UserOnline;
 using TALRENIX.LMS.BusinessEntities.Address;
 
 public partial class Address_AddTop : System.Web.UI.Page

@@ -6,6 +6,7 @@ using TALRENIX.LMS.BusinessEntities.Address;
 using TALRENIX.LMS.BusinessLogic.Address;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessEntities;
+using User = TALRENIX.LMS.BusinessEntities.User;
 
 public partial class Address_AddressIndex : System.Web.UI.Page
 {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.BusinessEntities.Calendar;
 using TALRENIX.LMS.BusinessLogic;
 using TALRENIX.LMS.BusinessEntities;
 using System.Collections;

@@ -15,7 +15,6 @@ using TALRENIX.LMS.BusinessLogic.Course;
 using TALRENIX.LMS.DataAccess;
 using System.Collections.Generic;
 using TALRENIX.LMS.BusinessEntities.User;
-using TALRENIX.LMS.Controls.Statistics;
 using TALRENIX.LMS.BusinessLogic.CMS;
 using TALRENIX.LMS.BusinessEntities;
 

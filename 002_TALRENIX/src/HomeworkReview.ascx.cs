@@ -77,7 +77,7 @@ public class SOLRARIXExercise_HomeworkReview_ascx : System.Web.UI.UserControl
             TALRENIX.LMS.BusinessEntities.OnlineJob.Online_r_CourseExercise exercise = new TALRENIX.LMS.BusinessEntities.OnlineJob.Online_r_CourseExercise();
             exercise = exerciselogic.GetById(homeworkInfo.CourseExerciseID);
 
-            if (Enum.GetName(typeof(TALRENIX.LMS.BusinessLogic.OnlineJob.ExerciseType), exercise.ExerciseType) == TALRENIX.LMS.BusinessLogic.OnlineJob.ExerciseType.Exercise.ToString())
+            if (Enum.GetName(typeof(TALRENIX.LMS.BusinessLogic.OnlineJob.ExerciseType), exercise.ExerciseType) == TALRENIX.LMS.BusinessLogic.OnlineJob.ExerciseType.Practise.ToString())
             { 
                 uc_testPaper.DisplayMode = OpenTestPaper.DisplayMode.AnswerCompletion;
             }

@@ -91,7 +91,7 @@ public partial class SOLRARIXExercise_HomeworkReview : System.Web.UI.Page
             Online_r_CourseExercise curEx = new Online_r_CourseExercise();
             curEx = exLogic.GetById(homework.CourseExerciseID);
             //开放式作业
-            if (Enum.GetName(typeof(ExerciseType), curEx.ExerciseType) == ExerciseType.OpenExercise.ToString())
+            if (Enum.GetName(typeof(ExerciseType), curEx.ExerciseType) == ExerciseType.Practise.ToString())
             {
                 uc_testPaper.DisplayMode = OpenTestPaper.DisplayMode.Review;
             }

@@ -19,7 +19,7 @@ public class Inquiry_Controls_statresultexport : System.Web.UI.UserControl
         int QueryID=0;
         if (int.TryParse(Request.QueryString["QueryID"], out QueryID) && !string.IsNullOrEmpty(Request.QueryString["ResourceType"]) && !string.IsNullOrEmpty(Request.QueryString["ResourceCode"]))
         {
-            string Result = InquiryViewManager.GetStaticResultExportView(QueryID, Request.QueryString["ResourceType"], Request.QueryString["ResourceCode"]); 
+            string Result = InquiryViewManager.GetStaticResultExportView(QueryID, Request.QueryString["ResourceType"], Request.QueryString["ResourceCode"]).ToString(); 
             this.InnerHtml = Result.Replace("^$^", "<br/>");
         }
         else

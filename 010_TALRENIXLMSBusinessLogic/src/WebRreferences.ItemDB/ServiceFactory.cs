@@ -22,6 +22,11 @@ namespace TALRENIX.LMS.WebRreferences.ItemDB
             return service;
         }
 
+        public static global::WebRreferences.ItemDB.Chapter.Chapter CreateChapterService()
+        {
+            return new global::WebRreferences.ItemDB.Chapter.Chapter();
+        }
+
         public static CyriFenWebService CreateCyriFenWebService()
         {
             CyriFenWebService service = new CyriFenWebService();

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Web.Services;
 using System.Web.Services.Description;
@@ -12,6 +13,11 @@ namespace WebRreferences.ItemDB.TestPaper
     [WebServiceBinding(Name = "TestPaperSoap", Namespace = "http://tempuri.org/")]
     public class TestPaper : SoapHttpClientProtocol
     {
+        public TestPaper()
+        {
+            this.Url = ConfigurationManager.AppSettings["ItemDBHost"].TrimEnd('/') + "/WebService/TestPaper.asmx";
+        }
+
         /// <summary>
         /// 按组卷规则自动组卷，返回的第一张表每行一份试卷（TestPaperID、TestPaperName、Mode、TestPaperContent、DisplayCount、DisplayTime）
         /// </summary>

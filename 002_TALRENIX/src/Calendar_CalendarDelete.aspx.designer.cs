@@ -1,0 +1,4 @@
+public partial class Calendar_CalendarDelete
+{
+    protected global::System.Web.UI.WebControls.Label lblTip;
+}

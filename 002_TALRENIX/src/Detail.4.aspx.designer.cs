@@ -1,0 +1,4 @@
+public partial class Tb_b_ChatType_Detail
+{
+    protected global::System.Web.UI.WebControls.DetailsView DetailsViewTb_b_ChatType;
+}

@@ -1,0 +1,4 @@
+public partial class Email_Email
+{
+    protected global::System.Web.UI.WebControls.Label lblResult;
+}

@@ -1,0 +1,4 @@
+public partial class Editor_upload
+{
+    protected global::System.Web.UI.WebControls.FileUpload uploadfile;
+}
