@@ -218,6 +218,7 @@ public partial class Address_ContactInfo : System.Web.UI.Page
         e.Values["BlogUrl"] = ((TextBox)(ContactFormView.FindControl("BLogTextBox"))).Text;
         e.Values["Explain"] = ((TextBox)(ContactFormView.FindControl("ExplainTextBox"))).Text;
         e.Values["CreateTime"] = DateTime.Now;
+        e.Values["UserID"] = Convert.ToInt32(ViewState["UserID"]);
 
         e.Values["Lcenter"] = ((TextBox)(ContactFormView.FindControl("LcenterTextBox"))).Text;
         e.Values["Speciality"] = ((TextBox)(ContactFormView.FindControl("SpecialityTextBox"))).Text;

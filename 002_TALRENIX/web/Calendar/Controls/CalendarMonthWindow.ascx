@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="Calendar_Controls_CalendarMonthWindow" %>
+<%= strWeek %>

@@ -1,0 +1,15 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="LoginZalsaVo" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:TextBox ID="Txt_UserName" runat="server" />
+        <asp:TextBox ID="Txt_PassWord" runat="server" />
+        <asp:Button ID="Btn_Login" runat="server" OnClick="Btn_Login_Click" />
+    </form>
+</body>
+</html>
