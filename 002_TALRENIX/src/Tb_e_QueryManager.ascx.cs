@@ -281,7 +281,7 @@ public class Inquiry_Controls_Tb_e_QueryManager : System.Web.UI.UserControl
         qInfo.CreateMan = this.CreatorName;
 
         RadioButtonList rblIsTitleNoSort = (RadioButtonList)DetailsViewTb_e_Query.FindControl("rblIsTitleNoSort");
-        qInfo.IsAllSave = Convert.ToInt32(rblIsTitleNoSort.SelectedValue);
+        qInfo.IsTitleNoSort = Convert.ToInt32(rblIsTitleNoSort.SelectedValue);
 
         RadioButtonList rblIsDisplayColumn = (RadioButtonList)DetailsViewTb_e_Query.FindControl("rblIsDisplayColumn");
         qInfo.IsDisplayColumn = Convert.ToInt32(rblIsDisplayColumn.SelectedValue);

@@ -4,12 +4,12 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>调查结果汇总</title>
 </head>
 <body>
     <form id="form1" runat="server">
+        <asp:Button ID="btnexportToExcel" runat="server" Text="导出到Excel" OnClick="btnexportToExcel_Click" />
         <uc1:statresultexport ID="Statresultexport1" runat="server" />
-        <asp:Button ID="btnexportToExcel" runat="server" OnClick="btnexportToExcel_Click" />
     </form>
 </body>
 </html>

@@ -3,10 +3,11 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>答卷详细</title>
 </head>
 <body>
     <form id="form1" runat="server">
+        <%= InnerHtml %>
     </form>
 </body>
 </html>

@@ -13,6 +13,31 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
         private static readonly Tb_e_TitleDataAccess tb_e_TitleDal = new Tb_e_TitleDataAccess();
 
         /// <summary>
+        /// 增加题目，返回TitleID
+        /// </summary>
+        public int Add(Tb_e_Title tb_e_Title)
+        {
+            tb_e_TitleDal.Add(tb_e_Title);
+            return tb_e_Title.TitleID;
+        }
+
+        /// <summary>
+        /// 删除题目
+        /// </summary>
+        public void Remove(Tb_e_Title tb_e_Title)
+        {
+            tb_e_TitleDal.Remove(tb_e_Title.TitleID);
+        }
+
+        /// <summary>
+        /// 更新题目
+        /// </summary>
+        public void Save(Tb_e_Title tb_e_Title)
+        {
+            tb_e_TitleDal.Save(tb_e_Title);
+        }
+
+        /// <summary>
         /// 取得题目
         /// </summary>
         /// <exception cref="Tb_e_TitleNotFoundException" />

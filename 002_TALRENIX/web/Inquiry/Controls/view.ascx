@@ -1,1 +1,2 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="Inquiry_Controls_view" %>
+<%= InnerHtml %>
