@@ -1,12 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="DigitalLibrary" %>
-<!DOCTYPE html>
-<html>
-<head runat="server">
-    <meta charset="utf-8" />
-    <title></title>
-</head>
-<body>
-    <form id="form1" runat="server">
-    </form>
-</body>
-</html>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="DigitalLibrary" MasterPageFile="~/MasterPages/MPageDefault.master" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <h3>数字图书馆</h3>
+</asp:Content>

@@ -3,7 +3,7 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>课件学习</title>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -3,10 +3,11 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>课件学习</title>
 </head>
 <body>
     <form id="form1" runat="server">
+        <a href="../CourseWare/OpenCourseWareList.aspx?CourseID=<%= CourseID %>" target="_top">返回课件列表</a>
     </form>
 </body>
 </html>

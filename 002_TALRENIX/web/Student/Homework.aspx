@@ -4,13 +4,13 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>做作业</title>
 </head>
 <body>
     <form id="form1" runat="server">
         <uc1:UserControl_TestPaper ID="uc_testPaper" runat="server" OnSectionChanged="uc_testPaper_OnSectionChanged" OnOvertimed="uc_testPaper_OnOvertimed" />
-        <asp:Button ID="btn_Save" runat="server" OnClick="btn_Save_Click" />
-        <asp:Button ID="btn_Submit" runat="server" OnClick="btn_Submit_Click" />
+        <asp:Button ID="btn_Save" runat="server" Text="保存" OnClick="btn_Save_Click" />
+        <asp:Button ID="btn_Submit" runat="server" Text="提交" OnClick="btn_Submit_Click" OnClientClick="return confirm('确定提交？');" />
     </form>
 </body>
 </html>

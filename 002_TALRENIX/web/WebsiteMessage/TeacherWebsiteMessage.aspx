@@ -1,15 +1,6 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="WebsiteMessage_TeacherWebsiteMessage" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="WebsiteMessage_TeacherWebsiteMessage" MasterPageFile="~/MasterPages/MPageTeacherCenter.master" %>
 <%@ Register Src="~/WebsiteMessage/WebsiteMessage.ascx" TagName="WebsiteMessage" TagPrefix="uc1" %>
-<!DOCTYPE html>
-<html>
-<head runat="server">
-    <meta charset="utf-8" />
-    <title></title>
-</head>
-<body>
-    <form id="form1" runat="server">
-        <uc1:WebsiteMessage ID="WebsiteMessage1" runat="server" />
-        <asp:Button ID="btnReturn" runat="server" />
-    </form>
-</body>
-</html>
+<asp:Content ID="content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <uc1:WebsiteMessage ID="WebsiteMessage1" runat="server" />
+    <asp:Button ID="btnReturn" runat="server" Text="返回" PostBackUrl="~/WebsiteMessage/TeacherwebSiteMessageList.aspx" />
+</asp:Content>

@@ -1,3 +1,3 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="WebsiteMessage_WebsiteMessage" %>
-<asp:Label ID="lblTitle" runat="server" />
-<asp:Label ID="lblContent" runat="server" />
+<h3><asp:Label ID="lblTitle" runat="server" /></h3>
+<p><asp:Label ID="lblContent" runat="server" /></p>

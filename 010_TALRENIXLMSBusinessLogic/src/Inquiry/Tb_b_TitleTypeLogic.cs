@@ -13,6 +13,30 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
         private static readonly Tb_b_TitleTypeDataAccess tb_b_TitleTypeDal = new Tb_b_TitleTypeDataAccess();
 
         /// <summary>
+        /// 增加题目类型
+        /// </summary>
+        public void Add(Tb_b_TitleType tb_b_TitleType)
+        {
+            tb_b_TitleTypeDal.Add(tb_b_TitleType);
+        }
+
+        /// <summary>
+        /// 删除题目类型
+        /// </summary>
+        public void Remove(Tb_b_TitleType tb_b_TitleType)
+        {
+            tb_b_TitleTypeDal.Remove(tb_b_TitleType.TitleTypeID);
+        }
+
+        /// <summary>
+        /// 更新题目类型
+        /// </summary>
+        public void Save(Tb_b_TitleType tb_b_TitleType)
+        {
+            tb_b_TitleTypeDal.Save(tb_b_TitleType);
+        }
+
+        /// <summary>
         /// 取得题目类型
         /// </summary>
         /// <exception cref="Tb_b_TitleTypeNotFoundException" />

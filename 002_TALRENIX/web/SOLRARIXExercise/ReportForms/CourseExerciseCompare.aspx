@@ -1,12 +1,3 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="SOLRARIXExercise_ReportForms_CourseExerciseCompare" %>
-<!DOCTYPE html>
-<html>
-<head runat="server">
-    <meta charset="utf-8" />
-    <title></title>
-</head>
-<body>
-    <form id="form1" runat="server">
-    </form>
-</body>
-</html>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="SOLRARIXExercise_ReportForms_CourseExerciseCompare" MasterPageFile="~/MasterPages/MPageTeacherCenter.master" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+</asp:Content>

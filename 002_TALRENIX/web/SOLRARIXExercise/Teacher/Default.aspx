@@ -1,44 +1,73 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Teacher_Default" MasterPageFile="~/MasterPages/MPageTeacherCenter.master" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-    <asp:DropDownList ID="ddl_University" runat="server" OnSelectedIndexChanged="ddl_University_SelectedIndexChanged" AutoPostBack="true" OnDataBound="ddl_University_DataBound" />
-    <asp:DropDownList ID="ddl_CourseName" runat="server" />
-    <asp:DropDownList ID="ddl_ExerciseType" runat="server" />
-    <asp:DropDownList ID="ddl_PaperMode" runat="server" />
-    <asp:Button ID="Query" runat="server" OnClick="Query_Click" />
-    <asp:Button ID="btn_AddExercise" runat="server" OnClick="btn_AddExercise_Click" />
-    <asp:GridView ID="GV_ExerciseList" runat="server" OnRowDataBound="GV_ExerciseList_RowDataBound" OnPageIndexChanging="GV_ExerciseList_PageIndexChanging" AllowPaging="true" AutoGenerateColumns="false">
+    <div>
+        院校：<asp:DropDownList ID="ddl_University" runat="server" DataSourceID="ods_UniversityList" DataTextField="UniversityName" DataValueField="UniversityCode" AutoPostBack="true" OnSelectedIndexChanged="ddl_University_SelectedIndexChanged" OnDataBound="ddl_University_DataBound" />
+        课程：<asp:DropDownList ID="ddl_CourseName" runat="server" />
+        类型：<asp:DropDownList ID="ddl_ExerciseType" runat="server" DataSourceID="DS_ExerciseType" DataTextField="Text" DataValueField="Value" AppendDataBoundItems="true">
+            <asp:ListItem Value="-1">全部</asp:ListItem>
+        </asp:DropDownList>
+        抽题方式：<asp:DropDownList ID="ddl_PaperMode" runat="server" DataSourceID="DS_PaperMode" DataTextField="Text" DataValueField="Value" AppendDataBoundItems="true">
+            <asp:ListItem Value="-1">全部</asp:ListItem>
+        </asp:DropDownList>
+        <asp:Button ID="Query" runat="server" Text="查询" OnClick="Query_Click" />
+        <asp:Button ID="btn_AddExercise" runat="server" Text="增加作业" OnClick="btn_AddExercise_Click" />
+    </div>
+    <asp:GridView ID="GV_ExerciseList" runat="server" DataSourceID="DS_ExerciseList" AutoGenerateColumns="false" AllowPaging="true" PageSize="15" OnRowDataBound="GV_ExerciseList_RowDataBound" OnPageIndexChanging="GV_ExerciseList_PageIndexChanging">
         <Columns>
+            <asp:TemplateField HeaderText="作业名称">
+                <ItemTemplate><asp:LinkButton ID="lb_ExerciseName" runat="server" Text='<%# Eval("ExerciseName") %>' CommandArgument='<%# Eval("ExerciseId") %>' OnCommand="lb_ExerciseName_Command" /></ItemTemplate>
+            </asp:TemplateField>
+            <asp:TemplateField HeaderText="起止日期">
+                <ItemTemplate><asp:Label ID="Label2" runat="server" Text='<%# Eval("StartDate", "{0:yyyy-MM-dd}") + " 至 " + Eval("EndDate", "{0:yyyy-MM-dd}") %>' /></ItemTemplate>
+            </asp:TemplateField>
+            <asp:TemplateField HeaderText="抽题方式">
+                <ItemTemplate><asp:Label ID="lab_PaperMode" runat="server" Text='<%# getStringPaperMode((int)Eval("PaperBuildingMode")) %>' /></ItemTemplate>
+            </asp:TemplateField>
+            <asp:TemplateField HeaderText="提交/评阅">
+                <ItemTemplate><asp:Label ID="Label1" runat="server" Text='<%# Eval("SubmmitNum") + "/" + Eval("MarkNum") %>' /></ItemTemplate>
+            </asp:TemplateField>
+            <asp:TemplateField HeaderText="状态">
+                <ItemTemplate>
+                    <asp:Label ID="lb_State" runat="server" Text='<%# Eval("State") %>' />
+                    <asp:LinkButton ID="lb_OpenClose" runat="server" CommandArgument='<%# Eval("ExerciseId") + "#" + Eval("State") %>' OnCommand="lb_OpenClose_Command" Visible="<%# _pVisible %>" />
+                </ItemTemplate>
+            </asp:TemplateField>
+            <asp:TemplateField HeaderText="限时">
+                <ItemTemplate><asp:Label ID="lb_PaperLimitingTime" runat="server" Text='<%# Eval("PaperLimitingTime") %>' /><asp:Label ID="lb_Minite" runat="server" Text="分钟" /></ItemTemplate>
+            </asp:TemplateField>
             <asp:TemplateField>
                 <ItemTemplate>
-                    <asp:Label ID="lb_State" runat="server" />
-                    <asp:LinkButton ID="lb_OpenClose" runat="server" OnCommand="lb_OpenClose_Command" />
+                    <asp:LinkButton ID="lb_Modify" runat="server" Text="修改" CommandArgument='<%# Eval("ExerciseId") %>' OnCommand="lb_Modify_Command" Visible="<%# _pVisible %>" />
+                    <asp:LinkButton ID="lb_Delete" runat="server" Text="删除" CommandArgument='<%# Eval("ExerciseId") %>' OnCommand="lb_Delete_Command" Visible='<%# _pVisible && allowDelete(Eval("ExerciseId").ToString()) %>' OnClientClick="return confirm('确定删除？');" />
+                    <asp:LinkButton ID="seePapers" runat="server" Text="试卷" CommandArgument='<%# Eval("ExerciseId") %>' OnCommand="seePapers_Command" />
+                    <asp:LinkButton ID="lb_StudentExercise" runat="server" Text="学生作业" CommandArgument='<%# Eval("ExerciseId") %>' OnCommand="lb_StudentExercise_Command" />
                 </ItemTemplate>
             </asp:TemplateField>
         </Columns>
         <PagerTemplate>
-            <asp:TextBox ID="PageGoIndexTb_e_OffLineJob" runat="server" />
+            <asp:LinkButton ID="FirstPageTb_e_OffLineJob" runat="server" CommandName="Page" CommandArgument="First" Text="首页" />
+            <asp:LinkButton ID="PreviousPageTb_e_OffLineJob" runat="server" CommandName="Page" CommandArgument="Prev" Text="上一页" />
+            <asp:LinkButton ID="NextPageTb_e_OffLineJob" runat="server" CommandName="Page" CommandArgument="Next" Text="下一页" />
+            <asp:LinkButton ID="LastPageTb_e_OffLineJob" runat="server" CommandName="Page" CommandArgument="Last" Text="末页" />
+            <asp:Label ID="PageInfoTb_e_OffLineJob" runat="server" Text='<%# (GV_ExerciseList.PageIndex + 1) + "/" + GV_ExerciseList.PageCount %>' />
+            <asp:TextBox ID="PageGoIndexTb_e_OffLineJob" runat="server" Columns="3" />
+            <asp:Button ID="PageGoTb_e_OffLineJob" runat="server" CommandName="Page" CommandArgument="0" Text="转到" />
         </PagerTemplate>
     </asp:GridView>
-    <asp:LinkButton ID="lb_ExerciseName" runat="server" OnCommand="lb_ExerciseName_Command" />
-    <asp:Label ID="Label2" runat="server" />
-    <asp:Label ID="lab_PaperMode" runat="server" />
-    <asp:Label ID="Label1" runat="server" />
-    <asp:LinkButton ID="lb_OpenClose" runat="server" />
-    <asp:Label ID="lb_PaperLimitingTime" runat="server" />
-    <asp:Label ID="lb_Minite" runat="server" />
-    <asp:LinkButton ID="lb_Modify" runat="server" OnCommand="lb_Modify_Command" />
-    <asp:LinkButton ID="lb_Delete" runat="server" OnCommand="lb_Delete_Command" />
-    <asp:LinkButton ID="seePapers" runat="server" OnCommand="seePapers_Command" />
-    <asp:LinkButton ID="LinkButton1" runat="server" />
-    <asp:LinkButton ID="lb_StudentExercise" runat="server" OnCommand="lb_StudentExercise_Command" />
-    <asp:LinkButton ID="FirstPageTb_e_OffLineJob" runat="server" />
-    <asp:LinkButton ID="PreviousPageTb_e_OffLineJob" runat="server" />
-    <asp:LinkButton ID="NextPageTb_e_OffLineJob" runat="server" />
-    <asp:LinkButton ID="LastPageTb_e_OffLineJob" runat="server" />
-    <asp:Label ID="PageInfoTb_e_OffLineJob" runat="server" />
-    <asp:Button ID="PageGoTb_e_OffLineJob" runat="server" />
-    <asp:ObjectDataSource ID="DS_ExerciseList" runat="server" OnSelecting="DS_ExerciseList_Selecting" />
-    <asp:ObjectDataSource ID="DS_ExerciseType" runat="server" />
-    <asp:ObjectDataSource ID="ods_UniversityList" runat="server" OnSelecting="ods_UniversityList_Selecting" />
-    <asp:ObjectDataSource ID="DS_CourseName" runat="server" OnSelecting="DS_CourseName_Selecting" />
+    <asp:ObjectDataSource ID="DS_ExerciseList" runat="server" TypeName="SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXTeacherExercise.TeacherExerciseLogic" SelectMethod="GetExerciseListByTeacher" SelectCountMethod="GetRowCount" EnablePaging="true" SortParameterName="sortExpression" OnSelecting="DS_ExerciseList_Selecting">
+        <SelectParameters>
+            <asp:ControlParameter Name="courseId" ControlID="ddl_CourseName" PropertyName="SelectedValue" Type="Int32" DefaultValue="-1" />
+            <asp:Parameter Name="teacherId" Type="Int32" />
+            <asp:ControlParameter Name="exerciseType" ControlID="ddl_ExerciseType" PropertyName="SelectedValue" Type="Int32" DefaultValue="-1" />
+            <asp:ControlParameter Name="paperMode" ControlID="ddl_PaperMode" PropertyName="SelectedValue" Type="Int32" DefaultValue="-1" />
+            <asp:Parameter Name="criteria" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
+        </SelectParameters>
+    </asp:ObjectDataSource>
+    <asp:ObjectDataSource ID="DS_ExerciseType" runat="server" TypeName="TALRENIX.LMS.BusinessLogic.OnlineJob.Online_e_ExerciseLogic" SelectMethod="GetExercieTypeDataSource" />
+    <asp:ObjectDataSource ID="DS_PaperMode" runat="server" TypeName="TALRENIX.LMS.BusinessLogic.OnlineJob.Online_e_ExerciseLogic" SelectMethod="GePaperModeDataSource" />
+    <asp:ObjectDataSource ID="ods_UniversityList" runat="server" TypeName="TALRENIX.LMS.DataAccess.SQLServer.Teaching.UniversityDataAccess" SelectMethod="getUniversitysByTeacherID" OnSelecting="ods_UniversityList_Selecting">
+        <SelectParameters>
+            <asp:Parameter Name="iTeacherId" Type="Int32" />
+        </SelectParameters>
+    </asp:ObjectDataSource>
 </asp:Content>

@@ -4,14 +4,14 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>评阅作业</title>
 </head>
 <body>
     <form id="form1" runat="server">
         <uc1:UserControl_TestPaper ID="uc_testPaper" runat="server" OnSectionChanged="uc_testPaper_OnSectionChanged" />
-        <asp:Button ID="btn_Submit" runat="server" OnClick="btn_Submit_Click" />
-        <asp:Button ID="btn_Save" runat="server" OnClick="btn_Save_Click" />
-        <asp:Button ID="btn_Cancel" runat="server" />
+        <asp:Button ID="btn_Save" runat="server" Text="保存" OnClick="btn_Save_Click" />
+        <asp:Button ID="btn_Submit" runat="server" Text="提交评阅" OnClick="btn_Submit_Click" />
+        <asp:Button ID="btn_Cancel" runat="server" Text="关闭" OnClientClick="window.close(); return false;" />
     </form>
 </body>
 </html>
