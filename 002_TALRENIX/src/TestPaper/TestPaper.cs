@@ -67,7 +67,7 @@ namespace OpenTestPaper
         ///////////////
 
         // 图文素材的根目录
-        private string _basePath;
+        private string _basePath = "";
         public string BasePath
         {
             get { return _basePath; }
@@ -218,7 +218,7 @@ namespace OpenTestPaper
         }
 
         // 文件上传目录
-        private string _uploadPath; 
+        private string _uploadPath = ""; 
         public string UploadPath
         {
             get { return _uploadPath; }
