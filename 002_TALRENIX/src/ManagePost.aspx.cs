@@ -138,7 +138,7 @@ public partial class Admin_CMS_Post_ManagePost : BasePage
         CatalogID = int.Parse(ddlCatalogs.SelectedValue);
         //绑定状态
         DictionaryLogic dictionaryLogic = new DictionaryLogic();
-        Status.DataSource = dictionaryLogic.GetDictionary(DictionaryEnums.CmsPostStatus);
+        Status.DataSource = dictionaryLogic.GetDictionary(DictionaryEnums.CMS_Post_Status);
         Status.DataValueField = "StatusCode";
         Status.DataTextField = "StatusName";
         Status.DataBind();

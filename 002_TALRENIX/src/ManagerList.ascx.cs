@@ -164,7 +164,7 @@ public partial class Admin_CMS_ManagerList : System.Web.UI.UserControl
         CatalogID = int.Parse(ddlCatalogs.SelectedValue);
         //绑定状态
         DictionaryLogic dictionaryLogic = new DictionaryLogic();
-        Status.DataSource = dictionaryLogic.GetDictionary(DictionaryEnums.CmsPostStatus);
+        Status.DataSource = dictionaryLogic.GetDictionary(DictionaryEnums.CMS_Post_Status);
         Status.DataValueField = "StatusCode";
         Status.DataTextField = "StatusName";
         Status.DataBind();

@@ -124,7 +124,7 @@
             if (!IsPostBack)
             {
                 DictionaryLogic p = new DictionaryLogic();
-                ddlPostType.DataSource = p.GetDictionary(DictionaryEnums.PostType);//文章类型
+                ddlPostType.DataSource = p.GetDictionary(DictionaryEnums.CMS_Post_Type);//文章类型
                 ddlPostType.DataValueField = "PostTypeNO";
                 ddlPostType.DataTextField = "postTypeName";
                 ddlPostType.DataBind();

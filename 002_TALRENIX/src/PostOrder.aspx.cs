@@ -172,7 +172,7 @@ public partial class Admin_CMS_Post_PostOrder : System.Web.UI.Page
 
 
         DictionaryLogic dic = new DictionaryLogic();
-        Status.DataSource = dic.GetDictionary(DictionaryEnums.PostStatus);
+        Status.DataSource = dic.GetDictionary(DictionaryEnums.CMS_Post_Status);
         Status.DataValueField = "StatusCode";
         Status.DataTextField = "StatusName";
         Status.DataBind();

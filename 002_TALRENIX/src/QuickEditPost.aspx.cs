@@ -101,7 +101,7 @@ public partial class Admin_CMS_Post_QuickEditPost : BasePage
         if (!IsPostBack)
         {
             DictionaryLogic dic = new DictionaryLogic();
-            ddlPostType.DataSource = dic.GetDictionary(DictionaryEnums.PostType);
+            ddlPostType.DataSource = dic.GetDictionary(DictionaryEnums.CMS_Post_Type);
             ddlPostType.DataValueField = "PostTypeNO";
             ddlPostType.DataTextField = "postTypeName";
             ddlPostType.DataBind();

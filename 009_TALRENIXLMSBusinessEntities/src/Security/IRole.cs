@@ -24,5 +24,11 @@ namespace TALRENIX.LMS.BusinessEntities.Security
         /// </summary>
         string RoleMapCode
         { get; set; }
+
+        /// <summary>
+        /// 是否系统管理员角色
+        /// </summary>
+        bool IsSysAdminRole
+        { get; }
     }
 }

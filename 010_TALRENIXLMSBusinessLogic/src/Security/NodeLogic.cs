@@ -49,6 +49,20 @@ namespace TALRENIX.LMS.BusinessLogic.Security
             return doGetNodeTree(node, recursive, ManagerStateFilter);
         }
 
+        /// <summary>
+        /// 同GetNodeTree，但只装入类型在nodeTypes中的子节点
+        /// </summary>
+        public Node GetNodeTree(Node node, NodeType[] nodeTypes, bool recursive)
+        {
+            GetNodeTree(node, recursive);
+            node.ChildNodes.RemoveAll(delegate(Node child)
+            {
+                bool isGroup = recursive ? child.ChildNodes.Count > 0 : doGetSubNodeIDList(child.NodeID, DefaultStateFilter).Length > 0;
+                return System.Array.IndexOf(nodeTypes, isGroup ? NodeType.Group : NodeType.Leaf) < 0;
+            });
+            return node;
+        }
+
         private Node doGetNodeTree(Node node, bool recursive, int[] stateFilter)
         {
             node.ChildNodes.Clear();

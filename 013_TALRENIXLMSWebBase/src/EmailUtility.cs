@@ -1,0 +1,43 @@
+using System.Net.Mail;
+
+namespace TALRENIX.LMS.WebBase
+{
+    /// <summary>
+    /// 一封邮件：标题、内容、收件人
+    /// </summary>
+    public class EmailMsg
+    {
+        public EmailMsg(string subject, string body, string to)
+        {
+            Subject = subject;
+            Body = body;
+            To = to;
+        }
+
+        public string Subject { get; set; }
+
+        public string Body { get; set; }
+
+        /// <summary>
+        /// 收件人，多个以逗号分隔
+        /// </summary>
+        public string To { get; set; }
+    }
+
+    /// <summary>
+    /// 发送邮件，SMTP服务器和发件人取自配置文件的system.net/mailSettings
+    /// </summary>
+    public class EmailUtility
+    {
+        public static void SendEmail(EmailMsg msg)
+        {
+            using (MailMessage message = new MailMessage())
+            {
+                message.To.Add(msg.To);
+                message.Subject = msg.Subject;
+                message.Body = msg.Body;
+                new SmtpClient().Send(message);
+            }
+        }
+    }
+}
