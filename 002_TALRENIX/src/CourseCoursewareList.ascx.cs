@@ -9,7 +9,6 @@ using TALRENIX.LMS.BusinessEntities.CourseWare;
 using System.Collections.Generic;
 using TALRENIX.LMS.Controls.Public;
 using TALRENIX.LMS.WebBase.Context;
-using TALRENIX.LMS.WebBase.Utility;
 using System.Collections;
 using System.Web;
 

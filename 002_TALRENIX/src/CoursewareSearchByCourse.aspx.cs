@@ -11,7 +11,6 @@ using TALRENIX.LMS.BusinessLogic.CourseWare;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.WebBase.Context;
 using TALRENIX.LMS.WebBase;
-using TALRENIX.LMS.WebBase.Print;
 
 public partial class Admin_CoursewareManager_Search_CoursewareSearchByCourse : System.Web.UI.Page
 {

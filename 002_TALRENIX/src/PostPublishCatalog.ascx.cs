@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using TALRENIX.LMS.BusinessEntities.CMS;
+using TALRENIX.LMS.BusinessEntities.Security;
 using TALRENIX.LMS.BusinessLogic.CMS;
 using TALRENIX.LMS.BusinessLogic.Security;
 using TALRENIX.LMS.WebBase;

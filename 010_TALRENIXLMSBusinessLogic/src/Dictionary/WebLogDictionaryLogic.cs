@@ -1,4 +1,5 @@
 using System.Data;
+using TALRENIX.LMS.BusinessEntities.Dictionary;
 using TALRENIX.LMS.DataAccess.SQLServer.Dictionary;
 
 namespace TALRENIX.LMS.BusinessLogic.Dictionary
@@ -27,6 +28,22 @@ namespace TALRENIX.LMS.BusinessLogic.Dictionary
         public DataTable GetDictionaryList(string tableName)
         {
             return webLogDictionaryDal.GetDictionaryList(tableName);
+        }
+
+        /// <summary>
+        /// 新增或修改一条数据
+        /// </summary>
+        public void DictionaryEdit(DictionaryParm parm)
+        {
+            webLogDictionaryDal.DictionaryEdit(parm);
+        }
+
+        /// <summary>
+        /// 删除一条数据
+        /// </summary>
+        public void DictionaryDelete(DictionaryParm parm)
+        {
+            webLogDictionaryDal.DictionaryDelete(parm.TableEnglishName, parm.ColumnCodeValue);
         }
     }
 }

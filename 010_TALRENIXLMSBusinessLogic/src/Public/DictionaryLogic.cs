@@ -1,4 +1,5 @@
 using System.Data;
+using TALRENIX.LMS.BusinessEntities.Dictionary;
 using TALRENIX.LMS.BusinessLogic.Public.Caching;
 using TALRENIX.LMS.DataAccess.SQLServer.Public;
 using TALRENIX.LMS.BusinessLogic.Logging;
@@ -42,6 +43,38 @@ namespace TALRENIX.LMS.BusinessLogic.Public
             }
             
             return dataTable;
+        }
+
+        /// <summary>
+        /// 取字典表（ColumnCodeValue、ColumnNameValue列）的全部数据，不经缓存
+        /// </summary>
+        public DataTable GetDictionaryList(string tableName)
+        {
+            return DictionaryDal.GetDictionaryList(tableName);
+        }
+
+        /// <summary>
+        /// 取字典表中指定编码的数据
+        /// </summary>
+        public DataTable GetDictionaryBycode(string tableName, string columnCode)
+        {
+            return DictionaryDal.GetDictionaryBycode(tableName, columnCode);
+        }
+
+        /// <summary>
+        /// 新增或修改字典表的一条数据
+        /// </summary>
+        public void DictionaryEdit(DictionaryParm parm)
+        {
+            DictionaryDal.DictionaryEdit(parm);
+        }
+
+        /// <summary>
+        /// 删除字典表的一条数据
+        /// </summary>
+        public void DictionaryDelete(DictionaryParm parm)
+        {
+            DictionaryDal.DictionaryDelete(parm.TableEnglishName, parm.ColumnCodeValue);
         }
     }
 }

@@ -1,0 +1,4 @@
+public partial class Admin_CoursewareManager_Dictionary_CwUserAge
+{
+    protected global::Admin_DataDictionary_Controls_Dictionary Dictionary1;
+}

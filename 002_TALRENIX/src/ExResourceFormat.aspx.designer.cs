@@ -1,0 +1,4 @@
+public partial class Admin_Dictionray_ExResourceFormat
+{
+    protected global::Admin_Dictionray_Controls_WebLogDictionary WebLogDictionary1;
+}

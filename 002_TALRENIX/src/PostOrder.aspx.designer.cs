@@ -1,0 +1,9 @@
+public partial class Admin_CMS_Post_PostOrder
+{
+    protected global::System.Web.UI.WebControls.GridView GridViewList;
+    protected global::Ascx_PageSet PageSet1;
+    protected global::System.Web.UI.WebControls.TextBox BeginTime;
+    protected global::System.Web.UI.WebControls.TextBox EndTime;
+    protected global::System.Web.UI.WebControls.DropDownList ddlCatalogs;
+    protected global::System.Web.UI.WebControls.DropDownList Status;
+}

@@ -1,0 +1,31 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_CMS_Post_QuickEditPost" %>
+<%@ Register Assembly="FredCK.FCKeditorV2" Namespace="FredCK.FCKeditorV2" TagPrefix="cc1" %>
+<%@ Register Src="~/Admin/CMS/Post/PostPublishCatalog.ascx" TagName="PostPublishCatalog" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title>快速发布文章</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <h3><asp:Label ID="pageTitle" runat="server" Text="新增文章" /></h3>
+        <table>
+            <tr><td>标题</td><td><asp:TextBox ID="PostTitle" runat="server" /></td></tr>
+            <tr><td>摘要</td><td><asp:TextBox ID="txtSummary" runat="server" TextMode="MultiLine" /></td></tr>
+            <tr><td>排序</td><td><asp:TextBox ID="txtOrder" runat="server" Text="0" /></td></tr>
+            <tr><td>类型</td><td><asp:DropDownList ID="ddlPostType" runat="server" /></td></tr>
+            <tr><td>图片</td><td><asp:TextBox ID="txtImageUrl" runat="server" />
+                <asp:HyperLink ID="hyImageUrl" runat="server" Visible="false" Target="_blank"><asp:Image ID="imgImageUrl" runat="server" Width="80" /></asp:HyperLink>
+                <asp:FileUpload ID="fileImageUrl" runat="server" />
+                <asp:RegularExpressionValidator ID="rev_FileName1" runat="server" ControlToValidate="fileImageUrl" ErrorMessage="只能上传图片文件" /></td></tr>
+            <tr><td>有效时间</td><td><asp:TextBox ID="BeginTime" runat="server" /> 至 <asp:TextBox ID="EndTime" runat="server" /></td></tr>
+            <tr><td>内容</td><td><cc1:FCKeditor ID="Editor1" runat="server" /></td></tr>
+            <tr><td>同时发布到</td><td><uc1:PostPublishCatalog ID="PostPublishCatalog1" runat="server" /></td></tr>
+            <tr><td>意见</td><td><asp:Literal ID="Remark" runat="server" /></td></tr>
+        </table>
+        <asp:Button ID="btnSave" runat="server" Text="保存" OnClick="btnSave_Click" />
+        <asp:Button ID="btnSubmit" runat="server" Text="发布" OnClick="btnSubmit_Click" />
+    </form>
+</body>
+</html>

@@ -1,0 +1,15 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_CMS_PostView" %>
+<%@ Register Src="~/CMS/Post.ascx" TagName="Post" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc1:Post ID="Post1" runat="server" />
+        <asp:Label ID="Remark" runat="server" />
+    </form>
+</body>
+</html>

@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_CoursewareManager_Dictionary_CwType" %>
+<%@ Register Src="~/Admin/DataDictionary/Controls/Dictionary.ascx" TagName="Dictionary" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc1:Dictionary ID="Dictionary1" runat="server" />
+    </form>
+</body>
+</html>
