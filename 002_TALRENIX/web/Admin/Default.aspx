@@ -1,12 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_Default" %>
-<!DOCTYPE html>
-<html>
-<head runat="server">
-    <meta charset="utf-8" />
-    <title></title>
-</head>
-<body>
-    <form id="form1" runat="server">
-    </form>
-</body>
-</html>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_Default" MasterPageFile="~/Admin/MasterPages/MPageDefault.master" Title="首页" %>
+<asp:Content ID="PageContent" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    欢迎使用后台管理。
+</asp:Content>

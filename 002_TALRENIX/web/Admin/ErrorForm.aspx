@@ -1,14 +1,6 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_ErrorForm" %>
-<!DOCTYPE html>
-<html>
-<head runat="server">
-    <meta charset="utf-8" />
-    <title></title>
-</head>
-<body>
-    <form id="form1" runat="server">
-        <asp:Literal ID="LiteralStackTrace" runat="server" />
-        <asp:Label ID="MsgInfoText" runat="server" />
-    </form>
-</body>
-</html>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_ErrorForm" MasterPageFile="~/Admin/MasterPages/MPageDefault.master" Title="错误" %>
+<asp:Content ID="PageContent" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <h3>系统错误</h3>
+    <p><asp:Label ID="MsgInfoText" runat="server" /></p>
+    <p><asp:Literal ID="LiteralStackTrace" runat="server" /></p>
+</asp:Content>

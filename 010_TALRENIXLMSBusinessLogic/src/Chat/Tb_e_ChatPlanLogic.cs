@@ -74,6 +74,14 @@ namespace TALRENIX.LMS.BusinessLogic.Chat
         }
 
         /// <summary>
+        /// 分页查询答疑计划，criteria为以 and 开头的过滤条件
+        /// </summary>
+        public DataTable GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria, out int totalRecords)
+        {
+            return tb_e_ChatPlanDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
+        }
+
+        /// <summary>
         /// 教师当前正在进行的答疑活动
         /// </summary>
         public DataTable GetStaringChatListForTeacher(int teacherID)

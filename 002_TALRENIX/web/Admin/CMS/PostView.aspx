@@ -4,12 +4,12 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>查看文章</title>
 </head>
 <body>
     <form id="form1" runat="server">
         <uc1:Post ID="Post1" runat="server" />
-        <asp:Label ID="Remark" runat="server" />
+        <p>意见：<asp:Label ID="Remark" runat="server" /></p>
     </form>
 </body>
 </html>

@@ -3,10 +3,13 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>分组框示例</title>
 </head>
 <body>
     <form id="form1" runat="server">
+        <fieldset>
+            <legend>分组框</legend>
+        </fieldset>
     </form>
 </body>
 </html>

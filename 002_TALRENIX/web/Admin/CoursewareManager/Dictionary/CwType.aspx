@@ -4,7 +4,7 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>数据字典</title>
 </head>
 <body>
     <form id="form1" runat="server">

@@ -4,14 +4,16 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>未关联课程的课件</title>
 </head>
 <body>
     <form id="form1" runat="server">
-        <uc1:PageSet ID="PageSet1" runat="server" />
+        <div>
+            院校 <asp:DropDownList ID="ddlUniversity" runat="server" />
+            <asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" />
+        </div>
         <asp:GridView ID="gw_Courseware" runat="server" />
-        <asp:DropDownList ID="ddlUniversity" runat="server" />
-        <asp:Button ID="btnSearch" runat="server" OnClick="btnSearch_Click" />
+        <uc1:PageSet ID="PageSet1" runat="server" />
     </form>
 </body>
 </html>

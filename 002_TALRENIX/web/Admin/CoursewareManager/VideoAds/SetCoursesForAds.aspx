@@ -7,19 +7,21 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>设置广告的课程</title>
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:Label ID="lblTitle" runat="server" />
-        <uc1:FlyWordPosition ID="FlyWordPosition1" runat="server" />
+        <h3><asp:Label ID="lblTitle" runat="server" /></h3>
+        <div><asp:Literal ID="LiteralContent" runat="server" /></div>
         <uc1:URLPlayPoint ID="URLPlayPoint1" runat="server" />
-        <asp:Literal ID="LiteralContent" runat="server" />
+        <uc1:FlyWordPosition ID="FlyWordPosition1" runat="server" />
+        <div>
+            <uc1:CourseSearchCond ID="CourseSearchCond1" runat="server" />
+            <asp:Button ID="btnSearch" runat="server" Text="查询课程" OnClick="btnSearch_Click" />
+        </div>
         <uc1:CourseList ID="CourseList1" runat="server" />
-        <uc1:CourseSearchCond ID="CourseSearchCond1" runat="server" />
-        <asp:Button ID="btnSearch" runat="server" OnClick="btnSearch_Click" />
-        <asp:Button ID="btnSave" runat="server" OnClick="btnSave_Click" />
-        <asp:Button ID="btnReturn" runat="server" OnClick="btnReturn_Click" />
+        <asp:Button ID="btnSave" runat="server" Text="保存" OnClick="btnSave_Click" />
+        <asp:Button ID="btnReturn" runat="server" Text="返回" OnClick="btnReturn_Click" />
     </form>
 </body>
 </html>

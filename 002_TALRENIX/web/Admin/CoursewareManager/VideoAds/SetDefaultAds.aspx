@@ -3,35 +3,33 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>默认广告</title>
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:GridView ID="GridView1" runat="server" OnRowDataBound="GridView1_RowDataBound" AutoGenerateColumns="false">
+        <h4>位置广告</h4>
+        <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="false" DataKeyNames="TerminalTypeCode,PlayPointCode" OnRowDataBound="GridView1_RowDataBound">
             <Columns>
-                <asp:TemplateField>
-                    <ItemTemplate>
-                        <asp:LinkButton ID="btnSet" runat="server" />
-                    </ItemTemplate>
+                <asp:BoundField DataField="TerminalTypeCode" HeaderText="终端类型" />
+                <asp:BoundField DataField="PlayPointCode" HeaderText="播放点" />
+                <asp:TemplateField HeaderText="操作">
+                    <ItemTemplate><asp:LinkButton ID="btnSet" runat="server" Text="设置" /></ItemTemplate>
                 </asp:TemplateField>
             </Columns>
         </asp:GridView>
-        <asp:GridView ID="GridView2" runat="server" OnRowDataBound="GridView2_RowDataBound" AutoGenerateColumns="false">
+        <h4>飞字广告</h4>
+        <asp:GridView ID="GridView2" runat="server" AutoGenerateColumns="false" DataKeyNames="TerminalTypeCode,PlayPointCode" OnRowDataBound="GridView2_RowDataBound">
             <Columns>
-                <asp:TemplateField>
-                    <ItemTemplate>
-                        <asp:LinkButton ID="btnSet" runat="server" />
-                    </ItemTemplate>
+                <asp:BoundField DataField="TerminalTypeCode" HeaderText="终端类型" />
+                <asp:TemplateField HeaderText="飞字位置">
+                    <ItemTemplate><%# GetFlyWordPosition(Convert.ToInt32(Eval("FlyWordLocation"))) %></ItemTemplate>
+                </asp:TemplateField>
+                <asp:TemplateField HeaderText="操作">
+                    <ItemTemplate><asp:LinkButton ID="btnSet" runat="server" Text="设置" /></ItemTemplate>
                 </asp:TemplateField>
             </Columns>
         </asp:GridView>
-        <asp:Button ID="btnSearch" runat="server" OnClick="btnSearch_Click" />
-        <asp:Repeater ID="Repeater1" runat="server" OnItemDataBound="Repeater1_ItemDataBound">
-            <ItemTemplate>
-                <asp:Label ID="lblFlyWordLocation" runat="server" />
-                <asp:RadioButtonList ID="rbl_FlyWordLocation" runat="server" />
-            </ItemTemplate>
-        </asp:Repeater>
+        <asp:Button ID="btnSearch" runat="server" Text="刷新" OnClick="btnSearch_Click" />
     </form>
 </body>
 </html>

@@ -4,12 +4,12 @@
 <html>
 <head runat="server">
     <meta charset="utf-8" />
-    <title></title>
+    <title>视频课件广告</title>
 </head>
 <body>
     <form id="form1" runat="server">
+        <h3><asp:Label ID="lbltitle" runat="server" /></h3>
         <uc1:AdsEditer ID="AdsEditer1" runat="server" />
-        <asp:Label ID="lbltitle" runat="server" />
     </form>
 </body>
 </html>
