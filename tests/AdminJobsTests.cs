@@ -1,0 +1,39 @@
+using System;
+using System.Net;
+using System.Text.RegularExpressions;
+using TALRENIX.LMS.BusinessLogic.Caching;
+using Xunit;
+
+namespace TALRENIX.Tests
+{
+    /// <summary>
+    /// The jobs of the administration pages (issue 12, Admin_BaseServiceTest .. Admin_Function) that
+    /// run without a database, on the site that start.sh serves.
+    /// </summary>
+    public class AdminJobsTests : IClassFixture<SiteFixture>
+    {
+        readonly SiteFixture site;
+
+        public AdminJobsTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void CacheManager_ListsTheCacheItems_AndClearsTheCheckedOnes()
+        {
+            string url = site.BaseUrl + "Admin/CacheManager/Default.aspx";
+            Tuple<int, string> list = AdminPagesTests.Request(url);
+            Assert.Equal(200, list.Item1);
+            foreach (string item in new[] { BizCacheItemEnum.Article.ToString(), BizCacheItemEnum.Course.ToString() })
+                Assert.Contains("<td>" + item + "</td>", list.Item2);
+
+            string form = "__EVENTTARGET=&__EVENTARGUMENT=&btnDelete=x&gvRoles%24ctl02%24chkSelect=on";
+            foreach (Match hidden in Regex.Matches(list.Item2, "<input type=\"hidden\" name=\"(__VIEWSTATE[A-Z]*|__EVENTVALIDATION)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                form += "&" + hidden.Groups[1].Value + "=" + Uri.EscapeDataString(WebUtility.HtmlDecode(hidden.Groups[2].Value));
+            Tuple<int, string> cleared = AdminPagesTests.Request(url, form);
+            Assert.Equal(200, cleared.Item1);
+            Assert.Contains("操作完成！", cleared.Item2);
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using Xunit;
+
+namespace TALRENIX.Tests
+{
+    /// <summary>
+    /// Issue 12: every page under Admin/ on the site that start.sh serves; the controls and master
+    /// pages are compiled with the pages that use them. A page may fail for want of a database or a
+    /// signed-in administrator, but not on its view or its code.
+    /// </summary>
+    public class AdminPagesTests : IClassFixture<SiteFixture>
+    {
+        static readonly string[] BuildFaults = { "Parser Error", "Compilation Error", "ParseException", "CompilationException", "Cannot find type", "Could not load type" };
+
+        readonly SiteFixture site;
+
+        public AdminPagesTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        internal static string WebRoot()
+        {
+            string root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
+            return Path.Combine(root, "002_TALRENIX", "web");
+        }
+
+        // the status and the text of an answer, redirects not followed
+        internal static Tuple<int, string> Request(string url, string form = null)
+        {
+            var request = (HttpWebRequest)WebRequest.Create(url);
+            request.AllowAutoRedirect = false;
+            request.Timeout = 300000;
+            if (form != null)
+            {
+                request.Method = "POST";
+                request.ContentType = "application/x-www-form-urlencoded";
+                using (var body = new StreamWriter(request.GetRequestStream())) body.Write(form);
+            }
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException e) when (e.Response != null)
+            {
+                response = (HttpWebResponse)e.Response;
+            }
+            using (response) return Tuple.Create((int)response.StatusCode, SiteFixture.Text(response));
+        }
+
+        [Fact]
+        public void EveryAdminPage_IsServedWithoutAParserOrCompilationError()
+        {
+            string web = WebRoot();
+            var faults = new List<string>();
+            foreach (string file in Directory.GetFiles(Path.Combine(web, "Admin"), "*.aspx", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
+            {
+                string path = file.Substring(web.Length + 1).Replace('\\', '/');
+                Tuple<int, string> answer = Request(site.BaseUrl + path);
+                string fault = answer.Item1 == 404 ? "not found" : BuildFaults.FirstOrDefault(answer.Item2.Contains);
+                if (fault != null)
+                    faults.Add(path + ": " + fault);
+            }
+            Assert.Empty(faults);
+        }
+    }
+}
