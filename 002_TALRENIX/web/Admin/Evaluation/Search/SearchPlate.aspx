@@ -10,7 +10,7 @@
         </asp:DropDownList>
         量表名称 <asp:TextBox ID="txtPlateName" runat="server" />
         <asp:Button ID="btnSearch" runat="server" Text="查询" OnClick="btnSearch_Click" />
-        <asp:HyperLink ID="hlk_Add" runat="server" Text="新增评价量表" NavigateUrl="~/Admin/Evaluation/Edit/PlateInfo.aspx?PlateID=0" />
+        <asp:HyperLink ID="hlk_Add" runat="server" Text="新增评价量表" NavigateUrl="~/Admin/Evaluation/edit/PlateInfo.aspx?PlateID=0" />
     </div>
     <uc1:PlateList ID="PlateList1" runat="server" />
 </asp:Content>
