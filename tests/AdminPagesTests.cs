@@ -30,8 +30,20 @@ namespace TALRENIX.Tests
             return Path.Combine(root, "002_TALRENIX", "web");
         }
 
-        // the status and the text of an answer, redirects not followed
+        // the status and the text of an answer, redirects not followed; nginx answers 502 until the
+        // FastCGI server behind it has started, so that answer is asked again for a while
         internal static Tuple<int, string> Request(string url, string form = null)
+        {
+            Tuple<int, string> answer = RequestOnce(url, form);
+            for (int wait = 0; answer.Item1 == 502 && wait < 60; wait++)
+            {
+                System.Threading.Thread.Sleep(2000);
+                answer = RequestOnce(url, form);
+            }
+            return answer;
+        }
+
+        static Tuple<int, string> RequestOnce(string url, string form)
         {
             var request = (HttpWebRequest)WebRequest.Create(url);
             request.AllowAutoRedirect = false;
