@@ -1,0 +1,14 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_Chat_Manage_CourseChatPlanAdd" %>
+<%@ Register Src="~/Admin/Chat/Controls/ChatPlanEdit.ascx" TagName="ChatPlanEdit" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title>新增答疑计划</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc1:ChatPlanEdit ID="CourseChatPlanEdit1" runat="server" />
+    </form>
+</body>
+</html>
