@@ -10,7 +10,8 @@ namespace TALRENIX.Tests
     /// The jobs of the administration pages (issue 12, Admin_BaseServiceTest .. Admin_Function) that
     /// run without a database, on the site that start.sh serves.
     /// </summary>
-    public class AdminJobsTests : IClassFixture<SiteFixture>
+    [Collection("Site")]
+    public class AdminJobsTests
     {
         readonly SiteFixture site;
 

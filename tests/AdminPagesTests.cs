@@ -12,7 +12,8 @@ namespace TALRENIX.Tests
     /// pages are compiled with the pages that use them. A page may fail for want of a database or a
     /// signed-in administrator, but not on its view or its code.
     /// </summary>
-    public class AdminPagesTests : IClassFixture<SiteFixture>
+    [Collection("Site")]
+    public class AdminPagesTests
     {
         static readonly string[] BuildFaults = { "Parser Error", "Compilation Error", "ParseException", "CompilationException", "Cannot find type", "Could not load type" };
 

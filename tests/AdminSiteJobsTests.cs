@@ -9,7 +9,8 @@ namespace TALRENIX.Tests
     /// Administration pages (Admin_Inquiry .. Admin_testMD5) whose jobs run without a database,
     /// requested from the running site.
     /// </summary>
-    public class AdminSiteJobsTests : IClassFixture<SiteFixture>
+    [Collection("Site")]
+    public class AdminSiteJobsTests
     {
         readonly SiteFixture site;
 

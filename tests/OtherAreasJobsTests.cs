@@ -9,7 +9,8 @@ namespace TALRENIX.Tests
     /// Issue 15 (part 002, the other areas): jobs of the inquiry, courseware and test-paper pages
     /// that run without a database, on the site that start.sh serves.
     /// </summary>
-    public class OtherAreasJobsTests : IClassFixture<SiteFixture>
+    [Collection("Site")]
+    public class OtherAreasJobsTests
     {
         readonly SiteFixture site;
 

@@ -12,7 +12,8 @@ namespace TALRENIX.Tests
     /// Issue 15: the views of the web root outside Admin/, StudentCenter/ and TeacherCenter/ (master
     /// pages, shared controls and the other areas) on the site that start.sh serves.
     /// </summary>
-    public class OtherPagesTests : IClassFixture<SiteFixture>
+    [Collection("Site")]
+    public class OtherPagesTests
     {
         static readonly string[] OtherAreas = { "Admin/", "StudentCenter/", "TeacherCenter/" };
         static readonly string[] BuildFaults = { "Parser Error", "Compilation Error", "ParseException", "CompilationException", "Cannot find type", "Could not load type" };

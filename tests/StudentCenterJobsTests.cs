@@ -5,7 +5,7 @@ using Xunit;
 
 namespace TALRENIX.Tests
 {
-    [Collection("StudentCenterSite")]
+    [Collection("Site")]
     public class StudentCenterJobsTests
     {
         readonly SiteFixture site;

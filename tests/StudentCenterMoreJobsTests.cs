@@ -7,7 +7,8 @@ namespace TALRENIX.Tests
     /// <summary>
     /// Jobs of the student centre pages Notice..top that need no database, through the running site.
     /// </summary>
-    public class StudentCenterMoreJobsTests : IClassFixture<SiteFixture>
+    [Collection("Site")]
+    public class StudentCenterMoreJobsTests
     {
         readonly SiteFixture site;
 

@@ -12,8 +12,7 @@ namespace TALRENIX.Tests
     /// One running site for the student centre's test classes, started after the parallel tests so
     /// that two builds of the site do not overlap.
     /// </summary>
-    [CollectionDefinition("StudentCenterSite", DisableParallelization = true)]
-    public class StudentCenterSite : ICollectionFixture<SiteFixture>
+    public static class StudentCenterSite
     {
         /// <summary>
         /// The answer of the site to a GET, error pages too, without following a redirect.
@@ -34,7 +33,7 @@ namespace TALRENIX.Tests
         }
     }
 
-    [Collection("StudentCenterSite")]
+    [Collection("Site")]
     public class StudentCenterPagesTests
     {
         readonly SiteFixture site;

@@ -6,7 +6,7 @@ namespace TALRENIX.Tests
     /// <summary>
     /// The teacher centre's jobs that run without a database, requested from the running site.
     /// </summary>
-    [Collection("TeacherCenter site")]
+    [Collection("Site")]
     public class TeacherCenterJobsTests
     {
         readonly SiteFixture site;

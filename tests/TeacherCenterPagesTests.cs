@@ -8,17 +8,12 @@ using Xunit;
 
 namespace TALRENIX.Tests
 {
-    [CollectionDefinition("TeacherCenter site")]
-    public class TeacherCenterSite : ICollectionFixture<SiteFixture>
-    {
-    }
-
     /// <summary>
     /// Every view of the teacher centre (issue 14) is served without a parser or compilation error:
     /// the pages directly, their masters and controls through them, and a control that no view
     /// registers inside a scratch page of the web root.
     /// </summary>
-    [Collection("TeacherCenter site")]
+    [Collection("Site")]
     public class TeacherCenterPagesTests
     {
         static readonly Regex BuildError = new Regex(@"Parser Error|ParseException|Compilation Error|CompilationException|error CS\d{4}|"

@@ -18,6 +18,15 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
+    /// The test classes that need the running site share one, started once, and run one after
+    /// another after the other tests.
+    /// </summary>
+    [CollectionDefinition("Site", DisableParallelization = true)]
+    public class SiteCollection : ICollectionFixture<SiteFixture>
+    {
+    }
+
+    /// <summary>
     /// The site as the README starts it (./start.sh) on free ports, stopped with its process group.
     /// </summary>
     public class SiteFixture : IDisposable
@@ -48,7 +57,7 @@ namespace TALRENIX.Tests
             {
                 try
                 {
-                    Get(BaseUrl, null);
+                    Get(BaseUrl, null).Close();
                     return;
                 }
                 catch (WebException e)
@@ -56,6 +65,7 @@ namespace TALRENIX.Tests
                     // any answer of the host (an error page too) means that the site is up; nginx
                     // answers 502 until the FastCGI server listens
                     var answer = e.Response as HttpWebResponse;
+                    if (answer != null) answer.Close();
                     if (answer != null && answer.StatusCode != HttpStatusCode.BadGateway) return;
                 }
             }
@@ -92,7 +102,9 @@ namespace TALRENIX.Tests
         }
     }
 
-    public class WebBaseSiteTests : IClassFixture<SiteFixture>
+    [Collection("Site")]
+
+    public class WebBaseSiteTests
     {
         readonly SiteFixture site;
 
