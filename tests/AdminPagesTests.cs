@@ -9,7 +9,8 @@ namespace TALRENIX.Tests
 {
     /// <summary>
     /// Issue 12: every page under Admin/ on the site that start.sh serves; the controls and master
-    /// pages are compiled with the pages that use them. A page may fail for want of a database or a
+    /// pages are compiled with the pages that use them, and a control that no view holds on a page
+    /// of its own. A page may fail for want of a database or a
     /// signed-in administrator, but not on its view or its code.
     /// </summary>
     [Collection("Site")]
@@ -72,13 +73,33 @@ namespace TALRENIX.Tests
         {
             string web = WebRoot();
             var faults = new List<string>();
-            foreach (string file in Directory.GetFiles(Path.Combine(web, "Admin"), "*.aspx", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
+            var scratch = new List<string>();
+            string views = string.Join("\n", Directory.GetFiles(web, "*.as?x", SearchOption.AllDirectories)
+                .Concat(Directory.GetFiles(web, "*.master", SearchOption.AllDirectories)).Select(File.ReadAllText));
+            try
             {
-                string path = file.Substring(web.Length + 1).Replace('\\', '/');
-                Tuple<int, string> answer = Request(site.BaseUrl + path);
-                string fault = answer.Item1 == 404 ? "not found" : BuildFaults.FirstOrDefault(answer.Item2.Contains);
-                if (fault != null)
-                    faults.Add(path + ": " + fault);
+                // a control that no view holds is hosted by a page of its own
+                foreach (string control in Directory.GetFiles(Path.Combine(web, "Admin"), "*.ascx", SearchOption.AllDirectories))
+                {
+                    string path = control.Substring(web.Length).Replace('\\', '/');
+                    if (views.IndexOf("\"~" + path + "\"", StringComparison.OrdinalIgnoreCase) >= 0) continue;
+                    string host = Path.Combine(web, "_admin_test_" + scratch.Count + ".aspx");
+                    File.WriteAllText(host, "<%@ Page Language=\"C#\" %><%@ Register Src=\"~" + path + "\" TagName=\"C\" TagPrefix=\"t\" %>"
+                        + "<html><body><form runat=\"server\"><t:C ID=\"C1\" runat=\"server\" /></form></body></html>");
+                    scratch.Add(host);
+                }
+                foreach (string file in Directory.GetFiles(Path.Combine(web, "Admin"), "*.aspx", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal).Concat(scratch))
+                {
+                    string path = file.Substring(web.Length + 1).Replace('\\', '/');
+                    Tuple<int, string> answer = Request(site.BaseUrl + path);
+                    string fault = answer.Item1 == 404 ? "not found" : BuildFaults.FirstOrDefault(answer.Item2.Contains);
+                    if (fault != null)
+                        faults.Add(path + ": " + fault);
+                }
+            }
+            finally
+            {
+                scratch.ForEach(File.Delete);
             }
             Assert.Empty(faults);
         }

@@ -59,12 +59,33 @@ namespace TALRENIX.Tests
                 .OrderBy(f => f, StringComparer.Ordinal).ToList();
             Assert.NotEmpty(pages);
 
-            var failures = new List<string>();
-            foreach (string page in pages)
+            // a control of the area that no view holds is hosted by a page of its own
+            string views = string.Join("\n", Directory.GetFiles(web, "*.as?x", SearchOption.AllDirectories)
+                .Concat(Directory.GetFiles(web, "*.master", SearchOption.AllDirectories)).Select(File.ReadAllText));
+            var scratch = new List<string>();
+            foreach (string control in Directory.GetFiles(area, "*.ascx", SearchOption.AllDirectories))
             {
-                string body = SiteFixture.Text(StudentCenterSite.GetNoRedirect(site.BaseUrl + page));
-                Match error = Regex.Match(body, @"Parser Error|Compilation Error|error CS\d{4}|Cannot find type|Could not load type|Unknown server tag");
-                if (error.Success) failures.Add(page + ": " + error.Value);
+                string path = control.Substring(web.Length).Replace(Path.DirectorySeparatorChar, '/');
+                if (views.IndexOf("\"~" + path + "\"", StringComparison.OrdinalIgnoreCase) >= 0) continue;
+                string host = "_studentcentre_test_" + scratch.Count + ".aspx";
+                File.WriteAllText(Path.Combine(web, host), "<%@ Page Language=\"C#\" %><%@ Register Src=\"~" + path + "\" TagName=\"C\" TagPrefix=\"t\" %>"
+                    + "<html><body><form runat=\"server\"><t:C ID=\"C1\" runat=\"server\" /></form></body></html>");
+                scratch.Add(host);
+            }
+
+            var failures = new List<string>();
+            try
+            {
+                foreach (string page in pages.Concat(scratch))
+                {
+                    string body = SiteFixture.Text(StudentCenterSite.GetNoRedirect(site.BaseUrl + page));
+                    Match error = Regex.Match(body, @"Parser Error|Compilation Error|error CS\d{4}|Cannot find type|Could not load type|Unknown server tag");
+                    if (error.Success) failures.Add(page + ": " + error.Value);
+                }
+            }
+            finally
+            {
+                scratch.ForEach(f => File.Delete(Path.Combine(web, f)));
             }
             Assert.Empty(failures);
         }
