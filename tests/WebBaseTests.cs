@@ -128,6 +128,18 @@ namespace TALRENIX.Tests
         }
 
         [Fact]
+        public void Message_ShowsTheTextThatAPageGivesIt_WithAButtonBackToTheReferrer()
+        {
+            // a visitor who is no teacher is sent from the marking page to Message.aspx
+            var request = (HttpWebRequest)WebRequest.Create(site.BaseUrl + "SOLRARIXExercise/Teacher/MarkExercise.aspx");
+            request.Referer = site.BaseUrl + "Login.aspx";
+            string page;
+            using (var answer = (HttpWebResponse)request.GetResponse()) page = SiteFixture.Text(answer);
+            Assert.Contains("<p>您没有权限访问该页面!</p>", page);
+            Assert.Contains("onclick=\"document.URL=&#39;" + site.BaseUrl + "Login.aspx&#39;; return false", page);
+        }
+
+        [Fact]
         public void ValidatePic_AnswersWithAPicture()
         {
             HttpWebResponse answer = SiteFixture.Get(site.BaseUrl + "ValidatePic.aspx", null);
