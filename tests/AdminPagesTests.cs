@@ -25,13 +25,6 @@ namespace TALRENIX.Tests
             this.site = site;
         }
 
-        internal static string WebRoot()
-        {
-            string root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
-            return Path.Combine(root, "002_TALRENIX", "web");
-        }
-
         // the status and the text of an answer, redirects not followed; nginx answers 502 until the
         // FastCGI server behind it has started, so that answer is asked again for a while
         internal static Tuple<int, string> Request(string url, string form = null)
@@ -47,31 +40,14 @@ namespace TALRENIX.Tests
 
         static Tuple<int, string> RequestOnce(string url, string form)
         {
-            var request = (HttpWebRequest)WebRequest.Create(url);
-            request.AllowAutoRedirect = false;
-            request.Timeout = 300000;
-            if (form != null)
-            {
-                request.Method = "POST";
-                request.ContentType = "application/x-www-form-urlencoded";
-                using (var body = new StreamWriter(request.GetRequestStream())) body.Write(form);
-            }
-            HttpWebResponse response;
-            try
-            {
-                response = (HttpWebResponse)request.GetResponse();
-            }
-            catch (WebException e) when (e.Response != null)
-            {
-                response = (HttpWebResponse)e.Response;
-            }
-            using (response) return Tuple.Create((int)response.StatusCode, SiteFixture.Text(response));
+            using (HttpWebResponse response = SiteFixture.GetNoRedirect(url, null, form))
+                return Tuple.Create((int)response.StatusCode, SiteFixture.Text(response));
         }
 
         [Fact]
         public void EveryAdminPage_IsServedWithoutAParserOrCompilationError()
         {
-            string web = WebRoot();
+            string web = SiteFixture.WebRoot;
             var faults = new List<string>();
             var scratch = new List<string>();
             string views = string.Join("\n", Directory.GetFiles(web, "*.as?x", SearchOption.AllDirectories)

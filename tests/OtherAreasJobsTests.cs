@@ -22,19 +22,8 @@ namespace TALRENIX.Tests
         // the status, the Location header and the text of an answer, redirects not followed
         Tuple<int, string, string> Request(string path)
         {
-            var request = (HttpWebRequest)WebRequest.Create(site.BaseUrl + path);
-            request.AllowAutoRedirect = false;
-            request.Timeout = 300000;
-            HttpWebResponse response;
-            try
-            {
-                response = (HttpWebResponse)request.GetResponse();
-            }
-            catch (WebException e) when (e.Response != null)
-            {
-                response = (HttpWebResponse)e.Response;
-            }
-            using (response) return Tuple.Create((int)response.StatusCode, response.Headers["Location"] ?? "", SiteFixture.Text(response));
+            using (HttpWebResponse response = SiteFixture.GetNoRedirect(site.BaseUrl + path))
+                return Tuple.Create((int)response.StatusCode, response.Headers["Location"] ?? "", SiteFixture.Text(response));
         }
 
         [Fact]
@@ -58,10 +47,8 @@ namespace TALRENIX.Tests
         [Fact]
         public void TestPaperControl_ShowsThePaperForReview_WithTheCorrectAnswer()
         {
-            string root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
             string name = "_OtherAreasJobsTests_" + Guid.NewGuid().ToString("N") + ".aspx";
-            string file = Path.Combine(root, "002_TALRENIX", "web", name);
+            string file = Path.Combine(SiteFixture.WebRoot, name);
             File.WriteAllText(file, "<%@ Page Language=\"C#\" %>"
                 + "<%@ Register Src=\"~/SOLRARIXExercise/UserControl/OpenTestPaper/UserControl_TestPaper.ascx\" TagName=\"TestPaper\" TagPrefix=\"uc\" %>"
                 + "<script runat=\"server\">protected void Page_Load(object sender, EventArgs e) {"

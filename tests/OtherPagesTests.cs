@@ -24,34 +24,14 @@ namespace TALRENIX.Tests
         public OtherPagesTests(SiteFixture site)
         {
             this.site = site;
-            string root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
-            web = Path.Combine(root, "002_TALRENIX", "web");
+            web = SiteFixture.WebRoot;
         }
 
         // the status and the text of an answer, redirects not followed
         Tuple<int, string> Request(string path, CookieContainer cookies = null, string form = null)
         {
-            var request = (HttpWebRequest)WebRequest.Create(site.BaseUrl + path);
-            request.AllowAutoRedirect = false;
-            request.CookieContainer = cookies;
-            request.Timeout = 300000;
-            if (form != null)
-            {
-                request.Method = "POST";
-                request.ContentType = "application/x-www-form-urlencoded";
-                using (var body = new StreamWriter(request.GetRequestStream())) body.Write(form);
-            }
-            HttpWebResponse response;
-            try
-            {
-                response = (HttpWebResponse)request.GetResponse();
-            }
-            catch (WebException e) when (e.Response != null)
-            {
-                response = (HttpWebResponse)e.Response;
-            }
-            using (response) return Tuple.Create((int)response.StatusCode, SiteFixture.Text(response));
+            using (HttpWebResponse response = SiteFixture.GetNoRedirect(site.BaseUrl + path, cookies, form))
+                return Tuple.Create((int)response.StatusCode, SiteFixture.Text(response));
         }
 
         // a page of the test's own in the web root, removed once it was requested

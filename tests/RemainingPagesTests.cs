@@ -37,10 +37,8 @@ namespace TALRENIX.Tests
         [Fact]
         public void DoHomework_RefusesAKeyNotSignedForTheStudent()
         {
-            string root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
             string name = "_RemainingPagesTests_" + Guid.NewGuid().ToString("N") + ".aspx";
-            string file = Path.Combine(root, "002_TALRENIX", "web", name);
+            string file = Path.Combine(SiteFixture.WebRoot, name);
             File.WriteAllText(file, "<%@ Page Language=\"C#\" %><%@ Import Namespace=\"TALRENIX.LMS.WebBase\" %><%@ Import Namespace=\"TALRENIX.LMS.BusinessEntities.User\" %>"
                 + "<script runat=\"server\">protected void Page_Load(object sender, EventArgs e) {"
                 + " WebSession.Student = new StudentBaseInfo { StudentID = 7, LoginName = \"s\", UserType = UserTypeEnum.Student };"

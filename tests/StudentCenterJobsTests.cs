@@ -22,7 +22,7 @@ namespace TALRENIX.Tests
         {
             string location;
             HttpStatusCode status;
-            using (HttpWebResponse answer = StudentCenterSite.GetNoRedirect(site.BaseUrl + "StudentCenter/CourseWare/enauth.aspx?user_name=s01&course_code=C7&key=k9"))
+            using (HttpWebResponse answer = SiteFixture.GetNoRedirect(site.BaseUrl + "StudentCenter/CourseWare/enauth.aspx?user_name=s01&course_code=C7&key=k9"))
             {
                 status = answer.StatusCode;
                 location = answer.Headers["Location"];
@@ -38,7 +38,7 @@ namespace TALRENIX.Tests
         [Fact]
         public void GraduateErrorMessage_ShowsTheMessageItIsGiven_Encoded()
         {
-            string page = SiteFixture.Text(StudentCenterSite.GetNoRedirect(site.BaseUrl + "StudentCenter/GraduateManage/ErrorMessage.aspx?ERROR_MESSAGE=" + WebUtility.UrlEncode("<b>批次未开放</b>")));
+            string page = SiteFixture.Text(SiteFixture.GetNoRedirect(site.BaseUrl + "StudentCenter/GraduateManage/ErrorMessage.aspx?ERROR_MESSAGE=" + WebUtility.UrlEncode("<b>批次未开放</b>")));
             Assert.Contains("&lt;b&gt;批次未开放&lt;/b&gt;", page);
         }
     }

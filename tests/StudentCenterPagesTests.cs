@@ -8,31 +8,6 @@ using Xunit;
 
 namespace TALRENIX.Tests
 {
-    /// <summary>
-    /// One running site for the student centre's test classes, started after the parallel tests so
-    /// that two builds of the site do not overlap.
-    /// </summary>
-    public static class StudentCenterSite
-    {
-        /// <summary>
-        /// The answer of the site to a GET, error pages too, without following a redirect.
-        /// </summary>
-        public static HttpWebResponse GetNoRedirect(string url)
-        {
-            var request = (HttpWebRequest)WebRequest.Create(url);
-            request.AllowAutoRedirect = false;
-            request.Timeout = 300000;
-            try
-            {
-                return (HttpWebResponse)request.GetResponse();
-            }
-            catch (WebException e) when (e.Response != null)
-            {
-                return (HttpWebResponse)e.Response;
-            }
-        }
-    }
-
     [Collection("Site")]
     public class StudentCenterPagesTests
     {
@@ -49,9 +24,7 @@ namespace TALRENIX.Tests
         [Fact]
         public void EveryStudentCentrePage_IsServedWithoutAParserOrCompilationError()
         {
-            string root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
-            string web = Path.Combine(root, "002_TALRENIX", "web");
+            string web = SiteFixture.WebRoot;
             string area = Path.Combine(web, "StudentCenter") + Path.DirectorySeparatorChar;
             List<string> pages = Directory.GetFiles(web, "*.aspx", SearchOption.AllDirectories)
                 .Where(f => f.StartsWith(area) || File.ReadAllText(f).Contains("Inherits=\"StudentCenter_"))
@@ -78,7 +51,7 @@ namespace TALRENIX.Tests
             {
                 foreach (string page in pages.Concat(scratch))
                 {
-                    string body = SiteFixture.Text(StudentCenterSite.GetNoRedirect(site.BaseUrl + page));
+                    string body = SiteFixture.Text(SiteFixture.GetNoRedirect(site.BaseUrl + page));
                     Match error = Regex.Match(body, @"Parser Error|Compilation Error|error CS\d{4}|Cannot find type|Could not load type|Unknown server tag");
                     if (error.Success) failures.Add(page + ": " + error.Value);
                 }

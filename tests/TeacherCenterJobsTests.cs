@@ -18,7 +18,7 @@ namespace TALRENIX.Tests
 
         string Get(string path, out HttpWebResponse answer)
         {
-            answer = TeacherCenterPagesTests.Request(site.BaseUrl + path);
+            answer = SiteFixture.GetNoRedirect(site.BaseUrl + path);
             return SiteFixture.Text(answer);
         }
 

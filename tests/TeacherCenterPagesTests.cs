@@ -26,32 +26,10 @@ namespace TALRENIX.Tests
             this.site = site;
         }
 
-        internal static string WebRoot()
-        {
-            string root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
-            return Path.Combine(root, "002_TALRENIX", "web");
-        }
-
-        internal static HttpWebResponse Request(string url)
-        {
-            var request = (HttpWebRequest)WebRequest.Create(url);
-            request.AllowAutoRedirect = false;
-            request.Timeout = 300000;
-            try
-            {
-                return (HttpWebResponse)request.GetResponse();
-            }
-            catch (WebException e) when (e.Response != null)
-            {
-                return (HttpWebResponse)e.Response;
-            }
-        }
-
         [Fact]
         public void EveryTeacherCentreView_IsServedWithoutAParserOrCompilationError()
         {
-            string web = WebRoot();
+            string web = SiteFixture.WebRoot;
             string area = Path.Combine(web, "TeacherCenter");
             Func<string, string> virtualPath = file => file.Substring(web.Length).Replace('\\', '/');
             string views = string.Join("\n", Directory.GetFiles(web, "*.as?x", SearchOption.AllDirectories)
@@ -74,7 +52,7 @@ namespace TALRENIX.Tests
                 var failures = new List<string>();
                 foreach (string target in targets)
                 {
-                    using (HttpWebResponse answer = Request(site.BaseUrl.TrimEnd('/') + target))
+                    using (HttpWebResponse answer = SiteFixture.GetNoRedirect(site.BaseUrl.TrimEnd('/') + target))
                     {
                         string body = SiteFixture.Text(answer);
                         Match error = BuildError.Match(body);

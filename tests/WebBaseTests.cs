@@ -34,6 +34,19 @@ namespace TALRENIX.Tests
         readonly Process start;
         public readonly string BaseUrl;
 
+        /// <summary>
+        /// The folder of start.sh, and the web root under it.
+        /// </summary>
+        public static readonly string Root = FindRoot();
+        public static readonly string WebRoot = Path.Combine(Root, "002_TALRENIX", "web");
+
+        static string FindRoot()
+        {
+            string root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
+            return root;
+        }
+
         static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -45,11 +58,9 @@ namespace TALRENIX.Tests
 
         public SiteFixture()
         {
-            string root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
             int port = FreePort();
             BaseUrl = "http://127.0.0.1:" + port + "/";
-            var info = new ProcessStartInfo("setsid", "./start.sh") { WorkingDirectory = root, UseShellExecute = false };
+            var info = new ProcessStartInfo("setsid", "./start.sh") { WorkingDirectory = Root, UseShellExecute = false };
             info.EnvironmentVariables["PORT"] = port.ToString();
             info.EnvironmentVariables["FASTCGI_PORT"] = FreePort().ToString();
             start = Process.Start(info);
@@ -73,18 +84,40 @@ namespace TALRENIX.Tests
             throw new InvalidOperationException("the site did not start at " + BaseUrl);
         }
 
-        public static HttpWebResponse Get(string url, CookieContainer cookies, string form = null)
+        static HttpWebRequest Create(string url, CookieContainer cookies, string form)
         {
             var request = (HttpWebRequest)WebRequest.Create(url);
             request.CookieContainer = cookies;
-            request.Timeout = 100000;
+            request.Timeout = 300000;
             if (form != null)
             {
                 request.Method = "POST";
                 request.ContentType = "application/x-www-form-urlencoded";
                 using (var body = new StreamWriter(request.GetRequestStream())) body.Write(form);
             }
-            return (HttpWebResponse)request.GetResponse();
+            return request;
+        }
+
+        public static HttpWebResponse Get(string url, CookieContainer cookies, string form = null)
+        {
+            return (HttpWebResponse)Create(url, cookies, form).GetResponse();
+        }
+
+        /// <summary>
+        /// The answer of the site, an error page too, without following a redirect.
+        /// </summary>
+        public static HttpWebResponse GetNoRedirect(string url, CookieContainer cookies = null, string form = null)
+        {
+            HttpWebRequest request = Create(url, cookies, form);
+            request.AllowAutoRedirect = false;
+            try
+            {
+                return (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException e) when (e.Response != null)
+            {
+                return (HttpWebResponse)e.Response;
+            }
         }
 
         public static string Text(HttpWebResponse response)
@@ -219,13 +252,11 @@ namespace TALRENIX.Tests
 
         static string[] InWebApplication(Func<WebApplicationRun, string[]> steps)
         {
-            string root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
             AppDomain domain = AppDomain.CreateDomain("WebBase", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
                 domain.SetData(".appVPath", "/");
-                domain.SetData(".appPath", Path.Combine(root, "002_TALRENIX", "web") + "/");
+                domain.SetData(".appPath", SiteFixture.WebRoot + "/");
                 return steps((WebApplicationRun)domain.CreateInstanceAndUnwrap(typeof(WebApplicationRun).Assembly.FullName, typeof(WebApplicationRun).FullName));
             }
             finally

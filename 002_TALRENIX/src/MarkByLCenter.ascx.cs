@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Data;
 using System.Web.UI.WebControls;
 using TALRENIX.LMS.BusinessEntities.OfflineHw;
 using TALRENIX.LMS.BusinessLogic.OfflineHw;
@@ -97,40 +96,7 @@ public partial class TeacherCenter_OfflineHw_Controls_MarkByLCenter : System.Web
     /// </summary>
     protected void ButtonMark_Click(object sender, EventArgs e)
     {
-        List<Tb_r_StudentJobRecord> records = new List<Tb_r_StudentJobRecord>();
-        DataTable errors = new DataTable();
-        errors.Columns.Add("StudentCode");
-        errors.Columns.Add("Score");
-        foreach (GridViewRow row in GridViewList.Rows)
-        {
-            string recordsCode = ((DropDownList)row.FindControl("DropDownListOpRecords")).SelectedValue;
-            string text = ((TextBox)row.FindControl("TextBoxScore")).Text.Trim();
-            if (text == "")
-            {
-                continue;
-            }
-            DataKey key = GridViewList.DataKeys[row.RowIndex];
-            decimal score;
-            if (!decimal.TryParse(text, out score))
-            {
-                errors.Rows.Add(key["StudentCode"], text);
-                continue;
-            }
-            Tb_r_StudentJobRecord record = new Tb_r_StudentJobRecord();
-            record.StudentJobID = (int)key["StudentJobID"];
-            record.Score = score;
-            record.Status = "03"; // 已评阅
-            record.TeacherName = WebSession.Teacher.LoginName;
-            record.EvaluationTimes = (int)key["EvaluationTimes"] + 1;
-            record.EvaluationTime = DateTime.Now;
-            record.OperatingRecords = recordsCode;
-            records.Add(record);
-        }
-        if (records.Count > 0)
-        {
-            new Tb_r_StudentJobRecordLogic().BatchMark(JobID, records);
-        }
-        GridView_Error.DataSource = errors;
+        GridView_Error.DataSource = OfflineHwBatchMark.Mark(GridViewList, JobID);
         GridView_Error.DataBind();
         PageSet1.dataBind();
     }

@@ -1,38 +1,13 @@
 using System;
+using TALRENIX.LMS.BusinessEntities.Site;
 
 namespace TALRENIX.LMS.BusinessEntities.Personalization
 {
    /// <summary>
-   /// ControlType
+   /// ControlType: the control type of table Site_Config_Controltype, as personalization reads it
    /// </summary>
    [Serializable]
-   public class ControlType
+   public class ControlType : Site_Config_Controltype
    {
-      #region majority data field define
-      private int iDField;
-      private string nameField;
-      private string descriptionField;
-      #endregion
-
-      #region majority data field property
-
-      public int ID
-      {
-         get { return this.iDField; }
-         set { this.iDField = value; }
-      }
-
-      public string Name
-      {
-         get { return this.nameField; }
-         set { this.nameField = value; }
-      }
-
-      public string Description
-      {
-         get { return this.descriptionField; }
-         set { this.descriptionField = value; }
-      }
-      #endregion
    }
 }
