@@ -29,9 +29,7 @@ namespace TALRENIX.Tests
             foreach (string item in new[] { BizCacheItemEnum.Article.ToString(), BizCacheItemEnum.Course.ToString() })
                 Assert.Contains("<td>" + item + "</td>", list.Item2);
 
-            string form = "__EVENTTARGET=&__EVENTARGUMENT=&btnDelete=x&gvRoles%24ctl02%24chkSelect=on";
-            foreach (Match hidden in Regex.Matches(list.Item2, "<input type=\"hidden\" name=\"(__VIEWSTATE[A-Z]*|__EVENTVALIDATION)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                form += "&" + hidden.Groups[1].Value + "=" + Uri.EscapeDataString(WebUtility.HtmlDecode(hidden.Groups[2].Value));
+            string form = SiteFixture.Form(list.Item2, "btnDelete", "x", "gvRoles$ctl02$chkSelect", "on");
             Tuple<int, string> cleared = AdminPagesTests.Request(url, form);
             Assert.Equal(200, cleared.Item1);
             Assert.Contains("操作完成！", cleared.Item2);

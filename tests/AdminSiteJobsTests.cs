@@ -19,13 +19,6 @@ namespace TALRENIX.Tests
             this.site = site;
         }
 
-        static string PostBack(string page, string form)
-        {
-            foreach (Match hidden in Regex.Matches(page, "<input type=\"hidden\" name=\"(__VIEWSTATE[A-Z]*|__EVENTVALIDATION)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                form += "&" + hidden.Groups[1].Value + "=" + Uri.EscapeDataString(hidden.Groups[2].Value);
-            return form;
-        }
-
         [Fact]
         public void AdminLogin_WithAWrongValidationCode_IsRefusedBeforeTheUserLookup()
         {
@@ -33,7 +26,7 @@ namespace TALRENIX.Tests
             string page = SiteFixture.Text(SiteFixture.Get(site.BaseUrl + "Admin/login.aspx", cookies));
             Assert.Contains("ValidatePic.aspx", page);
 
-            string form = PostBack(page, "__EVENTTARGET=lbtnLogin&__EVENTARGUMENT=&txtUserName=admin&txtPassword=secret&txtValidateNum=0000");
+            string form = SiteFixture.Form(page, "__EVENTTARGET", "lbtnLogin", "txtUserName", "admin", "txtPassword", "secret", "txtValidateNum", "0000");
             string answer = SiteFixture.Text(SiteFixture.Get(site.BaseUrl + "Admin/login.aspx", cookies, form));
             Assert.Contains("验证码错误", answer);
         }

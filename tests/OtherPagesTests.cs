@@ -49,14 +49,6 @@ namespace TALRENIX.Tests
             }
         }
 
-        static string PostBack(string page, string target, string argument)
-        {
-            string form = "__EVENTTARGET=" + Uri.EscapeDataString(target) + "&__EVENTARGUMENT=" + Uri.EscapeDataString(argument);
-            foreach (Match hidden in Regex.Matches(page, "<input type=\"hidden\" name=\"(__VIEWSTATE[A-Z]*|__EVENTVALIDATION)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                form += "&" + hidden.Groups[1].Value + "=" + Uri.EscapeDataString(WebUtility.HtmlDecode(hidden.Groups[2].Value));
-            return form;
-        }
-
         [Fact]
         public void EveryViewOutsideTheCentres_IsServedWithoutAParserOrCompilationError()
         {
@@ -104,7 +96,7 @@ namespace TALRENIX.Tests
                 Assert.Equal(Enumerable.Range(1, 20).Select(i => "Item" + i), rows);
                 Assert.Contains("共45条记录", first);
 
-                string next = Request(name, null, PostBack(first, "PageSet1$Pager1", "Page$Next")).Item2;
+                string next = Request(name, null, SiteFixture.Form(first, "__EVENTTARGET", "PageSet1$Pager1", "__EVENTARGUMENT", "Page$Next")).Item2;
                 rows = Regex.Matches(next, @">(Item\d+)<").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
                 Assert.Equal(Enumerable.Range(21, 20).Select(i => "Item" + i), rows);
             }

@@ -125,6 +125,31 @@ namespace TALRENIX.Tests
             using (var reader = new StreamReader(response.GetResponseStream())) return reader.ReadToEnd();
         }
 
+        /// <summary>
+        /// The form that the page posts back: its hidden fields (view state, event validation) and
+        /// the given names and values, in pairs (__EVENTTARGET for a link button).
+        /// </summary>
+        public static string Form(string page, params string[] fields)
+        {
+            var form = new System.Text.StringBuilder();
+            foreach (Match hidden in Regex.Matches(page, "<input type=\"hidden\" name=\"(__VIEWSTATE[A-Z]*|__EVENTVALIDATION)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                form.Append("&" + hidden.Groups[1].Value + "=" + Uri.EscapeDataString(System.Net.WebUtility.HtmlDecode(hidden.Groups[2].Value)));
+            for (int i = 0; i + 1 < fields.Length; i += 2)
+                form.Append("&" + Uri.EscapeDataString(fields[i]) + "=" + Uri.EscapeDataString(fields[i + 1]));
+            return form.ToString().TrimStart('&');
+        }
+
+        /// <summary>
+        /// Signs the user in at Login.aspx as a person does; the cookies hold the session.
+        /// </summary>
+        public CookieContainer SignIn(string userName, string password = "123456")
+        {
+            var cookies = new CookieContainer();
+            string page = Text(Get(BaseUrl + "Login.aspx", cookies));
+            Get(BaseUrl + "Login.aspx", cookies, Form(page, "__EVENTTARGET", "lbtnLogin", "txtUserName", userName, "txtPassword", password)).Close();
+            return cookies;
+        }
+
         public void Dispose()
         {
             // setsid made start.sh the leader of a process group that holds nginx and the FastCGI server
@@ -153,9 +178,7 @@ namespace TALRENIX.Tests
             string page = SiteFixture.Text(SiteFixture.Get(site.BaseUrl, cookies));
             Assert.Contains("name=\"txtUserName\"", page);
 
-            string form = "__EVENTTARGET=lbtnLogin&__EVENTARGUMENT=&txtUserName=+&txtPassword=secret";
-            foreach (Match hidden in Regex.Matches(page, "<input type=\"hidden\" name=\"(__VIEWSTATE[A-Z]*|__EVENTVALIDATION)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                form += "&" + hidden.Groups[1].Value + "=" + Uri.EscapeDataString(hidden.Groups[2].Value);
+            string form = SiteFixture.Form(page, "__EVENTTARGET", "lbtnLogin", "txtUserName", " ", "txtPassword", "secret");
             string answer = SiteFixture.Text(SiteFixture.Get(site.BaseUrl + "Login.aspx", cookies, form));
             Assert.Contains("alert('用户名不能为空！')", answer);
         }
