@@ -192,7 +192,7 @@ public partial class Teacher_Rules : System.Web.UI.Page
 
         WebRreferences.ItemDB.TestPaper.TestPaper tp = new WebRreferences.ItemDB.TestPaper.TestPaper();
         tp.Timeout = -1;
-        DataSet ds = tp.AutoBuildPaper(ruleID,exercise.Chapters,questionTypes,exercise.QuestionSource,exercise.QuestionCreateTimeFrom,exercise.QuestionCreateTimeTo,
+        DataSet ds = tp.AutoBuildPaper(ruleID,exercise.Chapters,questionTypes,exercise.QuestionSource == 1 ? 1 : exercise.QuestionSource + 2,exercise.QuestionCreateTimeFrom,exercise.QuestionCreateTimeTo,
             course.UniversityCode,exercise.ExerciseType,((User.TeacherBaseInfo)ViewState["Teacher"]).LoginName,((User.TeacherBaseInfo)ViewState["Teacher"]).RealName
             ,exercise.ExerciseName,exercise.PaperLimitingTime,1,exercise.PaperNum);
 

@@ -25,7 +25,7 @@ namespace TALRENIX.LMS.WebBase
     }
 
     /// <summary>
-    /// 发送邮件，SMTP服务器和发件人取自配置文件的system.net/mailSettings
+    /// 发送邮件，SMTP服务器或投递目录和发件人取自配置文件的system.net/mailSettings
     /// </summary>
     public class EmailUtility
     {
@@ -36,7 +36,11 @@ namespace TALRENIX.LMS.WebBase
                 message.To.Add(msg.To);
                 message.Subject = msg.Subject;
                 message.Body = msg.Body;
-                new SmtpClient().Send(message);
+                SmtpClient client = new SmtpClient();
+                // Web.config names the pickup folder from the web root
+                if (client.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                    client.PickupDirectoryLocation = System.Web.Hosting.HostingEnvironment.MapPath(client.PickupDirectoryLocation);
+                client.Send(message);
             }
         }
     }
