@@ -1,4 +1,7 @@
+using System.Configuration;
+using System.Net.Configuration;
 using System.Net.Mail;
+using System.Web.Hosting;
 
 namespace TALRENIX.LMS.WebBase
 {
@@ -37,9 +40,14 @@ namespace TALRENIX.LMS.WebBase
                 message.Subject = msg.Subject;
                 message.Body = msg.Body;
                 SmtpClient client = new SmtpClient();
-                // Web.config names the pickup folder from the web root
-                if (client.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
-                    client.PickupDirectoryLocation = System.Web.Hosting.HostingEnvironment.MapPath(client.PickupDirectoryLocation);
+                // Mono's SmtpClient reads no delivery method of the settings; their pickup folder
+                // is named from the web root
+                SmtpSection settings = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+                if (settings != null && settings.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                {
+                    client.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
+                    client.PickupDirectoryLocation = HostingEnvironment.MapPath(settings.SpecifiedPickupDirectory.PickupDirectoryLocation);
+                }
                 client.Send(message);
             }
         }

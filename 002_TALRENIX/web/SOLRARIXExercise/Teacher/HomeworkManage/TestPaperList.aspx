@@ -1,4 +1,11 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Teacher_PaperList" MasterPageFile="~/MasterPages/MPageTeacherCenter.master" %>
+<script runat="server">
+    // Mono passes the query string to the select method as text: it takes a Guid
+    protected void ds_PaperList_Selecting(object sender, ObjectDataSourceSelectingEventArgs e)
+    {
+        e.InputParameters["exerciseID"] = new Guid((string)e.InputParameters["exerciseID"]);
+    }
+</script>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:GridView ID="gv_PaperList" runat="server" DataSourceID="ds_PaperList" AutoGenerateColumns="false">
         <Columns>
@@ -9,7 +16,7 @@
         </Columns>
     </asp:GridView>
     <asp:Button ID="btn_Back" runat="server" Text="返回" OnClick="btn_Back_Click" />
-    <asp:ObjectDataSource ID="ds_PaperList" runat="server" TypeName="SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise.TestPaperLogic" SelectMethod="GetPaperListByExerciseID">
+    <asp:ObjectDataSource ID="ds_PaperList" runat="server" TypeName="SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise.TestPaperLogic" SelectMethod="GetPaperListByExerciseID" OnSelecting="ds_PaperList_Selecting">
         <SelectParameters>
             <asp:QueryStringParameter Name="exerciseID" QueryStringField="ExerciseID" DbType="Guid" />
             <asp:Parameter Name="totalRecords" Type="Int32" Direction="Output" />
