@@ -25,7 +25,9 @@
 <asp:TextBox ID="txtShowDate" runat="server" />
 <asp:Panel ID="PanelRule" runat="server" />
 <asp:Literal ID="LiteralCourseName" runat="server" />
-<asp:TreeView ID="trvChapters" runat="server" />
+<asp:TreeView ID="trvChapters" runat="server" ShowCheckBoxes="All">
+    <Nodes><asp:TreeNode Text="全部章节" Value="0" /></Nodes>
+</asp:TreeView>
 <asp:RadioButtonList ID="rblPaperBuildMode" runat="server" OnSelectedIndexChanged="rblPaperBuildMode_SelectedIndexChanged" AutoPostBack="true" />
 <asp:TextBox ID="txtPaperNum" runat="server" />
 <asp:TextBox ID="txtQuesCreateFrom" runat="server" />
