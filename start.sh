@@ -1,18 +1,48 @@
 #!/bin/sh
 # Builds the site and serves it at http://127.0.0.1:$PORT/ (default 8080) through
-# fastcgi-mono-server4 behind nginx, both on 127.0.0.1, until it is stopped (Ctrl+C).
+# fastcgi-mono-server4 behind nginx, both on 127.0.0.1, until it is stopped (Ctrl+C). Its database:
+# MariaDB on 127.0.0.1:$MARIADB_PORT (default 13306), data in a temporary folder, with the database
+# LMS loaded from 012_TALRENIXLMSDataAccess/Database/*.sql (Seed.sql last), and the SQL Server
+# stand-in (stubs/SqlServer) on 127.0.0.1:1433 in front of it; all stop with the start.
 set -e
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
 FASTCGI_PORT=${FASTCGI_PORT:-9000}
+MARIADB_PORT=${MARIADB_PORT:-13306}
 WEBROOT="$(pwd)/002_TALRENIX/web"
 
-if ! command -v mono >/dev/null || ! command -v fastcgi-mono-server4 >/dev/null || ! command -v nginx >/dev/null && ! [ -x /usr/sbin/nginx ]; then
-    apt-get update && apt-get install -y mono-devel mono-fastcgi-server4 nginx-light
+if ! command -v mono >/dev/null || ! command -v fastcgi-mono-server4 >/dev/null || ! [ -x /usr/sbin/nginx ] || ! [ -x /usr/sbin/mariadbd ]; then
+    apt-get update && apt-get install -y mono-devel mono-fastcgi-server4 nginx-light mariadb-server
 fi
 dotnet build TALRENIX.sln -nologo -v:q
 
 RUN=$(mktemp -d)
+trap 'kill $FCGI $SQLSERVER $DB 2>/dev/null; wait $DB 2>/dev/null; rm -rf "$RUN"' EXIT
+trap 'exit 1' INT TERM
+
+mariadb-install-db --no-defaults --user=root --datadir="$RUN/db" --auth-root-authentication-method=normal \
+    --skip-test-db --lower-case-table-names=1 > "$RUN/install.log" 2>&1 || { cat "$RUN/install.log" >&2; exit 1; }
+/usr/sbin/mariadbd --no-defaults --user=root --datadir="$RUN/db" --bind-address=127.0.0.1 --port=$MARIADB_PORT \
+    --socket="$RUN/mariadb.sock" --pid-file="$RUN/mariadb.pid" --log-error="$RUN/mariadb.log" --skip-log-bin \
+    --lower-case-table-names=1 --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci >> "$RUN/mariadb.log" 2>&1 &
+DB=$!
+SQL="mariadb --no-defaults --socket=$RUN/mariadb.sock -uroot --default-character-set=utf8mb4"
+until $SQL -e 'SELECT 1' >/dev/null 2>&1; do
+    kill -0 $DB 2>/dev/null || { cat "$RUN/mariadb.log" >&2; exit 1; }
+    sleep 0.2
+done
+$SQL -e 'CREATE DATABASE LMS CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci'
+for FILE in $(LC_ALL=C ls 012_TALRENIXLMSDataAccess/Database/*.sql 2>/dev/null | grep -v '/Seed\.sql$') \
+            $(ls 012_TALRENIXLMSDataAccess/Database/Seed.sql 2>/dev/null); do
+    $SQL LMS < "$FILE" || { echo "start.sh: $FILE did not load" >&2; exit 1; }
+done
+
+MARIADB_PORT=$MARIADB_PORT mono stubs/SqlServer/bin/Debug/SqlServer.exe > "$RUN/sqlserver.out" &
+SQLSERVER=$!
+until grep -q listening "$RUN/sqlserver.out" 2>/dev/null; do
+    kill -0 $SQLSERVER 2>/dev/null || exit 1
+    sleep 0.2
+done
 cat > "$RUN/nginx.conf" <<CONF
 daemon off;
 pid $RUN/nginx.pid;
@@ -43,6 +73,5 @@ CONF
 export MONO_IOMAP=all
 fastcgi-mono-server4 --applications=/:"$WEBROOT" --socket=tcp:127.0.0.1:$FASTCGI_PORT &
 FCGI=$!
-trap 'kill $FCGI 2>/dev/null; rm -rf "$RUN"' EXIT INT TERM
 echo "serving http://127.0.0.1:$PORT/"
 /usr/sbin/nginx -c "$RUN/nginx.conf"

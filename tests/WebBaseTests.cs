@@ -27,7 +27,8 @@ namespace TALRENIX.Tests
     }
 
     /// <summary>
-    /// The site as the README starts it (./start.sh) on free ports, stopped with its process group.
+    /// The site as the README starts it (./start.sh) on free ports (MariaDB's too; the SQL Server
+    /// stand-in listens on 1433), stopped with its process group.
     /// </summary>
     public class SiteFixture : IDisposable
     {
@@ -63,6 +64,7 @@ namespace TALRENIX.Tests
             var info = new ProcessStartInfo("setsid", "./start.sh") { WorkingDirectory = Root, UseShellExecute = false };
             info.EnvironmentVariables["PORT"] = port.ToString();
             info.EnvironmentVariables["FASTCGI_PORT"] = FreePort().ToString();
+            info.EnvironmentVariables["MARIADB_PORT"] = FreePort().ToString();
             start = Process.Start(info);
             for (DateTime until = DateTime.Now.AddMinutes(5); DateTime.Now < until && !start.HasExited; Thread.Sleep(2000))
             {
@@ -152,7 +154,8 @@ namespace TALRENIX.Tests
 
         public void Dispose()
         {
-            // setsid made start.sh the leader of a process group that holds nginx and the FastCGI server
+            // setsid made start.sh the leader of a process group that holds nginx, the FastCGI server,
+            // MariaDB and the SQL Server stand-in
             Process.Start("kill", "-TERM -- -" + start.Id).WaitForExit();
             start.WaitForExit(20000);
             // the FastCGI server may outlive the TERM
