@@ -170,7 +170,7 @@ namespace SqlServer
         void LoginAnswer(byte[] login)
         {
             var r = new TdsReader(login);
-            int packetSize = BitConverter.ToInt32(login, 8);
+            int packetSize = Math.Max(512, Math.Min(32767, BitConverter.ToInt32(login, 8)));
             r.Position = 68;
             int offset = r.UShort(), length = r.UShort();
             if (length > 0) { r.Position = offset; database = r.Chars(length); }

@@ -153,7 +153,8 @@ namespace SqlServer
         object Decode(byte[] b)
         {
             if (Type == VarChar || Type == Char || Type == Text) return Ansi.GetString(b);
-            if (Type == NVarChar || Type == NChar || Type == NText || Type == Xml) return Encoding.Unicode.GetString(b);
+            if (Type == Xml) return Encoding.Unicode.GetString(b).TrimStart('\uFEFF');     // SqlClient sends a byte order mark
+            if (Type == NVarChar || Type == NChar || Type == NText) return Encoding.Unicode.GetString(b);
             return b;
         }
 
