@@ -109,4 +109,77 @@ CREATE TABLE Site_Role_Environment (
 
 DELIMITER ;;
 
+CREATE PROCEDURE Pr_Site_User_Insert(OUT UserID INT, IN LoginName VARCHAR(50), IN RealName VARCHAR(50), IN PassWord VARCHAR(50), IN Email VARCHAR(50), IN Telphone VARCHAR(50), IN Description VARCHAR(200), IN Status INT, IN Creator VARCHAR(50), IN CreateTime DATETIME, IN Modifier VARCHAR(50), IN ModifyTime DATETIME, IN RoleID INT)
+BEGIN
+  INSERT INTO Site_User (LoginName, RealName, PassWord, Email, Telphone, Description, Status, Creator, CreateTime, Modifier, ModifyTime, RoleID) VALUES (LoginName, RealName, PassWord, Email, Telphone, Description, Status, Creator, CreateTime, Modifier, ModifyTime, RoleID);
+  SET UserID = LAST_INSERT_ID();
+END;;
+
+CREATE PROCEDURE Pr_Site_User_Update(IN UserID INT, IN LoginName VARCHAR(50), IN RealName VARCHAR(50), IN PassWord VARCHAR(50), IN Email VARCHAR(50), IN Telphone VARCHAR(50), IN Description VARCHAR(200), IN Status INT, IN Creator VARCHAR(50), IN CreateTime DATETIME, IN Modifier VARCHAR(50), IN ModifyTime DATETIME, IN RoleID INT)
+BEGIN
+  UPDATE Site_User T SET T.LoginName = LoginName, T.RealName = RealName, T.PassWord = PassWord, T.Email = Email, T.Telphone = Telphone, T.Description = Description, T.Status = Status, T.Creator = Creator, T.CreateTime = CreateTime, T.Modifier = Modifier, T.ModifyTime = ModifyTime, T.RoleID = RoleID
+  WHERE T.UserID = UserID;
+END;;
+
+CREATE PROCEDURE Pr_Site_User_Delete(IN UserID INT)
+BEGIN
+  DELETE FROM Site_User WHERE Site_User.UserID = UserID;
+END;;
+
+CREATE PROCEDURE Pr_Site_User_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression VARCHAR(1000), IN Criteria VARCHAR(4000), OUT ReturnValue INT)
+BEGIN
+  CALL Site_PagedList('Site_User', 'UserID, LoginName, RealName, PassWord, Email, Telphone, Description, Status, Creator, CreateTime, Modifier, ModifyTime, RoleID', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'UserID'), Criteria, ReturnValue);
+END;;
+
+CREATE PROCEDURE Pr_Site_Role_Environment_Insert(OUT RoleEnvironmentID INT, IN RoleID INT, IN EnvironmentID INT, IN Creator VARCHAR(50), IN CreateTime DATETIME)
+BEGIN
+  INSERT INTO Site_Role_Environment (RoleID, EnvironmentID, Creator, CreateTime) VALUES (RoleID, EnvironmentID, Creator, CreateTime);
+  SET RoleEnvironmentID = LAST_INSERT_ID();
+END;;
+
+CREATE PROCEDURE Pr_Site_Role_Environment_Update(IN RoleEnvironmentID INT, IN RoleID INT, IN EnvironmentID INT, IN Creator VARCHAR(50), IN CreateTime DATETIME)
+BEGIN
+  UPDATE Site_Role_Environment T SET T.RoleID = RoleID, T.EnvironmentID = EnvironmentID, T.Creator = Creator, T.CreateTime = CreateTime
+  WHERE T.RoleEnvironmentID = RoleEnvironmentID;
+END;;
+
+CREATE PROCEDURE Pr_Site_Role_Environment_Delete(IN RoleEnvironmentID INT)
+BEGIN
+  DELETE FROM Site_Role_Environment WHERE Site_Role_Environment.RoleEnvironmentID = RoleEnvironmentID;
+END;;
+
+CREATE PROCEDURE Pr_Site_RoleFunction_Insert(OUT RoleFunctionID INT, IN RoleID INT, IN FunctionGroupID INT, IN FunctionID INT, IN Creator VARCHAR(50), IN CreateTime DATETIME)
+BEGIN
+  INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, CreateTime) VALUES (RoleID, FunctionGroupID, FunctionID, Creator, CreateTime);
+  SET RoleFunctionID = LAST_INSERT_ID();
+END;;
+
+CREATE PROCEDURE Pr_Site_RoleFunction_Update(IN RoleFunctionID INT, IN RoleID INT, IN FunctionGroupID INT, IN FunctionID INT, IN Creator VARCHAR(50), IN CreateTime DATETIME)
+BEGIN
+  UPDATE Site_RoleFunction T SET T.RoleID = RoleID, T.FunctionGroupID = FunctionGroupID, T.FunctionID = FunctionID, T.Creator = Creator, T.CreateTime = CreateTime
+  WHERE T.RoleFunctionID = RoleFunctionID;
+END;;
+
+CREATE PROCEDURE Pr_Site_RoleFunction_Delete(IN RoleFunctionID INT)
+BEGIN
+  DELETE FROM Site_RoleFunction WHERE Site_RoleFunction.RoleFunctionID = RoleFunctionID;
+END;;
+
+CREATE PROCEDURE Pr_Site_UserFunction_Insert(OUT UserFunctionID INT, IN UserID INT, IN FunctionGroupID INT, IN FunctionID INT, IN Creator VARCHAR(50), IN CreateTime DATETIME)
+BEGIN
+  INSERT INTO Site_UserFunction (UserID, FunctionGroupID, FunctionID, Creator, CreateTime) VALUES (UserID, FunctionGroupID, FunctionID, Creator, CreateTime);
+  SET UserFunctionID = LAST_INSERT_ID();
+END;;
+
+CREATE PROCEDURE Pr_Site_UserFunction_Update(IN UserFunctionID INT, IN UserID INT, IN FunctionGroupID INT, IN FunctionID INT, IN Creator VARCHAR(50), IN CreateTime DATETIME)
+BEGIN
+  UPDATE Site_UserFunction T SET T.UserID = UserID, T.FunctionGroupID = FunctionGroupID, T.FunctionID = FunctionID, T.Creator = Creator, T.CreateTime = CreateTime
+  WHERE T.UserFunctionID = UserFunctionID;
+END;;
+
+CREATE PROCEDURE Pr_Site_UserFunction_Delete(IN UserFunctionID INT)
+BEGIN
+  DELETE FROM Site_UserFunction WHERE Site_UserFunction.UserFunctionID = UserFunctionID;
+END;;
+
 DELIMITER ;
