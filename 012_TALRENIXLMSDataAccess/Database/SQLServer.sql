@@ -19,4 +19,34 @@ CREATE TABLE tb_r_MasterSlaveCourse (
 
 DELIMITER ;;
 
+-- 角色的某类功能的入口页（教师中心的工具栏）：FunctionType为功能分类
+CREATE PROCEDURE Security_GetTeacherPowerByTeacherRole(IN TeacherID INT, IN UserRoleCode VARCHAR(4), IN FunctionType INT)
+BEGIN
+  SELECT P.PageURL, F.FunctionName, F.Description AS description, F.FunctionID
+  FROM Site_Role R
+    INNER JOIN Site_RoleFunction RF ON RF.RoleID = R.RoleID
+    INNER JOIN Site_Function F ON F.FunctionID = RF.FunctionID
+    INNER JOIN Site_PageUrl P ON P.FunctionID = F.FunctionID AND P.IsMainPage = 1
+  WHERE R.RoleCode = UserRoleCode AND F.FunctionType = FunctionType AND F.Status = 1 AND P.Status = 1
+  ORDER BY F.OrderNo, F.FunctionID;
+END;;
+
+-- 角色可访问的页面
+CREATE PROCEDURE Security_GetPageUrlByRole(IN UserRoleCode VARCHAR(4))
+BEGIN
+  SELECT DISTINCT P.PageURL AS PageUrl, P.Description
+  FROM Site_Role R
+    INNER JOIN Site_RoleFunction RF ON RF.RoleID = R.RoleID
+    INNER JOIN Site_PageUrl P ON P.FunctionID = RF.FunctionID
+  WHERE R.RoleCode = UserRoleCode;
+END;;
+
+-- 所有受权限控制的页面及其描述
+CREATE PROCEDURE Security_GetAllPageUrl()
+BEGIN
+  SELECT P.PageURL AS PageUrl, P.Description, F.FunctionName
+  FROM Site_PageUrl P LEFT JOIN Site_Function F ON F.FunctionID = P.FunctionID
+  ORDER BY P.PageID;
+END;;
+
 DELIMITER ;

@@ -52,7 +52,7 @@ CREATE TABLE Site_FunctionGroup (
   OrderNo INT NOT NULL DEFAULT 0
 );
 
--- 功能（菜单项）
+-- 功能（菜单项）：FunctionType为功能分类（Site_FunctionType.TypeID），教师中心按它分组显示
 CREATE TABLE Site_Function (
   FunctionID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   FunctionGroupID INT NOT NULL,
@@ -60,6 +60,7 @@ CREATE TABLE Site_Function (
   Description VARCHAR(200) NULL,
   Status INT NOT NULL DEFAULT 1,
   OrderNo INT NOT NULL DEFAULT 0,
+  FunctionType INT NOT NULL DEFAULT 1,
   KEY IX_Site_Function_Group (FunctionGroupID)
 );
 

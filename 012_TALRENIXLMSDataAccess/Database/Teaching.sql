@@ -9,6 +9,25 @@ CREATE TABLE tb_e_University (
   CssClass VARCHAR(50) NULL
 );
 
+-- 学习中心
+CREATE TABLE tb_e_LCenter (
+  LcenterCode VARCHAR(10) NOT NULL PRIMARY KEY,
+  LcenterName VARCHAR(100) NOT NULL,
+  UniversityCode VARCHAR(5) NULL
+);
+
 DELIMITER ;;
+
+-- 教师所教学员所在的、名称含LcenterName的学习中心
+CREATE PROCEDURE Pr_gp_GetTeacherLcenter(IN TeacherID INT, IN LcenterName VARCHAR(100))
+BEGIN
+  SELECT DISTINCT L.LcenterCode, L.LcenterName
+  FROM TeacherCourse TC
+    INNER JOIN StudentCourse SC ON SC.CourseID = TC.CourseID
+    INNER JOIN tb_e_StudentSchoolInfo S ON S.StudentCode = SC.StudentCode
+    INNER JOIN tb_e_LCenter L ON L.LcenterCode = S.LcenterCode
+  WHERE TC.TeacherID = TeacherID AND L.LcenterName LIKE CONCAT('%', IFNULL(LcenterName, ''), '%')
+  ORDER BY L.LcenterCode;
+END;;
 
 DELIMITER ;

@@ -1,0 +1,131 @@
+-- The rows that the site needs to start and that a person needs to try it. Loaded last. Every
+-- account's password is 123456, stored as the sign-in compares it: encrypted by CrypProvider
+-- with Web.config's RgbKeys and RgbIV.
+
+-- The site, the site of PortalConfig's site 1 (127.0.0.1, localhost): its environment (the
+-- university 10999), its setting, template and style
+INSERT INTO Site_EnvironmentType (ID, TypeCode, TypeName) VALUES
+  (1, 'University', '高校'),
+  (2, 'LearningCenter', '学习中心');
+INSERT INTO Site_Environment (ID, Name, Type, Parm) VALUES
+  (1, '演示大学', 'University', '10999');
+INSERT INTO Site_Template (TemplateID, SiteID, Name, Path, ImageUrl, Description, Status, Creator, CreateTime, Modifier, ModifyTime) VALUES
+  (1, 1, '默认模板', '~/MasterPages/MPageDefault.master', NULL, '门户的默认母版页', 1, 'admin', NOW(), 'admin', NOW());
+INSERT INTO Site_Style (StyleID, SiteID, Name, Path, ImageUrl, Description, Status, Creator, CreateTime, Modifier, ModifyTime) VALUES
+  (1, 1, '默认样式', '~/App_Themes/ThemeDefault/Default.css', NULL, '门户的默认样式', 1, 'admin', NOW(), 'admin', NOW());
+INSERT INTO Site_Setting (SettingID, SiteID, Title, Description, IconUrl, Metas, TemplateID, StyleID, HeaderNavigates, FooterNavigates, Creator, CreateTime, Modifier, ModifyTime) VALUES
+  (1, 1, 'TALRENIX 学习平台', '演示大学的学习平台', NULL, NULL, 1, 1, NULL, NULL, 'admin', NOW(), 'admin', NOW());
+INSERT INTO tb_e_University (UniversityCode, UniversityName, UniversityAbbreviation, CssClass) VALUES
+  ('10999', '演示大学', '演示', NULL);
+INSERT INTO tb_e_LCenter (LcenterCode, LcenterName, UniversityCode) VALUES
+  ('1099901', '演示学习中心', '10999');
+
+-- The roles: 01 the administrator (the role of the teacher admin and of the administrator admin),
+-- 02 the teacher, 17 the student (StudentBaseInfo.StudentRoleCode)
+INSERT INTO Site_Role (RoleID, RoleName, ParentID, RoleCode, RoleMapCode, State, Description, Creator, CreateTime, Modifier, ModifyTime, OrderNo) VALUES
+  (1, '系统管理员', 0, '01', '01', 1, '管理全平台', 'admin', NOW(), 'admin', NOW(), 1),
+  (2, '教师', 0, '02', '02', 1, '任课教师', 'admin', NOW(), 'admin', NOW(), 2),
+  (3, '学生', 0, '17', '17', 1, '学历学生', 'admin', NOW(), 'admin', NOW(), 3);
+INSERT INTO Site_Role_Environment (RoleEnvironmentID, RoleID, EnvironmentID, Creator, CreateTime) VALUES
+  (1, 1, 1, 'admin', NOW());
+
+-- The accounts: admin (a teacher with the administrator's role 01, and the administrator of the
+-- administration, Admin/login.aspx), teacher (role 02, teaches course 1), student (studies at
+-- 10999 and takes course 1)
+INSERT INTO tb_e_UserInfo (UserID, LoginName, UserPassword, IsValid, UserType, RealName, MobilePhone, Email, QQ, Sex) VALUES
+  (1, 'admin', 'FEA1709237F11D5D', 1, 'Teacher', '管理员', NULL, 'admin@localhost', NULL, '男'),
+  (2, 'teacher', 'FEA1709237F11D5D', 1, 'Teacher', '张老师', NULL, 'teacher@localhost', NULL, '女'),
+  (3, 'student', 'FEA1709237F11D5D', 1, 'Student', '李同学', NULL, 'student@localhost', NULL, '男');
+INSERT INTO tb_e_TeacherBaseInfo (TeacherID, UserRoleCode) VALUES
+  (1, '01'),
+  (2, '02');
+INSERT INTO tb_r_UniversityTeacher (TeacherID, UniversityCode) VALUES
+  (1, '10999'),
+  (2, '10999');
+INSERT INTO tb_e_StudentBaseInfo (StudentID, OpenStudentCardNo) VALUES
+  (3, '110101199001011234');
+INSERT INTO tb_e_StudentSchoolInfo (StudentCode, StudentID, UniversityStuNo, StudyType, AccountStatus, StudentStyle, TeachPlanID, RecruitBatchID, UniversityCode, LcenterCode, LevelID, SpecialityID, CreateTime, StudyMode) VALUES
+  ('109991001', 3, '2024001', '01', 1, NULL, 1, 1, '10999', '1099901', 1, 1, NOW(), 1);
+INSERT INTO Site_User (UserID, LoginName, RealName, PassWord, Email, Telphone, Description, Status, Creator, CreateTime, Modifier, ModifyTime, RoleID) VALUES
+  (1, 'admin', '管理员', 'FEA1709237F11D5D', 'admin@localhost', NULL, '系统管理员', 1, 'admin', NOW(), 'admin', NOW(), 1);
+
+-- The course that teacher teaches and student takes (StatusCode 1: studying)
+INSERT INTO tb_e_Course (CourseID, CourseCode, CourseName, UniversityCode, Status, CreditHour, CreateTime) VALUES
+  (1, 'C001', '计算机应用基础', '10999', '1', 4, NOW());
+INSERT INTO tb_r_MasterSlaveCourse (MasterCourseID, SlaveCourseID) VALUES
+  (1, 1);
+INSERT INTO TeacherCourse (TeacherID, CourseID, CreateTime) VALUES
+  (2, 1, NOW());
+INSERT INTO StudentCourse (StudentCode, StudentID, CourseID, StatusCode, Score, CreateTime) VALUES
+  ('109991001', 3, 1, 1, NULL, NOW());
+
+-- The functions and menus: the function types of the teacher centre's tool bar, the groups, the
+-- administration's pages (the administration's master lets an administrator open only the pages of
+-- his role's functions) and the teacher centre's functions; the administrator's role has them all,
+-- the teacher's role those of the teacher centre
+INSERT INTO Site_FunctionType (TypeID, TypeName, OrderNO, Status) VALUES
+  (1, '业务功能区', 1, 1),
+  (2, '课程情况查询', 2, 1),
+  (3, '作业情况查询', 3, 1),
+  (4, '上网行为查询', 4, 1);
+INSERT INTO Site_FunctionGroup (GroupID, GroupName, ParentID, GroupCode, State, Description, Creator, CreateTime, Modifier, ModifyTime, OrderNo) VALUES
+  (1, '系统管理', 0, '01', 1, '角色、用户、站点和个性化', 'admin', NOW(), 'admin', NOW(), 1),
+  (2, '内容管理', 0, '02', 1, '信息发布、留言和资源', 'admin', NOW(), 'admin', NOW(), 2),
+  (3, '教学管理', 0, '03', 1, '评价量表和作业', 'admin', NOW(), 'admin', NOW(), 3),
+  (4, '教师中心', 0, '04', 1, '教师中心的功能', 'admin', NOW(), 'admin', NOW(), 4);
+INSERT INTO Site_Function (FunctionID, FunctionGroupID, FunctionName, Description, Status, OrderNo, FunctionType) VALUES
+  (1, 1, '角色管理', '角色及其功能', 1, 1, 1),
+  (2, 1, '用户管理', '后台管理用户', 1, 2, 1),
+  (3, 1, '站点模板', '站点的模板和样式', 1, 3, 1),
+  (4, 1, '个性化设置', '页面的个性化控件', 1, 4, 1),
+  (5, 1, '列表示例', '列表页示例', 1, 5, 1),
+  (6, 2, '信息发布', '栏目和文章', 1, 1, 1),
+  (7, 2, '留言审核', '审核留言', 1, 2, 1),
+  (8, 2, '资源管理', '文件夹和资源', 1, 3, 1),
+  (9, 2, '交换资源', '交换资源', 1, 4, 1),
+  (10, 3, '评价量表', '评价量表及其发布', 1, 1, 1),
+  (11, 3, '草稿作业管理', '在线作业草稿', 1, 2, 1),
+  (12, 4, '学生信息', '所教课程的学生', 1, 1, 1),
+  (13, 4, '课程信息', '所教课程', 1, 1, 2),
+  (14, 4, '离线作业', '离线作业批阅', 1, 1, 3),
+  (15, 4, '修改密码', '修改登录密码', 1, 2, 1);
+INSERT INTO Site_PageUrl (PageID, FunctionID, PageURL, IsMainPage, HelpID, Description, Status) VALUES
+  (1, 1, '/Admin/Role/Default.aspx', 1, NULL, '角色管理', 1),
+  (2, 2, '/Admin/User/View.aspx', 1, NULL, '用户', 1),
+  (3, 3, '/Admin/Site/Template/default.aspx', 1, NULL, '模板', 1),
+  (4, 3, '/Admin/Site/Template/view.aspx', 0, NULL, '模板', 1),
+  (5, 3, '/Admin/Site/Style/view.aspx', 0, NULL, '样式', 1),
+  (6, 4, '/Admin/Personalization/Default.aspx', 1, NULL, '个性化设置', 1),
+  (7, 4, '/Admin/Site/Config/Usercontrol/default.aspx', 0, NULL, '用户控件', 1),
+  (8, 5, '/Admin/Example/Default.aspx', 1, NULL, '列表示例', 1),
+  (9, 6, '/Admin/CMS/Catalog/default.aspx', 1, NULL, '栏目管理', 1),
+  (10, 6, '/Admin/CMS/Catalog/view.aspx', 0, NULL, '栏目', 1),
+  (11, 6, '/Admin/CMS/CatalogType/default.aspx', 0, NULL, '栏目类型', 1),
+  (12, 6, '/Admin/CMS/CatalogType/view.aspx', 0, NULL, '栏目类型', 1),
+  (13, 6, '/Admin/CMS/CreateManager.aspx', 0, NULL, '录入信息', 1),
+  (14, 6, '/Admin/CMS/Edit.aspx', 0, NULL, '文章编辑', 1),
+  (15, 6, '/Admin/CMS/Post/Default.aspx', 0, NULL, '文章', 1),
+  (16, 6, '/Admin/CMS/Post/delete.aspx', 0, NULL, '删除文章', 1),
+  (17, 6, '/Admin/CMS/delete.aspx', 0, NULL, '删除文章', 1),
+  (18, 6, '/Admin/CMS/AuditorPostList.aspx', 0, NULL, '审核信息', 1),
+  (19, 6, '/Admin/CMS/PublisherPostlist.aspx', 0, NULL, '发布信息', 1),
+  (20, 7, '/Admin/Message/MessageCheck.aspx', 1, NULL, '留言审核', 1),
+  (21, 8, '/Admin/ResourceManage/ResourceManage.aspx', 1, NULL, '资源管理', 1),
+  (22, 8, '/Admin/ResourceManage/DirManage.aspx', 0, NULL, '文件夹管理', 1),
+  (23, 8, '/Admin/ResourceManage/Reference.aspx', 0, NULL, '引用文件', 1),
+  (24, 8, '/Admin/ResourceManage/Upload.aspx', 0, NULL, '上传资源', 1),
+  (25, 9, '/Admin/ExResource/ResourceSearch.aspx', 1, NULL, '交换资源', 1),
+  (26, 9, '/Admin/ExResource/ResourceEditor.aspx', 0, NULL, '交换资源', 1),
+  (27, 9, '/Admin/ExResource/ResExchangeHistory.aspx', 0, NULL, '交换资源', 1),
+  (28, 10, '/Admin/Evaluation/Search/SearchPlate.aspx', 1, NULL, '评价量表', 1),
+  (29, 10, '/Admin/Evaluation/edit/PlateInfo.aspx', 0, NULL, '评价量表', 1),
+  (30, 10, '/Admin/Evaluation/Distribute/DistributePlate.aspx', 0, NULL, '发布评价量表', 1),
+  (31, 11, '/Admin/OnlineJob/ManageOnlineJob.aspx', 1, NULL, '草稿作业管理', 1),
+  (32, 12, '/TeacherCenter/StudentInfo/StudentList.aspx', 1, NULL, '学生信息', 1),
+  (33, 13, '/TeacherCenter/TeacherQuery/CourseInfo/CourseInfo.aspx', 1, NULL, '课程信息', 1),
+  (34, 14, '/TeacherCenter/OfflineHw/HwList.aspx', 1, NULL, '离线作业', 1),
+  (35, 15, '/TeacherCenter/TeacherInfo/changePassword.aspx', 1, NULL, '修改密码', 1);
+INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, CreateTime)
+  SELECT 1, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F ORDER BY F.FunctionID;
+INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, CreateTime)
+  SELECT 2, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F WHERE F.FunctionGroupID = 4 ORDER BY F.FunctionID;
