@@ -1,9 +1,10 @@
 #!/bin/sh
 # Builds the site and serves it at http://127.0.0.1:$PORT/ (default 8080) through
 # fastcgi-mono-server4 behind nginx, both on 127.0.0.1, until it is stopped (Ctrl+C). Its database:
-# MariaDB on 127.0.0.1:$MARIADB_PORT (default 13306), data in a temporary folder, with the database
-# LMS loaded from 012_TALRENIXLMSDataAccess/Database/*.sql (Seed.sql last), and the SQL Server
-# stand-in (stubs/SqlServer) on 127.0.0.1:1433 in front of it; all stop with the start.
+# MariaDB on 127.0.0.1:$MARIADB_PORT (default 13306), data in a temporary folder, table names
+# ignoring case as SQL Server's do, with the database LMS loaded from
+# 012_TALRENIXLMSDataAccess/Database/*.sql (Seed.sql last), and the SQL Server stand-in
+# (stubs/SqlServer) on 127.0.0.1:1433 in front of it; all stop with the start.
 set -e
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
