@@ -88,7 +88,8 @@ namespace SqlServer
                 byte[] message;
                 while ((message = Read(out type, out status)) != null)
                 {
-                    if ((status & 0x18) != 0 && db != null && transaction != 0 && (status & 0x10) == 0) Rollback();
+                    // RESETCONNECTION (0x08, not 0x10 which keeps the transaction): the pool hands the connection on
+                    if ((status & 0x08) != 0 && transaction != 0) Rollback();
                     switch (type)
                     {
                         case PreLogin: PreLoginAnswer(); break;
@@ -472,7 +473,7 @@ namespace SqlServer
             writer.EnvChange(8, BitConverter.GetBytes(transaction), new byte[0]);
         }
 
-        /// <summary>The pool hands the connection to a new user: an open transaction ends.</summary>
+        /// <summary>An open transaction ends when SqlClient's pool hands the connection on.</summary>
         void Rollback()
         {
             Execute("ROLLBACK");
