@@ -48,7 +48,7 @@ namespace TALRENIX.Tests
         {
             var cookies = new CookieContainer();
             string answer = PostLogin(cookies, "student", "654321");
-            Assert.Contains("alert('用户名或密码错误！')", answer);
+            Assert.Contains("alert(\"用户名或密码错误！\")", answer);
             Assert.DoesNotContain("window.top.location", answer);
 
             // the student centre's pages send a visitor without a session to the sign-in
