@@ -206,6 +206,7 @@ namespace TALRENIX.Tests
             answer.GetResponseStream().CopyTo(picture);
             Assert.Equal("image/jpeg", answer.ContentType);
             Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { picture.GetBuffer()[0], picture.GetBuffer()[1] });
+            answer.Close();
         }
     }
 
