@@ -52,9 +52,11 @@ namespace TALRENIX.Tests
             Assert.DoesNotContain("window.top.location", answer);
 
             // the student centre's pages send a visitor without a session to the sign-in
-            HttpWebResponse left = SiteFixture.GetNoRedirect(site.BaseUrl + "StudentCenter/left.aspx", cookies);
-            Assert.Equal(HttpStatusCode.Found, left.StatusCode);
-            Assert.EndsWith("/Login.htm", left.Headers["Location"]);
+            using (HttpWebResponse left = SiteFixture.GetNoRedirect(site.BaseUrl + "StudentCenter/left.aspx", cookies))
+            {
+                Assert.Equal(HttpStatusCode.Found, left.StatusCode);
+                Assert.EndsWith("/Login.htm", left.Headers["Location"]);
+            }
         }
 
         [Fact]
@@ -67,9 +69,8 @@ namespace TALRENIX.Tests
             {
                 string form = SiteFixture.Form(add, "UserControl1$txtTypeName", prefix + i.ToString("00"), "UserControl1$ddlOrderNO", "1",
                     "UserControl1$rblsStatus", "1", "btnAdd", "添加");
-                HttpWebResponse added = SiteFixture.GetNoRedirect(site.BaseUrl + "Admin/Site/FunctionType/view.aspx?op=add&id=0", null, form);
-                Assert.Equal(HttpStatusCode.Found, added.StatusCode);
-                added.Close();
+                using (HttpWebResponse added = SiteFixture.GetNoRedirect(site.BaseUrl + "Admin/Site/FunctionType/view.aspx?op=add&id=0", null, form))
+                    Assert.Equal(HttpStatusCode.Found, added.StatusCode);
             }
 
             var cookies = new CookieContainer();
