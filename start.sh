@@ -4,7 +4,9 @@
 # MariaDB on 127.0.0.1:$MARIADB_PORT (default 13306), data in a temporary folder, table names
 # ignoring case as SQL Server's do, with the database LMS loaded from
 # 012_TALRENIXLMSDataAccess/Database/*.sql (Seed.sql last), and the SQL Server stand-in
-# (stubs/SqlServer) on 127.0.0.1:1433 in front of it; all stop with the start.
+# (stubs/SqlServer) on 127.0.0.1:1433 in front of it; the item bank's and the training forum's web
+# services (stubs/ItemDB, stubs/CyriFen, each with its database of the same name loaded from its
+# SQL) at http://127.0.0.1:8090/, where Web.config points; all stop with the start.
 set -e
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
@@ -37,6 +39,10 @@ for FILE in $(LC_ALL=C ls 012_TALRENIXLMSDataAccess/Database/*.sql 2>/dev/null |
             $(ls 012_TALRENIXLMSDataAccess/Database/Seed.sql 2>/dev/null); do
     $SQL LMS < "$FILE" || { echo "start.sh: $FILE did not load" >&2; exit 1; }
 done
+for SERVICE in ItemDB CyriFen; do
+    $SQL -e "CREATE DATABASE $SERVICE CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci"
+    $SQL $SERVICE < stubs/$SERVICE/$SERVICE.sql || { echo "start.sh: stubs/$SERVICE/$SERVICE.sql did not load" >&2; exit 1; }
+done
 
 MARIADB_PORT=$MARIADB_PORT mono stubs/SqlServer/bin/Debug/SqlServer.exe > "$RUN/sqlserver.out" &
 SQLSERVER=$!
@@ -68,11 +74,21 @@ http {
             fastcgi_pass 127.0.0.1:$FASTCGI_PORT;
         }
     }
+    server {
+        listen 127.0.0.1:8090;
+        root $(pwd)/stubs;
+        location / {
+            include /etc/nginx/fastcgi_params;
+            fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+            fastcgi_param PATH_INFO "";
+            fastcgi_pass 127.0.0.1:$FASTCGI_PORT;
+        }
+    }
 }
 CONF
 
 export MONO_IOMAP=all
-fastcgi-mono-server4 --applications=/:"$WEBROOT" --socket=tcp:127.0.0.1:$FASTCGI_PORT &
+fastcgi-mono-server4 --applications=/:"$WEBROOT",/ItemDB:"$(pwd)/stubs/ItemDB",/CyriFen:"$(pwd)/stubs/CyriFen" --socket=tcp:127.0.0.1:$FASTCGI_PORT &
 FCGI=$!
 echo "serving http://127.0.0.1:$PORT/"
 /usr/sbin/nginx -c "$RUN/nginx.conf"
