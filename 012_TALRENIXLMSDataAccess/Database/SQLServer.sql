@@ -19,6 +19,14 @@ CREATE TABLE tb_r_MasterSlaveCourse (
 
 DELIMITER ;;
 
+-- 教师是否有该课程（任教该课程或其主课程）：1有，0没有
+CREATE PROCEDURE TeacherCourse_IsValid(IN TeacherID INT, IN CourseID INT)
+BEGIN
+  SELECT IF(EXISTS(SELECT 1 FROM TeacherCourse TC WHERE TC.TeacherID = TeacherID AND TC.CourseID = CourseID)
+         OR EXISTS(SELECT 1 FROM TeacherCourse TC INNER JOIN tb_r_MasterSlaveCourse MS ON MS.MasterCourseID = TC.CourseID
+                   WHERE TC.TeacherID = TeacherID AND MS.SlaveCourseID = CourseID), 1, 0) AS IsValid;
+END;;
+
 -- 角色的某类功能的入口页（教师中心的工具栏）：FunctionType为功能分类
 CREATE PROCEDURE Security_GetTeacherPowerByTeacherRole(IN TeacherID INT, IN UserRoleCode VARCHAR(4), IN FunctionType INT)
 BEGIN
