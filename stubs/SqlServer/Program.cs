@@ -344,7 +344,8 @@ namespace SqlServer
             {
                 for (int i = 0; i < formal.Count; i++)
                 {
-                    var given = parameters.FirstOrDefault(p => p.Name.TrimStart('@').Equals(formal[i].Key, StringComparison.OrdinalIgnoreCase));
+                    // SQL Server's names, like its strings, compare without trailing spaces
+                    var given = parameters.FirstOrDefault(p => p.Name.TrimStart('@').TrimEnd().Equals(formal[i].Key, StringComparison.OrdinalIgnoreCase));
                     if (given != null && formal[i].Value != "OUT")
                     {
                         object value = given.Value;
@@ -398,7 +399,7 @@ namespace SqlServer
                 var p = parameters[i];
                 if (!p.Output) continue;
                 object value;
-                if (!values.TryGetValue(p.Name.TrimStart('@'), out value)) value = p.Value;
+                if (!values.TryGetValue(p.Name.TrimStart('@').TrimEnd(), out value)) value = p.Value;
                 writer.Byte(0xAC);
                 writer.UShort(i);
                 writer.BVarChar(p.Name);
