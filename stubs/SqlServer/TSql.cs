@@ -11,11 +11,13 @@
 //   a + 'text' + b                   -> CONCAT(a, 'text', b)             (a + next to a string literal)
 //   'a\b'                            -> 'a\\b'                           (T-SQL has no backslash escapes)
 //   LIKE '..[%]..[_]..[[]..'         -> LIKE '..\%..\_..[..'             (the escapes of SqlDBArgumentUtility)
+//   'MM/dd/yyyy HH:mm:ss'            -> 'yyyy-MM-dd HH:mm:ss'            (a date that DateTime.ToString() wrote)
 // Spaces between a function's name and its "(" are dropped (MariaDB's built-in functions need that).
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace SqlServer
 {
@@ -276,6 +278,8 @@ namespace SqlServer
         static string StringLiteral(string text, bool likePattern)
         {
             string inner = text.Length >= 2 && text.EndsWith("'") ? text.Substring(1, text.Length - 2) : text.Substring(1);
+            Match date = Regex.Match(inner, @"^(\d{1,2})/(\d{1,2})/(\d{4})( \d{1,2}:\d{2}(:\d{2})?)?$");
+            if (date.Success) inner = date.Groups[3].Value + "-" + date.Groups[1].Value + "-" + date.Groups[2].Value + date.Groups[4].Value;
             var result = new StringBuilder("'");
             for (int i = 0; i < inner.Length; i++)
             {
