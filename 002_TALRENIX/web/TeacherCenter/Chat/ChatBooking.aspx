@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_Chat_ChatBooking" %>
+<%@ Register Src="~/TeacherCenter/Chat/Manage/Controls/ChatRoomList.ascx" TagName="ChatRoomList" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -7,6 +8,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <uc1:ChatRoomList ID="ChatRoomList1" runat="server" />
     </form>
 </body>
 </html>
