@@ -86,14 +86,15 @@ DELIMITER //
 
 -- One page of Source (a table, or a derived table that this file writes) filtered by Criteria
 -- (conditions that begin with AND, as the code builds them) and ordered by SortExpression (or
--- KeyColumn), with the number of rows that match as Total.
-CREATE PROCEDURE Chat_PagedList(IN Source TEXT, IN KeyColumn VARCHAR(100), IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT Total INT)
+-- KeyColumn), with the number of rows that match as Total. Columns is what is selected: "*", and
+-- the counts after it (a count of the derived table itself would come back as a bigint).
+CREATE PROCEDURE Chat_PagedList(IN Source TEXT, IN Columns TEXT, IN KeyColumn VARCHAR(100), IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT Total INT)
 BEGIN
   SET @chat_from = CONCAT(' FROM ', Source, ' WHERE 1=1 ', IFNULL(Criteria, ''));
   SET @chat_sql = CONCAT('SELECT COUNT(*) INTO @chat_total', @chat_from);
   PREPARE chat_stmt FROM @chat_sql; EXECUTE chat_stmt; DEALLOCATE PREPARE chat_stmt;
   SET Total = @chat_total;
-  SET @chat_sql = CONCAT('SELECT *', @chat_from, ' ORDER BY ', IF(TRIM(IFNULL(SortExpression, '')) = '', KeyColumn, SortExpression), ' LIMIT ?, ?');
+  SET @chat_sql = CONCAT('SELECT ', Columns, @chat_from, ' ORDER BY ', IF(TRIM(IFNULL(SortExpression, '')) = '', KeyColumn, SortExpression), ' LIMIT ?, ?');
   SET @chat_start = GREATEST(IFNULL(StartRowIndex, 0), 0), @chat_rows = GREATEST(IFNULL(MaximumRows, 0), 0);
   PREPARE chat_stmt FROM @chat_sql; EXECUTE chat_stmt USING @chat_start, @chat_rows; DEALLOCATE PREPARE chat_stmt;
 END //
@@ -131,7 +132,7 @@ END //
 
 CREATE PROCEDURE Pr_tb_b_ChatType_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Chat_PagedList('tb_b_ChatType', 'ChatTypeCode', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Chat_PagedList('tb_b_ChatType', '*', 'ChatTypeCode', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- 聊天室
@@ -162,7 +163,7 @@ END //
 
 CREATE PROCEDURE Pr_tb_e_ChatRoom_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Chat_PagedList('tb_e_ChatRoom', 'ChatRoomCode', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Chat_PagedList('tb_e_ChatRoom', '*', 'ChatRoomCode', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- 答疑计划
@@ -221,10 +222,9 @@ END //
 -- who booked.
 CREATE PROCEDURE Pr_tb_e_ChatPlan_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Chat_PagedList('(SELECT p.*, t.ChatTypeName, r.ChatRoomName, r.Capacity,
-      (SELECT COUNT(*) FROM tb_r_ChatBooking b WHERE b.ChatPlanID = p.ChatPlanID AND b.UserType = ''student'') AS BookingNum
+  CALL Chat_PagedList('(SELECT p.*, t.ChatTypeName, r.ChatRoomName, r.Capacity
     FROM tb_e_ChatPlan p LEFT JOIN tb_b_ChatType t ON t.ChatTypeCode = p.ChatTypeCode LEFT JOIN tb_e_ChatRoom r ON r.ChatRoomCode = p.ChatRoomCode) AS tb_e_ChatPlan',
-    'BeginTime, ChatPlanID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*, (SELECT COUNT(*) FROM tb_r_ChatBooking b WHERE b.ChatPlanID = tb_e_ChatPlan.ChatPlanID AND b.UserType = ''student'') AS BookingNum', 'BeginTime, ChatPlanID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- The plans that have not ended, in which the teacher hosts (IsMaster 1) or assists.
@@ -359,7 +359,7 @@ END //
 
 CREATE PROCEDURE Pr_tb_r_ChatBooking_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Chat_PagedList('tb_r_ChatBooking', 'ChatBookingID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Chat_PagedList('tb_r_ChatBooking', '*', 'ChatBookingID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- 答疑计划的消息
@@ -390,7 +390,7 @@ END //
 
 CREATE PROCEDURE Pr_tb_r_ChatMessage_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Chat_PagedList('tb_r_ChatMessage', 'ChatMessageID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Chat_PagedList('tb_r_ChatMessage', '*', 'ChatMessageID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- Chat/ChatMessageAgent: the teacher's message about a job (JobID) to each student of the course,

@@ -166,14 +166,15 @@ DELIMITER //
 
 -- One page of Source (a table, or a derived table that this file writes) filtered by Criteria
 -- (conditions that begin with AND, as the code builds them) and ordered by SortExpression (or
--- KeyColumn), with the number of rows that match as Total.
-CREATE PROCEDURE FI_PagedList(IN Source TEXT, IN KeyColumn VARCHAR(100), IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT Total INT)
+-- KeyColumn), with the number of rows that match as Total. Columns is what is selected: "*", and
+-- the counts after it (a count of the derived table itself would come back as a bigint).
+CREATE PROCEDURE FI_PagedList(IN Source TEXT, IN Columns TEXT, IN KeyColumn VARCHAR(100), IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT Total INT)
 BEGIN
   SET @fi_from = CONCAT(' FROM ', Source, ' WHERE 1=1 ', IFNULL(Criteria, ''));
   SET @fi_sql = CONCAT('SELECT COUNT(*) INTO @fi_total', @fi_from);
   PREPARE fi_stmt FROM @fi_sql; EXECUTE fi_stmt; DEALLOCATE PREPARE fi_stmt;
   SET Total = @fi_total;
-  SET @fi_sql = CONCAT('SELECT *', @fi_from, ' ORDER BY ', IF(TRIM(IFNULL(SortExpression, '')) = '', KeyColumn, SortExpression), ' LIMIT ?, ?');
+  SET @fi_sql = CONCAT('SELECT ', Columns, @fi_from, ' ORDER BY ', IF(TRIM(IFNULL(SortExpression, '')) = '', KeyColumn, SortExpression), ' LIMIT ?, ?');
   SET @fi_start = GREATEST(IFNULL(StartRowIndex, 0), 0), @fi_rows = GREATEST(IFNULL(MaximumRows, 0), 0);
   PREPARE fi_stmt FROM @fi_sql; EXECUTE fi_stmt USING @fi_start, @fi_rows; DEALLOCATE PREPARE fi_stmt;
 END //
@@ -219,7 +220,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_GroupType_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_GroupType', 'GroupTypeID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_GroupType', '*', 'GroupTypeID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- 圈子
@@ -262,7 +263,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_Group_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_Group', 'GroupID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_Group', '*', 'GroupID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- The group with its type's name, its creator (login and nick name) and its number of members;
@@ -270,11 +271,10 @@ END //
 CREATE PROCEDURE Pr_FI_Group_GetDetailPagedList(IN MemberID INT, IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
   SET @fi_member = MemberID;
-  CALL FI_PagedList('(SELECT g.*, t.GroupTypeName, u.LoginName AS CreatorName, FI_GetUserNickName(g.CreatorID) AS CreatorNickName,
-      (SELECT COUNT(*) FROM FI_GroupMembers m WHERE m.GroupID = g.GroupID) AS MemberCount
+  CALL FI_PagedList('(SELECT g.*, t.GroupTypeName, u.LoginName AS CreatorName, FI_GetUserNickName(g.CreatorID) AS CreatorNickName
     FROM FI_Group g LEFT JOIN FI_GroupType t ON t.GroupTypeID = g.GroupTypeID LEFT JOIN tb_e_UserInfo u ON u.UserID = g.CreatorID
     WHERE @fi_member IS NULL OR g.GroupID IN (SELECT m.GroupID FROM FI_GroupMembers m WHERE m.MemberID = @fi_member)) AS FI_Group',
-    'GroupID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*, (SELECT COUNT(*) FROM FI_GroupMembers m WHERE m.GroupID = FI_Group.GroupID) AS MemberCount', 'GroupID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 CREATE PROCEDURE Pr_FI_Group_GetDetailByPk(IN GroupID INT)
@@ -332,13 +332,13 @@ END //
 
 CREATE PROCEDURE Pr_FI_GroupMembers_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_GroupMembers', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_GroupMembers', '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 CREATE PROCEDURE Pr_FI_GroupMembers_GetDetailPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
   CALL FI_PagedList('(SELECT m.*, FI_GetUserNickName(m.MemberID) AS NickName FROM FI_GroupMembers m) AS FI_GroupMembers',
-    'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- 圈子话题
@@ -383,14 +383,14 @@ END //
 
 CREATE PROCEDURE Pr_FI_GroupChat_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_GroupChat', 'ChatID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_GroupChat', '*', 'ChatID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 CREATE PROCEDURE Pr_FI_GroupChat_GetDetailPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
   CALL FI_PagedList('(SELECT c.*, FI_GetUserNickName(c.SenderID) AS SenderNickName, u.LoginName AS SenderLoginName, g.GroupName
     FROM FI_GroupChat c LEFT JOIN FI_Group g ON g.GroupID = c.GroupID LEFT JOIN tb_e_UserInfo u ON u.UserID = c.SenderID) AS FI_GroupChat',
-    'ChatID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', 'ChatID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- 好友动态模板；TemplateID 0 takes the next number
@@ -424,7 +424,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_InteractiveTemplate_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_InteractiveTemplate', 'TemplateID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_InteractiveTemplate', '*', 'TemplateID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- 消息. A message's Status is the one that its receiver gave it (FI_MessageStatus), unread where
@@ -456,7 +456,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_Message_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_Message', 'MessageID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_Message', '*', 'MessageID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- The message with its status for the user @fi_reader (its receiver where that is NULL), the
@@ -467,7 +467,7 @@ BEGIN
       FI_GetUserNickName(m.ReceiverID) AS ReceiverNickName, su.LoginName AS SenderLoginName, ru.LoginName AS ReceiverLoginName
     FROM FI_Message m LEFT JOIN FI_MessageStatus s ON s.MessageID = m.MessageID AND s.UserID = IFNULL(@fi_reader, m.ReceiverID)
     LEFT JOIN tb_e_UserInfo su ON su.UserID = m.SenderID LEFT JOIN tb_e_UserInfo ru ON ru.UserID = m.ReceiverID
-    WHERE ', Filter, ') AS FI_Message'), 'MessageID', StartRowIndex, MaximumRows, SortExpression, Criteria, Total);
+    WHERE ', Filter, ') AS FI_Message'), '*', 'MessageID', StartRowIndex, MaximumRows, SortExpression, Criteria, Total);
 END //
 
 CREATE PROCEDURE Pr_FI_Message_GetDetailPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
@@ -576,7 +576,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_MessageStatus_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_MessageStatus', 'MessageID, UserID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_MessageStatus', '*', 'MessageID, UserID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- 隐私类别
@@ -608,7 +608,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_PrivacyType_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_PrivacyType', 'PrivacyTypeID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_PrivacyType', '*', 'PrivacyTypeID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- 用户资料
@@ -649,7 +649,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_UserInfo_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_UserInfo', 'UserID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_UserInfo', '*', 'UserID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- The profile with the user's login and real name and latest signature.
@@ -658,7 +658,7 @@ BEGIN
   CALL FI_PagedList('(SELECT f.*, u.LoginName, u.RealName,
       (SELECT s.Content FROM FI_UserSignature s WHERE s.UserID = f.UserID ORDER BY s.ModifyTime DESC, s.ID DESC LIMIT 1) AS Signature
     FROM FI_UserInfo f JOIN tb_e_UserInfo u ON u.UserID = f.UserID) AS FI_UserInfo',
-    'UserID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', 'UserID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 CREATE PROCEDURE Pr_FI_UserInfo_GetDetailByPk(IN UserID INT)
@@ -716,7 +716,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_UserInteractive_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_UserInteractive', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_UserInteractive', '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- What the user, the user's friends, and whoever named the user as receiver did.
@@ -727,7 +727,7 @@ BEGIN
     FROM FI_UserInteractive i LEFT JOIN tb_e_UserInfo u ON u.UserID = i.UserID
     WHERE i.UserID = @fi_user OR i.UserID IN (SELECT f.FriendsID FROM FI_Friends f WHERE f.UserID = @fi_user AND f.Status = 1)
       OR i.ID IN (SELECT r.UserInteractiveID FROM FI_UserInteractive_Receiver r WHERE r.ReceiverID = @fi_user)) AS FI_UserInteractive',
-    'CreateTime DESC', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', 'CreateTime DESC', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- 日记
@@ -766,14 +766,14 @@ END //
 
 CREATE PROCEDURE Pr_FI_UserMicroBlog_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_UserMicroBlog', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_UserMicroBlog', '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 CREATE PROCEDURE Pr_FI_UserMicroBlog_GetDetailPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
   CALL FI_PagedList('(SELECT b.*, FI_GetUserNickName(b.CreatorID) AS CreatorNickName, u.LoginName AS CreatorLoginName
     FROM FI_UserMicroBlog b LEFT JOIN tb_e_UserInfo u ON u.UserID = b.CreatorID) AS FI_UserMicroBlog',
-    'CreateTime DESC', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', 'CreateTime DESC', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- 隐私设置
@@ -812,7 +812,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_UserPrivacy_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_UserPrivacy', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_UserPrivacy', '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- 签名
@@ -844,7 +844,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_UserSignature_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_UserSignature', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_UserSignature', '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- 好友
@@ -884,14 +884,14 @@ END //
 
 CREATE PROCEDURE Pr_FI_Friends_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_Friends', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_Friends', '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 CREATE PROCEDURE Pr_FI_Friends_GetDetailPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
   CALL FI_PagedList('(SELECT f.*, FI_GetUserNickName(f.FriendsID) AS FriendsNickName, i.Avatar
     FROM FI_Friends f LEFT JOIN FI_UserInfo i ON i.UserID = f.FriendsID) AS FI_Friends',
-    'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 -- The user's friend groups (the default ones and the user's own) with their number of friends,
@@ -935,7 +935,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_FriendsGroup_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_FriendsGroup', 'FriendsGroupID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL FI_PagedList('FI_FriendsGroup', '*', 'FriendsGroupID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END //
 
 DELIMITER ;
