@@ -96,33 +96,37 @@ namespace TALRENIX.LMS.BusinessLogic.Chat
         }
 
         /// <summary>
-        /// 答疑计划已预约的教师：指导教师（UserType 为 admin）和其他教师的登录名与编号，
-        /// 键为 masterTeacherLoginName、masterTeacherID、otherTeacherLoginNames、otherTeacherIDs，
-        /// 多个值以逗号分隔
+        /// 答疑计划已预约的教师：指导教师（UserType 为 admin）和其他教师的登录名、姓名与编号，
+        /// 键为 masterTeacherLoginName、masterTeacherRealName、masterTeacherID、otherTeacherLoginNames、
+        /// otherTeacherRealNames、otherTeacherIDs，多个值以逗号分隔
         /// </summary>
         public IDictionary<string, string> GetBookedTeacherInfoDictionary(int chatPlanID)
         {
             DataTable teachers = tb_r_ChatBookingDal.GetBookedTeacherList(chatPlanID);
-            string masterLoginName = string.Empty, masterID = string.Empty;
-            List<string> otherLoginNames = new List<string>(), otherIDs = new List<string>();
+            string masterLoginName = string.Empty, masterRealName = string.Empty, masterID = string.Empty;
+            List<string> otherLoginNames = new List<string>(), otherRealNames = new List<string>(), otherIDs = new List<string>();
             foreach (DataRow row in teachers.Rows)
             {
                 if (string.Equals(row["UserType"].ToString(), "admin", StringComparison.OrdinalIgnoreCase))
                 {
                     masterLoginName = row["LoginName"].ToString();
+                    masterRealName = row["RealName"].ToString();
                     masterID = row["UserID"].ToString();
                 }
                 else
                 {
                     otherLoginNames.Add(row["LoginName"].ToString());
+                    otherRealNames.Add(row["RealName"].ToString());
                     otherIDs.Add(row["UserID"].ToString());
                 }
             }
 
             IDictionary<string, string> teacherDic = new Dictionary<string, string>();
             teacherDic["masterTeacherLoginName"] = masterLoginName;
+            teacherDic["masterTeacherRealName"] = masterRealName;
             teacherDic["masterTeacherID"] = masterID;
             teacherDic["otherTeacherLoginNames"] = string.Join(",", otherLoginNames.ToArray());
+            teacherDic["otherTeacherRealNames"] = string.Join(",", otherRealNames.ToArray());
             teacherDic["otherTeacherIDs"] = string.Join(",", otherIDs.ToArray());
             return teacherDic;
         }
