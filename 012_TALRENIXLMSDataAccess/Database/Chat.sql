@@ -407,14 +407,10 @@ END //
 
 CREATE PROCEDURE Pr_ChatMessage_Cancel(IN JobID INT, IN CourseID INT, IN TeacherID INT)
 BEGIN
-  CREATE TEMPORARY TABLE chat_cancelled AS
-    SELECT c.ChatMessageID, c.MessageID FROM tb_r_ChatMessage c JOIN FI_Message m ON m.MessageID = c.MessageID
-    WHERE c.ChatPlanID = JobID AND m.SenderID = TeacherID
-      AND m.ReceiverID IN (SELECT sc.StudentID FROM StudentCourse sc WHERE sc.CourseID = CourseID);
-  DELETE FROM FI_MessageStatus WHERE MessageID IN (SELECT x.MessageID FROM chat_cancelled x);
-  DELETE FROM FI_Message WHERE MessageID IN (SELECT x.MessageID FROM chat_cancelled x);
-  DELETE FROM tb_r_ChatMessage WHERE ChatMessageID IN (SELECT x.ChatMessageID FROM chat_cancelled x);
-  DROP TEMPORARY TABLE chat_cancelled;
+  DELETE s FROM FI_MessageStatus s JOIN tb_r_ChatMessage c ON c.MessageID = s.MessageID JOIN FI_Message m ON m.MessageID = c.MessageID
+  WHERE c.ChatPlanID = JobID AND m.SenderID = TeacherID AND m.ReceiverID IN (SELECT sc.StudentID FROM StudentCourse sc WHERE sc.CourseID = CourseID);
+  DELETE c, m FROM tb_r_ChatMessage c JOIN FI_Message m ON m.MessageID = c.MessageID
+  WHERE c.ChatPlanID = JobID AND m.SenderID = TeacherID AND m.ReceiverID IN (SELECT sc.StudentID FROM StudentCourse sc WHERE sc.CourseID = CourseID);
 END //
 
 DELIMITER ;
