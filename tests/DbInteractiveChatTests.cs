@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Net;
 using System.Text.RegularExpressions;
 using TALRENIX.LMS.BusinessEntities.Interactive;
@@ -41,62 +39,10 @@ namespace TALRENIX.Tests
             return SiteFixture.Text(SiteFixture.Get(site.BaseUrl + page, cookies));
         }
 
-        /// <summary>
-        /// The administrator signs in at Admin/login.aspx with the digits that its validation
-        /// picture shows, read as a person reads them: each place takes the digit whose drawing
-        /// (ValidatePic's font and brush) differs least from the picture.
-        /// </summary>
-        CookieContainer SignInAdministrator()
-        {
-            var cookies = new CookieContainer();
-            string login = Open("Admin/login.aspx", cookies);
-            char[] digits;
-            using (HttpWebResponse answer = SiteFixture.Get(site.BaseUrl + "Admin/ValidatePic.aspx", cookies))
-            using (var picture = new Bitmap(answer.GetResponseStream()))
-            {
-                digits = new string('0', (int)Math.Round(picture.Width / 12.5)).ToCharArray();
-                for (int pass = 0; pass < 2; pass++)
-                    for (int place = 0; place < digits.Length; place++)
-                    {
-                        long least = long.MaxValue;
-                        char best = '0';
-                        for (char digit = '0'; digit <= '9'; digit++)
-                        {
-                            digits[place] = digit;
-                            long difference = 0;
-                            using (var drawn = new Bitmap(picture.Width, picture.Height))
-                            {
-                                using (Graphics graphics = Graphics.FromImage(drawn))
-                                using (var font = new Font("Arial", 12, FontStyle.Bold | FontStyle.Italic))
-                                using (var brush = new LinearGradientBrush(new Rectangle(0, 0, picture.Width, picture.Height), Color.Blue, Color.DarkRed, 1.2f, true))
-                                {
-                                    graphics.Clear(Color.White);
-                                    graphics.DrawString(new string(digits), font, brush, 3, 2);
-                                }
-                                for (int x = 1; x < picture.Width - 1; x++)
-                                    for (int y = 1; y < picture.Height - 1; y++)
-                                    {
-                                        Color a = picture.GetPixel(x, y), b = drawn.GetPixel(x, y);
-                                        difference += Math.Abs(a.R - b.R) + Math.Abs(a.G - b.G) + Math.Abs(a.B - b.B);
-                                    }
-                            }
-                            if (difference < least)
-                            {
-                                least = difference;
-                                best = digit;
-                            }
-                        }
-                        digits[place] = best;
-                    }
-            }
-            Post("Admin/login.aspx", cookies, login, "__EVENTTARGET", "lbtnLogin", "txtUserName", "admin", "txtPassword", "123456", "txtValidateNum", new string(digits));
-            return cookies;
-        }
-
         [Fact]
         public void Admin_AddsAGroupType_FindsTheGroupOfThatTypeListed_AndTheMessagePostedInItsChat()
         {
-            CookieContainer admin = SignInAdministrator();
+            CookieContainer admin = site.SignInAdministrator();
             string typeName = Unique("类别");
             string add = Open("Admin/Interactive/GroupType/Detail.aspx?Op=add", admin);
             string types = Post("Admin/Interactive/GroupType/Detail.aspx?Op=add", admin, add,
@@ -126,7 +72,7 @@ namespace TALRENIX.Tests
         [Fact]
         public void Admin_AddsANoticeAndAnInteractionTemplate_AndFindsThemListed()
         {
-            CookieContainer admin = SignInAdministrator();
+            CookieContainer admin = site.SignInAdministrator();
             string title = Unique("公告");
             string add = Open("Admin/Interactive/Notice/Detail.aspx?Op=add", admin);
             string notices = Post("Admin/Interactive/Notice/Detail.aspx?Op=add", admin, add,
@@ -146,7 +92,7 @@ namespace TALRENIX.Tests
         [Fact]
         public void Admin_AddsAChatPlan_TheTeacherHostsIt_AndTheStudentBooksIt()
         {
-            CookieContainer admin = SignInAdministrator();
+            CookieContainer admin = site.SignInAdministrator();
             string title = Unique("期末答疑");
             string step1 = Open("Admin/Chat/ChatPlanAdd.aspx", admin);
             string date = Regex.Match(step1, "value=\"([^\"]+)\" name=\"CourseChatPlanEdit1\\$txtDate\"").Groups[1].Value;

@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -149,6 +151,58 @@ namespace TALRENIX.Tests
             var cookies = new CookieContainer();
             string page = Text(Get(BaseUrl + "Login.aspx", cookies));
             Get(BaseUrl + "Login.aspx", cookies, Form(page, "__EVENTTARGET", "lbtnLogin", "txtUserName", userName, "txtPassword", password)).Close();
+            return cookies;
+        }
+
+        /// <summary>
+        /// The administrator signs in at Admin/login.aspx with the digits that its validation
+        /// picture shows, read as a person reads them: each place takes the digit whose drawing
+        /// (ValidatePic's font and brush) differs least from the picture.
+        /// </summary>
+        public CookieContainer SignInAdministrator()
+        {
+            var cookies = new CookieContainer();
+            string login = Text(Get(BaseUrl + "Admin/login.aspx", cookies));
+            char[] digits;
+            using (HttpWebResponse answer = Get(BaseUrl + "Admin/ValidatePic.aspx", cookies))
+            using (var picture = new Bitmap(answer.GetResponseStream()))
+            {
+                digits = new string('0', (int)Math.Round(picture.Width / 12.5)).ToCharArray();
+                for (int pass = 0; pass < 2; pass++)
+                    for (int place = 0; place < digits.Length; place++)
+                    {
+                        long least = long.MaxValue;
+                        char best = '0';
+                        for (char digit = '0'; digit <= '9'; digit++)
+                        {
+                            digits[place] = digit;
+                            long difference = 0;
+                            using (var drawn = new Bitmap(picture.Width, picture.Height))
+                            {
+                                using (Graphics graphics = Graphics.FromImage(drawn))
+                                using (var font = new Font("Arial", 12, FontStyle.Bold | FontStyle.Italic))
+                                using (var brush = new LinearGradientBrush(new Rectangle(0, 0, picture.Width, picture.Height), Color.Blue, Color.DarkRed, 1.2f, true))
+                                {
+                                    graphics.Clear(Color.White);
+                                    graphics.DrawString(new string(digits), font, brush, 3, 2);
+                                }
+                                for (int x = 1; x < picture.Width - 1; x++)
+                                    for (int y = 1; y < picture.Height - 1; y++)
+                                    {
+                                        Color a = picture.GetPixel(x, y), b = drawn.GetPixel(x, y);
+                                        difference += Math.Abs(a.R - b.R) + Math.Abs(a.G - b.G) + Math.Abs(a.B - b.B);
+                                    }
+                            }
+                            if (difference < least)
+                            {
+                                least = difference;
+                                best = digit;
+                            }
+                        }
+                        digits[place] = best;
+                    }
+            }
+            Get(BaseUrl + "Admin/login.aspx", cookies, Form(login, "__EVENTTARGET", "lbtnLogin", "txtUserName", "admin", "txtPassword", "123456", "txtValidateNum", new string(digits))).Close();
             return cookies;
         }
 
