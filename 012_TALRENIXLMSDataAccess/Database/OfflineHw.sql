@@ -848,7 +848,8 @@ END;;
 CREATE PROCEDURE Pr_tb_b_JobStatus_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression VARCHAR(1000),
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_i24_PagedList('tb_b_JobStatus', 'Status', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_b_JobStatus', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'Status'), Criteria,
+    ReturnValue);
 END;;
 
 CREATE PROCEDURE Pr_tb_b_ScoreType_Insert(IN ScoreTypeCode VARCHAR(8), IN ScoreTypeName VARCHAR(50))
@@ -879,7 +880,8 @@ END;;
 CREATE PROCEDURE Pr_tb_b_ScoreType_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression VARCHAR(1000),
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_i24_PagedList('tb_b_ScoreType', 'ScoreTypeCode', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_b_ScoreType', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ScoreTypeCode'), Criteria,
+    ReturnValue);
 END;;
 
 CREATE PROCEDURE Pr_tb_e_OperatingRecords_Insert(IN RecordsCode VARCHAR(50), IN RecordsName VARCHAR(50), IN RecordsRead INT,
@@ -915,23 +917,8 @@ END;;
 CREATE PROCEDURE Pr_tb_e_OperatingRecords_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT,
   IN SortExpression VARCHAR(1000), IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_i24_PagedList('tb_e_OperatingRecords', 'RecordsCode', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
-END;;
-
--- 一张表的一页：Criteria为代码给出的条件（空为全部），SortExpression为排序（空时按KeyColumn），总数放到ReturnValue
-CREATE PROCEDURE Pr_i24_PagedList(IN TableName VARCHAR(64), IN KeyColumn VARCHAR(64), IN StartRowIndex INT,
-  IN MaximumRows INT, IN SortExpression VARCHAR(1000), IN Criteria TEXT, OUT ReturnValue INT)
-BEGIN
-  DECLARE w TEXT DEFAULT CONCAT(' FROM ', TableName, IF(IFNULL(Criteria, '') = '', '', CONCAT(' WHERE ', Criteria)));
-  SET @i24_sql = CONCAT('SELECT COUNT(*) INTO @i24_total', w);
-  PREPARE s FROM @i24_sql;
-  EXECUTE s;
-  DEALLOCATE PREPARE s;
-  SET ReturnValue = @i24_total;
-  SET @i24_sql = CONCAT('SELECT *', w, ' ORDER BY ', IF(IFNULL(SortExpression, '') = '', KeyColumn, SortExpression), ' LIMIT ?, ?');
-  PREPARE s FROM @i24_sql;
-  EXECUTE s USING IFNULL(StartRowIndex, 0), IFNULL(MaximumRows, 2147483647);
-  DEALLOCATE PREPARE s;
+  CALL Site_PagedList('tb_e_OperatingRecords', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'RecordsCode'), Criteria,
+    ReturnValue);
 END;;
 
 DELIMITER ;
