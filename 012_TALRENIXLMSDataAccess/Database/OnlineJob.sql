@@ -126,6 +126,14 @@ CREATE TABLE online_r_Homework (
   KEY IX_online_r_Homework_CourseExercise (CourseExerciseID, State)
 );
 
+-- 学生在每个课程作业上的已提交次数、最高分（已批改的）、最近提交与批改时间
+CREATE VIEW vw_online_StudentScore AS
+  SELECT H.CourseExerciseID, H.StudentCode, COUNT(*) AS SubmitTimes,
+    MAX(IF(H.State = 4, H.ObjectiveScore + H.SubjectiveScore, NULL)) AS MaxScore, MAX(H.SubmitTime) AS SubmitTime,
+    MAX(IF(H.State = 4, H.MarkTime, NULL)) AS MarkTime
+  FROM online_r_Homework H WHERE H.State IN (2, 3, 4)
+  GROUP BY H.CourseExerciseID, H.StudentCode;
+
 DELIMITER ;;
 
 -- ---------------------------------------------------------------------------------------------
