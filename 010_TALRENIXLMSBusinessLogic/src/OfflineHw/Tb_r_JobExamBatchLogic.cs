@@ -83,7 +83,7 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw
         }
 
         /// <summary>
-        /// 学生是否在作业发布到的考试批次上预约了该作业的课程
+        /// 学生是否在作业发布到的考试批次上预约了该作业的课程；作业没有发布到考试批次时，课程的学生都可以做
         /// </summary>
         /// <param name="StudentCode">学号</param>
         /// <param name="JobID">作业编号</param>
@@ -92,7 +92,7 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw
             string batchList = tb_r_JobExamBatchDal.IsValidExamBatch(JobID);
             if (string.IsNullOrEmpty(batchList))
             {
-                return false;
+                return true;
             }
             int courseID = new Tb_e_OffLineJobLogic().GetById(JobID).CourseID;
             return new StudentExamBookingDataAccess().GetStudentExamBooking(StudentCode, courseID, batchList) > 0;
