@@ -54,13 +54,16 @@
             <asp:Button ID="PageGoTb_e_OffLineJob" runat="server" CommandName="Page" CommandArgument="0" Text="转到" />
         </PagerTemplate>
     </asp:GridView>
-    <asp:ObjectDataSource ID="DS_ExerciseList" runat="server" TypeName="SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXTeacherExercise.TeacherExerciseLogic" SelectMethod="GetExerciseListByTeacher" SelectCountMethod="GetRowCount" EnablePaging="true" SortParameterName="sortExpression" OnSelecting="DS_ExerciseList_Selecting">
+    <asp:ObjectDataSource ID="DS_ExerciseList" runat="server" TypeName="SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXTeacherExercise.TeacherExerciseLogic" SelectMethod="GetExerciseListByTeacher" OnSelecting="DS_ExerciseList_Selecting">
         <SelectParameters>
             <asp:ControlParameter Name="courseId" ControlID="ddl_CourseName" PropertyName="SelectedValue" Type="Int32" DefaultValue="-1" />
             <asp:Parameter Name="teacherId" Type="Int32" />
             <asp:ControlParameter Name="exerciseType" ControlID="ddl_ExerciseType" PropertyName="SelectedValue" Type="Int32" DefaultValue="-1" />
             <asp:ControlParameter Name="paperMode" ControlID="ddl_PaperMode" PropertyName="SelectedValue" Type="Int32" DefaultValue="-1" />
             <asp:Parameter Name="criteria" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
+            <asp:Parameter Name="startRowIndex" Type="Int32" DefaultValue="0" />
+            <asp:Parameter Name="maximumRows" Type="Int32" DefaultValue="2147483647" />
+            <asp:Parameter Name="sortExpression" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
         </SelectParameters>
     </asp:ObjectDataSource>
     <asp:ObjectDataSource ID="DS_ExerciseType" runat="server" TypeName="TALRENIX.LMS.BusinessLogic.OnlineJob.Online_e_ExerciseLogic" SelectMethod="GetExercieTypeDataSource" />

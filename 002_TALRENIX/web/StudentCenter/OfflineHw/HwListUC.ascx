@@ -6,8 +6,8 @@
                 <asp:HyperLink ID="hlDownload" runat="server" Target="_blank" Text='<%# Eval("HomeworkInfo.JobName") %>' NavigateUrl='<%# "HwDownload.aspx?JobID=" + Eval("HomeworkInfo.JobID") %>' />
             </ItemTemplate>
         </asp:TemplateField>
-        <asp:BoundField DataField="HomeworkInfo.BeginDate" HeaderText="开始时间" DataFormatString="{0:yyyy-MM-dd}" />
-        <asp:BoundField DataField="HomeworkInfo.EndDate" HeaderText="截止时间" DataFormatString="{0:yyyy-MM-dd}" />
+        <asp:TemplateField HeaderText="开始时间"><ItemTemplate><%# Eval("HomeworkInfo.BeginDate", "{0:yyyy-MM-dd}") %></ItemTemplate></asp:TemplateField>
+        <asp:TemplateField HeaderText="截止时间"><ItemTemplate><%# Eval("HomeworkInfo.EndDate", "{0:yyyy-MM-dd}") %></ItemTemplate></asp:TemplateField>
         <asp:TemplateField HeaderText="上交">
             <ItemTemplate>
                 <asp:HyperLink ID="hlSubmit" runat="server" Target="_blank" Text='<%# GetSubmitText((TALRENIX.LMS.BusinessEntities.OfflineHw.Tb_r_StudentJobRecord)Eval("StudentHomework"), (TALRENIX.LMS.BusinessEntities.OfflineHw.Tb_e_OffLineJob)Eval("HomeworkInfo")) %>' Enabled='<%# GetEnableSubmit((TALRENIX.LMS.BusinessEntities.OfflineHw.Tb_r_StudentJobRecord)Eval("StudentHomework"), (TALRENIX.LMS.BusinessEntities.OfflineHw.Tb_e_OffLineJob)Eval("HomeworkInfo")) %>' NavigateUrl='<%# "HwSubmit.aspx?JobID=" + Eval("HomeworkInfo.JobID") + "&StudentCode=" + StudentCode %>' />

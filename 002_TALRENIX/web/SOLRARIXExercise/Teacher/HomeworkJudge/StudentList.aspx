@@ -40,7 +40,7 @@
                 <asp:LinkButton ID="GoLinkButton" runat="server" CommandName="Page" CommandArgument="0" Text="转到" />
             </PagerTemplate>
         </asp:GridView>
-        <asp:ObjectDataSource ID="ds_StudentList" runat="server" TypeName="SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise.ExerciseStudentLogic" SelectMethod="GetPagedList" SelectCountMethod="GetRowCount" EnablePaging="true" SortParameterName="sortExpression" OnSelecting="ds_StudentList_Selecting">
+        <asp:ObjectDataSource ID="ds_StudentList" runat="server" TypeName="SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise.ExerciseStudentLogic" SelectMethod="GetPagedList" OnSelecting="ds_StudentList_Selecting">
             <SelectParameters>
                 <asp:QueryStringParameter Name="courseId" QueryStringField="CourseID" Type="Int32" DefaultValue="0" />
                 <asp:QueryStringParameter Name="exerciseId" QueryStringField="ExerciseID" DbType="Guid" />
@@ -49,6 +49,9 @@
                 <asp:ControlParameter Name="studentInfo" ControlID="txt_StudentInfo" PropertyName="Text" Type="String" ConvertEmptyStringToNull="false" />
                 <asp:ControlParameter Name="homeworkState" ControlID="ddl_HomeworkState" PropertyName="SelectedValue" Type="Int32" />
                 <asp:Parameter Name="TeacherID" Type="Int32" />
+                <asp:Parameter Name="startRowIndex" Type="Int32" DefaultValue="0" />
+                <asp:Parameter Name="maximumRows" Type="Int32" DefaultValue="2147483647" />
+                <asp:Parameter Name="sortExpression" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
             </SelectParameters>
         </asp:ObjectDataSource>
     </form>

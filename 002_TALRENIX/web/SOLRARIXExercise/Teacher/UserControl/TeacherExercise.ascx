@@ -43,12 +43,15 @@
         <asp:Button ID="PageGoTb_e_OffLineJob" runat="server" CommandName="Page" CommandArgument="0" Text="转到" />
     </PagerTemplate>
 </asp:GridView>
-<asp:ObjectDataSource ID="DS_ExerciseList" runat="server" TypeName="SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXTeacherExercise.TeacherExerciseLogic" SelectMethod="GetExerciseListByTeacher" SelectCountMethod="GetRowCount" EnablePaging="true" SortParameterName="sortExpression" OnSelecting="DS_ExerciseList_Selecting">
+<asp:ObjectDataSource ID="DS_ExerciseList" runat="server" TypeName="SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXTeacherExercise.TeacherExerciseLogic" SelectMethod="GetExerciseListByTeacher" OnSelecting="DS_ExerciseList_Selecting">
     <SelectParameters>
         <asp:Parameter Name="courseId" Type="Int32" />
         <asp:Parameter Name="teacherId" Type="Int32" />
         <asp:Parameter Name="exerciseType" Type="Int32" DefaultValue="-1" />
         <asp:Parameter Name="paperMode" Type="Int32" DefaultValue="-1" />
         <asp:Parameter Name="criteria" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
+        <asp:Parameter Name="startRowIndex" Type="Int32" DefaultValue="0" />
+        <asp:Parameter Name="maximumRows" Type="Int32" DefaultValue="2147483647" />
+        <asp:Parameter Name="sortExpression" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
     </SelectParameters>
 </asp:ObjectDataSource>

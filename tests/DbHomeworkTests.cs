@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using QTM;
+using SOLRARIX.SOLRARIXExerciseBusinessEntities.SOLRARIXExercise;
+using SOLRARIX.LorriTroFactories.SOLRARIXExercise;
+using TALRENIX.LMS.BusinessEntities.OnlineJob;
+using TALRENIX.LMS.BusinessLogic.OnlineJob;
+using Xunit;
+using ExerciseTestPaper = SOLRARIX.SOLRARIXExerciseBusinessEntities.SOLRARIXExercise.TestPaper;
+
+namespace TALRENIX.Tests
+{
+    /// <summary>
+    /// Issue 24: the online homework, the offline homework and the exercises on the database, done
+    /// through the running site by the seeded teacher and student of course 1. A paper comes from
+    /// the item bank's web service (not here): the tests store the homework and its paper as the
+    /// teacher's item-bank pages would, through the same logic and data access, and do the rest on
+    /// the pages.
+    /// </summary>
+    [Collection("Site")]
+    public class DbHomeworkTests
+    {
+        readonly SiteFixture site;
+
+        public DbHomeworkTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        string Page(string page, CookieContainer cookies, string form = null)
+        {
+            return SiteFixture.Text(SiteFixture.Get(site.BaseUrl + page, cookies, form));
+        }
+
+        // A paper of one single choice question of 5 points (B is right), and an answer sheet.
+        static string Paper()
+        {
+            QTM.TestPaper paper = new QTM.TestPaper("paper-1", "测验");
+            TestPaperSection section = new TestPaperSection { ID = "s1", Title = "第一部分", JudgementRuleContent = "" };
+            SingleChoice single = new SingleChoice { ID = "q1", Title = "q1", Content = "一加一", Prompt = "选一项", Score = "5", DefaultScore = "0", CorrectAnswer = "B" };
+            single.ChoiceItems.Add(new ChoiceItem("A", "1"));
+            single.ChoiceItems.Add(new ChoiceItem("B", "2"));
+            section.Question.Add(single);
+            paper.TestPaperSection.Add(section);
+            return paper.ToIMSXML();
+        }
+
+        static string Answer(string choice)
+        {
+            TestPaperAnswer answer = new TestPaperAnswer("answer-1") { SubmitTime = DateTime.Now };
+            answer.QuestionAnswer.Add("q1", new SingleChoiceAnswer { ID = "q1", Value = choice });
+            return answer.ToIMSXML();
+        }
+
+        static string Row(string page, string text)
+        {
+            Match row = Regex.Match(page, "<tr>((?:(?!</tr>).)*" + Regex.Escape(text) + "(?:(?!</tr>).)*)</tr>", RegexOptions.Singleline);
+            Assert.True(row.Success, text + " is not listed");
+            return row.Groups[1].Value;
+        }
+
+        [Fact]
+        public void OnlineHomework_OpenedByTheTeacher_IsDoneByTheStudent_AndTheAutomaticScoreShowsToBoth()
+        {
+            string name = "在线作业" + DateTime.Now.Ticks.ToString("x");
+            DateTime start = DateTime.Now.AddDays(-1);
+            start = start.AddTicks(-(start.Ticks % TimeSpan.TicksPerSecond));
+            Online_e_Exercise exercise = new Online_e_Exercise
+            {
+                ExerciseId = Guid.NewGuid(), ExerciseName = name, ExerciseDesc = "", ExerciseType = 2, PaperBuildingMode = 2,
+                ShowAnswerCondition = "", MaxTimesOfTrying = 3, StartDate = start, EndDate = start.AddDays(30), Chapters = "",
+                QuestionSource = 3, QuestionType = "1,1,1,", CourseID = 1, CreatorId = 2, CreateName = "张老师",
+                CreateTime = DateTime.Now, PaperNum = 1, PassScore = 60
+            };
+            new Online_e_ExerciseLogic().Add(exercise);
+            new Online_e_TestPaperLogic().Add(new Online_e_TestPaper { TestPaperId = Guid.NewGuid(), TestPaperName = name, Mode = 1, TestPaperContent = Paper(), DisplayTime = DateTime.Now, CreatorId = 2, Creator = "张老师" }, exercise.ExerciseId);
+
+            // the teacher opens the course's homework, closed when set, in the batch state change
+            CookieContainer teacher = site.SignIn("teacher");
+            string url = "TeacherCenter/OnLineJob/CourseExercise/CourseExerciseChangeState.aspx";
+            string from = start.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss"), to = start.AddMinutes(1).ToString("yyyy-MM-dd HH:mm:ss");
+            string page = Page(url, teacher);
+            page = Page(url, teacher, SiteFixture.Form(page, "ChangeState1$txtBeginDate", from, "ChangeState1$txtEndDate", to,
+                "ChangeState1$ddlUniversity", "-1", "ChangeState1$btnQuery", "查询", "rblState", "0"));
+            Assert.Single(Regex.Matches(page, "name=\"ChangeState1\\$GridViewList\\$ctl02\\$ChkOption\""));
+            Assert.Contains("批量启用成功", Page(url, teacher, SiteFixture.Form(page, "ChangeState1$txtBeginDate", from, "ChangeState1$txtEndDate", to,
+                "ChangeState1$ddlUniversity", "-1", "ChangeState1$GridViewList$ctl02$ChkOption", "on", "ChangeState1$btnChange", "批量启用", "rblState", "0")));
+
+            // the student finds it on the course's homework list and submits the right answer
+            CookieContainer student = site.SignIn("student");
+            string list = Row(Page("StudentCenter/OnLineJob/StudentCourseExerciseTest.aspx?CourseID=1", student), name);
+            string doHomework = WebUtility.HtmlDecode(Regex.Match(list, "href=\"(DoHomework.aspx\\?[^\"]*)\"").Groups[1].Value);
+            page = Page("StudentCenter/OnLineJob/" + doHomework, student);
+            Assert.Contains("一加一", page);
+            Page("StudentCenter/OnLineJob/" + doHomework, student, SiteFixture.Form(page, "uc_testPaper$txtAssessmentResult", Answer("B"), "btn_Submit", "提交"));
+
+            // the automatic mark: 5 points in the student's history and in the teacher's search
+            string history = Page("StudentCenter/OnLineJob/" + doHomework.Replace("DoHomework", "HomeworkHistoryList"), student);
+            Assert.Matches("</td><td>5</td><td>0</td><td>", Row(history, "HomeworkHistoryReview.aspx"));
+            page = Page("TeacherCenter/Exercise/OnLine/JobScore.aspx", teacher);
+            page = Page("TeacherCenter/Exercise/OnLine/JobScore.aspx", teacher, SiteFixture.Form(page, "ctl00$ContentPlaceHolder1$txtStudentcode", "109991001", "ctl00$ContentPlaceHolder1$btnQuery", "查询"));
+            Assert.Contains("<td>" + name + "</td><td>5</td>", Row(page, name));
+        }
+
+        // The page's post-back with a file, as a browser sends a form of enctype multipart/form-data.
+        string Upload(string page, CookieContainer cookies, string form, string field, string fileName, string content)
+        {
+            string boundary = "----i24" + DateTime.Now.Ticks.ToString("x");
+            var body = new StringBuilder();
+            foreach (string pair in form.Split('&'))
+            {
+                string[] kv = pair.Split('=');
+                body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + Uri.UnescapeDataString(kv[0]) + "\"\r\n\r\n" + Uri.UnescapeDataString(kv[1]) + "\r\n");
+            }
+            body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n" + content + "\r\n--" + boundary + "--\r\n");
+            var request = (HttpWebRequest)WebRequest.Create(site.BaseUrl + page);
+            request.CookieContainer = cookies;
+            request.Method = "POST";
+            request.ContentType = "multipart/form-data; boundary=" + boundary;
+            byte[] bytes = Encoding.UTF8.GetBytes(body.ToString());
+            using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
+            return SiteFixture.Text((HttpWebResponse)request.GetResponse());
+        }
+
+        [Fact]
+        public void OfflineHomework_SetByTheTeacher_IsUploadedByTheStudent_AndTheTeachersMarkShowsToTheStudent()
+        {
+            string name = "离线作业" + DateTime.Now.Ticks.ToString("x");
+            const string detail = "ctl00$ContentPlaceHolder1$DetailsViewTb_e_OffLineJob$";
+            CookieContainer teacher = site.SignIn("teacher");
+            string page = Page("TeacherCenter/OfflineHw/Detail.aspx?Op=add&CourseID=1", teacher);
+            Assert.Contains("增加离线作业成功", Page("TeacherCenter/OfflineHw/Detail.aspx?Op=add&CourseID=1", teacher, SiteFixture.Form(page,
+                detail + "TextBoxJobName", name, detail + "TextBoxJobDescription", "写一篇短文", detail + "TextBoxBeginDate", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"),
+                detail + "TextBoxEndDate", DateTime.Now.AddDays(7).ToString("yyyy-MM-dd HH:mm:ss"), detail + "CheckBoxStatus", "on", detail + "CheckBoxPlatformSubmit", "on", detail + "ButtonInsertOk", "布置")));
+            string job = Regex.Match(Row(Page("TeacherCenter/OfflineHw/HwList.aspx?CourseId=1", teacher), name), "Mark.aspx\\?JobID=(\\d+)").Groups[1].Value;
+
+            // the student uploads a file for it from the course's homework list
+            CookieContainer student = site.SignIn("student");
+            Assert.Contains(">上交</a>", Row(Page("StudentCenter/OfflineHw/HwList.aspx?CourseId=1", student), name));
+            string submit = "StudentCenter/OfflineHw/HwSubmit.aspx?JobID=" + job + "&StudentCode=109991001";
+            page = Page(submit, student);
+            Assert.Contains("提交作业成功", Upload(submit, student, SiteFixture.Form(page, "__EVENTTARGET", "DetailsViewTb_r_StudentJobRecord$ctl01", "__EVENTARGUMENT", ""),
+                "DetailsViewTb_r_StudentJobRecord$FileUploadUploadFileName", "answer.doc", "my answer"));
+
+            // the teacher finds the upload among the course's students and marks it
+            string upload = Row(Page("TeacherCenter/OfflineHw/Mark.aspx?JobID=" + job, teacher), "109991001");
+            Assert.Matches(">109991001_\\d+\\.doc</a>", upload);
+            string mark = "TeacherCenter/OfflineHw/" + WebUtility.HtmlDecode(Regex.Match(upload, "href=\"(MarkDetail.aspx\\?[^\"]*)\"").Groups[1].Value);
+            page = Page(mark, teacher);
+            const string record = "ctl00$ContentPlaceHolder1$DetailsViewTb_r_StudentJobRecord$";
+            Page(mark, teacher, SiteFixture.Form(page, "__EVENTTARGET", record + "ctl01", "__EVENTARGUMENT", "", record + "TextBoxScore", "88", record + "TextBoxEvaluation", "写得很好"));
+
+            // the student sees the mark and the comment
+            string view = WebUtility.HtmlDecode(Regex.Match(Row(Page("StudentCenter/OfflineHw/HwList.aspx?CourseId=1", student), name), "href=\"(HwView.aspx\\?[^\"]*)\"").Groups[1].Value);
+            page = Page("StudentCenter/OfflineHw/" + view, student);
+            Assert.Contains("<td>成绩</td><td>88.0</td>", page);
+            Assert.Contains("<td>评语</td><td>写得很好</td>", page);
+        }
+
+        [Fact]
+        public void Exercise_OpenedByTheTeacher_IsDoneByTheStudent_AndTheResultIsKept()
+        {
+            string name = "练习" + DateTime.Now.Ticks.ToString("x");
+            Exercise exercise = new Exercise
+            {
+                ExerciseId = Guid.NewGuid(), ExerciseName = name, ExerciseDesc = "", ExerciseType = 2, PaperBuildingMode = 1,
+                ShowAnswerCondition = "", MaxTimesOfTrying = 3, StartDate = DateTime.Now.AddDays(-1), EndDate = DateTime.Now.AddDays(10),
+                Chapters = "", QuestionSource = 3, QuestionType = "1,1,1,", CourseID = 1, CreatorId = 2, CreateName = "张老师",
+                CreateTime = DateTime.Now, PaperNum = 1, PassScore = 60
+            };
+            DataAccessFactory.CreateExercise().Add(exercise);
+            DataAccessFactory.CreateTestPaper().Add(new List<ExerciseTestPaper> { new ExerciseTestPaper(Guid.NewGuid(), exercise.ExerciseId, name, 1, Paper(), 0, DateTime.Now, 2, DateTime.Now, "张老师") });
+
+            // the teacher opens the exercise, closed when added, on the exercise list
+            CookieContainer teacher = site.SignIn("teacher");
+            string page = Page("SOLRARIXExercise/Teacher/Default.aspx", teacher);
+            string open = Regex.Match(Row(page, name), "__doPostBack\\(&#39;([^&]*lb_OpenClose)&#39;").Groups[1].Value;
+            Assert.Contains(">打开</span>", Row(Page("SOLRARIXExercise/Teacher/Default.aspx", teacher, SiteFixture.Form(page, "__EVENTTARGET", open, "__EVENTARGUMENT", "")), name));
+
+            // the student does it: a wrong answer, then the right one
+            CookieContainer student = site.SignIn("student");
+            Assert.Contains("Homework.aspx?ExerciseID=" + exercise.ExerciseId, Row(Page("Student/ExerciseList.aspx?CourseID=1", student), name));
+            string homework = "Student/Homework.aspx?ExerciseID=" + exercise.ExerciseId;
+            foreach (string choice in new[] { "A", "B" })
+            {
+                page = Page(homework, student);
+                Assert.Contains("一加一", page);
+                Assert.Contains("提交成功", Page(homework, student, SiteFixture.Form(page, "uc_testPaper$txtAssessmentResult", Answer(choice), "btn_Submit", "提交")));
+            }
+
+            // kept: two submissions and the best score 5 on the student's list, two submitted and
+            // marked on the teacher's
+            string row = Row(Page("Student/ExerciseList.aspx?CourseID=1", student), name);
+            Assert.Matches(">2</span>/<span[^>]*>3</span>\\s*</td><td>5<", row);
+            Assert.Contains(">2/2</span>", Row(Page("SOLRARIXExercise/Teacher/Default.aspx", teacher), name));
+        }
+    }
+}
