@@ -107,6 +107,24 @@ CREATE TABLE tb_r_JobExamBatch (
   UNIQUE KEY IX_tb_r_JobExamBatch (JobID, ExamBatchID)
 );
 
+-- 离线作业的提醒：发给每个学生的每条消息。MessageType 1站内信息（同时投递到学生的站内信息），
+-- 2短信，3电子邮件；ReceiveAddress为短信的手机号、邮件的地址，短信与邮件在此等候发送
+CREATE TABLE OfflineHwMessage (
+  OfflineHwMessageID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  MessageType INT NOT NULL,
+  MessageTitle VARCHAR(200) NULL,
+  Message TEXT NULL,
+  JobID INT NOT NULL,
+  CourseID INT NOT NULL,
+  TeacherID INT NOT NULL,
+  StudentCode VARCHAR(30) NOT NULL,
+  StudentID INT NOT NULL,
+  ReceiveAddress VARCHAR(40) NULL,
+  WebSiteMessageID INT NULL,
+  CreateTime DATETIME NOT NULL,
+  KEY IX_OfflineHwMessage_Job (JobID)
+);
+
 DELIMITER ;;
 
 -- ---------------------------------------------------------------------------------------------
@@ -919,6 +937,72 @@ CREATE PROCEDURE Pr_tb_e_OperatingRecords_GetPagedList(IN StartRowIndex INT, IN 
 BEGIN
   CALL Site_PagedList('tb_e_OperatingRecords', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'RecordsCode'), Criteria,
     ReturnValue);
+END;;
+
+-- ---------------------------------------------------------------------------------------------
+-- 提醒学生
+-- ---------------------------------------------------------------------------------------------
+
+-- 把一条提醒发给课程中一组学生（作业发布到招生批次时只发给这些批次的学生）：StudentGroup 1已上交的，
+-- 2未下载的，3已下载未上交的。短信只发给有手机号的学生，邮件只发给有邮件地址的；站内信息写入
+-- 站内信息（WebSiteMessage，每个学生一条接收记录 WebSiteReceiveMessage），发件人为教师
+CREATE PROCEDURE OfflineHwMessage_Send(IN StudentGroup INT, IN MessageType INT, IN MessageTitle VARCHAR(200),
+  IN Message TEXT, IN JobID INT, IN CourseID INT, IN TeacherID INT)
+BEGIN
+  DECLARE siteMessageID INT DEFAULT NULL;
+  DROP TEMPORARY TABLE IF EXISTS i24_hw_receiver;
+  CREATE TEMPORARY TABLE i24_hw_receiver AS
+    SELECT DISTINCT SC.StudentCode, SC.StudentID,
+      CASE MessageType WHEN 2 THEN NULLIF(TRIM(U.MobilePhone), '') WHEN 3 THEN NULLIF(TRIM(U.Email), '') END AS ReceiveAddress
+    FROM tb_e_OffLineJob J
+      INNER JOIN StudentCourse SC ON SC.CourseID = J.CourseID AND SC.StatusCode = 1
+      INNER JOIN tb_e_UserInfo U ON U.UserID = SC.StudentID
+      LEFT JOIN tb_r_StudentJobRecord R ON R.JobID = J.JobID AND R.StudentCode = SC.StudentCode
+    WHERE J.JobID = JobID AND J.CourseID = CourseID
+      AND ((StudentGroup = 1 AND R.Status IN ('02', '03'))
+        OR (StudentGroup = 2 AND R.StudentDownloadTime IS NULL AND IFNULL(R.Status, '00') = '00')
+        OR (StudentGroup = 3 AND R.Status = '01'))
+      AND (NOT EXISTS (SELECT 1 FROM tb_r_JobBatch B WHERE B.JobID = J.JobID)
+        OR EXISTS (SELECT 1 FROM tb_r_JobBatch B INNER JOIN tb_e_StudentSchoolInfo S ON S.RecruitBatchID = B.RecruitBatchID
+          WHERE B.JobID = J.JobID AND S.StudentCode = SC.StudentCode));
+  IF MessageType IN (2, 3) THEN
+    DELETE FROM i24_hw_receiver WHERE ReceiveAddress IS NULL;
+  END IF;
+  IF MessageType = 1 AND EXISTS (SELECT 1 FROM i24_hw_receiver) THEN
+    INSERT INTO WebSiteMessage (Title, Content, SendUserID, SendUserName, CreateTime, MessageState)
+    SELECT MessageTitle, Message, TeacherID, IFNULL(U.RealName, U.LoginName), NOW(), 1
+    FROM (SELECT 1) X LEFT JOIN tb_e_UserInfo U ON U.UserID = TeacherID;
+    SET siteMessageID = LAST_INSERT_ID();
+    INSERT INTO WebSiteReceiveMessage (MessageID, UserID, ViewTime)
+    SELECT siteMessageID, StudentID, NULL FROM i24_hw_receiver;
+  END IF;
+  INSERT INTO OfflineHwMessage (MessageType, MessageTitle, Message, JobID, CourseID, TeacherID, StudentCode, StudentID,
+    ReceiveAddress, WebSiteMessageID, CreateTime)
+  SELECT MessageType, MessageTitle, Message, JobID, CourseID, TeacherID, StudentCode, StudentID, ReceiveAddress,
+    siteMessageID, NOW()
+  FROM i24_hw_receiver;
+  DROP TEMPORARY TABLE i24_hw_receiver;
+END;;
+
+-- 提醒已上交作业的学生
+CREATE PROCEDURE Pr_OfflineHwMessage_SendToStudentByCourse(IN MessageType INT, IN MessageTitle VARCHAR(200),
+  IN Message TEXT, IN JobID INT, IN CourseID INT, IN TeacherID INT)
+BEGIN
+  CALL OfflineHwMessage_Send(1, MessageType, MessageTitle, Message, JobID, CourseID, TeacherID);
+END;;
+
+-- 提醒还没有下载作业的学生
+CREATE PROCEDURE Pr_OfflineHwMessage_SendToUndownloadStudentByCourse(IN MessageType INT, IN MessageTitle VARCHAR(200),
+  IN Message TEXT, IN JobID INT, IN CourseID INT, IN TeacherID INT)
+BEGIN
+  CALL OfflineHwMessage_Send(2, MessageType, MessageTitle, Message, JobID, CourseID, TeacherID);
+END;;
+
+-- 提醒下载了作业而还没有上交的学生
+CREATE PROCEDURE Pr_OfflineHwMessage_SendToUnsubmitStudentByCourse(IN MessageType INT, IN MessageTitle VARCHAR(200),
+  IN Message TEXT, IN JobID INT, IN CourseID INT, IN TeacherID INT)
+BEGIN
+  CALL OfflineHwMessage_Send(3, MessageType, MessageTitle, Message, JobID, CourseID, TeacherID);
 END;;
 
 DELIMITER ;
