@@ -24,10 +24,10 @@
                     <ItemTemplate><%# GetPtsDetailStatusName((int)Eval("Status")) %></ItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="计算任务">
-                    <ItemTemplate><%# GethaveComputeTask((int)Eval("haveComputeTask")) %>（<%# Eval("ComputeTaskCount") %>）</ItemTemplate>
+                    <ItemTemplate><%# GethaveComputeTask((int)Eval("HaveComputeTask")) %></ItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="导出">
-                    <ItemTemplate><%# GethaveExportTask((int)Eval("haveExportTask")) %> <%# Getexportstatus((int)Eval("haveExportTask"), (int)Eval("exportstatus")) %></ItemTemplate>
+                    <ItemTemplate><%# GethaveExportTask((int)Eval("HaveExportTask")) %> <%# Getexportstatus((int)Eval("HaveExportTask"), (int)Eval("Exportstatus")) %></ItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField>
                     <ItemTemplate>
