@@ -650,12 +650,14 @@ BEGIN
   ORDER BY i.CreateTime DESC, co.CourseName;
 END;;
 
--- 文章统计（分页）：BeginDate、EndDate为日期文本，空为不限
+-- 文章统计（分页）：BeginDate、EndDate为日期文本（yyyy-MM-dd，或服务器文化的月/日/年），空为不限
 CREATE PROCEDURE Article_GetArticlesStatic_GP(IN ColumnCode VARCHAR(6), IN MainHead VARCHAR(100), IN BeginDate VARCHAR(30),
   IN EndDate VARCHAR(30), IN TeacherID INT, IN StartRowIndex INT, IN MaximumRows INT, OUT ReturnValue INT)
 BEGIN
-  DECLARE fromDate DATETIME DEFAULT IF(IFNULL(BeginDate, '') = '', NULL, CAST(BeginDate AS DATETIME));
-  DECLARE toDate DATETIME DEFAULT IF(IFNULL(EndDate, '') = '', NULL, CAST(EndDate AS DATETIME));
+  DECLARE fromDate DATETIME DEFAULT CASE WHEN IFNULL(BeginDate, '') = '' THEN NULL
+    WHEN BeginDate LIKE '%/%' THEN STR_TO_DATE(SUBSTRING_INDEX(TRIM(BeginDate), ' ', 1), '%m/%d/%Y') ELSE CAST(BeginDate AS DATETIME) END;
+  DECLARE toDate DATETIME DEFAULT CASE WHEN IFNULL(EndDate, '') = '' THEN NULL
+    WHEN EndDate LIKE '%/%' THEN STR_TO_DATE(SUBSTRING_INDEX(TRIM(EndDate), ' ', 1), '%m/%d/%Y') ELSE CAST(EndDate AS DATETIME) END;
   SELECT COUNT(*) INTO ReturnValue
   FROM tb_r_SendObject s INNER JOIN tb_e_Info i ON i.ArticleID = s.ArticleID
   WHERE (IFNULL(ColumnCode, '') = '' OR i.ColumnCode = ColumnCode)

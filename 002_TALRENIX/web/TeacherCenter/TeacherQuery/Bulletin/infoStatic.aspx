@@ -20,7 +20,7 @@
         <asp:DropDownList ID="CourseID" runat="server" />
         <asp:TextBox ID="MainHead" runat="server" />
         <asp:DropDownList ID="infoLevel" runat="server">
-            <asp:ListItem Value="">全部</asp:ListItem>
+            <asp:ListItem Value="0">全部</asp:ListItem>
         </asp:DropDownList>
         <asp:GridView ID="gw_Export" runat="server" />
         <asp:Button ID="btnQuery" runat="server" OnClick="btnQuery_Click" />
