@@ -531,15 +531,19 @@ BEGIN
   ORDER BY i.IsTop DESC, i.CreateTime DESC, g.SendObjectID;
 END;;
 
--- 一个学习中心已发布的文章（分页）
+-- 一个学习中心已发布的文章（分页）：该中心的发送对象先取到临时表，条件和排序再作用于其上
 CREATE PROCEDURE Pr_gp_e_SendObject_Lcenter_getArticleByLCenterCode(IN LCenterCode VARCHAR(15), IN ColumnCode VARCHAR(6),
   IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect(CONCAT(
-    'SELECT i.*, g.SendObjectID, g.LcenterCode FROM tb_e_Info i INNER JOIN gp_e_SendObject_LCenter g ON g.ArticleID = i.ArticleID',
-    ' WHERE i.IsOpen = 1 AND g.LcenterCode = ', QUOTE(IFNULL(LCenterCode, '')),
-    IF(IFNULL(ColumnCode, '') = '', '', CONCAT(' AND i.ColumnCode = ', QUOTE(ColumnCode)))),
+  DROP TEMPORARY TABLE IF EXISTS gp_LCenterSendObjects;
+  CREATE TEMPORARY TABLE gp_LCenterSendObjects (SendObjectID INT NOT NULL PRIMARY KEY);
+  INSERT INTO gp_LCenterSendObjects (SendObjectID)
+    SELECT g.SendObjectID FROM gp_e_SendObject_LCenter g INNER JOIN tb_e_Info i ON i.ArticleID = g.ArticleID
+    WHERE i.IsOpen = 1 AND g.LcenterCode = LCenterCode AND (IFNULL(ColumnCode, '') = '' OR i.ColumnCode = ColumnCode);
+  CALL ArticleCmsMall_PagedSelect('SELECT i.*, g.SendObjectID, g.LcenterCode FROM gp_LCenterSendObjects k
+    INNER JOIN gp_e_SendObject_LCenter g ON g.SendObjectID = k.SendObjectID INNER JOIN tb_e_Info i ON i.ArticleID = g.ArticleID',
     'IsTop DESC, CreateTime DESC', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  DROP TEMPORARY TABLE gp_LCenterSendObjects;
 END;;
 
 -- 发往一个学习中心或所在省（ProvinceCode可为逗号分隔的省代码）的已发布公告或文章（分页）

@@ -171,8 +171,13 @@ END;;
 CREATE PROCEDURE Pr_tb_e_PtScoreBatch_GetPagedList(IN UniversityCode VARCHAR(5), IN StartRowIndex INT, IN MaximumRows INT,
   IN SortExpression TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM tb_e_PtScoreBatch', 'BeginDate DESC, BatchID DESC', StartRowIndex, MaximumRows,
-    SortExpression, IF(IFNULL(UniversityCode, '') = '', '', CONCAT('UniversityCode = ', QUOTE(UniversityCode))), ReturnValue);
+  DROP TEMPORARY TABLE IF EXISTS pts_Batches;
+  CREATE TEMPORARY TABLE pts_Batches (BatchID INT NOT NULL PRIMARY KEY);
+  INSERT INTO pts_Batches (BatchID)
+    SELECT b.BatchID FROM tb_e_PtScoreBatch b WHERE IFNULL(UniversityCode, '') = '' OR b.UniversityCode = UniversityCode;
+  CALL ArticleCmsMall_PagedSelect('SELECT b.* FROM pts_Batches k INNER JOIN tb_e_PtScoreBatch b ON b.BatchID = k.BatchID',
+    'BeginDate DESC, BatchID DESC', StartRowIndex, MaximumRows, SortExpression, '', ReturnValue);
+  DROP TEMPORARY TABLE pts_Batches;
 END;;
 
 CREATE PROCEDURE Pr_tb_e_PtScoreBatch_GetByUniversity(IN UniversityCode VARCHAR(5))
@@ -261,31 +266,37 @@ END;;
 CREATE PROCEDURE Pr_tb_r_PtScoreDetailRate_GetPagedListByBatch(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN BatchId INT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect(CONCAT('SELECT r.*, co.CourseName, u.UniversityName, ',
-    '(SELECT COUNT(*) FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 1) AS ComputeTaskCount, ',
-    'CAST(EXISTS (SELECT 1 FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 1 AND t.Status = 0) AS INT) AS haveComputeTask, ',
-    'CAST(EXISTS (SELECT 1 FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 2) AS INT) AS haveExportTask, ',
-    'CAST(IFNULL((SELECT t.Status FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 2 ',
-    'ORDER BY t.PtsComputeTaskId DESC LIMIT 1), 0) AS INT) AS exportstatus ',
-    'FROM tb_r_PtScoreDetailRate r LEFT JOIN tb_e_Course co ON co.CourseID = r.CourseID ',
-    'LEFT JOIN tb_e_University u ON u.UniversityCode = r.UniversityCode WHERE r.BatchID = ', IFNULL(BatchId, 0)),
-    'CourseName, CourseID', StartRowIndex, MaximumRows, SortExpression, '', ReturnValue);
+  CALL PtScoreDetailRate_PagedList(StartRowIndex, MaximumRows, SortExpression, BatchId, NULL, ReturnValue);
 END;;
 
 -- 批次中该教师任教课程的比例（分页）
 CREATE PROCEDURE Pr_tb_r_PtScoreDetailRate_GetPagedListByBatchAndTeacher(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN BatchId INT, IN TeacherId INT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect(CONCAT('SELECT r.*, co.CourseName, u.UniversityName, ',
-    '(SELECT COUNT(*) FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 1) AS ComputeTaskCount, ',
-    'CAST(EXISTS (SELECT 1 FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 1 AND t.Status = 0) AS INT) AS haveComputeTask, ',
-    'CAST(EXISTS (SELECT 1 FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 2) AS INT) AS haveExportTask, ',
-    'CAST(IFNULL((SELECT t.Status FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 2 ',
-    'ORDER BY t.PtsComputeTaskId DESC LIMIT 1), 0) AS INT) AS exportstatus ',
-    'FROM tb_r_PtScoreDetailRate r LEFT JOIN tb_e_Course co ON co.CourseID = r.CourseID ',
-    'LEFT JOIN tb_e_University u ON u.UniversityCode = r.UniversityCode WHERE r.BatchID = ', IFNULL(BatchId, 0),
-    ' AND r.CourseID IN (SELECT tc.CourseID FROM TeacherCourse tc WHERE tc.TeacherID = ', IFNULL(TeacherId, 0), ')'),
-    'CourseName, CourseID', StartRowIndex, MaximumRows, SortExpression, '', ReturnValue);
+  CALL PtScoreDetailRate_PagedList(StartRowIndex, MaximumRows, SortExpression, BatchId, TeacherId, ReturnValue);
+END;;
+
+-- 批次中（该教师任教，TeacherId为NULL时全部）课程的比例一页：课程先取到临时表，排序再作用于其上
+CREATE PROCEDURE PtScoreDetailRate_PagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN BatchId INT,
+  IN TeacherId INT, OUT Total INT)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS pts_Rates;
+  CREATE TEMPORARY TABLE pts_Rates (BatchID INT NOT NULL, CourseID INT NOT NULL, PRIMARY KEY (BatchID, CourseID));
+  INSERT INTO pts_Rates (BatchID, CourseID)
+    SELECT r.BatchID, r.CourseID FROM tb_r_PtScoreDetailRate r
+    WHERE r.BatchID = BatchId AND (TeacherId IS NULL OR r.CourseID IN (SELECT tc.CourseID FROM TeacherCourse tc WHERE tc.TeacherID = TeacherId));
+  CALL ArticleCmsMall_PagedSelect('SELECT r.*, co.CourseName, u.UniversityName,
+    (SELECT COUNT(*) FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 1) AS ComputeTaskCount,
+    CAST(EXISTS (SELECT 1 FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 1
+      AND t.Status = 0) AS INT) AS haveComputeTask,
+    CAST(EXISTS (SELECT 1 FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 2) AS INT)
+      AS haveExportTask,
+    CAST(IFNULL((SELECT t.Status FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 2
+      ORDER BY t.PtsComputeTaskId DESC LIMIT 1), 0) AS INT) AS exportstatus
+    FROM pts_Rates k INNER JOIN tb_r_PtScoreDetailRate r ON r.BatchID = k.BatchID AND r.CourseID = k.CourseID
+    LEFT JOIN tb_e_Course co ON co.CourseID = r.CourseID LEFT JOIN tb_e_University u ON u.UniversityCode = r.UniversityCode',
+    'CourseName, CourseID', StartRowIndex, MaximumRows, SortExpression, '', Total);
+  DROP TEMPORARY TABLE pts_Rates;
 END;;
 
 -- 导出：该教师的全部课程，或CourseIDs（逗号分隔）中的课程
@@ -433,21 +444,29 @@ BEGIN
 END;;
 
 -- Tb_r_PtStudentScoreOtherDataAccess
--- 实践成绩（分页）：该教师任教的课程；CourseID为0时不限；UserQueryType 1按学号、2按姓名查UserInfo
+-- 实践成绩（分页）：该教师任教的课程；CourseID为0时不限；UserQueryType 1按学号、2按姓名查UserInfo；
+-- 相符的成绩先取到临时表，排序再作用于其上
 CREATE PROCEDURE Pr_tb_r_PtStudentScoreOther_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression VARCHAR(1000),
   IN BatchID INT, IN CourseID INT, IN UserQueryType INT, IN UserInfo VARCHAR(20), IN TeacherID INT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect(CONCAT('SELECT o.BatchID, o.CourseID, co.CourseName, o.StudentCode, u.RealName AS StudentName, ',
-    'ss.LcenterCode AS LCenterCode, o.Score, o.ImportTime FROM tb_r_PtStudentScoreOther o ',
-    'LEFT JOIN tb_e_Course co ON co.CourseID = o.CourseID LEFT JOIN tb_e_StudentSchoolInfo ss ON ss.StudentCode = o.StudentCode ',
-    'LEFT JOIN tb_e_UserInfo u ON u.UserID = ss.StudentID WHERE o.BatchID = ', IFNULL(BatchID, 0),
-    IF(IFNULL(CourseID, 0) = 0, '', CONCAT(' AND o.CourseID = ', CourseID)),
-    ' AND o.CourseID IN (SELECT tc.CourseID FROM TeacherCourse tc WHERE tc.TeacherID = ', IFNULL(TeacherID, 0), ')',
-    CASE WHEN IFNULL(UserInfo, '') = '' THEN ''
-      WHEN UserQueryType = 1 THEN CONCAT(' AND o.StudentCode LIKE ', QUOTE(CONCAT(UserInfo, '%')))
-      WHEN UserQueryType = 2 THEN CONCAT(' AND u.RealName LIKE ', QUOTE(CONCAT('%', UserInfo, '%')))
-      ELSE '' END),
-    'CourseName, StudentCode', StartRowIndex, MaximumRows, SortExpression, '', ReturnValue);
+  DROP TEMPORARY TABLE IF EXISTS pts_OtherScores;
+  CREATE TEMPORARY TABLE pts_OtherScores (BatchID INT NOT NULL, CourseID INT NOT NULL, StudentCode VARCHAR(30) NOT NULL,
+    PRIMARY KEY (BatchID, CourseID, StudentCode));
+  INSERT INTO pts_OtherScores (BatchID, CourseID, StudentCode)
+    SELECT o.BatchID, o.CourseID, o.StudentCode FROM tb_r_PtStudentScoreOther o
+      LEFT JOIN tb_e_StudentSchoolInfo ss ON ss.StudentCode = o.StudentCode LEFT JOIN tb_e_UserInfo u ON u.UserID = ss.StudentID
+    WHERE o.BatchID = BatchID AND (IFNULL(CourseID, 0) = 0 OR o.CourseID = CourseID)
+      AND o.CourseID IN (SELECT tc.CourseID FROM TeacherCourse tc WHERE tc.TeacherID = TeacherID)
+      AND (IFNULL(UserInfo, '') = '' OR IFNULL(UserQueryType, 0) NOT IN (1, 2)
+        OR (UserQueryType = 1 AND o.StudentCode LIKE CONCAT(UserInfo, '%'))
+        OR (UserQueryType = 2 AND u.RealName LIKE CONCAT('%', UserInfo, '%')));
+  CALL ArticleCmsMall_PagedSelect('SELECT o.BatchID, o.CourseID, co.CourseName, o.StudentCode, u.RealName AS StudentName,
+    ss.LcenterCode AS LCenterCode, o.Score, o.ImportTime FROM pts_OtherScores k
+    INNER JOIN tb_r_PtStudentScoreOther o ON o.BatchID = k.BatchID AND o.CourseID = k.CourseID AND o.StudentCode = k.StudentCode
+    LEFT JOIN tb_e_Course co ON co.CourseID = o.CourseID LEFT JOIN tb_e_StudentSchoolInfo ss ON ss.StudentCode = o.StudentCode
+    LEFT JOIN tb_e_UserInfo u ON u.UserID = ss.StudentID', 'CourseName, StudentCode', StartRowIndex, MaximumRows, SortExpression, '',
+    ReturnValue);
+  DROP TEMPORARY TABLE pts_OtherScores;
 END;;
 
 CREATE PROCEDURE Pr_tb_e_PtScoreOther_ImportBatch_Insert(OUT ImportBatchID INT, IN BatchID INT, IN SourceFile VARCHAR(500),
