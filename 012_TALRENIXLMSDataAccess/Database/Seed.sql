@@ -129,3 +129,52 @@ INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, Cre
   SELECT 1, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F ORDER BY F.FunctionID;
 INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, CreateTime)
   SELECT 2, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F WHERE F.FunctionGroupID = 4 ORDER BY F.FunctionID;
+
+-- ArticlePublish, CMS, Mall, Pts, LMSReports
+-- The article columns (an article's page shows its column's name) and the learning data's types
+INSERT INTO tb_e_ArticleColumns (ColumnCode, ColumnName, IsComment, IsPlay, DisplayOrder, IsCheck, Remark, CreateMan, CreateTime) VALUES
+  ('C01', '课程公告', 1, 1, 1, 0, NULL, 'admin', NOW()),
+  ('C02', '学习资料', 1, 1, 2, 0, NULL, 'admin', NOW());
+INSERT INTO tb_b_ArticleType (ArticleTypeID, ArticleTypeName) VALUES
+  (1, '学习笔记'), (2, '拓展资源'), (3, '复习指导'), (4, '其　　他');
+-- The posts' statuses and types, the article catalogs' type, and the administrator's role's root
+-- catalog with one catalog that the role writes into (the CMS pages refuse a role without one)
+INSERT INTO CMS_Post_Status (StatusCode, StatusName) VALUES
+  (0, '撰写'), (1, '提交审核'), (2, '审核未通过'), (3, '审核通过'), (4, '撤销发布'), (5, '已发布');
+INSERT INTO CMS_Post_Type (PostTypeNO, postTypeName) VALUES (1, '文章'), (2, '链接');
+INSERT INTO CMS_CatalogType (TypeID, TypeName, Description) VALUES (1, '文章栏目', '录入文章的栏目');
+INSERT INTO CMS_Catalog (CatalogID, CatalogName, ParentID, CatalogCode, State, Description, Creator, CreateTime, Modifier, ModifyTime, OrderNO, RoleID, RoleCode) VALUES
+  (1, 'root', 0, '01', 1, NULL, 'admin', NOW(), 'admin', NOW(), 1, 1, '01'),
+  (2, '新闻动态', 1, '0101', 1, '平台新闻', 'admin', NOW(), 'admin', NOW(), 1, 1, '01');
+INSERT INTO CMS_CatalogExtend (CatalogID, CatalogIcon, IsPublic, CatalogTypeID, Config) VALUES
+  (1, NULL, 0, 1, NULL),
+  (2, NULL, 1, 1, NULL);
+INSERT INTO CMS_Role_Catalog (RoleCatalogID, RoleID, CatalogID, CatalogCode, Creator, CreateTime) VALUES
+  (1, 1, 2, '0101', 'admin', NOW());
+-- The points strategy 1 (the one whose balance the points mall shows), its rule, and the points
+-- that student earned by it in the course, to exchange in the mall
+INSERT INTO Mall_e_PointsRule (PointsRuleID, PointsRuleName, Status, Creator, CreateTime) VALUES (1, '学习积分', 1, 'admin', NOW());
+INSERT INTO Mall_e_PointItem (PointItemID, PointItemCode, PointItemName, CommandFunc) VALUES (1, 'Login', '登录平台', NULL);
+INSERT INTO Mall_e_PointUnit (PointUnitCode, PointUnitName, Remark) VALUES ('Times', '次', NULL);
+INSERT INTO Mall_r_PointsRuleDetail (RuleID, PointsRuleID, PointItemID, Status, UnitPoints, MaxPoints, PreDays, PointUnitCode, Creator, CreateTime, RuleExplain) VALUES
+  (1, 1, 1, 1, 10, 100, 0, 'Times', 'admin', NOW(), '每登录一次得10分，每天最多100分');
+INSERT INTO Mall_r_StudentCoursePoints (StudentCode, CourseID, RuleID, PointsDate, Points) VALUES
+  ('109991001', 1, 1, CURDATE() - INTERVAL 1 DAY, 100),
+  ('109991001', 1, 1, CURDATE(), 100);
+-- The current batch of the usual-performance scores of 10999 (the rate view opens on a batch) and
+-- the rates of course 1 in it, which the rate view lists (the pages that set rates are not part of
+-- the site)
+INSERT INTO tb_e_PtScoreBatch (BatchID, UniversityCode, BatchName, BeginDate, EndDate, PointScoreBeginDate, PointScoreEndDate, CreatorId, CreateTime, Status, IsCurrent) VALUES
+  (1, '10999', '本学期平时成绩', CURDATE() - INTERVAL 30 DAY, CURDATE() + INTERVAL 90 DAY, CURDATE() - INTERVAL 30 DAY, CURDATE() + INTERVAL 60 DAY, 1, NOW(), 2, 1);
+INSERT INTO tb_r_PtScoreDetailRate (BatchID, CourseID, UniversityCode, TotalScore, PassScore, AdjustScore, RelRateOlHw, RelRateOffHw, AbsRateOlHw, AbsRateOffHw, Status, LastRateDate, RelRatePointScore, PointScoreMax, RelRateOther, AbsRateOther, CalByTotalPointScore) VALUES
+  (1, 1, '10999', 100, 60, 5, 30, 30, 30, 30, 2, NOW(), 20, 100, 20, 20, 1);
+-- The report folders and reports of the report pages (they come from the report server, which is
+-- not part of the site), the first one granted to the teachers' role 02
+INSERT INTO ReportRootList (RootID, RootName, OrderId, State) VALUES
+  ('5a7c0b1e-0001-4000-8000-000000000001', '教学情况统计', 1, 1),
+  ('5a7c0b1e-0002-4000-8000-000000000002', '学习情况统计', 2, 1);
+INSERT INTO ReportResourceList (SourceId, SourceGroup, SourceName, Description, PostUrl, OrderId, State, RootId) VALUES
+  ('5a7c0b1e-0101-4000-8000-000000000101', 'ReportServer', '课程点击统计', '各课程课件的点击次数', '/LMS/CourseClick', 1, 1, '5a7c0b1e-0001-4000-8000-000000000001'),
+  ('5a7c0b1e-0102-4000-8000-000000000102', 'ReportServer', '作业提交统计', '各课程作业的提交人数', '/LMS/HomeworkSubmit', 2, 1, '5a7c0b1e-0001-4000-8000-000000000001'),
+  ('5a7c0b1e-0201-4000-8000-000000000201', 'ReportServer', '学生登录统计', '学生每天的登录人数', '/LMS/StudentLogin', 1, 1, '5a7c0b1e-0002-4000-8000-000000000002');
+INSERT INTO ReportForUserRoles (SourceID, UserRoleCode) VALUES ('5a7c0b1e-0101-4000-8000-000000000101', '02');
