@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -29,66 +27,6 @@ namespace TALRENIX.Tests
         string Post(string page, CookieContainer cookies, string html, params string[] fields)
         {
             return SiteFixture.Text(SiteFixture.Get(site.BaseUrl + page, cookies, SiteFixture.Form(html, fields)));
-        }
-
-        /// <summary>
-        /// Signs the administrator in at Admin/login.aspx, reading the digits of its validation
-        /// picture as a person does.
-        /// </summary>
-        CookieContainer SignInAdministrator()
-        {
-            var cookies = new CookieContainer();
-            string page = Open("Admin/login.aspx", cookies);
-            string code;
-            using (HttpWebResponse answer = SiteFixture.Get(site.BaseUrl + "Admin/ValidatePic.aspx", cookies))
-            using (var picture = new Bitmap(answer.GetResponseStream())) code = ReadDigits(picture);
-            Post("Admin/login.aspx", cookies, page, "__EVENTTARGET", "lbtnLogin", "txtUserName", "admin", "txtPassword", "123456", "txtValidateNum", code);
-            return cookies;
-        }
-
-        /// <summary>
-        /// The digits of a validation picture (bold italic Arial 12, a blue to dark red gradient,
-        /// 12.5 pixels a digit): each place takes the digit whose drawing differs least from it.
-        /// </summary>
-        static string ReadDigits(Bitmap picture)
-        {
-            char[] digits = new string('0', (int)Math.Round(picture.Width / 12.5)).ToCharArray();
-            for (int pass = 0; pass < 2; pass++)
-            {
-                for (int place = 0; place < digits.Length; place++)
-                {
-                    long least = long.MaxValue;
-                    char best = '0';
-                    for (char digit = '0'; digit <= '9'; digit++)
-                    {
-                        digits[place] = digit;
-                        long difference = 0;
-                        using (var drawn = new Bitmap(picture.Width, picture.Height))
-                        {
-                            using (Graphics graphics = Graphics.FromImage(drawn))
-                            using (var font = new Font("Arial", 12, FontStyle.Bold | FontStyle.Italic))
-                            using (var brush = new LinearGradientBrush(new Rectangle(0, 0, picture.Width, picture.Height), Color.Blue, Color.DarkRed, 1.2f, true))
-                            {
-                                graphics.Clear(Color.White);
-                                graphics.DrawString(new string(digits), font, brush, 3, 2);
-                            }
-                            for (int x = 1; x < picture.Width - 1; x++)
-                                for (int y = 1; y < picture.Height - 1; y++)
-                                {
-                                    Color a = picture.GetPixel(x, y), b = drawn.GetPixel(x, y);
-                                    difference += Math.Abs(a.R - b.R) + Math.Abs(a.G - b.G) + Math.Abs(a.B - b.B);
-                                }
-                        }
-                        if (difference < least)
-                        {
-                            least = difference;
-                            best = digit;
-                        }
-                    }
-                    digits[place] = best;
-                }
-            }
-            return new string(digits);
         }
 
         static string Value(string page, string name)
@@ -132,7 +70,7 @@ namespace TALRENIX.Tests
         public void Administrator_WritesAPost_FindsItInItsCatalogsList_AndOnThePostsPage()
         {
             string title = "平台升级通知" + DateTime.Now.Ticks.ToString("x");
-            CookieContainer admin = SignInAdministrator();
+            CookieContainer admin = site.SignInAdministrator();
             string manager = Open("Admin/CMS/CreateManager.aspx", admin);
             string add = WebUtility.HtmlDecode(Regex.Match(manager, "id=\"[^\"]*btnAdd\" href=\"(Edit\\.aspx[^\"]*)\"").Groups[1].Value);
             Assert.Equal("Edit.aspx?CatalogID=2&PostID=0", add);
@@ -156,7 +94,7 @@ namespace TALRENIX.Tests
         public void Student_ExchangesAResourceThatTheAdministratorPutsUp_AndItsPriceLeavesThePoints()
         {
             string name = "英语听力训练" + DateTime.Now.Ticks.ToString("x");
-            CookieContainer admin = SignInAdministrator();
+            CookieContainer admin = site.SignInAdministrator();
             const string editor = "Admin/ExResource/ResourceEditor.aspx", info = "ctl00$ContentPlaceHolder1$ResourceInfo1$";
             string page = Open(editor, admin);
             string saved = Post(editor, admin, page, info + "txtResourceName", name, info + "txtLocation", "/Resource/listening.mp3",
