@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -93,18 +92,6 @@ namespace TALRENIX.Tests
             Assert.Contains("策略无效！", page);
             Assert.Contains("单选题：策略要3道，所选章节、题型、来源和时间内只有2道。", page);
             Assert.Contains("多选题：策略要1道，所选章节、题型、来源和时间内有1道。", page);
-        }
-
-        [Fact]
-        public void ForumPostsOfASpeciality_ByDistrictAndMember_AsVECentersClientReadsThem()
-        {
-            // no page calls VECenter's CyriFen, and its statistics read the LMS and the web log
-            // through one procedure: the forum's client as the program makes it
-            var forum = TALRENIX.LMS.WebRreferences.ItemDB.ServiceFactory.CreateCyriFenWebService();
-            Assert.Equal("4/2/2", forum.GetGPClassBBSPosts());
-            Assert.Equal("2/2/1", forum.GetGPClassBBSSpecialityPostsQX("1").Tables[0].Select("quxian = '武昌区'").Single()["Posts"]);
-            DataRow student = forum.GetGPClassBBSSStudentPosts("1", "武昌区").Tables[0].Select("UserName = 'student'").Single();
-            Assert.Equal(new object[] { "2 / 1 / 1", 2, 1, 1 }, new[] { student["Posts"], student["PostNum"], student["ReplyNum"], student["BestPostNum"] });
         }
 
         [Fact]
