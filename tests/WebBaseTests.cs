@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -204,6 +206,60 @@ namespace TALRENIX.Tests
             }
             Get(BaseUrl + "Admin/login.aspx", cookies, Form(login, "__EVENTTARGET", "lbtnLogin", "txtUserName", "admin", "txtPassword", "123456", "txtValidateNum", new string(digits))).Close();
             return cookies;
+        }
+
+        /// <summary>
+        /// The views of a folder of the web root, as paths from the root ("Admin/Default.aspx"):
+        /// its pages, and its controls that no view of the web root holds (the others come with
+        /// the pages that hold them, and a master with its pages).
+        /// </summary>
+        public static List<string> Views(string folder)
+        {
+            string area = Path.Combine(WebRoot, folder);
+            string views = string.Join("\n", Directory.GetFiles(WebRoot, "*.as?x", SearchOption.AllDirectories)
+                .Concat(Directory.GetFiles(WebRoot, "*.master", SearchOption.AllDirectories)).Select(File.ReadAllText));
+            return Directory.GetFiles(area, "*.aspx", SearchOption.AllDirectories)
+                .Concat(Directory.GetFiles(area, "*.ascx", SearchOption.AllDirectories)
+                    .Where(c => views.IndexOf("\"~" + c.Substring(WebRoot.Length).Replace('\\', '/') + "\"", StringComparison.OrdinalIgnoreCase) < 0))
+                .Select(f => f.Substring(WebRoot.Length + 1).Replace('\\', '/'))
+                .OrderBy(f => f, StringComparer.Ordinal).ToList();
+        }
+
+        /// <summary>
+        /// Requests each view in the session of the cookies, with the query string that the map
+        /// gives it (a control inside a scratch page of its own), and returns its server errors,
+        /// "view: error": an answer of 404, or of 500 with its exception.
+        /// </summary>
+        public List<string> ServerErrors(CookieContainer cookies, IEnumerable<string> views, IDictionary<string, string> queries = null)
+        {
+            var errors = new List<string>();
+            foreach (string view in views)
+            {
+                string query, url = view, host = null;
+                if (view.EndsWith(".ascx"))
+                {
+                    url = "_view_test_" + Path.GetFileNameWithoutExtension(view) + ".aspx";
+                    host = Path.Combine(WebRoot, url);
+                    File.WriteAllText(host, "<%@ Page Language=\"C#\" %><%@ Register Src=\"~/" + view + "\" TagName=\"C\" TagPrefix=\"t\" %>"
+                        + "<html><head runat=\"server\"><title></title></head><body><form runat=\"server\"><t:C ID=\"C1\" runat=\"server\" /></form></body></html>");
+                }
+                if (queries != null && queries.TryGetValue(view, out query)) url += "?" + query;
+                try
+                {
+                    using (HttpWebResponse answer = GetNoRedirect(BaseUrl + url, cookies))
+                    {
+                        string body = Text(answer);
+                        Match error = Regex.Match(body, "<h1>([^<]*)</h1>.*?<strong>Details:</strong> ([^<]*)", RegexOptions.Singleline);
+                        if (answer.StatusCode == HttpStatusCode.NotFound || (int)answer.StatusCode >= 500)
+                            errors.Add(view + ": " + (int)answer.StatusCode + " " + (error.Success ? error.Groups[1].Value + " " + System.Net.WebUtility.HtmlDecode(error.Groups[2].Value) : ""));
+                    }
+                }
+                finally
+                {
+                    if (host != null) File.Delete(host);
+                }
+            }
+            return errors;
         }
 
         public void Dispose()
