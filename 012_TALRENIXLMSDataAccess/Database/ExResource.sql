@@ -214,6 +214,14 @@ BEGIN
   DEALLOCATE PREPARE ex_stmt;
 END//
 
+-- The points that a student has left under a points rule: those earned under its rules (the
+-- mall's points by the day) less those exchanged.
+CREATE FUNCTION ex_PointsBalance(pStudentCode VARCHAR(30), pPointsRuleID INT) RETURNS INT READS SQL DATA
+RETURN IFNULL((SELECT SUM(s.Points) FROM Mall_r_StudentCoursePoints s JOIN Mall_r_PointsRuleDetail d ON d.RuleID = s.RuleID
+    WHERE s.StudentCode = pStudentCode AND d.PointsRuleID = pPointsRuleID), 0)
+  - IFNULL((SELECT SUM(x.ExPointsScore) FROM ex_r_ResourceExchange x
+    WHERE x.StudentCode = pStudentCode AND x.PointsRuleID = pPointsRuleID), 0)//
+
 -- A student exchanges a resource in use for its points, when the points left under its rule
 -- (those earned less those exchanged) cover it: 1 done, 0 refused with the reason.
 CREATE PROCEDURE Pr_ex_r_ResourceExchange_AddExchange(IN ResourceID INT, IN StudentCode VARCHAR(30),
