@@ -129,3 +129,23 @@ INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, Cre
   SELECT 1, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F ORDER BY F.FunctionID;
 INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, CreateTime)
   SELECT 2, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F WHERE F.FunctionGroupID = 4 ORDER BY F.FunctionID;
+
+-- CourseWare, ExResource, Scorm, Stepss
+-- The terminals that play video advertisements and the play points where one is set (the video
+-- advertisement pages list them and no page adds them), and a courseware of course 1 for the
+-- student to play (no page adds a courseware).
+INSERT INTO rs_e_TerminalType (TerminalTypeCode, TerminalTypeName, IsNeedTranCode) VALUES
+  ('PC', '电脑', 1),
+  ('Mobile', '手机', 1);
+INSERT INTO rs_e_PlayPoint (PlaypointCode, PlaypointName, Remark, VideoAdsType) VALUES
+  ('Begin', '片头', '课件播放前', 1),
+  ('End', '片尾', '课件播放后', 1),
+  ('FlyWord', '飞字', '播放中飘过的文字', 2);
+INSERT INTO rs_e_Courseware (CoursewareID, CoursewareName, CoursewareState, LocationType, Location, UniversityCode, Duration,
+  CreatorID, CreatorName, CreateTime, ModifierID, ModifierName, ModifyTime) VALUES
+  (1, '第一讲 计算机基础知识', 1, 0, 'Lms/CourseWare/C001/lesson01.htm', '10999', 2, 1, '管理员', NOW(), 1, '管理员', NOW());
+INSERT INTO rs_e_CoursewareExpandInfo (CoursewareID, PrelectorName) VALUES
+  (1, '张老师');
+INSERT INTO rs_r_CoursewarePromulgate (CourseID, CoursewareID, PromulgatorID, PromulgatorName, PromulgateTime, PromulgateState,
+  PromulgateOrder) VALUES
+  (1, 1, 1, '管理员', NOW(), 1, 1);
