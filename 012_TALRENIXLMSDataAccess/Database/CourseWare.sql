@@ -2,7 +2,8 @@
 -- categories, its publication on courses, terminals, questions, video advertisements, the
 -- courseware dictionaries, a learner's progress, the batch import and the SCORM items.
 
--- The courseware dictionaries: code, name, remark (the generic dictionary pages edit them).
+-- The courseware dictionaries, which the generic dictionary pages list and edit: the code first,
+-- the name second, then Remark.
 CREATE TABLE rs_e_CwType (TypeCode VARCHAR(50) NOT NULL PRIMARY KEY, TypeName VARCHAR(50), Remark VARCHAR(100));
 CREATE TABLE rs_e_CwFormat (FormatCode VARCHAR(50) NOT NULL PRIMARY KEY, FormatName VARCHAR(50), Remark VARCHAR(100));
 CREATE TABLE rs_e_CwCategory (CategoryCode VARCHAR(50) NOT NULL PRIMARY KEY, CategoryName VARCHAR(50), Remark VARCHAR(100));

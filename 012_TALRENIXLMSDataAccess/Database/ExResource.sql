@@ -1,7 +1,8 @@
 -- Extended resources (012 src/SQLServer/ExResource): resources that students exchange for their
 -- points, the exchanges, and the resource dictionaries.
 
--- The resource dictionaries: code, name, remark (the generic dictionary pages edit them).
+-- The resource dictionaries, which the generic dictionary pages list and edit: the code first, the
+-- name second, then Remark.
 CREATE TABLE ex_b_ResourceType (ResTypeCode VARCHAR(50) NOT NULL PRIMARY KEY, ResTypeName VARCHAR(50), Remark VARCHAR(100));
 CREATE TABLE ex_b_ResourceFrom (ResFromCode VARCHAR(50) NOT NULL PRIMARY KEY, ResFromName VARCHAR(50), Remark VARCHAR(100));
 CREATE TABLE ex_b_ResourceFormat (ResFormatCode VARCHAR(50) NOT NULL PRIMARY KEY, ResFormatName VARCHAR(50), Remark VARCHAR(100));
