@@ -139,20 +139,27 @@ namespace TALRENIX.Tests
         }
 
         [Fact]
-        public void ExtendedResource_Added_IsFoundBySearch()
+        public void ExtendedResources_Added_AreFoundBySearch_APageAtATime()
         {
+            // 21 resources: one more than a page (GridPageSize 20), so the pager shows the total
             CookieContainer admin = SignInAdmin();
-            string name = "复习资料" + stamp;
             const string editor = "Admin/ExResource/ResourceEditor.aspx", info = "ctl00$ContentPlaceHolder1$ResourceInfo1$";
-            string saved = Get(editor, admin, SiteFixture.Form(Get(editor, admin), info + "txtResourceName", name,
-                info + "txtLocation", "http://127.0.0.1/files/review.pdf", info + "txtResourceDesc", "期末复习", info + "txtRExPointsScore", "30",
-                info + "RadioButtonList1", "1", info + "btnSave", "保存"));
-            Assert.Contains("课件信息保存成功！", saved);
+            for (int i = 0; i < 21; i++)
+            {
+                string saved = Get(editor, admin, SiteFixture.Form(Get(editor, admin), info + "txtResourceName", "复习资料" + stamp + i.ToString("00"),
+                    info + "txtLocation", "http://127.0.0.1/files/review.pdf", info + "txtResourceDesc", "期末复习", info + "txtRExPointsScore", "30",
+                    info + "RadioButtonList1", "1", info + "btnSave", "保存"));
+                Assert.Contains("课件信息保存成功！", saved);
+            }
 
             const string search = "Admin/ExResource/ResourceSearch.aspx", cond = "ctl00$ContentPlaceHolder1$";
             string found = Get(search, admin, SiteFixture.Form(Get(search, admin), cond + "txtResourceName", stamp,
                 cond + "ddlResourceType", "", cond + "ddlResourceFrom", "", cond + "ddlResourceState", "-1", cond + "btnSearch", "查询"));
-            Assert.Contains("<td>" + name + "</td><td>30</td><td>启用</td>", found);
+            Assert.Contains("[第1页 / 共2页] [共21条记录]", found);
+            Assert.Equal(20, Regex.Matches(found, "<td>复习资料" + stamp + @"\d\d</td><td>30</td><td>启用</td>").Count);
+            // the newest first
+            Assert.Contains("<td>复习资料" + stamp + "20</td>", found);
+            Assert.DoesNotContain("<td>复习资料" + stamp + "00</td>", found);
         }
     }
 }
