@@ -185,3 +185,23 @@ INSERT INTO ReportResourceList (SourceId, SourceGroup, SourceName, Description, 
   ('5a7c0b1e-0102-4000-8000-000000000102', 'ReportServer', '作业提交统计', '各课程作业的提交人数', '/LMS/HomeworkSubmit', 2, 1, '5a7c0b1e-0001-4000-8000-000000000001'),
   ('5a7c0b1e-0201-4000-8000-000000000201', 'ReportServer', '学生登录统计', '学生每天的登录人数', '/LMS/StudentLogin', 1, 1, '5a7c0b1e-0002-4000-8000-000000000002');
 INSERT INTO ReportForUserRoles (SourceID, UserRoleCode) VALUES ('5a7c0b1e-0101-4000-8000-000000000101', '02');
+
+-- CourseWare, ExResource, Scorm, Stepss
+-- The terminals that play video advertisements and the play points where one is set (the video
+-- advertisement pages list them and no page adds them), and a courseware of course 1 for the
+-- student to play (no page adds a courseware).
+INSERT INTO rs_e_TerminalType (TerminalTypeCode, TerminalTypeName, IsNeedTranCode) VALUES
+  ('PC', '电脑', 1),
+  ('Mobile', '手机', 1);
+INSERT INTO rs_e_PlayPoint (PlaypointCode, PlaypointName, Remark, VideoAdsType) VALUES
+  ('Begin', '片头', '课件播放前', 1),
+  ('End', '片尾', '课件播放后', 1),
+  ('FlyWord', '飞字', '播放中飘过的文字', 2);
+INSERT INTO rs_e_Courseware (CoursewareID, CoursewareName, CoursewareState, LocationType, Location, UniversityCode, Duration,
+  CreatorID, CreatorName, CreateTime, ModifierID, ModifierName, ModifyTime) VALUES
+  (1, '第一讲 计算机基础知识', 1, 0, 'Lms/CourseWare/C001/lesson01.htm', '10999', 2, 1, '管理员', NOW(), 1, '管理员', NOW());
+INSERT INTO rs_e_CoursewareExpandInfo (CoursewareID, PrelectorName) VALUES
+  (1, '张老师');
+INSERT INTO rs_r_CoursewarePromulgate (CourseID, CoursewareID, PromulgatorID, PromulgatorName, PromulgateTime, PromulgateState,
+  PromulgateOrder) VALUES
+  (1, 1, 1, '管理员', NOW(), 1, 1);
