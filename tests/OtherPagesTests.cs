@@ -9,14 +9,83 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 15: the views of the web root outside Admin/, StudentCenter/ and TeacherCenter/ (master
-    /// pages, shared controls and the other areas) on the site that start.sh serves.
+    /// Issue 28: every view of the web root outside Admin/, StudentCenter/ and TeacherCenter/ opens
+    /// without a server error, signed in as the account whose centre links to it, with the query
+    /// string that its links give it; issue 15: the master pages and shared controls.
     /// </summary>
     [Collection("Site")]
     public class OtherPagesTests
     {
-        static readonly string[] OtherAreas = { "Admin/", "StudentCenter/", "TeacherCenter/" };
-        static readonly string[] BuildFaults = { "Parser Error", "Compilation Error", "ParseException", "CompilationException", "Cannot find type", "Could not load type" };
+        static readonly string[] Centres = { "Admin/", "StudentCenter/", "TeacherCenter/" };
+
+        // the learning centre's and the university's report views, which their staff opens, signed in
+        // by the partners' own programs (the sessions SolrarixLcenterCode and SolrarixUniversityCode)
+        static readonly string[] PartnerViews = { "ReportForms/SubjectExerciseForLC.aspx", "ReportForms/SubjectExerciseForUniversity.aspx" };
+
+        // the views that the administration opens (its left frame, the base tables)
+        static readonly string[] AdministratorViews = { "Adminr/", "Tb/" };
+
+        // the views that the teacher centre links to: the teacher's tools and the exercises he sets
+        static readonly string[] TeacherViews =
+        {
+            "Address/", "Calendar/", "Chat/CourseChatPlanView.aspx", "ChatPlanSearch.aspx", "Inquiry/detail.aspx",
+            "Inquiry/LoadUserAnswerXml.aspx", "Inquiry/StatResult", "ReportForms/", "SOLRARIXExercise/ReportForms/",
+            "SOLRARIXExercise/Teacher/", "SOLRARIXExercise/Default.aspx", "SOLRARIXExercise/Message.aspx", "WebsiteMessage/", "ViewImage.aspx"
+        };
+
+        // the views that the student centre links to: its courses' coursewares, chats, inquiries and exercises
+        static readonly string[] StudentViews =
+        {
+            "Ascx/", "BBS/", "Chat/EnterChat.aspx", "CourseWare/", "DigitalLibrary.aspx", "Editor/", "Email/", "Inquiry/",
+            "InterFace/ask/", "Interface/CourseWare/", "SOLRARIXExercise/", "Scorm/", "SetPassword.aspx", "Student/", "UserRequestLog", "test.aspx"
+        };
+
+        // the query strings that the site's links and redirects give the views (the rows that they
+        // name are seeded)
+        static readonly Dictionary<string, string> Queries = new Dictionary<string, string>
+        {
+            { "Calendar/CalendarDelete.aspx", "calendarid=2," },
+            { "Calendar/CalendarIndex.aspx", "currentDate=2024-01-01" },
+            { "Calendar/CalendarWindow.aspx", "WorkStyle=edit&key=1" },
+            { "Chat/CourseChatPlanView.aspx", "ChatPlanID=2801" },
+            { "Chat/EnterChat.aspx", "ChatPlanID=2801" },
+            { "CourseWare/OpenCourseWare.aspx", "CourseWareID=1&CourseID=1&CourseClassName=C001&CourseWareName=lesson01" },
+            { "CourseWare/OpenCourseWareNew.aspx", "coursewareid=1&courseid=1&CourseClassName=C001&CourseWareName=lesson01" },
+            { "CourseWare/playcsf.aspx", "url=lesson01.csf" },
+            { "Inquiry/TemporaryInquiry.aspx", "Question=1&Answer=A&Model=1" },
+            { "Inquiry/TemporaryInquiry2011.aspx", "Answer=1,A,1;2,B,1" },
+            { "InterFace/Portal/UserLogin.aspx", "token=1" },
+            { "Interface/CourseWare/zjenauth.aspx", "flag=1&lessionid=1&username=student" },
+            { "ReportForms/ExerciseAnalyse.aspx", "ExerciseId=e2800000-0000-4000-8000-000000000001" },
+            { "SOLRARIXExercise/HomeworkReview.aspx", "HomeworkID=e2800000-0000-4000-8000-000000000010" },
+            { "SOLRARIXExercise/HomeworkReview.ascx", "HomeworkID=e2800000-0000-4000-8000-000000000010" },
+            { "SOLRARIXExercise/Student/StudentCourseExercist.ascx", "CourseID=1" },
+            { "SOLRARIXExercise/Teacher/HomeworkJudge/StudentList.aspx", "CourseID=1&ExerciseID=e2800000-0000-4000-8000-000000000001" },
+            { "SOLRARIXExercise/Teacher/HomeworkManage/AjaxHomeworkEdit.aspx", "Mode=Add&CourseID=1&BackUrl=Default.aspx" },
+            { "SOLRARIXExercise/Teacher/HomeworkManage/SelectRule.aspx", "ExerciseID=e2800000-0000-4000-8000-000000000001&BackUrl=Default.aspx" },
+            { "SOLRARIXExercise/Teacher/HomeworkManage/TestPaperList.aspx", "ExerciseID=e2800000-0000-4000-8000-000000000001" },
+            { "SOLRARIXExercise/Teacher/HomeworkManage/TestPaperPreview.aspx", "TestPaperId=e2800000-0000-4000-8000-000000000002&ExerciseId=e2800000-0000-4000-8000-000000000001" },
+            { "SOLRARIXExercise/Teacher/MarkExercise.aspx", "HomeworkID=e2800000-0000-4000-8000-000000000004" },
+            { "SOLRARIXExercise/UserControl/OpenTestPaper/Dialog/dialogFrame.aspx", "url=uploadFile.aspx&UploadPath=test" },
+            { "SOLRARIXExercise/UserControl/OpenTestPaper/Dialog/uploadFile.aspx", "UploadPath=test" },
+            { "Scorm/Default.aspx", "CourseID=1&CourseWareID=1" },
+            { "Scorm/Scorm.aspx", "CourseID=1&CourseWareID=1" },
+            { "Scorm/right.aspx", "CourseID=1&CourseWareID=1" },
+            { "Scorm/top.aspx", "CourseID=1&CourseWareID=1" },
+            { "Student/ExerciseList.aspx", "CourseID=1" },
+            { "Student/Homework.aspx", "ExerciseID=e2800000-0000-4000-8000-000000000001" },
+            { "Student/HomeworkHistoryList.aspx", "ExerciseID=e2800000-0000-4000-8000-000000000001" },
+            { "Student/HomeworkHistoryReview.aspx", "HomeworkID=e2800000-0000-4000-8000-000000000003" },
+            { "Student/ShowAnswerCondition.aspx", "ExerciseID=e2800000-0000-4000-8000-000000000001" },
+            { "Tb/b/ChatType/Detail.aspx", "Op=edit&ChatTypeCode=01" },
+            { "Tb/b/TitleType/Detail.aspx", "Op=edit&TitleTypeID=1" },
+            { "Tb/e/PtScoreBatch/Detail.aspx", "Op=edit&BatchID=1&UniversityCode=10999" },
+            { "UserRequestLogBegin.aspx", "UserName=student&UserType=Student&CurrentPage=StudentCenter/Index.aspx" },
+            { "UserRequestLogEnd.aspx", "RequestPageID=e2800000-0000-4000-8000-0000000000ff" },
+        };
+
+        // the views that read the academic-affairs Oracle database, which is not replaced
+        static readonly string[] OracleViews = { };
 
         readonly SiteFixture site;
         readonly string web;
@@ -49,31 +118,54 @@ namespace TALRENIX.Tests
             }
         }
 
-        [Fact]
-        public void EveryViewOutsideTheCentres_IsServedWithoutAParserOrCompilationError()
+        // the views of the area that a list names (a folder or a view) before any later list; with
+        // null, those that no list names
+        static List<string> ViewsOf(string[] list)
         {
-            var faults = new List<string>();
-            foreach (string file in Directory.GetFiles(web, "*", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal))
-            {
-                string path = file.Substring(web.Length + 1).Replace('\\', '/');
-                string kind = Path.GetExtension(path).ToLowerInvariant();
-                if (path.StartsWith("bin/") || path.StartsWith("_OtherPagesTests_") || OtherAreas.Any(a => path.StartsWith(a)))
-                    continue;
-                Tuple<int, string> answer;
-                if (kind == ".aspx" || kind == ".asmx")
-                    answer = Request(path);
-                else if (kind == ".master")
-                    answer = RequestScratch("<%@ Page Language=\"C#\" MasterPageFile=\"~/" + path + "\" %>");
-                else if (kind == ".ascx")
-                    answer = RequestScratch("<%@ Page Language=\"C#\" %><%@ Register Src=\"~/" + path + "\" TagName=\"View\" TagPrefix=\"uc\" %>"
-                        + "<html><body><form runat=\"server\"><uc:View ID=\"View1\" runat=\"server\" /></form></body></html>");
-                else
-                    continue;
-                string fault = answer.Item1 == 404 ? "not found" : BuildFaults.FirstOrDefault(answer.Item2.Contains);
-                if (fault != null)
-                    faults.Add(path + ": " + fault);
-            }
-            Assert.Empty(faults);
+            string[][] lists = { PartnerViews, AdministratorViews, TeacherViews, StudentViews };
+            return SiteFixture.Views("").Where(v => !Centres.Any(v.StartsWith) && lists.FirstOrDefault(l => l.Any(v.StartsWith)) == list).ToList();
+        }
+
+        void AssertOpen(CookieContainer cookies, List<string> views)
+        {
+            Assert.NotEmpty(views);
+            List<string> errors = site.ServerErrors(cookies, views, Queries);
+            errors.RemoveAll(e => OracleViews.Contains(e.Substring(0, e.IndexOf(':'))) && (e.Contains("OracleClient") || e.Contains("OracleException") || e.Contains("oci")));
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void ThePartnersReportViews_OpenForTheirStaff()
+        {
+            var cookies = new CookieContainer();
+            RequestScratch("<%@ Page Language=\"C#\" %><script runat=\"server\">protected void Page_Load(object sender, EventArgs e) {"
+                + " Session[\"SolrarixLcenterCode\"] = \"1099901\"; Session[\"SolrarixUniversityCode\"] = \"10999\"; }</script>", cookies);
+            AssertOpen(cookies, ViewsOf(PartnerViews));
+        }
+
+        [Fact]
+        public void TheAdministrationsViews_OpenForTheAdministrator()
+        {
+            AssertOpen(site.SignInAdministrator(), ViewsOf(AdministratorViews));
+        }
+
+        [Fact]
+        public void TheTeachersViews_OpenForTheTeacher()
+        {
+            AssertOpen(site.SignIn("teacher"), ViewsOf(TeacherViews));
+        }
+
+        [Fact]
+        public void TheStudentsViews_OpenForTheStudent()
+        {
+            AssertOpen(site.SignIn("student"), ViewsOf(StudentViews));
+        }
+
+        // the sign-in pages, the entries of the partner sites and the site's own message and error pages
+        [Fact]
+        public void TheOtherViews_OpenForAVisitor()
+        {
+            AssertOpen(new CookieContainer(), ViewsOf(null));
         }
 
         [Fact]

@@ -205,3 +205,38 @@ INSERT INTO rs_e_CoursewareExpandInfo (CoursewareID, PrelectorName) VALUES
 INSERT INTO rs_r_CoursewarePromulgate (CourseID, CoursewareID, PromulgatorID, PromulgatorName, PromulgateTime, PromulgateState,
   PromulgateOrder) VALUES
   (1, 1, 1, '管理员', NOW(), 1, 1);
+
+-- views of the web root outside the centres (SOLRARIXExercise, Student, Chat, ...)
+-- The paper of one single choice question of 5 points (B is right) and the student's answer (B)
+SET @view_paper = '<assessmentTest identifier="paper-1" title="测验"><outcomeDeclaration identifier="Score" cardinality="Single" baseType="Float"><defaultValue><value>0</value></defaultValue></outcomeDeclaration><timeLimits minTime="0" maxTime="0" /><testPart navigationMode="Liner" submissionMode="Simultaneous"><itemSessionControl maxAttempts="1" showFeedback="True" allowReview="False" showSolution="False" allowComment="False" /><assessmentSection identifier="s1" title="第一部分" visible="False" keepTogether="False"><selection /><ordering shuffle="False" /><rubricBlock view="Author"><p /></rubricBlock><assessmentItem identifier="q1" title="q1" adaptive="False" timeDependent="False"><responseDeclaration identifier="Response" cardinality="Single" baseType="Identifier"><correctResponse><value>B</value></correctResponse><mapping lowerBound="0" upperBound="5" defaultValue="0"><mapEntry mapKey="B" mappedValue="5" /></mapping></responseDeclaration><outcomeDeclaration identifier="Score" cardinality="Single" baseType="Identifier"><defaultValue><value>0</value></defaultValue></outcomeDeclaration><itemBody><p>一加一</p><choiceInteraction responseIdentifier="Response" shuffle="False" maxChoices="1"><prompt>选一项</prompt><simpleChoice identifier="A">1</simpleChoice><simpleChoice identifier="B">2</simpleChoice></choiceInteraction></itemBody><responseProcessing template="SingleChoice" /></assessmentItem></assessmentSection></testPart></assessmentTest>';
+SET @view_answer = '<assessmentResult><context><sessionIdentifier sourceID="http://www.exam-source.example/" identifier="answer-1" /></context><testResult identifier="answer-1" datestamp="2024-01-01T00:00:00"><testSession duration="0"><outcomeVariable identifier="Score"><value>0</value></outcomeVariable></testSession></testResult><itemResult identifier="q1" datestamp="0001-01-01T00:00:00"><itemSession numAttempts="0" sessionStatus="unknown" completionStatus="unknown"><responseVariable identifier="Response"><value>B</value></responseVariable><outcomeVariable identifier="Response"><value>0</value></outcomeVariable></itemSession></itemResult></assessmentResult>';
+-- An exercise of course 1, open, with its paper, the student's marked homework on it, and a
+-- second exercise with the student's homework that waits for the teacher's marking
+INSERT INTO Exercise (ExerciseId, ExerciseName, ExerciseDesc, ExerciseType, PaperBuildingMode, IsShowAnswer, ShowAnswerCondition, MaxTimesOfTrying, StartDate, EndDate, State, Chapters, QuestionSource, QuestionType, CourseID, CreatorId, CreateName, CreateTime, PaperNum, PassScore) VALUES
+  ('e2800000-0000-4000-8000-000000000001', '第一章练习', '', 2, 1, 0, '', 3, CURDATE() - INTERVAL 7 DAY, CURDATE() + INTERVAL 30 DAY, 1, '', 3, '1,1,1,', 1, 2, '张老师', NOW(), 1, 3),
+  ('e2800000-0000-4000-8000-000000000005', '第二章练习', '', 2, 1, 0, '', 3, CURDATE() - INTERVAL 7 DAY, CURDATE() + INTERVAL 30 DAY, 1, '', 3, '1,1,1,', 1, 2, '张老师', NOW(), 1, 3);
+INSERT INTO TestPaper (TestPaperId, ExerciseId, TestPaperName, Mode, TestPaperContent, CreatorId, CreateTime, Creator) VALUES
+  ('e2800000-0000-4000-8000-000000000002', 'e2800000-0000-4000-8000-000000000001', '第一章练习', 1, @view_paper, 2, NOW(), '张老师'),
+  ('e2800000-0000-4000-8000-000000000006', 'e2800000-0000-4000-8000-000000000005', '第二章练习', 1, @view_paper, 2, NOW(), '张老师');
+INSERT INTO Homework (HomeworkId, StudentCode, ExerciseId, TestPaperId, ResultXML, State, ObjectiveScore, SubjectiveScore, BeginTime, SubmitTime, MarkTime, MarkerId, CreatorId, CreatorName, CreateTime) VALUES
+  ('e2800000-0000-4000-8000-000000000003', '109991001', 'e2800000-0000-4000-8000-000000000001', 'e2800000-0000-4000-8000-000000000002', @view_answer, 4, 5, 0, NOW() - INTERVAL 1 DAY, NOW() - INTERVAL 1 DAY, NOW() - INTERVAL 1 DAY, 'teacher', 'student', '李同学', NOW() - INTERVAL 1 DAY),
+  ('e2800000-0000-4000-8000-000000000004', '109991001', 'e2800000-0000-4000-8000-000000000005', 'e2800000-0000-4000-8000-000000000006', @view_answer, 2, 5, 0, NOW() - INTERVAL 1 DAY, NOW() - INTERVAL 1 DAY, NULL, NULL, 'student', '李同学', NOW() - INTERVAL 1 DAY);
+-- An online homework of course 1 with its paper and the student's marked answer
+INSERT INTO online_e_Exercise (ExerciseId, ExerciseName, ExerciseDesc, ExerciseType, PaperBuildingMode, IsShowAnswer, ShowAnswerCondition, MaxTimesOfTrying, StartDate, EndDate, Chapters, QuestionSource, QuestionType, CourseID, CreatorId, CreateName, CreateTime, PaperNum, PassScore) VALUES
+  ('e2800000-0000-4000-8000-000000000007', '第一次在线作业', '', 2, 2, 1, '1,0,', 3, CURDATE() - INTERVAL 7 DAY, CURDATE() + INTERVAL 30 DAY, '', 3, '1,1,1,', 1, 2, '张老师', NOW(), 1, 3);
+INSERT INTO online_e_TestPaper (TestPaperId, TestPaperName, Mode, TestPaperContent, CreatorId, CreateTime, Creator) VALUES
+  ('e2800000-0000-4000-8000-000000000008', '第一次在线作业', 2, @view_paper, 2, NOW(), '张老师');
+INSERT INTO online_r_ExerciseTestPaper (ExerciseTestPaperID, ExerciseID, TestPaperID, Status, CreatorID, CreateTime) VALUES
+  (2801, 'e2800000-0000-4000-8000-000000000007', 'e2800000-0000-4000-8000-000000000008', 1, 2, NOW());
+INSERT INTO online_r_CourseExercise (CourseExerciseID, CourseID, ExerciseID, ExerciseName, ExerciseDesc, ExerciseType, IsShowAnswer, ShowAnswerCondition, MaxTimesOfTrying, StartDate, EndDate, CreatorId, CreateName, CreateTime, PassScore, State) VALUES
+  (2801, 1, 'e2800000-0000-4000-8000-000000000007', '第一次在线作业', '', 2, 1, '1,0,', 3, CURDATE() - INTERVAL 7 DAY, CURDATE() + INTERVAL 30 DAY, 2, '张老师', NOW(), 3, 1);
+INSERT INTO online_r_Homework (HomeworkId, CourseExerciseID, ExerciseTestpaperID, StudentCode, ResultXML, State, ObjectiveScore, SubjectiveScore, BeginTime, SubmitTime, MarkTime, MarkerId, CreatorId, CreatorName, Createtime) VALUES
+  ('e2800000-0000-4000-8000-000000000010', 2801, 2801, '109991001', @view_answer, 4, 5, 0, NOW() - INTERVAL 1 DAY, NOW() - INTERVAL 1 DAY, NOW() - INTERVAL 1 DAY, 'teacher', 'student', '李同学', NOW() - INTERVAL 1 DAY);
+-- A chat of course 1 going on now, hosted by teacher and booked by student
+INSERT INTO tb_e_ChatPlan (ChatPlanID, ChatTitle, ChatDescription, IsBooking, Status, BeginTime, ChatSpan, PreMinutes, ChatTypeCode, ChatRoomCode, CourseID, CreateMan, CreateTime) VALUES
+  (2801, '第一章答疑', '第一章的问题', 1, 1, NOW() - INTERVAL 5 MINUTE, 1440, 10, '01', '01', 1, 'teacher', NOW());
+INSERT INTO tb_r_ChatBooking (ChatPlanID, UserID, CreateTime, UserType, PowerForBooking, IsEnter) VALUES
+  (2801, 2, NOW(), 'admin', 1, 0),
+  (2801, 3, NOW(), 'Student', 0, 0);
+-- The student's campus mailbox is open (the mail page then signs in to it instead of opening one)
+UPDATE tb_e_UserInfo SET Email = 'student@campus-mail.example' WHERE LoginName = 'student';

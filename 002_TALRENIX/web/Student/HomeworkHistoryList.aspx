@@ -1,4 +1,11 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Student_HomeworkHistoryList" MasterPageFile="~/MasterPages/MPageStudentCenter.master" %>
+<script runat="server">
+    // Mono passes the query string to the select method as text: it takes a Guid
+    protected void ObjectDataSource2_Selecting(object sender, ObjectDataSourceSelectingEventArgs e)
+    {
+        e.InputParameters["exerciseId"] = new Guid((string)e.InputParameters["exerciseId"]);
+    }
+</script>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:DetailsView ID="DetailsView1" runat="server" DataSourceID="ObjectDataSource2" AutoGenerateRows="false" OnDataBound="DetailsView1_DataBound">
         <Fields>
@@ -45,7 +52,7 @@
             <asp:Parameter Name="criteria" Type="String" />
         </SelectParameters>
     </asp:ObjectDataSource>
-    <asp:ObjectDataSource ID="ObjectDataSource2" runat="server" TypeName="SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise.ExerciseLogic" SelectMethod="GetExerciseById">
+    <asp:ObjectDataSource ID="ObjectDataSource2" runat="server" TypeName="SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise.ExerciseLogic" SelectMethod="GetExerciseById" OnSelecting="ObjectDataSource2_Selecting">
         <SelectParameters>
             <asp:QueryStringParameter Name="exerciseId" QueryStringField="ExerciseID" DbType="Guid" />
         </SelectParameters>

@@ -1,4 +1,12 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Teacher_StudentList" %>
+<script runat="server">
+    // Mono passes the query string to the select method as text: it takes a Guid
+    protected override void OnInit(EventArgs e)
+    {
+        base.OnInit(e);
+        ds_StudentList.Selecting += (source, args) => args.InputParameters["exerciseId"] = new Guid((string)args.InputParameters["exerciseId"]);
+    }
+</script>
 <!DOCTYPE html>
 <html>
 <head runat="server">
