@@ -28,7 +28,7 @@ namespace TALRENIX.Tests
         // the views that the teacher centre links to: the teacher's tools and the exercises he sets
         static readonly string[] TeacherViews =
         {
-            "Address/", "Calendar/", "Chat/CourseChatPlanView.aspx", "ChatPlanSearch.aspx", "Inquiry/detail.aspx",
+            "Calendar/", "Chat/CourseChatPlanView.aspx", "ChatPlanSearch.aspx", "Inquiry/detail.aspx",
             "Inquiry/LoadUserAnswerXml.aspx", "Inquiry/StatResult", "ReportForms/", "SOLRARIXExercise/ReportForms/",
             "SOLRARIXExercise/Teacher/", "SOLRARIXExercise/Default.aspx", "SOLRARIXExercise/Message.aspx", "WebsiteMessage/", "ViewImage.aspx"
         };
@@ -36,7 +36,7 @@ namespace TALRENIX.Tests
         // the views that the student centre links to: its courses' coursewares, chats, inquiries and exercises
         static readonly string[] StudentViews =
         {
-            "Ascx/", "BBS/", "Chat/EnterChat.aspx", "CourseWare/", "DigitalLibrary.aspx", "Editor/", "Email/", "Inquiry/",
+            "Address/", "Ascx/", "BBS/", "Chat/EnterChat.aspx", "CourseWare/", "DigitalLibrary.aspx", "Editor/", "Email/", "Inquiry/",
             "InterFace/ask/", "Interface/CourseWare/", "SOLRARIXExercise/", "Scorm/", "SetPassword.aspx", "Student/", "UserRequestLog", "test.aspx"
         };
 
@@ -44,16 +44,27 @@ namespace TALRENIX.Tests
         // name are seeded)
         static readonly Dictionary<string, string> Queries = new Dictionary<string, string>
         {
-            { "Calendar/CalendarDelete.aspx", "calendarid=2," },
+            { "Address/AddressIndex.aspx", "Moor=2" },
+            { "Address/CategoryInfo.aspx", "Op=edit&CateGoryID=2801" },
+            { "Address/ContactInfo.aspx", "Op=edit&ContactID=2801" },
+            { "Address/Message.aspx", "msstype=1&usertype=2" },
+            { "Address/addright.aspx", "Moor=2" },
+            { "Calendar/CalendarDelete.aspx", "calendarid=2802," },
             { "Calendar/CalendarIndex.aspx", "currentDate=2024-01-01" },
-            { "Calendar/CalendarWindow.aspx", "WorkStyle=edit&key=1" },
+            { "Calendar/CalendarWindow.aspx", "WorkStyle=edit&key=2801" },
             { "Chat/CourseChatPlanView.aspx", "ChatPlanID=2801" },
             { "Chat/EnterChat.aspx", "ChatPlanID=2801" },
             { "CourseWare/OpenCourseWare.aspx", "CourseWareID=1&CourseID=1&CourseClassName=C001&CourseWareName=lesson01" },
             { "CourseWare/OpenCourseWareNew.aspx", "coursewareid=1&courseid=1&CourseClassName=C001&CourseWareName=lesson01" },
             { "CourseWare/playcsf.aspx", "url=lesson01.csf" },
+            { "Inquiry/LoadUserAnswerXml.aspx", "BatchID=2801" },
+            { "Inquiry/StatResult.aspx", "QueryID=2801&ResourceType=R2&ResourceCode=1" },
+            { "Inquiry/StatResultExport.aspx", "QueryID=2801&ResourceType=R2&ResourceCode=1" },
             { "Inquiry/TemporaryInquiry.aspx", "Question=1&Answer=A&Model=1" },
             { "Inquiry/TemporaryInquiry2011.aspx", "Answer=1,A,1;2,B,1" },
+            { "Inquiry/View.aspx", "QueryID=2801&ResourceType=R2&ResourceCode=1" },
+            { "Inquiry/detail.aspx", "QueryID=2801&BatchID=2801" },
+            { "Inquiry/list.aspx", "ResourceType=R2&ResourceCode=1" },
             { "InterFace/Portal/UserLogin.aspx", "token=1" },
             { "Interface/CourseWare/zjenauth.aspx", "flag=1&lessionid=1&username=student" },
             { "ReportForms/ExerciseAnalyse.aspx", "ExerciseId=e2800000-0000-4000-8000-000000000001" },
@@ -131,7 +142,7 @@ namespace TALRENIX.Tests
             Assert.NotEmpty(views);
             List<string> errors = site.ServerErrors(cookies, views, Queries);
             errors.RemoveAll(e => OracleViews.Contains(e.Substring(0, e.IndexOf(':'))) && (e.Contains("OracleClient") || e.Contains("OracleException") || e.Contains("oci")));
-            Assert.Empty(errors);
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
 
         [Fact]
@@ -155,10 +166,15 @@ namespace TALRENIX.Tests
             AssertOpen(site.SignIn("teacher"), ViewsOf(TeacherViews));
         }
 
+        // the address book's message page sends to the contacts that the student picked on the list
         [Fact]
         public void TheStudentsViews_OpenForTheStudent()
         {
-            AssertOpen(site.SignIn("student"), ViewsOf(StudentViews));
+            CookieContainer student = site.SignIn("student");
+            string book = Request("Address/addright.aspx?Moor=2", student).Item2;
+            Request("Address/addright.aspx?Moor=2", student, SiteFixture.Form(book, "__EVENTTARGET", "MessageLinkButton",
+                Regex.Match(book, "name=\"([^\"]*doCheckBox)\"").Groups[1].Value, "on"));
+            AssertOpen(student, ViewsOf(StudentViews));
         }
 
         // the sign-in pages, the entries of the partner sites and the site's own message and error pages

@@ -240,3 +240,23 @@ INSERT INTO tb_r_ChatBooking (ChatPlanID, UserID, CreateTime, UserType, PowerFor
   (2801, 3, NOW(), 'Student', 0, 0);
 -- The student's campus mailbox is open (the mail page then signs in to it instead of opening one)
 UPDATE tb_e_UserInfo SET Email = 'student@campus-mail.example' WHERE LoginName = 'student';
+-- The student's address book: a group with a contact in it; two of the teacher's calendar entries
+INSERT INTO Address_CateGory (CateGoryID, CateGoryName, UserID, CategoryTypeCode, CreateTime) VALUES
+  (2801, '同学', 3, 'C10', NOW());
+INSERT INTO Address_Contact (ContactID, UserID, UserName, RealName, Sex, Email, MobilePhone, CreateTime) VALUES
+  (2801, 3, 'wang', '王同学', '男', 'wang@localhost', '13800000000', NOW());
+INSERT INTO Address_Category_Contact (CateGoryID, ContactID) VALUES (2801, 2801);
+INSERT INTO Calendar (CalendarID, UserID, Title, Content, BeginDate, EndDate, IsAllDay, CalendarLevel, IsTip, TipTime, CreateTime) VALUES
+  (2801, 2, '批改作业', '第一章练习', CURDATE() + INTERVAL 9 HOUR, CURDATE() + INTERVAL 10 HOUR, '0', '高', '0', -1, NOW()),
+  (2802, 2, '答疑', '第一章答疑', CURDATE(), CURDATE(), '1', '低', '0', -1, NOW());
+-- An inquiry of one single choice question published to course 1, and the student's answer to it
+INSERT INTO tb_e_Query (QueryID, QueryName, Header, Status, BeginTime, EndTime, Footer, IsRepeat, IsDisplayResult, CreateTime, CreateMan) VALUES
+  (2801, '课程满意度调查', '请选择', 1, CURDATE() - INTERVAL 7 DAY, CURDATE() + INTERVAL 30 DAY, '谢谢', 0, 1, NOW(), 'teacher');
+INSERT INTO tb_e_Column (ColumnID, QueryID, ColumnName, ColumnNo, CreateTime) VALUES (2801, 2801, '课程', 1, NOW());
+INSERT INTO tb_e_Title (TitleID, ColumnID, TitleName, TitleTypeID, TitleNo, CreateTime) VALUES (2801, 2801, '你对本课程满意吗', 1, 1, NOW());
+INSERT INTO tb_e_Option (OptionID, TitleID, OptionName) VALUES (2801, 2801, '满意'), (2802, 2801, '不满意');
+INSERT INTO tb_r_QueryPublishObject (QueryPublishID, ResourceCode, QueryID, ResourceTypeCode, CreateTime) VALUES (2801, '1', 2801, 'R2', NOW());
+INSERT INTO tb_r_QueryArea (ID, AreaType, AreaCode, QueryID) VALUES (2801, 'all', '*', 2801);
+INSERT INTO tb_r_UserResourceQueryResult (BatchID, UserName, UserType, QueryID, ResourceTypeCode, ResourceCode, CreateTime) VALUES
+  (2801, 'student', 'Student', 2801, 'R2', '1', NOW());
+INSERT INTO tb_r_QueryResult (QueryResultID, BatchID, OptionID, HeadID) VALUES (2801, 2801, 2801, 0);
