@@ -129,3 +129,18 @@ INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, Cre
   SELECT 1, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F ORDER BY F.FunctionID;
 INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, CreateTime)
   SELECT 2, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F WHERE F.FunctionGroupID = 4 ORDER BY F.FunctionID;
+
+-- Logging, Address: the log's function type of the sign-ins and its operation types (the log
+-- pages list the operations of a function type, and open only when there is one), and course 1
+-- taught by admin too, so that the student is among admin's students in the address book
+INSERT INTO LmsFunctionType (FunctionTypeID, FunctionTypeName, Comment) VALUES
+  (1, '登录', '用户和后台管理的登录、退出');
+INSERT INTO LmsOperationType (OperationType, OperationTypeName, Comment) VALUES
+  (101, '用户登录', NULL),
+  (102, '用户注销', NULL),
+  (103, '后台管理登录', NULL),
+  (104, '后台管理退出', NULL);
+INSERT INTO LmsFuncOper (FunctionTypeID, OperationType) VALUES
+  (1, 101), (1, 102), (1, 103), (1, 104);
+INSERT INTO TeacherCourse (TeacherID, CourseID, CreateTime) VALUES
+  (1, 1, NOW());
