@@ -48,13 +48,13 @@ public class Admin_Controls_RoleTree : System.Web.UI.UserControl
 
     private void doLoadTree(TreeNode treeNode, Node node)
     {
+        treeNode.Text = node.NodeName;
+        treeNode.Value = node.NodeID.ToString();
+
         if (Request.QueryString["roleid"] == node.NodeID.ToString())
         {
             treeNode.Selected = true;
         }
-
-        treeNode.Text = node.NodeName;
-        treeNode.Value = node.NodeID.ToString();
 
         if (!string.IsNullOrEmpty(this.RedirectUrlFormat))
         {

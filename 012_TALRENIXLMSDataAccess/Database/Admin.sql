@@ -93,16 +93,19 @@ BEGIN
   END IF;
 END;;
 
--- 新增一级功能组：-1同名组已存在，1成功，-11失败
+-- 新增一级功能组（根组"00"下，代码为"00"加两位序号）：-1同名组已存在，1成功，-11失败
 CREATE PROCEDURE AdminPower_AddGroup(IN GroupName VARCHAR(50), OUT ReturnValue INT)
 BEGIN
+  DECLARE root INT DEFAULT IFNULL((SELECT G.GroupID FROM Site_FunctionGroup G WHERE G.GroupCode = '00' ORDER BY G.GroupID LIMIT 1), 0);
+  DECLARE prefix VARCHAR(50) DEFAULT IF(root = 0, '', '00');
   DECLARE EXIT HANDLER FOR SQLEXCEPTION SET ReturnValue = -11;
   IF EXISTS (SELECT 1 FROM Site_FunctionGroup G WHERE G.GroupName = GroupName) THEN
     SET ReturnValue = -1;
   ELSE
     INSERT INTO Site_FunctionGroup (GroupName, ParentID, GroupCode, State, Description, Creator, CreateTime, Modifier, ModifyTime, OrderNo)
-    SELECT GroupName, 0, LPAD(IFNULL(MAX(CAST(G.GroupCode AS UNSIGNED)), 0) + 1, 2, '0'), 1, '', '', NOW(), '', NOW(), IFNULL(MAX(G.OrderNo), 0) + 1
-    FROM Site_FunctionGroup G WHERE G.ParentID = 0;
+    SELECT GroupName, root, CONCAT(prefix, LPAD(IFNULL(MAX(CAST(RIGHT(G.GroupCode, 2) AS UNSIGNED)), 0) + 1, 2, '0')), 1, '', '', NOW(), '', NOW(),
+      IFNULL(MAX(G.OrderNo), 0) + 1
+    FROM Site_FunctionGroup G WHERE G.ParentID = root AND G.GroupID <> root;
     SET ReturnValue = 1;
   END IF;
 END;;

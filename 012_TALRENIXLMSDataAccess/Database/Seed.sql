@@ -59,7 +59,8 @@ INSERT INTO TeacherCourse (TeacherID, CourseID, CreateTime) VALUES
 INSERT INTO StudentCourse (StudentCode, StudentID, CourseID, StatusCode, Score, CreateTime) VALUES
   ('109991001', 3, 1, 1, NULL, NOW());
 
--- The functions and menus: the function types of the teacher centre's tool bar, the groups, the
+-- The functions and menus: the function types of the teacher centre's tool bar, the groups (under
+-- the root group "00", each level two more characters of code, as the role pages build the tree), the
 -- administration's pages (the administration's master lets an administrator open only the pages of
 -- his role's functions) and the teacher centre's functions; the administrator's role has them all,
 -- the teacher's role those of the teacher centre
@@ -69,10 +70,11 @@ INSERT INTO Site_FunctionType (TypeID, TypeName, OrderNO, Status) VALUES
   (3, '作业情况查询', 3, 1),
   (4, '上网行为查询', 4, 1);
 INSERT INTO Site_FunctionGroup (GroupID, GroupName, ParentID, GroupCode, State, Description, Creator, CreateTime, Modifier, ModifyTime, OrderNo) VALUES
-  (1, '系统管理', 0, '01', 1, '角色、用户、站点和个性化', 'admin', NOW(), 'admin', NOW(), 1),
-  (2, '内容管理', 0, '02', 1, '信息发布、留言和资源', 'admin', NOW(), 'admin', NOW(), 2),
-  (3, '教学管理', 0, '03', 1, '评价量表和作业', 'admin', NOW(), 'admin', NOW(), 3),
-  (4, '教师中心', 0, '04', 1, '教师中心的功能', 'admin', NOW(), 'admin', NOW(), 4);
+  (5, '全部功能', 0, '00', 1, '功能组的根', 'admin', NOW(), 'admin', NOW(), 0),
+  (1, '系统管理', 5, '0001', 1, '角色、用户、站点和个性化', 'admin', NOW(), 'admin', NOW(), 1),
+  (2, '内容管理', 5, '0002', 1, '信息发布、留言和资源', 'admin', NOW(), 'admin', NOW(), 2),
+  (3, '教学管理', 5, '0003', 1, '评价量表和作业', 'admin', NOW(), 'admin', NOW(), 3),
+  (4, '教师中心', 5, '0004', 1, '教师中心的功能', 'admin', NOW(), 'admin', NOW(), 4);
 INSERT INTO Site_Function (FunctionID, FunctionGroupID, FunctionName, Description, Status, OrderNo, FunctionType) VALUES
   (1, 1, '角色管理', '角色及其功能', 1, 1, 1),
   (2, 1, '用户管理', '后台管理用户', 1, 2, 1),
