@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -150,6 +154,112 @@ namespace TALRENIX.Tests
             string page = Text(Get(BaseUrl + "Login.aspx", cookies));
             Get(BaseUrl + "Login.aspx", cookies, Form(page, "__EVENTTARGET", "lbtnLogin", "txtUserName", userName, "txtPassword", password)).Close();
             return cookies;
+        }
+
+        /// <summary>
+        /// The administrator signs in at Admin/login.aspx with the digits that its validation
+        /// picture shows, read as a person reads them: each place takes the digit whose drawing
+        /// (ValidatePic's font and brush) differs least from the picture.
+        /// </summary>
+        public CookieContainer SignInAdministrator()
+        {
+            var cookies = new CookieContainer();
+            string login = Text(Get(BaseUrl + "Admin/login.aspx", cookies));
+            char[] digits;
+            using (HttpWebResponse answer = Get(BaseUrl + "Admin/ValidatePic.aspx", cookies))
+            using (var picture = new Bitmap(answer.GetResponseStream()))
+            {
+                digits = new string('0', (int)Math.Round(picture.Width / 12.5)).ToCharArray();
+                for (int pass = 0; pass < 2; pass++)
+                    for (int place = 0; place < digits.Length; place++)
+                    {
+                        long least = long.MaxValue;
+                        char best = '0';
+                        for (char digit = '0'; digit <= '9'; digit++)
+                        {
+                            digits[place] = digit;
+                            long difference = 0;
+                            using (var drawn = new Bitmap(picture.Width, picture.Height))
+                            {
+                                using (Graphics graphics = Graphics.FromImage(drawn))
+                                using (var font = new Font("Arial", 12, FontStyle.Bold | FontStyle.Italic))
+                                using (var brush = new LinearGradientBrush(new Rectangle(0, 0, picture.Width, picture.Height), Color.Blue, Color.DarkRed, 1.2f, true))
+                                {
+                                    graphics.Clear(Color.White);
+                                    graphics.DrawString(new string(digits), font, brush, 3, 2);
+                                }
+                                for (int x = 1; x < picture.Width - 1; x++)
+                                    for (int y = 1; y < picture.Height - 1; y++)
+                                    {
+                                        Color a = picture.GetPixel(x, y), b = drawn.GetPixel(x, y);
+                                        difference += Math.Abs(a.R - b.R) + Math.Abs(a.G - b.G) + Math.Abs(a.B - b.B);
+                                    }
+                            }
+                            if (difference < least)
+                            {
+                                least = difference;
+                                best = digit;
+                            }
+                        }
+                        digits[place] = best;
+                    }
+            }
+            Get(BaseUrl + "Admin/login.aspx", cookies, Form(login, "__EVENTTARGET", "lbtnLogin", "txtUserName", "admin", "txtPassword", "123456", "txtValidateNum", new string(digits))).Close();
+            return cookies;
+        }
+
+        /// <summary>
+        /// The views of a folder of the web root, as paths from the root ("Admin/Default.aspx"):
+        /// its pages, and its controls that no view of the web root holds (the others come with
+        /// the pages that hold them, and a master with its pages).
+        /// </summary>
+        public static List<string> Views(string folder)
+        {
+            string area = Path.Combine(WebRoot, folder);
+            string views = string.Join("\n", Directory.GetFiles(WebRoot, "*.as?x", SearchOption.AllDirectories)
+                .Concat(Directory.GetFiles(WebRoot, "*.master", SearchOption.AllDirectories)).Select(File.ReadAllText));
+            return Directory.GetFiles(area, "*.aspx", SearchOption.AllDirectories)
+                .Concat(Directory.GetFiles(area, "*.ascx", SearchOption.AllDirectories)
+                    .Where(c => views.IndexOf("\"~" + c.Substring(WebRoot.Length).Replace('\\', '/') + "\"", StringComparison.OrdinalIgnoreCase) < 0))
+                .Select(f => f.Substring(WebRoot.Length + 1).Replace('\\', '/'))
+                .OrderBy(f => f, StringComparer.Ordinal).ToList();
+        }
+
+        /// <summary>
+        /// Requests each view in the session of the cookies, with the query string that the map
+        /// gives it (a control inside a scratch page of its own), and returns its server errors,
+        /// "view: error": an answer of 404, or of 500 with its exception.
+        /// </summary>
+        public List<string> ServerErrors(CookieContainer cookies, IEnumerable<string> views, IDictionary<string, string> queries = null)
+        {
+            var errors = new List<string>();
+            foreach (string view in views)
+            {
+                string query, url = view, host = null;
+                if (view.EndsWith(".ascx"))
+                {
+                    url = "_view_test_" + Path.GetFileNameWithoutExtension(view) + ".aspx";
+                    host = Path.Combine(WebRoot, url);
+                    File.WriteAllText(host, "<%@ Page Language=\"C#\" %><%@ Register Src=\"~/" + view + "\" TagName=\"C\" TagPrefix=\"t\" %>"
+                        + "<html><head runat=\"server\"><title></title></head><body><form runat=\"server\"><t:C ID=\"C1\" runat=\"server\" /></form></body></html>");
+                }
+                if (queries != null && queries.TryGetValue(view, out query)) url += "?" + query;
+                try
+                {
+                    using (HttpWebResponse answer = GetNoRedirect(BaseUrl + url, cookies))
+                    {
+                        string body = Text(answer);
+                        Match error = Regex.Match(body, "<h1>([^<]*)</h1>.*?<strong>Details:</strong> ([^<]*)", RegexOptions.Singleline);
+                        if (answer.StatusCode == HttpStatusCode.NotFound || (int)answer.StatusCode >= 500)
+                            errors.Add(view + ": " + (int)answer.StatusCode + " " + (error.Success ? error.Groups[1].Value + " " + System.Net.WebUtility.HtmlDecode(error.Groups[2].Value) : ""));
+                    }
+                }
+                finally
+                {
+                    if (host != null) File.Delete(host);
+                }
+            }
+            return errors;
         }
 
         public void Dispose()

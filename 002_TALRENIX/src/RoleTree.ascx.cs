@@ -51,6 +51,7 @@ public class Admin_Controls_RoleTree : System.Web.UI.UserControl
         treeNode.Text = node.NodeName;
         treeNode.Value = node.NodeID.ToString();
 
+        // after the value: Mono raises SelectedNodeChanged at once, and the host reads the value
         if (Request.QueryString["roleid"] == node.NodeID.ToString())
         {
             treeNode.Selected = true;
