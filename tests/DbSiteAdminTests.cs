@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -7,8 +8,9 @@ namespace TALRENIX.Tests
 {
     /// <summary>
     /// Issue 20: the site's own areas on the database, each job done through the running site as a
-    /// person does it: a site of the administration, the calendar, the address book, a site message
-    /// from the administrator to the student, and the administrator's log of the sign-ins.
+    /// person does it: the sites, templates and styles of the administration, a role's functions, the
+    /// calendar, the address book, a site message from the administrator to the student, and the
+    /// administrator's log of the sign-ins.
     /// </summary>
     [Collection("Site")]
     public class DbSiteAdminTests
@@ -31,27 +33,73 @@ namespace TALRENIX.Tests
             return name + DateTime.Now.Ticks.ToString("x");
         }
 
-        [Fact]
-        public void SiteEnvironment_AddedThenRenamed_IsListedUnderItsNewName()
+        /// <summary>
+        /// Adds a row at the view page of an Admin/Site folder, which answers with the folder's list:
+        /// the fields of its form in pairs, the button last.
+        /// </summary>
+        string AddAtView(string folder, CookieContainer cookies, string prefix, params string[] fields)
         {
-            string name = Unique("分站"), renamed = name + "改";
-            string add = Page("Admin/Site/Environment/view.aspx?op=add&id=0", null);
-            string list = Page("Admin/Site/Environment/view.aspx?op=add&id=0", null, SiteFixture.Form(add,
-                "UserControl1$txtName", name, "UserControl1$ddlType", "University", "UserControl1$txtParm", "10888", "btnAdd", "添加"));
-            string id = Regex.Match(list, @"<td>(\d+)</td><td>" + name + "</td><td>University</td><td>10888</td>").Groups[1].Value;
+            string view = "Admin/Site/" + folder + "/view.aspx?op=add&id=0";
+            string[] named = (string[])fields.Clone();
+            for (int i = 0; i < named.Length; i += 2)
+                named[i] = prefix + (i + 2 < named.Length ? "UserControl1$" : "") + named[i];
+            return Page(view, cookies, SiteFixture.Form(Page(view, cookies), named));
+        }
+
+        [Fact]
+        public void AdminSite_ASiteATemplateAndAStyleAdded_AndTheTemplateEdited_AreInTheirLists()
+        {
+            CookieContainer admin = site.SignInAdministrator();
+            const string M = "ctl00$ContentPlaceHolder1$";
+            string name = Unique("分站");
+            string sites = AddAtView("Environment", admin, "", "txtName", name, "ddlType", "University", "txtParm", "10888", "btnAdd", "添加");
+            Assert.Matches("<td>\\d+</td><td>" + name + "</td><td>University</td><td>10888</td>", sites);
+
+            string templates = AddAtView("Template", admin, M, "ddlSites", "1", "txtName", name + "模板", "txtPath", "~/MasterPages/Spring.master",
+                "txtImageUrl", "/images/spring.png", "txtDescription", "春季", "rblsStatus", "1", "btnAdd", "添加");
+            string id = Regex.Match(templates, "<td>(\\d+)</td><td>" + name + "模板</td><td>~/MasterPages/Spring.master</td>").Groups[1].Value;
             Assert.NotEqual("", id);
+            string styles = AddAtView("Style", admin, M, "ddlSites", "1", "txtName", name + "样式", "txtPath", "~/App_Themes/Blue/Default.css",
+                "txtImageUrl", "/images/blue.png", "txtDescription", "蓝色", "rblsStatus", "1", "btnAdd", "添加");
+            Assert.Matches("<td>" + name + "样式</td><td>~/App_Themes/Blue/Default.css</td><td><img[^>]*src=\"/images/blue.png\"[^>]*></td><td>蓝色</td>", styles);
 
-            string edit = Page("Admin/Site/Environment/view.aspx?op=edit&id=" + id, null);
-            Assert.Contains("value=\"" + name + "\"", edit);
-            Page("Admin/Site/Environment/view.aspx?op=edit&id=" + id, null, SiteFixture.Form(edit,
-                "UserControl1$txtName", renamed, "UserControl1$ddlType", "University", "UserControl1$txtParm", "10888", "btnUpdate", "保存"));
+            string edit = Page("Admin/Site/Template/view.aspx?op=edit&id=" + id, admin);
+            Assert.Contains("value=\"" + name + "模板\"", edit);
+            templates = Page("Admin/Site/Template/view.aspx?op=edit&id=" + id, admin, SiteFixture.Form(edit, M + "UserControl1$ddlSites", "1",
+                M + "UserControl1$txtName", name + "模板二", M + "UserControl1$txtPath", "~/MasterPages/Summer.master", M + "UserControl1$txtImageUrl", "/images/spring.png",
+                M + "UserControl1$txtDescription", "春季", M + "UserControl1$rblsStatus", "1", M + "btnUpdate", "保存"));
+            Assert.Contains("<td>" + id + "</td><td>" + name + "模板二</td><td>~/MasterPages/Summer.master</td>", templates);
+        }
 
-            var cookies = new CookieContainer();
-            string found = Page("Admin/Site/Environment/default.aspx", cookies);
-            found = Page("Admin/Site/Environment/default.aspx", cookies, SiteFixture.Form(found,
-                "UserControl1$ddlTypeSelecter", "-1", "UserControl1$txtquery", name, "UserControl1$btn_Search", "查询"));
-            Assert.Contains("<td>" + id + "</td><td>" + renamed + "</td>", found);
-            Assert.DoesNotContain("<td>" + name + "</td>", found);
+        [Fact]
+        public void RoleFunction_APageOfAFunctionGivenToTheTeachersRole_OpensForTheTeacherWhenHeSignsInAgain()
+        {
+            CookieContainer admin = site.SignInAdministrator();
+            const string page = "WebsiteMessage/TeacherWebsiteMessage.aspx", refused = "您没有访问该页面的权限";
+            Assert.DoesNotContain(refused, Page(page, site.SignIn("teacher")));
+
+            // Admin/Function: the page becomes a page of the function 列表示例 (5), which the teachers' role lacks
+            const string function = "Admin/Function/URL/View.aspx?op=add&id=5&groupid=1";
+            using (HttpWebResponse added = SiteFixture.GetNoRedirect(site.BaseUrl + function, admin, SiteFixture.Form(Page(function, admin),
+                "dvRole$ctl01", "/" + page, "dvRole$ctl02", "阅读站内消息", "dvRole$rbtnlistState", "1", "dvRole$rbtnlistIsMainPage", "0",
+                "dvRole$ImageButtonInsertOk", "添加")))
+                Assert.Equal(HttpStatusCode.Found, added.StatusCode);
+            using (HttpWebResponse answer = SiteFixture.GetNoRedirect(site.BaseUrl + page, site.SignIn("teacher")))
+                Assert.Contains(refused, SiteFixture.Text(answer));
+
+            // Admin/Role: the teachers' role (2) is given the function, beside those that it has
+            const string roles = "Admin/Role/FunctionGroup/Default.aspx?roleid=2";
+            string tree = Page(roles, admin);
+            string box = Regex.Match(tree, "<input name=\"(lsMember_cs_[0-9_]+)\" type=\"checkbox\" /><a[^>]*>列表示例</a>").Groups[1].Value;
+            Assert.NotEqual("", box);
+            var fields = new List<string> { box, "on", "btnSave", "保存" };
+            foreach (Match had in Regex.Matches(tree, "<input name=\"(lsMember_cs_[0-9_]+)\" type=\"checkbox\" checked=\"checked\""))
+                fields.AddRange(new[] { had.Groups[1].Value, "on" });
+            tree = Page(roles, admin, SiteFixture.Form(tree, fields.ToArray()));
+            Assert.Contains("保存完成！", tree);
+            Assert.Matches("<input name=\"" + Regex.Escape(box) + "\" type=\"checkbox\" checked=\"checked\"", tree);
+
+            Assert.DoesNotContain(refused, Page(page, site.SignIn("teacher")));
         }
 
         [Fact]
