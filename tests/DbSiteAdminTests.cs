@@ -170,17 +170,20 @@ namespace TALRENIX.Tests
         }
 
         [Fact]
-        public void AdminLog_ListsASignIn_WithItsPageAndSession()
+        public void AdminLog_ListsTheSignInsAtTheSiteAndAtTheAdministration()
         {
             CookieContainer student = site.SignIn("student");
             string session = student.GetCookies(new Uri(site.BaseUrl))["ASP.NET_SessionId"].Value;
+            site.SignInAdministrator();
 
+            // the sign-ins of the function type 登录 today
             var cookies = new CookieContainer();
             string log = Page("Admin/Log/ViewBusinessLog.aspx", cookies);
             string today = DateTime.Now.ToString("yyyy-MM-dd");
             log = Page("Admin/Log/ViewBusinessLog.aspx", cookies, SiteFixture.Form(log, "DatetimeScope1$BeginDate", today + " 00:00:00",
                 "DatetimeScope1$EndDate", today + " 23:59:59", "tbusername", "", "ddlFunctionTypeList", "1", "ddlOperationTypeList", "0", "btnSearch", "查询"));
             Assert.Matches("<td>103</td><td>后台管理登录</td><td>Login</td><td>[^<]*</td><td>[^<]*</td><td>/Login.aspx</td><td>SessionID: " + session + "</td>", log);
+            Assert.Matches("<td>admin</td><td>系统管理员</td><td>103</td><td>后台管理登录</td><td>AdminLogin</td><td>[^<]*</td><td>[^<]*</td><td>/Admin/login.aspx</td><td>后台管理登陆</td>", log);
         }
     }
 }
