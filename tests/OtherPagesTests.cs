@@ -66,7 +66,7 @@ namespace TALRENIX.Tests
             { "Inquiry/detail.aspx", "QueryID=2801&BatchID=2801" },
             { "Inquiry/list.aspx", "ResourceType=R2&ResourceCode=1" },
             { "InterFace/Portal/UserLogin.aspx", "token=1" },
-            { "Interface/CourseWare/zjenauth.aspx", "flag=1&lessionid=1&username=student" },
+            { "Interface/CourseWare/zjenauth.aspx", "flag=2&lessionid=1&username=student" },
             { "ReportForms/ExerciseAnalyse.aspx", "ExerciseId=e2800000-0000-4000-8000-000000000001" },
             { "SOLRARIXExercise/HomeworkReview.aspx", "HomeworkID=e2800000-0000-4000-8000-000000000010" },
             { "SOLRARIXExercise/HomeworkReview.ascx", "HomeworkID=e2800000-0000-4000-8000-000000000010" },
@@ -97,6 +97,13 @@ namespace TALRENIX.Tests
 
         // the views that read the academic-affairs Oracle database, which is not replaced
         static readonly string[] OracleViews = { };
+
+        // the courseware partner's return page, whose job is to show the partner's error: every flag
+        // ends in an exception with its message, which the error page shows
+        static readonly Dictionary<string, string> ErrorViews = new Dictionary<string, string>
+        {
+            { "Interface/CourseWare/zjenauth.aspx", "参数传递错误" },
+        };
 
         readonly SiteFixture site;
         readonly string web;
@@ -142,6 +149,9 @@ namespace TALRENIX.Tests
             Assert.NotEmpty(views);
             List<string> errors = site.ServerErrors(cookies, views, Queries);
             errors.RemoveAll(e => OracleViews.Contains(e.Substring(0, e.IndexOf(':'))) && (e.Contains("OracleClient") || e.Contains("OracleException") || e.Contains("oci")));
+            foreach (var view in ErrorViews.Where(v => views.Contains(v.Key)))
+                Assert.Contains(view.Value, Request(view.Key + "?" + Queries[view.Key], cookies).Item2);
+            errors.RemoveAll(e => ErrorViews.ContainsKey(e.Substring(0, e.IndexOf(':'))));
             Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
 

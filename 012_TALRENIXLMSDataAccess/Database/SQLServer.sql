@@ -17,6 +17,10 @@ CREATE TABLE tb_r_MasterSlaveCourse (
   PRIMARY KEY (MasterCourseID, SlaveCourseID)
 );
 
+-- 教师在各院校任教的课程（答疑计划的查询按院校、教师、课程筛选）
+CREATE VIEW vw_TeacherUniversityCourse AS
+  SELECT TC.TeacherID, TC.CourseID, C.UniversityCode FROM TeacherCourse TC INNER JOIN tb_e_Course C ON C.CourseID = TC.CourseID;
+
 -- 日程（日历）：BeginDate、EndDate含时刻（全天日程为当天零点）；IsAllDay、IsTip为"1"或"0"，
 -- CalendarLevel为"高"或"低"，TipTime为提前提醒的分钟数（-1不提醒）
 CREATE TABLE Calendar (
