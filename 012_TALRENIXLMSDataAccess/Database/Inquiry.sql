@@ -155,7 +155,7 @@ CREATE FUNCTION Fn_Inquiry_Xml(s TEXT) RETURNS TEXT DETERMINISTIC
 
 -- 分页：Source为表名或派生表，Criteria为以AND开头的条件，SortExpression为空时按DefaultSort；
 -- 返回该页的行，Total为符合条件的总数
-CREATE PROCEDURE Pr_Inquiry_PagedList(IN Source TEXT, IN DefaultSort VARCHAR(100), IN StartRowIndex INT,
+CREATE PROCEDURE Pr_PagedRows(IN Source TEXT, IN DefaultSort VARCHAR(100), IN StartRowIndex INT,
   IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT Total INT)
 BEGIN
   SET @inq_sql = CONCAT('SELECT COUNT(*) INTO @inq_total FROM ', Source, ' WHERE 1=1 ', IFNULL(Criteria, ''));
@@ -196,7 +196,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_b_ResourceType_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_Inquiry_PagedList('tb_b_ResourceType', 'ResourceTypeCode', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Pr_PagedRows('tb_b_ResourceType', 'ResourceTypeCode', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END;;
 
 -- 题型
@@ -227,7 +227,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_b_TitleType_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_Inquiry_PagedList('tb_b_TitleType', 'TitleTypeID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Pr_PagedRows('tb_b_TitleType', 'TitleTypeID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END;;
 
 -- 问卷
@@ -280,13 +280,13 @@ END;;
 
 CREATE PROCEDURE Pr_tb_e_Query_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_Inquiry_PagedList('tb_e_Query', 'QueryID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Pr_PagedRows('tb_e_Query', 'QueryID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END;;
 
 -- 问卷列表：每份问卷连同发布对象数（PublishCount）和答卷数（AnswerCount）
 CREATE PROCEDURE Pr_tb_e_Query_GetInquiryPageList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_Inquiry_PagedList('(SELECT q.*, (SELECT COUNT(*) FROM tb_r_QueryPublishObject p WHERE p.QueryID = q.QueryID) AS PublishCount,
+  CALL Pr_PagedRows('(SELECT q.*, (SELECT COUNT(*) FROM tb_r_QueryPublishObject p WHERE p.QueryID = q.QueryID) AS PublishCount,
     (SELECT COUNT(*) FROM tb_r_UserResourceQueryResult b WHERE b.QueryID = q.QueryID) AS AnswerCount FROM tb_e_Query q) InquiryList',
     'QueryID DESC', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END;;
@@ -440,7 +440,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_e_Column_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_Inquiry_PagedList('tb_e_Column', 'ColumnNo, ColumnID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Pr_PagedRows('tb_e_Column', 'ColumnNo, ColumnID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END;;
 
 -- 问题
@@ -477,7 +477,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_e_Title_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_Inquiry_PagedList('tb_e_Title', 'TitleNo, TitleID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Pr_PagedRows('tb_e_Title', 'TitleNo, TitleID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END;;
 
 -- 选项
@@ -509,7 +509,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_e_Option_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_Inquiry_PagedList('tb_e_Option', 'OptionID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Pr_PagedRows('tb_e_Option', 'OptionID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END;;
 
 -- 矩阵题表头
@@ -541,7 +541,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_e_Header_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_Inquiry_PagedList('tb_e_Header', 'HeaderNo, HeaderID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Pr_PagedRows('tb_e_Header', 'HeaderNo, HeaderID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END;;
 
 -- 问答题答案
@@ -573,7 +573,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_r_AnswerResult_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_Inquiry_PagedList('tb_r_AnswerResult', 'AnswerResultID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Pr_PagedRows('tb_r_AnswerResult', 'AnswerResultID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END;;
 
 -- 选择题答案
@@ -606,7 +606,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_r_QueryResult_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_Inquiry_PagedList('tb_r_QueryResult', 'QueryResultID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Pr_PagedRows('tb_r_QueryResult', 'QueryResultID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END;;
 
 -- 答卷批次
@@ -621,7 +621,7 @@ END;;
 -- 答卷列表：条件可用答卷批次的列和答卷学员学籍的学习中心（StudentInfos.LcenterCode）
 CREATE PROCEDURE Pr_tb_r_UserResourceQueryResult_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_Inquiry_PagedList('tb_r_UserResourceQueryResult Batch LEFT JOIN (SELECT s.StudentCode, s.LcenterCode FROM tb_e_StudentSchoolInfo s) StudentInfos
+  CALL Pr_PagedRows('tb_r_UserResourceQueryResult Batch LEFT JOIN (SELECT s.StudentCode, s.LcenterCode FROM tb_e_StudentSchoolInfo s) StudentInfos
     ON StudentInfos.StudentCode = Batch.UserName',
     'BatchID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END;;
@@ -699,7 +699,7 @@ END;;
 -- 发布列表：发布对象连同问卷名称、起止时间、创建人和资源类型名称
 CREATE PROCEDURE Pr_tb_r_QueryPublishObject_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_Inquiry_PagedList('(SELECT p.*, q.QueryName, q.BeginTime, q.EndTime, q.Status, q.CreateMan, q.IsDelete, t.ResourceTypeName
+  CALL Pr_PagedRows('(SELECT p.*, q.QueryName, q.BeginTime, q.EndTime, q.Status, q.CreateMan, q.IsDelete, t.ResourceTypeName
     FROM tb_r_QueryPublishObject p JOIN tb_e_Query q ON q.QueryID = p.QueryID LEFT JOIN tb_b_ResourceType t ON t.ResourceTypeCode = p.ResourceTypeCode) Publish',
     'CreateTime DESC', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
 END;;
@@ -707,7 +707,7 @@ END;;
 -- 发布历史：问卷已结束的发布
 CREATE PROCEDURE Pr_tb_r_QueryPublishObject_GetPagedList_History(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_Inquiry_PagedList('(SELECT p.*, q.QueryName, q.BeginTime, q.EndTime, q.Status, q.CreateMan, q.IsDelete, t.ResourceTypeName
+  CALL Pr_PagedRows('(SELECT p.*, q.QueryName, q.BeginTime, q.EndTime, q.Status, q.CreateMan, q.IsDelete, t.ResourceTypeName
     FROM tb_r_QueryPublishObject p JOIN tb_e_Query q ON q.QueryID = p.QueryID LEFT JOIN tb_b_ResourceType t ON t.ResourceTypeCode = p.ResourceTypeCode
     WHERE q.EndTime < NOW()) Publish',
     'CreateTime DESC', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
