@@ -44,6 +44,10 @@ CREATE TABLE tb_r_StudentSurveyResultV2 (
   KEY IX_tb_r_StudentSurveyResultV2_SN (SN)
 );
 
+-- 教师任教的课程（Inquiry的问卷列表按它取教师课程上发布的问卷）；TeacherCourse建在SQLServer.sql里，
+-- 本文件在其后载入，视图就建在这里
+CREATE VIEW vw_TeacherCourse AS SELECT tc.TeacherID, tc.CourseID FROM TeacherCourse tc;
+
 DELIMITER ;;
 
 -- 学员的测评：每种测评及学员最近一次的记录

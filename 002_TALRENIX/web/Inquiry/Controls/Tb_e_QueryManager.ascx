@@ -120,8 +120,10 @@
         </Fields>
     </asp:DetailsView>
 </div>
-<asp:ObjectDataSource ID="ObjectDataSourceTb_e_Query" runat="server" TypeName="TALRENIX.LMS.BusinessLogic.Inquiry.Tb_e_QueryLogic" SelectMethod="GetPagedList" SelectCountMethod="GetRowCount" EnablePaging="true" StartRowIndexParameterName="startRowIndex" MaximumRowsParameterName="maximumRows" OnSelecting="ObjectDataSourceTb_e_Query_Selecting">
+<asp:ObjectDataSource ID="ObjectDataSourceTb_e_Query" runat="server" TypeName="TALRENIX.LMS.BusinessLogic.Inquiry.Tb_e_QueryLogic" SelectMethod="GetPagedList" OnSelecting="ObjectDataSourceTb_e_Query_Selecting">
     <SelectParameters>
+        <asp:Parameter Name="startRowIndex" Type="Int32" DefaultValue="0" />
+        <asp:Parameter Name="maximumRows" Type="Int32" DefaultValue="2147483647" />
         <asp:Parameter Name="sortExpression" Type="String" DefaultValue=" [QueryID] DESC " />
         <asp:Parameter Name="criteria" Type="String" />
     </SelectParameters>

@@ -18,8 +18,10 @@
     </PagerTemplate>
 </asp:GridView>
 <asp:ObjectDataSource ID="ObjectDataSourceTb_e_Query" runat="server" TypeName="TALRENIX.LMS.BusinessLogic.Inquiry.Tb_r_UserResourceQueryResultLogic"
-    SelectMethod="GetPagedList" SelectCountMethod="GetRowCount" EnablePaging="true" OnSelecting="ObjectDataSourceTb_e_Query_Selecting">
+    SelectMethod="GetPagedList" OnSelecting="ObjectDataSourceTb_e_Query_Selecting">
     <SelectParameters>
+        <asp:Parameter Name="startRowIndex" Type="Int32" DefaultValue="0" />
+        <asp:Parameter Name="maximumRows" Type="Int32" DefaultValue="2147483647" />
         <asp:Parameter Name="sortExpression" Type="String" />
         <asp:Parameter Name="criteria" Type="String" />
     </SelectParameters>
