@@ -14,6 +14,8 @@ public partial class StudentCenter_Survey_Survey : System.Web.UI.UserControl
     {
         if (!IsPostBack)
         {
+            gwSurvery.DataSource = BLL.GetStudentSurveryResult(WebSession.StudentSchoolInfomation.StudentCode, Convert.ToInt32(Request.QueryString["id"]));
+            gwSurvery.DataBind();
         }
     }
 
