@@ -222,10 +222,11 @@ namespace TALRENIX.Tests
 
             CookieContainer student = site.SignIn("student");
             string bulletins = Open("StudentCenter/CourseBulletin/ArticleForAllList.aspx?CourseID=1", student);
-            string bulletin = "StudentCenter/CourseBulletin/" + WebUtility.HtmlDecode(Regex.Match(bulletins, "href=\"[^\"]*?(Bulletin\\.aspx\\?[^\"]+)\"[^>]*>" + head).Groups[1].Value);
+            string bulletin = "StudentCenter/CourseBulletin/" + WebUtility.HtmlDecode(Regex.Match(bulletins, "href='(Bulletin\\.aspx\\?[^']+)'[^>]*>" + head + "<").Groups[1].Value);
             page = Open(bulletin, student);
-            string level = Regex.Match(page, "name=\"([^\"]*Level[^\"]*)\" value=\"([^\"]+)\"").Groups[2].Value;
-            Post(bulletin, student, page, "Bulletin1$txtComment", "学习了", "Bulletin1$rblLevel", level, "Bulletin1$btnComment", "发表评论");
+            const string comment = "ctl00$ContentPlaceHolder1$Bulletin1$";
+            string level = Regex.Match(page, "name=\"ctl00\\$ContentPlaceHolder1\\$Bulletin1\\$InfoLevel\" value=\"([^\"]+)\" checked").Groups[1].Value;
+            Post(bulletin, student, page, comment + "InfoLevel", level, comment + "CommentConent", "学习了", comment + "btnSave", "发表评论");
 
             string stat = Open("TeacherCenter/behavior/StudentCourseStat.aspx", teacher);
             string counted = Post("TeacherCenter/behavior/StudentCourseStat.aspx", teacher, stat, "ddlUniversityCode", "10999", "ddlCourseID", "1",

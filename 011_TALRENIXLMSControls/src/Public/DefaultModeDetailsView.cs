@@ -4,8 +4,8 @@ namespace TALRENIX.LMS.Controls.Public
 {
     /// <summary>
     /// The DetailsView of the pages (Web.config maps System.Web's DetailsView to it): a DefaultMode
-    /// set on a post-back shows the view in that mode, as the pages expect when they switch between
-    /// adding, editing and reading. Mono's DetailsView keeps the mode of the request before in its
+    /// changed on a post-back shows the view in that mode, as the pages expect when they switch
+    /// between adding, editing and reading. Mono's DetailsView keeps the mode of the request before in its
     /// control state and would show that one instead.
     /// </summary>
     public class DefaultModeDetailsView : DetailsView
@@ -15,8 +15,9 @@ namespace TALRENIX.LMS.Controls.Public
             get { return base.DefaultMode; }
             set
             {
+                bool changed = value != base.DefaultMode;
                 base.DefaultMode = value;
-                if (Page != null && Page.IsPostBack)
+                if (changed && Page != null && Page.IsPostBack)
                 {
                     ChangeMode(value);
                 }
