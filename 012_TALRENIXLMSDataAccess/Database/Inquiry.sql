@@ -662,18 +662,19 @@ BEGIN
   SELECT * FROM tb_r_QueryPublishObject p WHERE p.QueryPublishID = QueryPublishID;
 END;;
 
--- 问卷在资源上的发布：三个条件都要相符
+-- 问卷在资源上的发布：资源编号为空时不限资源，问卷为0时不限问卷
 CREATE PROCEDURE Pr_tb_r_GetQueryPublishObjectList(IN ResourceCode VARCHAR(50), IN ResourceType VARCHAR(2), IN QueryID INT)
 BEGIN
   SELECT * FROM tb_r_QueryPublishObject p
-  WHERE p.ResourceCode = ResourceCode AND p.ResourceTypeCode = ResourceType AND p.QueryID = QueryID
+  WHERE p.ResourceTypeCode = ResourceType AND (IFNULL(ResourceCode, '') = '' OR p.ResourceCode = ResourceCode)
+    AND (IFNULL(QueryID, 0) = 0 OR p.QueryID = QueryID)
   ORDER BY p.QueryPublishID;
 END;;
 
--- 查找发布：资源编号为空时不限资源，问卷为0时不限问卷
+-- 查找发布：同上，只找问卷还在的发布，新发布的在前
 CREATE PROCEDURE Pr_tb_r_GetQueryPublishObject_Search(IN ResourceCode VARCHAR(50), IN ResourceType VARCHAR(2), IN QueryID INT)
 BEGIN
-  SELECT * FROM tb_r_QueryPublishObject p
+  SELECT p.* FROM tb_r_QueryPublishObject p JOIN tb_e_Query q ON q.QueryID = p.QueryID
   WHERE p.ResourceTypeCode = ResourceType AND (IFNULL(ResourceCode, '') = '' OR p.ResourceCode = ResourceCode)
     AND (IFNULL(QueryID, 0) = 0 OR p.QueryID = QueryID)
   ORDER BY p.CreateTime DESC, p.QueryPublishID DESC;
