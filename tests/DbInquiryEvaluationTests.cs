@@ -207,10 +207,25 @@ namespace TALRENIX.Tests
             Assert.Contains("<td>" + test + "</td><td>&nbsp;</td><td>http://127.0.0.1/report.aspx?id=" + test + "&amp;lang=zh</td>", list);
         }
 
+        /// <summary>
+        /// The student's row of the teacher's learning statistics (StudentCourseStat) in the seeded
+        /// course: bulletin reads, courseware views, courseware minutes and comments.
+        /// </summary>
+        int[] StudentCourseStat(CookieContainer teacher)
+        {
+            string page = Open("TeacherCenter/behavior/StudentCourseStat.aspx", teacher);
+            page = Post("TeacherCenter/behavior/StudentCourseStat.aspx", teacher, page, "ddlUniversityCode", "10999", "ddlCourseID", "1",
+                "BeginDate", "", "EndDate", "", "Username", "student", "btnQuery", "");
+            Match row = Regex.Match(page, @"<td>student</td><td>李同学</td><td>计算机应用基础</td><td>(\d+)</td><td>(\d+)</td><td>(\d+)</td><td>(\d+)</td>");
+            Assert.True(row.Success, "the student's row of the statistics");
+            return new[] { int.Parse(row.Groups[1].Value), int.Parse(row.Groups[2].Value), int.Parse(row.Groups[3].Value), int.Parse(row.Groups[4].Value) };
+        }
+
         [Fact]
         public void Student_ReadsAndCommentsOnACourseBulletin_AndTheTeachersBehaviourStatisticsCountThem()
         {
             CookieContainer teacher = site.SignIn("teacher");
+            int[] before = StudentCourseStat(teacher);
             string head = Unique("复习安排");
             string article = "TeacherCenter/ArticlePublish/Article.aspx?ArticleColumn=C01&CourseID=1";
             string page = Open(article, teacher);
@@ -220,6 +235,7 @@ namespace TALRENIX.Tests
                 "CommentItem", item, "KeyValue", "", "Author", "", "Original", "", "Category", "", "Chapter", "", "Section", "", "DeleteDays", "30",
                 "Edit", "下周复习", "btnSave", "保存");
 
+            // the student opens the bulletin from the course's list (one visit) and comments on it (one post)
             CookieContainer student = site.SignIn("student");
             string bulletins = Open("StudentCenter/CourseBulletin/ArticleForAllList.aspx?CourseID=1", student);
             string bulletin = "StudentCenter/CourseBulletin/" + WebUtility.HtmlDecode(Regex.Match(bulletins, "href='(Bulletin\\.aspx\\?[^']+)'[^>]*>" + head + "<").Groups[1].Value);
@@ -228,10 +244,8 @@ namespace TALRENIX.Tests
             string level = Regex.Match(page, "name=\"ctl00\\$ContentPlaceHolder1\\$Bulletin1\\$InfoLevel\" value=\"([^\"]+)\" checked").Groups[1].Value;
             Post(bulletin, student, page, comment + "InfoLevel", level, comment + "CommentConent", "学习了", comment + "btnSave", "发表评论");
 
-            string stat = Open("TeacherCenter/behavior/StudentCourseStat.aspx", teacher);
-            string counted = Post("TeacherCenter/behavior/StudentCourseStat.aspx", teacher, stat, "ddlUniversityCode", "10999", "ddlCourseID", "1",
-                "BeginDate", "", "EndDate", "", "Username", "student", "btnQuery", "");
-            Assert.Contains("<td>student</td><td>李同学</td><td>计算机应用基础</td><td>1</td><td>0</td><td>0</td><td>1</td>", counted);
+            int[] after = StudentCourseStat(teacher);
+            Assert.Equal(new[] { before[0] + 1, before[1], before[2], before[3] + 1 }, after);
         }
     }
 }

@@ -129,3 +129,12 @@ INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, Cre
   SELECT 1, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F ORDER BY F.FunctionID;
 INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, CreateTime)
   SELECT 2, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F WHERE F.FunctionGroupID = 4 ORDER BY F.FunctionID;
+
+-- Inquiry, Evaluation, Behavior, LCenterBehaviorScore, Survey
+-- 问卷的题型（题目管理的题型列表），资源类型（R1学生首页、R3教师首页、R4匿名调查的问卷以其PublicCode为发布对象），
+-- 评价量表的评价对象（量表编辑页默认选第一个）
+INSERT INTO tb_b_TitleType (TitleTypeID, TitleTypeName) VALUES (1, '单选'), (2, '多选'), (3, '矩阵'), (4, '问答');
+INSERT INTO tb_b_ResourceType (ResourceTypeCode, ResourceTypeName, PublicCode) VALUES
+  ('R1', '学生首页', '23859035-dd61-4c02-ab27-59190abbc524'), ('R2', '课程', NULL),
+  ('R3', '教师首页', '5b0c2f3e-8a41-4d6e-9c1a-3f2b7d4e6a10'), ('R4', '匿名调查', '9e7d1c4b-2f6a-4b3e-8d5c-1a0f9e8b7c62');
+INSERT INTO Evaluation_b_ObjType (ObjTypeCode, ObjTypeName) VALUES ('0001', '课件'), ('0002', '课程');
