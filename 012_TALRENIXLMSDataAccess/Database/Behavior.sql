@@ -1,12 +1,13 @@
 -- Procedures of 012_TALRENIXLMSDataAccess/src/SQLServer/Behavior: the behaviour statistics of the
--- teacher centre (what students and teachers do in the courses: reading the course bulletins,
--- commenting on them, opening courseware, the teachers' question sessions), the students' points,
--- their online time, and the learning centres' provinces (CyriFen).
+-- teacher centre (what students and teachers do in the courses: opening the course, reading its
+-- bulletins and commenting on them, posting in its forum, opening courseware, the teachers'
+-- question sessions), the students' points, their online time, and the learning centres' provinces
+-- (CyriFen).
 -- They read the tables of other folders: the courses, teachers and students (Course, the files of
--- src/SQLServer, StudentCourse, User, Teaching), the bulletins that teachers send to courses with
--- the students' clicks and comments (ArticlePublish), the courseware view log (CourseWare), the
--- question sessions and their bookings (Chat), the points by the day (Mall) and the exchanges
--- (ExResource).
+-- src/SQLServer, StudentCourse, User, Teaching), the clicks on a course (OpenCourse), the bulletins
+-- that teachers send to courses with the students' clicks and comments (ArticlePublish), the course
+-- forum (CourseBBS), the courseware view log (CourseWare), the question sessions and their bookings
+-- (Chat), the points by the day (Mall) and the exchanges (ExResource).
 
 -- 省份及其学习中心（CyriFen）
 CREATE TABLE gp_e_Province (
@@ -35,51 +36,68 @@ BEGIN
     AND (IFNULL(UserName, '') = '' OR u.LoginName LIKE CONCAT('%', UserName, '%') OR u.RealName LIKE CONCAT('%', UserName, '%'));
 END;;
 
--- 学员学习统计：每个学员在每门课程里阅读课程公告的次数、浏览课件的次数和分钟、发表评论的条数
+-- 学员学习统计：每个学员在每门课程里访问课程、阅读课程公告、浏览课件的次数和分钟，在课程论坛发的帖和对公告的评论
 CREATE PROCEDURE Pr_Behavior_StudentCourseStat(IN BeginDate DATETIME, IN EndDate DATETIME, IN UniversityCode VARCHAR(5), IN CourseID INT,
   IN UserName VARCHAR(20), IN TeacherID INT)
 BEGIN
   CALL Pr_Behavior_TeacherStudents(TeacherID, UniversityCode, CourseID, UserName);
   SELECT s.LoginName AS 用户名, s.RealName AS 姓名, s.CourseName AS 课程,
+    (SELECT COUNT(*) FROM tb_r_StudentCourseClick k
+     WHERE k.CourseID = s.CourseID AND k.StudentID = s.UserID AND k.CreateTime >= BeginDate AND k.CreateTime < EndDate) AS 访问次数,
     (SELECT COUNT(*) FROM tb_r_InfoClickRecord k JOIN tb_r_SendObject o ON o.SentObjectID = k.SentObjectID
-     WHERE o.CourseID = s.CourseID AND k.UserID = s.UserID AND k.CreateTime >= BeginDate AND k.CreateTime < EndDate) AS 访问次数,
+     WHERE o.CourseID = s.CourseID AND k.UserID = s.UserID AND k.CreateTime >= BeginDate AND k.CreateTime < EndDate) AS 公告阅读次数,
     (SELECT COUNT(*) FROM rs_e_CourseWareViewLog v
      WHERE v.CourseID = s.CourseID AND v.StudentCode = s.StudentCode AND v.LoadDate >= BeginDate AND v.LoadDate < EndDate) AS 课件浏览次数,
     (SELECT CAST(IFNULL(SUM(v.OnlineTime), 0) DIV 60 AS INT) FROM rs_e_CourseWareViewLog v
      WHERE v.CourseID = s.CourseID AND v.StudentCode = s.StudentCode AND v.LoadDate >= BeginDate AND v.LoadDate < EndDate) AS 课件学习分钟,
+    (SELECT COUNT(*) FROM dnt_posts b JOIN dnt_topics t ON t.tid = b.tid
+     WHERE t.CourseID = s.CourseID AND b.posterid = s.UserID AND b.postdatetime >= BeginDate AND b.postdatetime < EndDate) AS 发帖数,
     (SELECT COUNT(*) FROM tb_e_Comments m JOIN tb_r_SendObject o ON o.SentObjectID = m.SendObjectID
-     WHERE o.CourseID = s.CourseID AND m.UserID = s.UserID AND m.CreateTime >= BeginDate AND m.CreateTime < EndDate) AS 发帖数
+     WHERE o.CourseID = s.CourseID AND m.UserID = s.UserID AND m.CreateTime >= BeginDate AND m.CreateTime < EndDate) AS 评论数
   FROM tmp_BehaviorStudent s ORDER BY s.CourseName, s.LoginName;
   DROP TEMPORARY TABLE tmp_BehaviorStudent;
 END;;
 
--- 学员发帖情况：每个学员在每门课程里发表评论的条数、评论过的公告数和最后发表的时间
+-- 学员的帖子：课程论坛的帖子和对课程公告的评论
+CREATE PROCEDURE Pr_Behavior_Posts(IN BeginDate DATETIME, IN EndDate DATETIME)
+BEGIN
+  DROP TEMPORARY TABLE IF EXISTS tmp_BehaviorPost;
+  CREATE TEMPORARY TABLE tmp_BehaviorPost AS
+  SELECT '论坛' AS Kind, t.CourseID, b.posterid AS UserID, t.tid AS TopicID, t.title AS Topic, b.message AS Content, b.layer AS Layer,
+    b.postdatetime AS PostTime
+  FROM dnt_posts b JOIN dnt_topics t ON t.tid = b.tid WHERE b.postdatetime >= BeginDate AND b.postdatetime < EndDate
+  UNION ALL
+  SELECT '评论', o.CourseID, m.UserID, o.SentObjectID, i.MainHead, m.CommentConent, 1, m.CreateTime
+  FROM tb_e_Comments m JOIN tb_r_SendObject o ON o.SentObjectID = m.SendObjectID JOIN tb_e_Info i ON i.ArticleID = o.ArticleID
+  WHERE m.CreateTime >= BeginDate AND m.CreateTime < EndDate;
+END;;
+
+-- 学员发帖情况：每个学员在每门课程里发的主题、回复和评论的条数，最后发帖的时间
 CREATE PROCEDURE Pr_Behavior_StudentBBS(IN BeginDate DATETIME, IN EndDate DATETIME, IN UniversityCode VARCHAR(5), IN CourseID INT,
   IN UserName VARCHAR(20), IN TeacherID INT)
 BEGIN
   CALL Pr_Behavior_TeacherStudents(TeacherID, UniversityCode, CourseID, UserName);
-  SELECT s.LoginName AS 用户名, s.RealName AS 姓名, s.CourseName AS 课程, COUNT(m.CommentID) AS 发帖数,
-    COUNT(DISTINCT m.SendObjectID) AS 主题数, MAX(m.CreateTime) AS 最后发帖时间
-  FROM tmp_BehaviorStudent s
-    LEFT JOIN (SELECT m.CommentID, m.UserID, m.SendObjectID, m.CreateTime, o.CourseID FROM tb_e_Comments m
-      JOIN tb_r_SendObject o ON o.SentObjectID = m.SendObjectID WHERE m.CreateTime >= BeginDate AND m.CreateTime < EndDate) m
-      ON m.UserID = s.UserID AND m.CourseID = s.CourseID
+  CALL Pr_Behavior_Posts(BeginDate, EndDate);
+  SELECT s.LoginName AS 用户名, s.RealName AS 姓名, s.CourseName AS 课程, CAST(IFNULL(SUM(p.Kind = '论坛' AND p.Layer = 0), 0) AS INT) AS 主题数,
+    CAST(IFNULL(SUM(p.Kind = '论坛' AND p.Layer > 0), 0) AS INT) AS 回复数, CAST(IFNULL(SUM(p.Kind = '评论'), 0) AS INT) AS 评论数,
+    MAX(p.PostTime) AS 最后发帖时间
+  FROM tmp_BehaviorStudent s LEFT JOIN tmp_BehaviorPost p ON p.UserID = s.UserID AND p.CourseID = s.CourseID
   GROUP BY s.CourseID, s.CourseName, s.UserID, s.LoginName, s.RealName ORDER BY s.CourseName, s.LoginName;
   DROP TEMPORARY TABLE tmp_BehaviorStudent;
+  DROP TEMPORARY TABLE tmp_BehaviorPost;
 END;;
 
--- 学员发帖明细：每条评论及其公告
+-- 学员发帖明细：每个帖子和评论及其主题，新的在前
 CREATE PROCEDURE Pr_Behavior_StudentBBSDetail(IN BeginDate DATETIME, IN EndDate DATETIME, IN UniversityCode VARCHAR(5), IN CourseID INT,
   IN UserName VARCHAR(20), IN TeacherID INT)
 BEGIN
   CALL Pr_Behavior_TeacherStudents(TeacherID, UniversityCode, CourseID, UserName);
-  SELECT s.LoginName AS 用户名, s.RealName AS 姓名, s.CourseName AS 课程, i.MainHead AS 主题, m.CommentConent AS 内容, m.CreateTime AS 发帖时间
-  FROM tmp_BehaviorStudent s JOIN tb_r_SendObject o ON o.CourseID = s.CourseID
-    JOIN tb_e_Comments m ON m.SendObjectID = o.SentObjectID AND m.UserID = s.UserID
-    JOIN tb_e_Info i ON i.ArticleID = o.ArticleID
-  WHERE m.CreateTime >= BeginDate AND m.CreateTime < EndDate
-  ORDER BY m.CreateTime DESC, m.CommentID DESC;
+  CALL Pr_Behavior_Posts(BeginDate, EndDate);
+  SELECT s.LoginName AS 用户名, s.RealName AS 姓名, s.CourseName AS 课程, p.Kind AS 类别, p.Topic AS 主题, p.Content AS 内容, p.PostTime AS 发帖时间
+  FROM tmp_BehaviorStudent s JOIN tmp_BehaviorPost p ON p.UserID = s.UserID AND p.CourseID = s.CourseID
+  ORDER BY p.PostTime DESC;
   DROP TEMPORARY TABLE tmp_BehaviorStudent;
+  DROP TEMPORARY TABLE tmp_BehaviorPost;
 END;;
 
 -- 教师所教的课程，按院校（空为全部）、课程（0为全部）
@@ -93,26 +111,26 @@ BEGIN
     AND (IFNULL(UniversityCode, '') = '' OR c.UniversityCode = UniversityCode);
 END;;
 
--- 按院校-课程统计论坛数据：每门课程近期的评论数、发表评论的学员数和公告数
+-- 按院校-课程统计论坛数据：每门课程近期的主题、回复、评论数和发帖的人数
 CREATE PROCEDURE Pr_Behavior_UniversityCourse(IN BeginDate DATETIME, IN EndDate DATETIME, IN UniversityCode VARCHAR(5), IN CourseID INT, IN TeacherID INT)
 BEGIN
   CALL Pr_Behavior_TeacherCourses(TeacherID, UniversityCode, CourseID);
-  SELECT c.UniversityName AS 院校, c.CourseName AS 课程,
-    (SELECT COUNT(*) FROM tb_r_SendObject o JOIN tb_e_Info i ON i.ArticleID = o.ArticleID
-     WHERE o.CourseID = c.CourseID AND i.CreateTime >= BeginDate AND i.CreateTime < EndDate) AS 主题数,
-    (SELECT COUNT(*) FROM tb_e_Comments m JOIN tb_r_SendObject o ON o.SentObjectID = m.SendObjectID
-     WHERE o.CourseID = c.CourseID AND m.CreateTime >= BeginDate AND m.CreateTime < EndDate) AS 评论数,
-    (SELECT COUNT(DISTINCT m.UserID) FROM tb_e_Comments m JOIN tb_r_SendObject o ON o.SentObjectID = m.SendObjectID
-     WHERE o.CourseID = c.CourseID AND m.CreateTime >= BeginDate AND m.CreateTime < EndDate) AS 评论人数
-  FROM tmp_BehaviorCourse c ORDER BY c.UniversityName, c.CourseName;
+  CALL Pr_Behavior_Posts(BeginDate, EndDate);
+  SELECT c.UniversityName AS 院校, c.CourseName AS 课程, CAST(IFNULL(SUM(p.Kind = '论坛' AND p.Layer = 0), 0) AS INT) AS 主题数,
+    CAST(IFNULL(SUM(p.Kind = '论坛' AND p.Layer > 0), 0) AS INT) AS 回复数, CAST(IFNULL(SUM(p.Kind = '评论'), 0) AS INT) AS 评论数,
+    COUNT(DISTINCT p.UserID) AS 发帖人数
+  FROM tmp_BehaviorCourse c LEFT JOIN tmp_BehaviorPost p ON p.CourseID = c.CourseID
+  GROUP BY c.CourseID, c.UniversityName, c.CourseName ORDER BY c.UniversityName, c.CourseName;
   DROP TEMPORARY TABLE tmp_BehaviorCourse;
+  DROP TEMPORARY TABLE tmp_BehaviorPost;
 END;;
 
--- 按院校-课程统计点击量：每门课程的公告阅读次数和课件浏览次数
+-- 按院校-课程统计点击量：每门课程的访问、公告阅读和课件浏览次数
 CREATE PROCEDURE Pr_Behavior_UniversityCourseClickNum(IN BeginDate DATETIME, IN EndDate DATETIME, IN UniversityCode VARCHAR(5), IN CourseID INT, IN TeacherID INT)
 BEGIN
   CALL Pr_Behavior_TeacherCourses(TeacherID, UniversityCode, CourseID);
   SELECT c.UniversityName AS 院校, c.CourseName AS 课程,
+    (SELECT COUNT(*) FROM tb_r_StudentCourseClick k WHERE k.CourseID = c.CourseID AND k.CreateTime >= BeginDate AND k.CreateTime < EndDate) AS 课程点击数,
     (SELECT COUNT(*) FROM tb_r_InfoClickRecord k JOIN tb_r_SendObject o ON o.SentObjectID = k.SentObjectID
      WHERE o.CourseID = c.CourseID AND k.CreateTime >= BeginDate AND k.CreateTime < EndDate) AS 公告点击数,
     (SELECT COUNT(*) FROM rs_e_CourseWareViewLog v WHERE v.CourseID = c.CourseID AND v.LoadDate >= BeginDate AND v.LoadDate < EndDate) AS 课件点击数
@@ -131,34 +149,38 @@ BEGIN
     AND (u.LoginName LIKE IFNULL(TeacherName, '%') OR u.RealName LIKE IFNULL(TeacherName, '%'));
 END;;
 
--- 课程评论统计：每位教师在每门课程发出的公告数、学员对其公告的评论数和教师的回复数
+-- 课程评论统计：每位教师在每门课程发出的公告数、学员对其公告的评论数，学员在课程论坛发的帖数和教师的回复数
 CREATE PROCEDURE Pr_Behavior_TeacherCourseStat(IN BeginDate DATETIME, IN EndDate DATETIME, IN UniversityCode VARCHAR(5), IN CourseID INT, IN TeacherName VARCHAR(20))
 BEGIN
   CALL Pr_Behavior_NamedTeachers(UniversityCode, CourseID, TeacherName);
+  CALL Pr_Behavior_Posts(BeginDate, EndDate);
   SELECT t.LoginName AS 用户名, t.RealName AS 姓名, t.CourseName AS 课程,
     (SELECT COUNT(*) FROM tb_r_SendObject o JOIN tb_e_Info i ON i.ArticleID = o.ArticleID
      WHERE o.CourseID = t.CourseID AND i.CreateMan = t.LoginName AND i.CreateTime >= BeginDate AND i.CreateTime < EndDate) AS 公告数,
-    (SELECT COUNT(*) FROM tb_e_Comments m JOIN tb_r_SendObject o ON o.SentObjectID = m.SendObjectID JOIN tb_e_Info i ON i.ArticleID = o.ArticleID
-     WHERE o.CourseID = t.CourseID AND i.CreateMan = t.LoginName AND m.UserID <> t.UserID AND m.CreateTime >= BeginDate AND m.CreateTime < EndDate) AS 评论数,
-    (SELECT COUNT(*) FROM tb_e_Comments m JOIN tb_r_SendObject o ON o.SentObjectID = m.SendObjectID
-     WHERE o.CourseID = t.CourseID AND m.UserID = t.UserID AND m.CreateTime >= BeginDate AND m.CreateTime < EndDate) AS 回复数
-  FROM tmp_BehaviorTeacher t ORDER BY t.LoginName, t.CourseName;
+    CAST(IFNULL(SUM(p.Kind = '评论' AND p.UserID <> t.UserID), 0) AS INT) AS 评论数,
+    CAST(IFNULL(SUM(p.Kind = '论坛' AND p.UserID <> t.UserID), 0) AS INT) AS 学员发帖数,
+    CAST(IFNULL(SUM(p.UserID = t.UserID), 0) AS INT) AS 回复数
+  FROM tmp_BehaviorTeacher t LEFT JOIN tmp_BehaviorPost p ON p.CourseID = t.CourseID
+  GROUP BY t.UserID, t.LoginName, t.RealName, t.CourseID, t.CourseName ORDER BY t.LoginName, t.CourseName;
   DROP TEMPORARY TABLE tmp_BehaviorTeacher;
+  DROP TEMPORARY TABLE tmp_BehaviorPost;
 END;;
 
--- 教师未回复的评论：学员对教师公告的评论，其后该教师在同一公告下没有再评论
+-- 教师未回复的主题：教师所教课程里学员的论坛主题和公告评论，其后该教师在同一主题（公告）下没有再发帖
 CREATE PROCEDURE Pr_Behavior_TeacherUnReplyTopics(IN BeginDate DATETIME, IN EndDate DATETIME, IN UniversityCode VARCHAR(5), IN CourseID INT, IN TeacherName VARCHAR(20))
 BEGIN
   CALL Pr_Behavior_NamedTeachers(UniversityCode, CourseID, TeacherName);
-  SELECT t.LoginName AS 教师, t.CourseName AS 课程, i.MainHead AS 主题, u.LoginName AS 评论人, m.CommentConent AS 内容, m.CreateTime AS 评论时间
-  FROM tmp_BehaviorTeacher t JOIN tb_r_SendObject o ON o.CourseID = t.CourseID
-    JOIN tb_e_Info i ON i.ArticleID = o.ArticleID AND i.CreateMan = t.LoginName
-    JOIN tb_e_Comments m ON m.SendObjectID = o.SentObjectID AND m.UserID <> t.UserID
-    LEFT JOIN tb_e_UserInfo u ON u.UserID = m.UserID
-  WHERE m.CreateTime >= BeginDate AND m.CreateTime < EndDate
-    AND NOT EXISTS (SELECT 1 FROM tb_e_Comments r WHERE r.SendObjectID = m.SendObjectID AND r.UserID = t.UserID AND r.CreateTime >= m.CreateTime)
-  ORDER BY m.CreateTime DESC, m.CommentID DESC;
+  CALL Pr_Behavior_Posts('1753-01-01', '9999-12-31');
+  SELECT t.LoginName AS 教师, t.CourseName AS 课程, p.Kind AS 类别, p.Topic AS 主题, u.LoginName AS 发帖人, p.Content AS 内容, p.PostTime AS 发帖时间
+  FROM tmp_BehaviorTeacher t JOIN tmp_BehaviorPost p ON p.CourseID = t.CourseID AND p.UserID <> t.UserID
+    LEFT JOIN tb_e_UserInfo u ON u.UserID = p.UserID
+  WHERE (p.Kind = '评论' OR p.Layer = 0) AND p.PostTime >= BeginDate AND p.PostTime < EndDate
+    AND NOT EXISTS (SELECT 1 FROM tb_e_Comments r
+      WHERE p.Kind = '评论' AND r.SendObjectID = p.TopicID AND r.UserID = t.UserID AND r.CreateTime >= p.PostTime)
+    AND NOT EXISTS (SELECT 1 FROM dnt_posts r WHERE p.Kind = '论坛' AND r.tid = p.TopicID AND r.posterid = t.UserID AND r.postdatetime >= p.PostTime)
+  ORDER BY p.PostTime DESC;
   DROP TEMPORARY TABLE tmp_BehaviorTeacher;
+  DROP TEMPORARY TABLE tmp_BehaviorPost;
 END;;
 
 -- 教师课堂统计：每位教师在每门课程开的答疑数、预约人数和进入人数
