@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -102,73 +100,10 @@ namespace TALRENIX.Tests
             Assert.Contains("<td>一般</td><td class=\"inquiryCount\">0</td>", result);
         }
 
-        /// <summary>
-        /// Signs the administrator in at Admin/login.aspx, reading the digits of its validation
-        /// picture as a person does.
-        /// </summary>
-        CookieContainer SignInAdministrator()
-        {
-            var cookies = new CookieContainer();
-            string page = Open("Admin/login.aspx", cookies);
-            string code;
-            using (HttpWebResponse picture = SiteFixture.Get(site.BaseUrl + "Admin/ValidatePic.aspx", cookies))
-            using (var image = new Bitmap(picture.GetResponseStream())) code = ReadDigits(image);
-            Post("Admin/login.aspx", cookies, page, "__EVENTTARGET", "lbtnLogin", "txtUserName", "admin", "txtPassword", "123456", "txtValidateNum", code);
-            return cookies;
-        }
-
-        /// <summary>
-        /// The digits of a validation picture (drawn in bold italic Arial 12 with a blue to dark red
-        /// gradient, 12.5 pixels a digit): each place takes the digit whose drawing differs least
-        /// from the picture.
-        /// </summary>
-        static string ReadDigits(Bitmap image)
-        {
-            char[] digits = new string('0', (int)Math.Round(image.Width / 12.5)).ToCharArray();
-            for (int pass = 0; pass < 2; pass++)
-            {
-                for (int place = 0; place < digits.Length; place++)
-                {
-                    long least = long.MaxValue;
-                    char best = '0';
-                    for (char digit = '0'; digit <= '9'; digit++)
-                    {
-                        digits[place] = digit;
-                        long difference = 0;
-                        using (var drawn = new Bitmap(image.Width, image.Height))
-                        {
-                            using (Graphics graphics = Graphics.FromImage(drawn))
-                            using (var font = new Font("Arial", 12, FontStyle.Bold | FontStyle.Italic))
-                            using (var brush = new LinearGradientBrush(new Rectangle(0, 0, image.Width, image.Height), Color.Blue, Color.DarkRed, 1.2f, true))
-                            {
-                                graphics.Clear(Color.White);
-                                graphics.DrawString(new string(digits), font, brush, 3, 2);
-                            }
-                            for (int x = 1; x < image.Width - 1; x++)
-                            {
-                                for (int y = 1; y < image.Height - 1; y++)
-                                {
-                                    Color a = image.GetPixel(x, y), b = drawn.GetPixel(x, y);
-                                    difference += Math.Abs(a.R - b.R) + Math.Abs(a.G - b.G) + Math.Abs(a.B - b.B);
-                                }
-                            }
-                        }
-                        if (difference < least)
-                        {
-                            least = difference;
-                            best = digit;
-                        }
-                    }
-                    digits[place] = best;
-                }
-            }
-            return new string(digits);
-        }
-
         [Fact]
         public void Administrator_AddsAnEvaluationPlate_DistributesIt_AndTheDistributionListShowsIt()
         {
-            CookieContainer admin = SignInAdministrator();
+            CookieContainer admin = site.SignInAdministrator();
             string name = Unique("课件评价");
             const string plate = "ctl00$ContentPlaceHolder1$PlateBaseInfo1$";
             string page = Post("Admin/Evaluation/edit/PlateInfo.aspx?PlateID=0", admin, Open("Admin/Evaluation/edit/PlateInfo.aspx?PlateID=0", admin),
