@@ -144,20 +144,22 @@ namespace TALRENIX.Tests
 
         /// <summary>
         /// The student's row of the teacher's learning statistics (StudentCourseStat) in the seeded
-        /// course: bulletin reads, courseware views, courseware minutes and comments.
+        /// course: visits, bulletin reads, courseware views and minutes, forum posts, comments.
         /// </summary>
         int[] StudentCourseStat(CookieContainer teacher)
         {
             string page = Open("TeacherCenter/behavior/StudentCourseStat.aspx", teacher);
             page = Post("TeacherCenter/behavior/StudentCourseStat.aspx", teacher, page, "ddlUniversityCode", "10999", "ddlCourseID", "1",
                 "BeginDate", "", "EndDate", "", "Username", "student", "btnQuery", "");
-            Match row = Regex.Match(page, @"<td>student</td><td>李同学</td><td>计算机应用基础</td><td>(\d+)</td><td>(\d+)</td><td>(\d+)</td><td>(\d+)</td>");
+            Match row = Regex.Match(page, @"<td>student</td><td>李同学</td><td>计算机应用基础</td><td>(\d+)</td><td>(\d+)</td><td>(\d+)</td><td>(\d+)</td><td>(\d+)</td><td>(\d+)</td>");
             Assert.True(row.Success, "the student's row of the statistics");
-            return new[] { int.Parse(row.Groups[1].Value), int.Parse(row.Groups[2].Value), int.Parse(row.Groups[3].Value), int.Parse(row.Groups[4].Value) };
+            var counts = new int[6];
+            for (int i = 0; i < 6; i++) counts[i] = int.Parse(row.Groups[i + 1].Value);
+            return counts;
         }
 
         [Fact]
-        public void Student_ReadsAndCommentsOnACourseBulletin_AndTheTeachersBehaviourStatisticsCountThem()
+        public void Student_VisitsTheCourseAndCommentsOnItsBulletin_AndTheTeachersBehaviourStatisticsCountThem()
         {
             CookieContainer teacher = site.SignIn("teacher");
             int[] before = StudentCourseStat(teacher);
@@ -170,8 +172,9 @@ namespace TALRENIX.Tests
                 "CommentItem", item, "KeyValue", "", "Author", "", "Original", "", "Category", "", "Chapter", "", "Section", "", "DeleteDays", "30",
                 "Edit", "下周复习", "btnSave", "保存");
 
-            // the student opens the bulletin from the course's list (one visit) and comments on it (one post)
+            // the student opens the course (a visit), reads the bulletin from its list and comments on it (a post)
             CookieContainer student = site.SignIn("student");
+            Open("StudentCenter/CourseWare/OpenCourseWareList.aspx?CourseID=1", student);
             string bulletins = Open("StudentCenter/CourseBulletin/ArticleForAllList.aspx?CourseID=1", student);
             string bulletin = "StudentCenter/CourseBulletin/" + WebUtility.HtmlDecode(Regex.Match(bulletins, "href='(Bulletin\\.aspx\\?[^']+)'[^>]*>" + head + "<").Groups[1].Value);
             page = Open(bulletin, student);
@@ -180,7 +183,7 @@ namespace TALRENIX.Tests
             Post(bulletin, student, page, comment + "InfoLevel", level, comment + "CommentConent", "学习了", comment + "btnSave", "发表评论");
 
             int[] after = StudentCourseStat(teacher);
-            Assert.Equal(new[] { before[0] + 1, before[1], before[2], before[3] + 1 }, after);
+            Assert.Equal(new[] { before[0] + 1, before[1] + 1, before[2], before[3], before[4], before[5] + 1 }, after);
         }
     }
 }
