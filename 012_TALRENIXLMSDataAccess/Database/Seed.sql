@@ -138,6 +138,9 @@ INSERT INTO tb_b_ResourceType (ResourceTypeCode, ResourceTypeName, PublicCode) V
   ('R1', '学生首页', '23859035-dd61-4c02-ab27-59190abbc524'), ('R2', '课程', NULL),
   ('R3', '教师首页', '5b0c2f3e-8a41-4d6e-9c1a-3f2b7d4e6a10'), ('R4', '匿名调查', '9e7d1c4b-2f6a-4b3e-8d5c-1a0f9e8b7c62');
 INSERT INTO Evaluation_b_ObjType (ObjTypeCode, ObjTypeName) VALUES ('0001', '课件'), ('0002', '课程');
+-- 学员在课程里的发帖（行为统计所计）是对课程公告的评论：教师发布可评论的公告要选一个评价项，学员评论时选其等级
+INSERT INTO tb_e_CommentItem (CommentItemID, CommentItemName, Status, CommentItemType) VALUES (1, '公告评价', 1, 0);
+INSERT INTO tb_e_InfoLevel (LevelCode, CommentItemID, LevelName, LevelScore) VALUES ('01', 1, '有帮助', 3), ('02', 1, '一般', 2), ('03', 1, '没帮助', 1);
 
 -- Interactive, Chat: the chat type and chat room that a new chat plan is given (Admin/Chat/ChatPlanAdd
 -- reads the room's capacity as it opens)
