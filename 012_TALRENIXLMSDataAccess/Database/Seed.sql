@@ -129,3 +129,12 @@ INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, Cre
   SELECT 1, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F ORDER BY F.FunctionID;
 INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, CreateTime)
   SELECT 2, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F WHERE F.FunctionGroupID = 4 ORDER BY F.FunctionID;
+
+-- Course, CourseBBS, OpenCourse, StudentCourse, Teacher, Teaching, VECenter, YuanGai, UserWork,
+-- StaDataExport, StudentQuery, ForeignInterface: the student's level, speciality and recruit batch
+INSERT INTO tb_e_Level (LevelID, LevelName, UniversityCode) VALUES
+  (1, '专科', '10999');
+INSERT INTO tb_e_Speciality (SpecialityID, SpecialityName, UniversityCode) VALUES
+  (1, '计算机应用技术', '10999');
+INSERT INTO tb_e_RecruitBatch (RecruitBatchID, BatchCode, BatchName, UniversityCode) VALUES
+  (1, '2024A', '2024年春季', '10999');
