@@ -1,4 +1,7 @@
+using System.Configuration;
+using System.Net.Configuration;
 using System.Net.Mail;
+using System.Web.Hosting;
 
 namespace TALRENIX.LMS.WebBase
 {
@@ -25,7 +28,7 @@ namespace TALRENIX.LMS.WebBase
     }
 
     /// <summary>
-    /// 发送邮件，SMTP服务器和发件人取自配置文件的system.net/mailSettings
+    /// 发送邮件，SMTP服务器或投递目录和发件人取自配置文件的system.net/mailSettings
     /// </summary>
     public class EmailUtility
     {
@@ -36,7 +39,16 @@ namespace TALRENIX.LMS.WebBase
                 message.To.Add(msg.To);
                 message.Subject = msg.Subject;
                 message.Body = msg.Body;
-                new SmtpClient().Send(message);
+                SmtpClient client = new SmtpClient();
+                // Mono's SmtpClient reads no delivery method of the settings; their pickup folder
+                // is named from the web root
+                SmtpSection settings = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+                if (settings != null && settings.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                {
+                    client.DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory;
+                    client.PickupDirectoryLocation = HostingEnvironment.MapPath(settings.SpecifiedPickupDirectory.PickupDirectoryLocation);
+                }
+                client.Send(message);
             }
         }
     }
