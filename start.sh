@@ -6,7 +6,9 @@
 # 012_TALRENIXLMSDataAccess/Database/*.sql (Seed.sql last), and the SQL Server stand-in
 # (stubs/SqlServer) on 127.0.0.1:1433 in front of it; the item bank's and the training forum's web
 # services (stubs/ItemDB, stubs/CyriFen, each with its database of the same name loaded from its
-# SQL) at http://127.0.0.1:8090/, where Web.config points; all stop with the start.
+# SQL) at http://127.0.0.1:8090/, where Web.config points; and the data export's task runner
+# (stubs/JobTask), which writes the files of the export tasks into the web root's Upload/JobTask;
+# all stop with the start.
 set -e
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
@@ -20,7 +22,7 @@ fi
 dotnet build TALRENIX.sln -nologo -v:q
 
 RUN=$(mktemp -d)
-trap 'kill $FCGI $SQLSERVER $DB 2>/dev/null; wait $DB 2>/dev/null; rm -rf "$RUN"' EXIT
+trap 'kill $FCGI $JOBTASK $SQLSERVER $DB 2>/dev/null; wait $DB 2>/dev/null; rm -rf "$RUN"' EXIT
 trap 'exit 1' INT TERM
 
 mariadb-install-db --no-defaults --user=root --datadir="$RUN/db" --auth-root-authentication-method=normal \
@@ -50,6 +52,8 @@ until grep -q listening "$RUN/sqlserver.out" 2>/dev/null; do
     kill -0 $SQLSERVER 2>/dev/null || exit 1
     sleep 0.2
 done
+mono stubs/JobTask/bin/Debug/JobTask.exe "Data Source=127.0.0.1;Initial Catalog=LMS;User ID=lms;Password=lms" "$WEBROOT/Upload/JobTask" > "$RUN/jobtask.out" 2>&1 &
+JOBTASK=$!
 cat > "$RUN/nginx.conf" <<CONF
 daemon off;
 pid $RUN/nginx.pid;
