@@ -4,8 +4,8 @@
 // database of the connection string that it is given (through System.Data.SqlClient, as the site
 // does), writes the rows as a CSV file (UTF-8, a header row of the column names) into the folder
 // that it is given, and marks the task finished (Status 3, FilePath the file's name, which
-// Download.aspx looks for under JobTaskFileUploadPath) or failed (Status 2, ErrorMessage the
-// database's message). It looks for waiting tasks every second until it is stopped.
+// Download.aspx looks for under JobTaskFileUploadPath) or failed (Status 2, ErrorMessage why: the
+// database's message, say). It looks for waiting tasks every second until it is stopped.
 //
 // usage: mono JobTask.exe <connection string> <folder of the files>
 using System;
@@ -62,7 +62,7 @@ namespace JobTask
                         Export(db, script, Path.Combine(folder, file));
                         Execute(db, "UPDATE Stat_e_JobTask SET Status = 3, FilePath = @Text, EndTime = getdate() WHERE ID = @ID", id, file);
                     }
-                    catch (SqlException e)
+                    catch (Exception e)
                     {
                         Execute(db, "UPDATE Stat_e_JobTask SET Status = 2, ErrorMessage = @Text, EndTime = getdate() WHERE ID = @ID", id, e.Message);
                     }
