@@ -234,3 +234,12 @@ INSERT INTO LmsFuncOper (FunctionTypeID, OperationType) VALUES
   (1, 101), (1, 102), (1, 103), (1, 104);
 INSERT INTO TeacherCourse (TeacherID, CourseID, CreateTime) VALUES
   (1, 1, NOW());
+
+-- Course, CourseBBS, OpenCourse, StudentCourse, Teacher, Teaching, VECenter, YuanGai, UserWork,
+-- StaDataExport, StudentQuery, ForeignInterface: the student's level, speciality and recruit batch
+INSERT INTO tb_e_Level (LevelID, LevelName, UniversityCode) VALUES
+  (1, '专科', '10999');
+INSERT INTO tb_e_Speciality (SpecialityID, SpecialityName, UniversityCode) VALUES
+  (1, '计算机应用技术', '10999');
+INSERT INTO tb_e_RecruitBatch (RecruitBatchID, BatchCode, BatchName, UniversityCode) VALUES
+  (1, '2024A', '2024年春季', '10999');
