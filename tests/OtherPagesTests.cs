@@ -20,7 +20,10 @@ namespace TALRENIX.Tests
 
         // the learning centre's and the university's report views, which their staff opens, signed in
         // by the partners' own programs (the sessions SolrarixLcenterCode and SolrarixUniversityCode)
-        static readonly string[] PartnerViews = { "ReportForms/SubjectExerciseForLC.aspx", "ReportForms/SubjectExerciseForUniversity.aspx" };
+        static readonly string[] PartnerViews =
+        {
+            "ReportForms/SubjectExerciseForLC.aspx", "ReportForms/SubjectExerciseForUniversity.aspx", "MasterPages/MPagePartnerCenter.master"
+        };
 
         // the views that the administration opens (its left frame, the base tables)
         static readonly string[] AdministratorViews = { "Adminr/", "Tb/" };
@@ -30,14 +33,17 @@ namespace TALRENIX.Tests
         {
             "Calendar/", "Chat/CourseChatPlanView.aspx", "ChatPlanSearch.aspx", "Inquiry/detail.aspx",
             "Inquiry/LoadUserAnswerXml.aspx", "Inquiry/StatResult", "ReportForms/", "SOLRARIXExercise/ReportForms/",
-            "SOLRARIXExercise/Teacher/", "SOLRARIXExercise/Default.aspx", "SOLRARIXExercise/Message.aspx", "WebsiteMessage/", "ViewImage.aspx"
+            "SOLRARIXExercise/Teacher/", "SOLRARIXExercise/Default.aspx", "SOLRARIXExercise/Message.aspx", "WebsiteMessage/", "ViewImage.aspx",
+            "MasterPage/MasterPageTeacher.master", "MasterPages/MPageTeacher", "MasterPages/MpageTeacherPopup.master"
         };
 
         // the views that the student centre links to: its courses' coursewares, chats, inquiries and exercises
         static readonly string[] StudentViews =
         {
             "Address/", "Ascx/", "BBS/", "Chat/EnterChat.aspx", "CourseWare/", "DigitalLibrary.aspx", "Editor/", "Email/", "Inquiry/",
-            "InterFace/ask/", "Interface/CourseWare/", "SOLRARIXExercise/", "Scorm/", "SetPassword.aspx", "Student/", "UserRequestLog", "test.aspx"
+            "InterFace/ask/", "Interface/CourseWare/", "SOLRARIXExercise/", "Scorm/", "SetPassword.aspx", "Student/", "UserRequestLog", "test.aspx",
+            "MasterPage/MasterPageStudent.master", "MasterPages/MPageOpenUser.master", "MasterPages/MPageStudent",
+            "MasterPages/MasterPageInteractive.master"
         };
 
         // the query strings that the site's links and redirects give the views (the rows that they
@@ -136,18 +142,35 @@ namespace TALRENIX.Tests
             }
         }
 
-        // the views of the area that a list names (a folder or a view) before any later list; with
-        // null, those that no list names
+        // the views of the area, and its master pages that no view holds, that a list names (a folder
+        // or a view) before any later list; with null, those that no list names
         static List<string> ViewsOf(string[] list)
         {
             string[][] lists = { PartnerViews, AdministratorViews, TeacherViews, StudentViews };
-            return SiteFixture.Views("").Where(v => !Centres.Any(v.StartsWith) && lists.FirstOrDefault(l => l.Any(v.StartsWith)) == list).ToList();
+            string root = SiteFixture.WebRoot, views = string.Join("\n", Directory.GetFiles(root, "*.as?x", SearchOption.AllDirectories)
+                .Concat(Directory.GetFiles(root, "*.master", SearchOption.AllDirectories)).Select(File.ReadAllText));
+            IEnumerable<string> masters = Directory.GetFiles(root, "*.master", SearchOption.AllDirectories).Select(f => f.Substring(root.Length + 1).Replace('\\', '/'))
+                .Where(m => views.IndexOf("\"~/" + m + "\"", StringComparison.OrdinalIgnoreCase) < 0);
+            return SiteFixture.Views("").Concat(masters).Where(v => !Centres.Any(v.StartsWith) && lists.FirstOrDefault(l => l.Any(v.StartsWith)) == list).ToList();
         }
 
         void AssertOpen(CookieContainer cookies, List<string> views)
         {
             Assert.NotEmpty(views);
-            List<string> errors = site.ServerErrors(cookies, views, Queries);
+            // a master page opens in a content page of its own
+            Dictionary<string, string> hosts = views.Where(v => v.EndsWith(".master")).ToDictionary(m => m, m => "_OtherPagesTests_" + Path.GetFileNameWithoutExtension(m) + ".aspx");
+            foreach (var host in hosts)
+                File.WriteAllText(Path.Combine(web, host.Value), "<%@ Page Language=\"C#\" MasterPageFile=\"~/" + host.Key + "\" %>"
+                    + "<asp:Content ContentPlaceHolderID=\"ContentPlaceHolder1\" runat=\"server\" />");
+            List<string> errors;
+            try
+            {
+                errors = site.ServerErrors(cookies, views.Select(v => hosts.ContainsKey(v) ? hosts[v] : v), Queries);
+            }
+            finally
+            {
+                foreach (string host in hosts.Values) File.Delete(Path.Combine(web, host));
+            }
             errors.RemoveAll(e => OracleViews.Contains(e.Substring(0, e.IndexOf(':'))) && (e.Contains("OracleClient") || e.Contains("OracleException") || e.Contains("oci")));
             foreach (var view in ErrorViews.Where(v => views.Contains(v.Key)))
                 Assert.Contains(view.Value, Request(view.Key + "?" + Queries[view.Key], cookies).Item2);
