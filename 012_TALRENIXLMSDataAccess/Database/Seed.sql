@@ -270,9 +270,10 @@ INSERT INTO online_r_CourseExercise (CourseExerciseID, CourseID, ExerciseID, Exe
   (2801, 1, 'e2800000-0000-4000-8000-000000000007', '第一次在线作业', '', 2, 1, '1,0,', 3, CURDATE() - INTERVAL 7 DAY, CURDATE() + INTERVAL 30 DAY, 2, '张老师', NOW(), 3, 1);
 INSERT INTO online_r_Homework (HomeworkId, CourseExerciseID, ExerciseTestpaperID, StudentCode, ResultXML, State, ObjectiveScore, SubjectiveScore, BeginTime, SubmitTime, MarkTime, MarkerId, CreatorId, CreatorName, Createtime) VALUES
   ('e2800000-0000-4000-8000-000000000010', 2801, 2801, '109991001', @view_answer, 4, 5, 0, NOW() - INTERVAL 1 DAY, NOW() - INTERVAL 1 DAY, NOW() - INTERVAL 1 DAY, 'teacher', 'student', '李同学', NOW() - INTERVAL 1 DAY);
--- A chat of course 1 going on now, hosted by teacher and booked by student
+-- A chat of course 1 going on now in a room of its own, hosted by teacher and booked by student
+INSERT INTO tb_e_ChatRoom (ChatRoomCode, ChatRoomName, Capacity, Status) VALUES ('28', '答疑室二', 50, 1);
 INSERT INTO tb_e_ChatPlan (ChatPlanID, ChatTitle, ChatDescription, IsBooking, Status, BeginTime, ChatSpan, PreMinutes, ChatTypeCode, ChatRoomCode, CourseID, CreateMan, CreateTime) VALUES
-  (2801, '第一章答疑', '第一章的问题', 1, 1, NOW() - INTERVAL 5 MINUTE, 1440, 10, '01', '01', 1, 'teacher', NOW());
+  (2801, '第一章答疑', '第一章的问题', 1, 1, NOW() - INTERVAL 5 MINUTE, 1440, 10, '01', '28', 1, 'teacher', NOW());
 INSERT INTO tb_r_ChatBooking (ChatPlanID, UserID, CreateTime, UserType, PowerForBooking, IsEnter) VALUES
   (2801, 2, NOW(), 'admin', 1, 0),
   (2801, 3, NOW(), 'Student', 0, 0);
