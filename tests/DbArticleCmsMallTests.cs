@@ -57,6 +57,12 @@ namespace TALRENIX.Tests
 
             Post(publish, teacher, page, "ctl00$ContentPlaceHolder1$btnPublish", "发布");
 
+            // the course's article list is kept in the cache (BizCache.Article) that the
+            // administration's cache page clears
+            string cache = Open("Admin/CacheManager/Default.aspx", null);
+            string item = Regex.Match(cache, "name=\"([^\"]*chkSelect)\"[^<]*</td><th scope=\"row\">\\d+</th><td>Article</td>").Groups[1].Value;
+            Assert.Contains("操作完成！", Post("Admin/CacheManager/Default.aspx", null, cache, item, "on", "btnDelete", "x"));
+
             CookieContainer student = site.SignIn("student");
             string list = Open("StudentCenter/CourseBulletin/ArticleForAllList.aspx?CourseID=1", student);
             string sendObjectID = Regex.Match(list, @"Bulletin\.aspx\?SendObjectID=(\d+)&amp;CourseID=1' target=""_blank"">" + title + "</a>").Groups[1].Value;
@@ -108,7 +114,7 @@ namespace TALRENIX.Tests
             CookieContainer student = site.SignIn("student");
             Assert.Contains("<span id=\"PointsBalance\">200</span>", Open("StudentCenter/Behavior/Mall/MyPoints.aspx", student));
             const string mall = "StudentCenter/Behavior/Mall/ExchangeResource.aspx";
-            page = Open(mall, student);
+            page = Post(mall, student, Open(mall, student), "txtResourceName", name, "btnSearch", "查询");
             string confirm = Regex.Match(page, "<td>" + name + "</td><td>30</td>.*?__doPostBack\\(&#39;([^&]*lbtnConfirm)&#39;", RegexOptions.Singleline).Groups[1].Value;
             Assert.NotEqual("", confirm);
             Assert.Contains("兑换资源成功", Post(mall, student, page, "__EVENTTARGET", confirm, "__EVENTARGUMENT", ""));

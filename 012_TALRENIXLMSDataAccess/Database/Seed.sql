@@ -219,6 +219,11 @@ INSERT INTO rs_e_CoursewareExpandInfo (CoursewareID, PrelectorName) VALUES
 INSERT INTO rs_r_CoursewarePromulgate (CourseID, CoursewareID, PromulgatorID, PromulgatorName, PromulgateTime, PromulgateState,
   PromulgateOrder) VALUES
   (1, 1, 1, '管理员', NOW(), 1, 1);
+-- A type, a source and a format of the extended resources, which the resource editor offers (their
+-- dictionary pages add more)
+INSERT INTO ex_b_ResourceType (ResTypeCode, ResTypeName) VALUES ('01', '音频');
+INSERT INTO ex_b_ResourceFrom (ResFromCode, ResFromName) VALUES ('01', '自制');
+INSERT INTO ex_b_ResourceFormat (ResFormatCode, ResFormatName) VALUES ('01', 'MP3');
 
 -- Logging, Address: the log's function type of the sign-ins and its operation types (the log
 -- pages list the operations of a function type, and open only when there is one), and course 1
