@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using Xunit;
@@ -8,15 +7,61 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 12: every page under Admin/ on the site that start.sh serves; the controls and master
-    /// pages are compiled with the pages that use them, and a control that no view holds on a page
-    /// of its own. A page may fail for want of a database or a
-    /// signed-in administrator, but not on its view or its code.
+    /// Issue 28: every view under Admin/ opens for the administrator signed in at Admin/login.aspx,
+    /// with the query string that the site's links give it, without a server error.
     /// </summary>
     [Collection("Site")]
     public class AdminPagesTests
     {
-        static readonly string[] BuildFaults = { "Parser Error", "Compilation Error", "ParseException", "CompilationException", "Cannot find type", "Could not load type" };
+        // the query string that the links and redirects of the site give a view
+        static readonly Dictionary<string, string> Queries = new Dictionary<string, string>
+        {
+            { "Admin/CMS/Catalog/default.aspx", "catalogid=1&roleid=1" },
+            { "Admin/CMS/Catalog/view.aspx", "op=edit&id=2&parentid=1&roleid=1" },
+            { "Admin/CMS/CatalogType/view.aspx", "op=edit&id=1" },
+            { "Admin/CMS/Edit.aspx", "CatalogID=2&PostID=2861" },
+            { "Admin/CMS/Post/ManagePost.aspx", "CatalogID=2" },
+            { "Admin/CMS/Post/PostOrder.aspx", "CatalogID=2" },
+            { "Admin/CMS/Post/QuickEditPost.aspx", "CatalogID=2&PostID=2861" },
+            { "Admin/CMS/Post/delete.aspx", "CatalogID=2&PostID=2861&From=QuickPublish" },
+            { "Admin/CMS/PostView.aspx", "CatalogID=2&PostID=2861" },
+            { "Admin/CMS/delete.aspx", "CatalogID=2&PostID=2861" },
+            { "Admin/Chat/ChatArea.aspx", "ChatPlanID=2861" },
+            { "Admin/Chat/ChatPlanEdit.aspx", "ChatPlanID=2861" },
+            { "Admin/Chat/ChatPlanView.aspx", "ChatPlanID=2861" },
+            { "Admin/Controls/CatalogTree.ascx", "catalogid=2" },
+            { "Admin/CoursewareManager/Control/QuestionEdit.ascx", "CoursewareID=1&QuestionID=2861" },
+            { "Admin/CoursewareManager/Control/QuestionList.ascx", "CoursewareID=1" },
+            { "Admin/CoursewareManager/VideoAds/SetCoursesForAds.aspx", "VideoAdsID=2861" },
+            { "Admin/CoursewareManager/VideoAds/VideoAdsDetail.aspx", "VideoAdsID=2861&VideoAdsType=1" },
+            { "Admin/ExResource/ResExchangeHistory.aspx", "ResourceID=2861" },
+            { "Admin/ExResource/ResourceEditor.aspx", "ResourceID=2861" },
+            { "Admin/Function/URL/View.aspx", "op=edit&id=1&groupid=1" },
+            { "Admin/Inquiry/InterFace.aspx", "url=~/Inquiry/view.aspx?QueryID=2861&mode=preview" },
+            { "Admin/Inquiry/Tb_r_QueryPublishObject/Dispatcher.aspx", "ResourceType=R1&QueryID=2861&Op=modify&RetType=1" },
+            { "Admin/Interactive/GroupType/Detail.aspx", "Op=edit&ID=2861" },
+            { "Admin/Interactive/InteractiveTemplate/Detail.aspx", "Op=edit&ID=2861" },
+            { "Admin/Interactive/Notice/Detail.aspx", "Op=edit&ID=2861" },
+            { "Admin/MallManage/Mall_e_PointItemEdit.aspx", "PointItemId=1" },
+            { "Admin/MallManage/Mall_e_PointUnitEdit.aspx", "PointUnitCode=Times" },
+            { "Admin/MallManage/Mall_r_PointsRuleDetailEdit.aspx", "RuleID=1" },
+            { "Admin/Role/Catalog/Default.aspx", "roleid=1" },
+            { "Admin/Role/Default.aspx", "roleid=1" },
+            { "Admin/Role/Environment/Default.aspx", "roleid=1" },
+            { "Admin/Role/FunctionGroup/Default.aspx", "roleid=1" },
+            { "Admin/Site/Environment/view.aspx", "op=edit&id=1" },
+            { "Admin/Site/EnvironmentType/view.aspx", "op=edit&id=1" },
+            { "Admin/Site/FunctionType/view.aspx", "op=edit&id=1" },
+            { "Admin/Site/Style/view.aspx", "op=edit&id=1" },
+            { "Admin/Site/Template/view.aspx", "op=edit&id=1" },
+            { "Admin/Site/UserRole/View.aspx", "op=edit&id=1&roleid=1" },
+            { "Admin/StaDataExport/DataExport.aspx", "FunId=1" },
+            { "Admin/User/Default.aspx", "roleid=1" },
+            { "Admin/User/View.aspx", "id=1&op=edit&roleid=1&self=1" },
+        };
+
+        // the views that read the academic-affairs Oracle database, which is not replaced
+        static readonly string[] OracleViews = { };
 
         readonly SiteFixture site;
 
@@ -45,39 +90,19 @@ namespace TALRENIX.Tests
         }
 
         [Fact]
-        public void EveryAdminPage_IsServedWithoutAParserOrCompilationError()
+        public void EveryAdminView_OpensForTheAdministrator_WithoutAServerError()
         {
-            string web = SiteFixture.WebRoot;
-            var faults = new List<string>();
-            var scratch = new List<string>();
-            string views = string.Join("\n", Directory.GetFiles(web, "*.as?x", SearchOption.AllDirectories)
-                .Concat(Directory.GetFiles(web, "*.master", SearchOption.AllDirectories)).Select(File.ReadAllText));
-            try
-            {
-                // a control that no view holds is hosted by a page of its own
-                foreach (string control in Directory.GetFiles(Path.Combine(web, "Admin"), "*.ascx", SearchOption.AllDirectories))
-                {
-                    string path = control.Substring(web.Length).Replace('\\', '/');
-                    if (views.IndexOf("\"~" + path + "\"", StringComparison.OrdinalIgnoreCase) >= 0) continue;
-                    string host = Path.Combine(web, "_admin_test_" + scratch.Count + ".aspx");
-                    File.WriteAllText(host, "<%@ Page Language=\"C#\" %><%@ Register Src=\"~" + path + "\" TagName=\"C\" TagPrefix=\"t\" %>"
-                        + "<html><body><form runat=\"server\"><t:C ID=\"C1\" runat=\"server\" /></form></body></html>");
-                    scratch.Add(host);
-                }
-                foreach (string file in Directory.GetFiles(Path.Combine(web, "Admin"), "*.aspx", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal).Concat(scratch))
-                {
-                    string path = file.Substring(web.Length + 1).Replace('\\', '/');
-                    Tuple<int, string> answer = Request(site.BaseUrl + path);
-                    string fault = answer.Item1 == 404 ? "not found" : BuildFaults.FirstOrDefault(answer.Item2.Contains);
-                    if (fault != null)
-                        faults.Add(path + ": " + fault);
-                }
-            }
-            finally
-            {
-                scratch.ForEach(File.Delete);
-            }
-            Assert.Empty(faults);
+            // as the frames of Admin/index.aspx do, the top frame comes first and sets the environment
+            // of the administrator's role; the personalization's tools (a control that no page holds)
+            // come last, after the personalization page has the administrator impersonate its sample
+            // student: without one they send him to sign in, which ends the session
+            List<string> views = SiteFixture.Views("Admin");
+            string[] first = { "Admin/Top.aspx" }, last = { "Admin/Personalization/Default.aspx", "Admin/Personalization/Controls/WebPartModifyTools.ascx" };
+            views = first.Concat(views.Except(first).Except(last)).Concat(last).ToList();
+            List<string> errors = site.ServerErrors(site.SignInAdministrator(), views, Queries);
+            errors.RemoveAll(e => Array.Exists(OracleViews, v => e.StartsWith(v + ": "))
+                && (e.Contains("OracleClient") || e.Contains("OracleException") || e.Contains("oci")));
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
     }
 }

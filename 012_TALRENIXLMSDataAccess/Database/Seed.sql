@@ -205,3 +205,39 @@ INSERT INTO rs_e_CoursewareExpandInfo (CoursewareID, PrelectorName) VALUES
 INSERT INTO rs_r_CoursewarePromulgate (CourseID, CoursewareID, PromulgatorID, PromulgatorName, PromulgateTime, PromulgateState,
   PromulgateOrder) VALUES
   (1, 1, 1, '管理员', NOW(), 1, 1);
+
+-- views of Admin
+-- The root of the function groups ('00'; a group's code is its parent's code and two digits, as
+-- the function tree of the administration reads them), over the groups above; the teacher
+-- centre's group is '0001', the branch that the administrator's function menu leaves out
+INSERT INTO Site_FunctionGroup (GroupID, GroupName, ParentID, GroupCode, State, Description, Creator, CreateTime, Modifier, ModifyTime, OrderNo) VALUES
+  (2861, '全部功能', 0, '00', 1, '功能组的根', 'admin', NOW(), 'admin', NOW(), 0);
+UPDATE Site_FunctionGroup SET ParentID = 2861, GroupCode = CASE GroupID WHEN 4 THEN '0001' ELSE CONCAT('000', GroupID + 1) END
+  WHERE GroupID BETWEEN 1 AND 4;
+-- sample_student, the student whom the administrator impersonates to set the pages' personalization
+INSERT INTO tb_e_UserInfo (UserID, LoginName, UserPassword, IsValid, UserType, RealName, MobilePhone, Email, QQ, Sex) VALUES
+  (2861, 'sample_student', 'FEA1709237F11D5D', 1, 'Student', '示例学生', NULL, NULL, NULL, '男');
+INSERT INTO tb_e_StudentBaseInfo (StudentID, OpenStudentCardNo) VALUES
+  (2861, '110101199001012861');
+INSERT INTO tb_e_StudentSchoolInfo (StudentCode, StudentID, UniversityStuNo, StudyType, AccountStatus, StudentStyle, TeachPlanID, RecruitBatchID, UniversityCode, LcenterCode, LevelID, SpecialityID, CreateTime, StudyMode) VALUES
+  ('109992861', 2861, '2024861', '01', 1, NULL, 1, 1, '10999', '1099901', 1, 1, NOW(), 1);
+-- A group type, a friends' activity template and a notice that their detail pages show and edit
+INSERT INTO FI_GroupType (GroupTypeID, GroupTypeName) VALUES (2861, '学习小组');
+INSERT INTO FI_InteractiveTemplate (TemplateID, TemplateName, TemplateContent, TemplateIcon, AllowConfig, Sort) VALUES
+  (2861, '加好友', '{0}加了{1}为好友', 'friend.gif', 1, 1);
+INSERT INTO FI_Message (MessageID, SenderID, ReceiverID, MessageType, MessageTitle, MessageContent, SendTime, ExpireTime) VALUES
+  (2861, 1, 0, 5, '平台维护通知', '本周六平台维护', NOW(), NOW() + INTERVAL 30 DAY);
+-- A post being written in the catalog that the administrator's role writes into
+INSERT INTO CMS_Post (PostID, PostConent, Creator, CreateTime, PostTitle, BeginTime, EndTime, Status, CreatorName, CatalogID, Summary, PostType) VALUES
+  (2861, '<p>本周六平台维护</p>', 'admin', NOW(), '平台维护通知', NOW(), NOW() + INTERVAL 30 DAY, 0, '管理员', 2, '平台维护', 1);
+INSERT INTO CMS_PostCatalog (PostID, CatalogID, PostOrder, Creator, CreateTime) VALUES (2861, 2, 0, 'admin', NOW());
+-- A chat plan of course 1 that the administrator set, a video advertisement, a question of
+-- courseware 1 and an extended resource, which their pages edit
+INSERT INTO tb_e_ChatPlan (ChatPlanID, ChatTitle, ChatDescription, IsBooking, Status, BeginTime, ChatSpan, PreMinutes, ChatTypeCode, ChatRoomCode, CourseID, CreateMan, CreateTime) VALUES
+  (2861, '期末答疑', '期末复习的问题', 1, 0, NOW() + INTERVAL 7 DAY, 60, 10, '01', '01', 1, 'admin', NOW());
+INSERT INTO rs_e_VideoAds (VideoAdsID, VideoAdsTile, VideoAdsContent, AdsLink, VideoAdsType, Status, remark, Creator, CreateTime) VALUES
+  (2861, '招生简章', '欢迎报考演示大学', 'http://127.0.0.1:8080/', 1, 1, NULL, 1, NOW());
+INSERT INTO rs_e_Question (QuestionID, CourseWareID, QuestionName, QuestionType, QuestionScore, OptionItem, Answer, CreateUser, CreateTime) VALUES
+  (2861, 1, '计算机的核心部件是', 1, 5, 'A.CPU|B.键盘', 'A', 1, NOW());
+INSERT INTO ex_e_Resource (ResourceID, ResourceName, ResourceLocation, ResourceDesc, PointsRuleID, ExPointsScore, ResourceState, CreatorID, Creator, CreateTime) VALUES
+  (2861, '期末复习资料', 'http://127.0.0.1/files/review.pdf', '期末复习', 1, 30, 1, 1, 'admin', NOW());
