@@ -59,7 +59,8 @@ INSERT INTO TeacherCourse (TeacherID, CourseID, CreateTime) VALUES
 INSERT INTO StudentCourse (StudentCode, StudentID, CourseID, StatusCode, Score, CreateTime) VALUES
   ('109991001', 3, 1, 1, NULL, NOW());
 
--- The functions and menus: the function types of the teacher centre's tool bar, the groups, the
+-- The functions and menus: the function types of the teacher centre's tool bar, the groups (under
+-- the root group "00", each level two more characters of code, as the role pages build the tree), the
 -- administration's pages (the administration's master lets an administrator open only the pages of
 -- his role's functions) and the teacher centre's functions; the administrator's role has them all,
 -- the teacher's role those of the teacher centre
@@ -69,10 +70,11 @@ INSERT INTO Site_FunctionType (TypeID, TypeName, OrderNO, Status) VALUES
   (3, '作业情况查询', 3, 1),
   (4, '上网行为查询', 4, 1);
 INSERT INTO Site_FunctionGroup (GroupID, GroupName, ParentID, GroupCode, State, Description, Creator, CreateTime, Modifier, ModifyTime, OrderNo) VALUES
-  (1, '系统管理', 0, '01', 1, '角色、用户、站点和个性化', 'admin', NOW(), 'admin', NOW(), 1),
-  (2, '内容管理', 0, '02', 1, '信息发布、留言和资源', 'admin', NOW(), 'admin', NOW(), 2),
-  (3, '教学管理', 0, '03', 1, '评价量表和作业', 'admin', NOW(), 'admin', NOW(), 3),
-  (4, '教师中心', 0, '04', 1, '教师中心的功能', 'admin', NOW(), 'admin', NOW(), 4);
+  (5, '全部功能', 0, '00', 1, '功能组的根', 'admin', NOW(), 'admin', NOW(), 0),
+  (1, '系统管理', 5, '0001', 1, '角色、用户、站点和个性化', 'admin', NOW(), 'admin', NOW(), 1),
+  (2, '内容管理', 5, '0002', 1, '信息发布、留言和资源', 'admin', NOW(), 'admin', NOW(), 2),
+  (3, '教学管理', 5, '0003', 1, '评价量表和作业', 'admin', NOW(), 'admin', NOW(), 3),
+  (4, '教师中心', 5, '0004', 1, '教师中心的功能', 'admin', NOW(), 'admin', NOW(), 4);
 INSERT INTO Site_Function (FunctionID, FunctionGroupID, FunctionName, Description, Status, OrderNo, FunctionType) VALUES
   (1, 1, '角色管理', '角色及其功能', 1, 1, 1),
   (2, 1, '用户管理', '后台管理用户', 1, 2, 1),
@@ -206,14 +208,22 @@ INSERT INTO rs_r_CoursewarePromulgate (CourseID, CoursewareID, PromulgatorID, Pr
   PromulgateOrder) VALUES
   (1, 1, 1, '管理员', NOW(), 1, 1);
 
+-- Logging, Address: the log's function type of the sign-ins and its operation types (the log
+-- pages list the operations of a function type, and open only when there is one), and course 1
+-- taught by admin too, so that the student is among admin's students in the address book
+INSERT INTO LmsFunctionType (FunctionTypeID, FunctionTypeName, Comment) VALUES
+  (1, '登录', '用户和后台管理的登录、退出');
+INSERT INTO LmsOperationType (OperationType, OperationTypeName, Comment) VALUES
+  (101, '用户登录', NULL),
+  (102, '用户注销', NULL),
+  (103, '后台管理登录', NULL),
+  (104, '后台管理退出', NULL);
+INSERT INTO LmsFuncOper (FunctionTypeID, OperationType) VALUES
+  (1, 101), (1, 102), (1, 103), (1, 104);
+INSERT INTO TeacherCourse (TeacherID, CourseID, CreateTime) VALUES
+  (1, 1, NOW());
+
 -- views of Admin
--- The root of the function groups ('00'; a group's code is its parent's code and two digits, as
--- the function tree of the administration reads them), over the groups above; the teacher
--- centre's group is '0001', the branch that the administrator's function menu leaves out
-INSERT INTO Site_FunctionGroup (GroupID, GroupName, ParentID, GroupCode, State, Description, Creator, CreateTime, Modifier, ModifyTime, OrderNo) VALUES
-  (2861, '全部功能', 0, '00', 1, '功能组的根', 'admin', NOW(), 'admin', NOW(), 0);
-UPDATE Site_FunctionGroup SET ParentID = 2861, GroupCode = CASE GroupID WHEN 4 THEN '0001' ELSE CONCAT('000', GroupID + 1) END
-  WHERE GroupID BETWEEN 1 AND 4;
 -- sample_student, the student whom the administrator impersonates to set the pages' personalization
 INSERT INTO tb_e_UserInfo (UserID, LoginName, UserPassword, IsValid, UserType, RealName, MobilePhone, Email, QQ, Sex) VALUES
   (2861, 'sample_student', 'FEA1709237F11D5D', 1, 'Student', '示例学生', NULL, NULL, NULL, '男');
