@@ -251,3 +251,18 @@ INSERT INTO rs_e_Question (QuestionID, CourseWareID, QuestionName, QuestionType,
   (2861, 1, '计算机的核心部件是', 1, 5, 'A.CPU|B.键盘', 'A', 1, NOW());
 INSERT INTO ex_e_Resource (ResourceID, ResourceName, ResourceLocation, ResourceDesc, PointsRuleID, ExPointsScore, ResourceState, CreatorID, Creator, CreateTime) VALUES
   (2861, '期末复习资料', 'http://127.0.0.1/files/review.pdf', '期末复习', 1, 30, 1, 1, 'admin', NOW());
+-- demo_student, the student as whom the administrator previews a page he personalizes
+INSERT INTO tb_e_UserInfo (UserID, LoginName, UserPassword, IsValid, UserType, RealName, MobilePhone, Email, QQ, Sex) VALUES
+  (2862, 'demo_student', 'FEA1709237F11D5D', 1, 'Student', '演示学生', NULL, NULL, NULL, '女');
+INSERT INTO tb_e_StudentBaseInfo (StudentID, OpenStudentCardNo) VALUES
+  (2862, '110101199001012862');
+INSERT INTO tb_e_StudentSchoolInfo (StudentCode, StudentID, UniversityStuNo, StudyType, AccountStatus, StudentStyle, TeachPlanID, RecruitBatchID, UniversityCode, LcenterCode, LevelID, SpecialityID, CreateTime, StudyMode) VALUES
+  ('109992862', 2862, '2024862', '01', 1, NULL, 1, 1, '10999', '1099901', 1, 1, NOW(), 1);
+-- A page that the administrator personalizes, a control type that its policy allows there and a
+-- user control of that type
+INSERT INTO Site_Config_Path (PathId, SiteID, Name, Path, Status, Description, IsPublic) VALUES
+  (2861, 1, '学生中心首页', '~/StudentCenter/Index.aspx', 1, '学生登录后的首页', 0);
+INSERT INTO Site_Config_Controltype (ID, Name, Description) VALUES (2861, '学习提示', '学生的学习提示');
+INSERT INTO Site_Config_Controltype_policy (PathID, TypeIDs) VALUES (2861, '2861');
+INSERT INTO Site_Config_Usercontrol (ID, TypeID, Name, Path, Status, Description) VALUES
+  (2861, 2861, '热线电话', '~/Ascx/Hoteline.ascx', 1, '热线电话');
