@@ -36,6 +36,7 @@ public class Admin_Personalization_Default : System.Web.UI.Page
         //模拟学员登录
         UserInfoLogic log = new UserInfoLogic();
         StudentBaseInfo u = (StudentBaseInfo)log.GetUserByLoginNameOrOSCN("sample_student");
+        u.MapRole = new Role { RoleCode = u.RoleCode, RoleMapCode = u.RoleCode };
         WebSession.CurrentStudentSchoolInfomationIndex = 0;
         StudentSchoolInfoLogic logSSInfo = new StudentSchoolInfoLogic();
         WebSession.StudentSchoolInfomationList = logSSInfo.GetByStudentId(u.StudentID);
