@@ -278,3 +278,16 @@ INSERT INTO Site_Config_Controltype (ID, Name, Description) VALUES (2861, '学�
 INSERT INTO Site_Config_Controltype_policy (PathID, TypeIDs) VALUES (2861, '2861');
 INSERT INTO Site_Config_Usercontrol (ID, TypeID, Name, Path, Status, Description) VALUES
   (2861, 2861, '热线电话', '~/Ascx/Hoteline.ascx', 1, '热线电话');
+-- A questionnaire of the administrator with one question, published on the students' home page
+-- (R1) to all, and an evaluation plate of coursewares with one item, which their pages edit
+INSERT INTO tb_e_Query (QueryID, QueryName, Header, Status, BeginTime, EndTime, Footer, CreateTime, CreateMan) VALUES
+  (2861, '学习平台满意度调查', '请根据使用情况填写', 1, NOW() - INTERVAL 1 DAY, NOW() + INTERVAL 30 DAY, '谢谢参与', NOW(), 'admin');
+INSERT INTO tb_e_Column (ColumnID, QueryID, ColumnName, ColumnNo, CreateTime) VALUES (2861, 2861, '平台使用', 1, NOW());
+INSERT INTO tb_e_Title (TitleID, ColumnID, TitleName, TitleTypeID, TitleNo, CreateTime) VALUES (2861, 2861, '你对学习平台满意吗', 1, 1, NOW());
+INSERT INTO tb_e_Option (OptionID, TitleID, OptionName) VALUES (2861, 2861, '满意'), (2862, 2861, '不满意');
+INSERT INTO tb_r_QueryPublishObject (QueryPublishID, ResourceCode, QueryID, ResourceTypeCode, CreateTime) VALUES
+  (2861, '23859035-dd61-4c02-ab27-59190abbc524', 2861, 'R1', NOW());
+INSERT INTO tb_r_QueryArea (ID, AreaType, AreaCode, QueryID) VALUES (2861, 'all', NULL, 2861);
+INSERT INTO Evaluation_e_Plate (PlateID, PlateName, ObjTypeCode, Status, `Repeat`, ViewResult, Other, OtherTitle, Creator, CreateTime) VALUES
+  (2861, '课件质量评价', '0001', 1, 0, 1, 0, NULL, 'admin', NOW());
+INSERT INTO Evaluation_e_Item (ItemID, PlateID, ItemName, Score, Creator, CreateTime) VALUES (2861, 2861, '内容充实，讲解清楚', 5, 'admin', NOW());
