@@ -235,6 +235,15 @@ INSERT INTO LmsFuncOper (FunctionTypeID, OperationType) VALUES
 INSERT INTO TeacherCourse (TeacherID, CourseID, CreateTime) VALUES
   (1, 1, NOW());
 
+-- Course, CourseBBS, OpenCourse, StudentCourse, Teacher, Teaching, VECenter, YuanGai, UserWork,
+-- StaDataExport, StudentQuery, ForeignInterface: the student's level, speciality and recruit batch
+INSERT INTO tb_e_Level (LevelID, LevelName, UniversityCode) VALUES
+  (1, '专科', '10999');
+INSERT INTO tb_e_Speciality (SpecialityID, SpecialityName, UniversityCode) VALUES
+  (1, '计算机应用技术', '10999');
+INSERT INTO tb_e_RecruitBatch (RecruitBatchID, BatchCode, BatchName, UniversityCode) VALUES
+  (1, '2024A', '2024年春季', '10999');
+
 -- views of Admin
 -- sample_student, the student whom the administrator impersonates to set the pages' personalization
 INSERT INTO tb_e_UserInfo (UserID, LoginName, UserPassword, IsValid, UserType, RealName, MobilePhone, Email, QQ, Sex) VALUES
