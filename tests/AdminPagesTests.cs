@@ -71,6 +71,7 @@ namespace TALRENIX.Tests
             { "Admin/Site/Template/view.aspx", "op=edit&id=1" },
             { "Admin/Site/UserRole/View.aspx", "op=edit&id=1&roleid=1" },
             { "Admin/StaDataExport/DataExport.aspx", "FunId=CourseStudent" },
+            { "Admin/StaDataExport/Download.aspx", "id=2861" },
             { "Admin/User/Default.aspx", "roleid=1" },
             { "Admin/User/View.aspx", "id=1&op=edit&roleid=1&self=1" },
         };

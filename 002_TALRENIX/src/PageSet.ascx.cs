@@ -64,6 +64,13 @@ public partial class Ascx_PageSet : System.Web.UI.UserControl
         IList data = m_DataSource(PageIndex, PageSize, out totalRecords);
         // 数据已是当前页，不再由表格分页
         m_GridView.AllowPaging = false;
+        if (m_Bound)
+        {
+            // 同一请求里再次绑定：Mono的HyperLinkField沿用第一次绑定的表的列，换一份列再绑定
+            DataControlFieldCollection fields = m_GridView.Columns.CloneFields();
+            m_GridView.Columns.Clear();
+            foreach (DataControlField field in fields) m_GridView.Columns.Add(field);
+        }
         m_GridView.DataSource = data;
         m_GridView.DataBind();
         Pager1.PageSize = PageSize;

@@ -300,3 +300,8 @@ INSERT INTO tb_r_QueryArea (ID, AreaType, AreaCode, QueryID) VALUES (2861, 'all'
 INSERT INTO Evaluation_e_Plate (PlateID, PlateName, ObjTypeCode, Status, `Repeat`, ViewResult, Other, OtherTitle, Creator, CreateTime) VALUES
   (2861, '课件质量评价', '0001', 1, 0, 1, 0, NULL, 'admin', NOW());
 INSERT INTO Evaluation_e_Item (ItemID, PlateID, ItemName, Score, Creator, CreateTime) VALUES (2861, 2861, '内容充实，讲解清楚', 5, 'admin', NOW());
+-- An export task of the administrator, waiting: the task runner writes its file as it starts,
+-- which Download.aspx hands over
+INSERT INTO Stat_e_JobTask (ID, TaskName, Script, DataSource, `Condition`, Appman, IsShare, Status, CreateTime) VALUES
+  (2861, '课程学员名单', 'SELECT c.CourseCode AS 课程代码, c.CourseName AS 课程, sc.StudentCode AS 学号 FROM StudentCourse sc INNER JOIN tb_e_Course c ON c.CourseID = sc.CourseID ORDER BY c.CourseName, sc.StudentCode',
+   'LMS', '全部课程', 'admin', 0, 0, NOW());
