@@ -8,12 +8,14 @@ namespace TALRENIX.Tests
 {
     /// <summary>
     /// Issue 28: every view under Admin/ opens for the administrator signed in at Admin/login.aspx,
-    /// with the query string that the site's links give it, without a server error.
+    /// with the query string that the site's links give it, without a server error (none of them
+    /// reads the academic-affairs Oracle database).
     /// </summary>
     [Collection("Site")]
     public class AdminPagesTests
     {
-        // the query string that the links and redirects of the site give a view
+        // the query string that the links and redirects of the site give a view; the rows 2861 are
+        // those of the block "views of Admin" of Seed.sql
         static readonly Dictionary<string, string> Queries = new Dictionary<string, string>
         {
             { "Admin/CMS/Catalog/default.aspx", "catalogid=1&roleid=1" },
@@ -76,9 +78,6 @@ namespace TALRENIX.Tests
             { "Admin/User/View.aspx", "id=1&op=edit&roleid=1&self=1" },
         };
 
-        // the views that read the academic-affairs Oracle database, which is not replaced
-        static readonly string[] OracleViews = { };
-
         readonly SiteFixture site;
 
         public AdminPagesTests(SiteFixture site)
@@ -116,8 +115,7 @@ namespace TALRENIX.Tests
             string[] first = { "Admin/Top.aspx" }, last = { "Admin/Personalization/Default.aspx", "Admin/Personalization/Controls/WebPartModifyTools.ascx" };
             views = first.Concat(views.Except(first).Except(last)).Concat(last).ToList();
             List<string> errors = site.ServerErrors(site.SignInAdministrator(), views, Queries);
-            errors.RemoveAll(e => Array.Exists(OracleViews, v => e.StartsWith(v + ": "))
-                && (e.Contains("OracleClient") || e.Contains("OracleException") || e.Contains("oci")));
+            Assert.True(views.Count > 100, "only " + views.Count + " views");
             Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
     }
