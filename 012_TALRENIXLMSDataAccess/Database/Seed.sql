@@ -248,3 +248,65 @@ INSERT INTO tb_e_Speciality (SpecialityID, SpecialityName, UniversityCode) VALUE
   (1, '计算机应用技术', '10999');
 INSERT INTO tb_e_RecruitBatch (RecruitBatchID, BatchCode, BatchName, UniversityCode) VALUES
   (1, '2024A', '2024年春季', '10999');
+
+-- views of Admin
+-- sample_student, the student whom the administrator impersonates to set the pages' personalization
+INSERT INTO tb_e_UserInfo (UserID, LoginName, UserPassword, IsValid, UserType, RealName, MobilePhone, Email, QQ, Sex) VALUES
+  (2861, 'sample_student', 'FEA1709237F11D5D', 1, 'Student', '示例学生', NULL, NULL, NULL, '男');
+INSERT INTO tb_e_StudentBaseInfo (StudentID, OpenStudentCardNo) VALUES
+  (2861, '110101199001012861');
+INSERT INTO tb_e_StudentSchoolInfo (StudentCode, StudentID, UniversityStuNo, StudyType, AccountStatus, StudentStyle, TeachPlanID, RecruitBatchID, UniversityCode, LcenterCode, LevelID, SpecialityID, CreateTime, StudyMode) VALUES
+  ('109992861', 2861, '2024861', '01', 1, NULL, 1, 1, '10999', '1099901', 1, 1, NOW(), 1);
+-- A group type, a friends' activity template and a notice that their detail pages show and edit
+INSERT INTO FI_GroupType (GroupTypeID, GroupTypeName) VALUES (2861, '学习小组');
+INSERT INTO FI_InteractiveTemplate (TemplateID, TemplateName, TemplateContent, TemplateIcon, AllowConfig, Sort) VALUES
+  (2861, '加好友', '{0}加了{1}为好友', 'friend.gif', 1, 1);
+INSERT INTO FI_Message (MessageID, SenderID, ReceiverID, MessageType, MessageTitle, MessageContent, SendTime, ExpireTime) VALUES
+  (2861, 1, 0, 5, '平台维护通知', '本周六平台维护', NOW(), NOW() + INTERVAL 30 DAY);
+-- A post being written in the catalog that the administrator's role writes into
+INSERT INTO CMS_Post (PostID, PostConent, Creator, CreateTime, PostTitle, BeginTime, EndTime, Status, CreatorName, CatalogID, Summary, PostType) VALUES
+  (2861, '<p>本周六平台维护</p>', 'admin', NOW(), '平台维护通知', NOW(), NOW() + INTERVAL 30 DAY, 0, '管理员', 2, '平台维护', 1);
+INSERT INTO CMS_PostCatalog (PostID, CatalogID, PostOrder, Creator, CreateTime) VALUES (2861, 2, 0, 'admin', NOW());
+-- A chat plan of course 1 that the administrator set, a video advertisement, a question of
+-- courseware 1 and an extended resource, which their pages edit
+INSERT INTO tb_e_ChatPlan (ChatPlanID, ChatTitle, ChatDescription, IsBooking, Status, BeginTime, ChatSpan, PreMinutes, ChatTypeCode, ChatRoomCode, CourseID, CreateMan, CreateTime) VALUES
+  (2861, '期末答疑', '期末复习的问题', 1, 0, NOW() + INTERVAL 7 DAY, 60, 10, '01', '01', 1, 'admin', NOW());
+INSERT INTO rs_e_VideoAds (VideoAdsID, VideoAdsTile, VideoAdsContent, AdsLink, VideoAdsType, Status, remark, Creator, CreateTime) VALUES
+  (2861, '招生简章', '欢迎报考演示大学', 'http://127.0.0.1:8080/', 1, 1, NULL, 1, NOW());
+INSERT INTO rs_e_Question (QuestionID, CourseWareID, QuestionName, QuestionType, QuestionScore, OptionItem, Answer, CreateUser, CreateTime) VALUES
+  (2861, 1, '计算机的核心部件是', 1, 5, 'A.CPU|B.键盘', 'A', 1, NOW());
+INSERT INTO ex_e_Resource (ResourceID, ResourceName, ResourceLocation, ResourceDesc, PointsRuleID, ExPointsScore, ResourceState, CreatorID, Creator, CreateTime) VALUES
+  (2861, '期末复习资料', 'http://127.0.0.1/files/review.pdf', '期末复习', 1, 30, 1, 1, 'admin', NOW());
+-- demo_student, the student as whom the administrator previews a page he personalizes
+INSERT INTO tb_e_UserInfo (UserID, LoginName, UserPassword, IsValid, UserType, RealName, MobilePhone, Email, QQ, Sex) VALUES
+  (2862, 'demo_student', 'FEA1709237F11D5D', 1, 'Student', '演示学生', NULL, NULL, NULL, '女');
+INSERT INTO tb_e_StudentBaseInfo (StudentID, OpenStudentCardNo) VALUES
+  (2862, '110101199001012862');
+INSERT INTO tb_e_StudentSchoolInfo (StudentCode, StudentID, UniversityStuNo, StudyType, AccountStatus, StudentStyle, TeachPlanID, RecruitBatchID, UniversityCode, LcenterCode, LevelID, SpecialityID, CreateTime, StudyMode) VALUES
+  ('109992862', 2862, '2024862', '01', 1, NULL, 1, 1, '10999', '1099901', 1, 1, NOW(), 1);
+-- A page that the administrator personalizes, a control type that its policy allows there and a
+-- user control of that type
+INSERT INTO Site_Config_Path (PathId, SiteID, Name, Path, Status, Description, IsPublic) VALUES
+  (2861, 1, '学生中心首页', '~/StudentCenter/Index.aspx', 1, '学生登录后的首页', 0);
+INSERT INTO Site_Config_Controltype (ID, Name, Description) VALUES (2861, '学习提示', '学生的学习提示');
+INSERT INTO Site_Config_Controltype_policy (PathID, TypeIDs) VALUES (2861, '2861');
+INSERT INTO Site_Config_Usercontrol (ID, TypeID, Name, Path, Status, Description) VALUES
+  (2861, 2861, '热线电话', '~/Ascx/Hoteline.ascx', 1, '热线电话');
+-- A questionnaire of the administrator with one question, published on the students' home page
+-- (R1) to all, and an evaluation plate of coursewares with one item, which their pages edit
+INSERT INTO tb_e_Query (QueryID, QueryName, Header, Status, BeginTime, EndTime, Footer, CreateTime, CreateMan) VALUES
+  (2861, '学习平台满意度调查', '请根据使用情况填写', 1, NOW() - INTERVAL 1 DAY, NOW() + INTERVAL 30 DAY, '谢谢参与', NOW(), 'admin');
+INSERT INTO tb_e_Column (ColumnID, QueryID, ColumnName, ColumnNo, CreateTime) VALUES (2861, 2861, '平台使用', 1, NOW());
+INSERT INTO tb_e_Title (TitleID, ColumnID, TitleName, TitleTypeID, TitleNo, CreateTime) VALUES (2861, 2861, '你对学习平台满意吗', 1, 1, NOW());
+INSERT INTO tb_e_Option (OptionID, TitleID, OptionName) VALUES (2861, 2861, '满意'), (2862, 2861, '不满意');
+INSERT INTO tb_r_QueryPublishObject (QueryPublishID, ResourceCode, QueryID, ResourceTypeCode, CreateTime) VALUES
+  (2861, '23859035-dd61-4c02-ab27-59190abbc524', 2861, 'R1', NOW());
+INSERT INTO tb_r_QueryArea (ID, AreaType, AreaCode, QueryID) VALUES (2861, 'all', NULL, 2861);
+INSERT INTO Evaluation_e_Plate (PlateID, PlateName, ObjTypeCode, Status, `Repeat`, ViewResult, Other, OtherTitle, Creator, CreateTime) VALUES
+  (2861, '课件质量评价', '0001', 1, 0, 1, 0, NULL, 'admin', NOW());
+INSERT INTO Evaluation_e_Item (ItemID, PlateID, ItemName, Score, Creator, CreateTime) VALUES (2861, 2861, '内容充实，讲解清楚', 5, 'admin', NOW());
+-- An export task of the administrator, waiting: the task runner writes its file as it starts,
+-- which Download.aspx hands over
+INSERT INTO Stat_e_JobTask (ID, TaskName, Script, DataSource, `Condition`, Appman, IsShare, Status, CreateTime) VALUES
+  (2861, '课程学员名单', 'SELECT c.CourseCode AS 课程代码, c.CourseName AS 课程, sc.StudentCode AS 学号 FROM StudentCourse sc INNER JOIN tb_e_Course c ON c.CourseID = sc.CourseID ORDER BY c.CourseName, sc.StudentCode',
+   'LMS', '全部课程', 'admin', 0, 0, NOW());
