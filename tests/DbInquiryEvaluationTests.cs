@@ -82,6 +82,12 @@ namespace TALRENIX.Tests
             Assert.Contains("问题1：你对本课程满意吗", page);
             Post(manager, teacher, page, "Manager1$btnReutrn", "返回");
 
+            // the course's inquiry list is kept in the cache (BizCache.Inquiry) that the
+            // administration's cache page clears
+            string cache = Open("Admin/CacheManager/Default.aspx", null);
+            string item = Regex.Match(cache, "name=\"([^\"]*chkSelect)\"[^<]*</td><th scope=\"row\">\\d+</th><td>Inquiry</td>").Groups[1].Value;
+            Assert.Contains("操作完成！", Post("Admin/CacheManager/Default.aspx", null, cache, item, "on", "btnDelete", "x"));
+
             // the student finds it among the course's inquiries, answers 满意 and sends the sheet as the page's script does
             CookieContainer student = site.SignIn("student");
             string list = Open("Inquiry/list.aspx?ResourceType=R2&ResourceCode=1", student);
