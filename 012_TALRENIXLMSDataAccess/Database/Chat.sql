@@ -84,21 +84,6 @@ CREATE TABLE tb_r_ChatMessage (
 
 DELIMITER //
 
--- One page of Source (a table, or a derived table that this file writes) filtered by Criteria
--- (conditions that begin with AND, as the code builds them) and ordered by SortExpression (or
--- KeyColumn), with the number of rows that match as Total. Columns is what is selected: "*", and
--- the counts after it (a count of the derived table itself would come back as a bigint).
-CREATE PROCEDURE Chat_PagedList(IN Source TEXT, IN Columns TEXT, IN KeyColumn VARCHAR(100), IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT Total INT)
-BEGIN
-  SET @chat_from = CONCAT(' FROM ', Source, ' WHERE 1=1 ', IFNULL(Criteria, ''));
-  SET @chat_sql = CONCAT('SELECT COUNT(*) INTO @chat_total', @chat_from);
-  PREPARE chat_stmt FROM @chat_sql; EXECUTE chat_stmt; DEALLOCATE PREPARE chat_stmt;
-  SET Total = @chat_total;
-  SET @chat_sql = CONCAT('SELECT ', Columns, @chat_from, ' ORDER BY ', IF(TRIM(IFNULL(SortExpression, '')) = '', KeyColumn, SortExpression), ' LIMIT ?, ?');
-  SET @chat_start = GREATEST(IFNULL(StartRowIndex, 0), 0), @chat_rows = GREATEST(IFNULL(MaximumRows, 0), 0);
-  PREPARE chat_stmt FROM @chat_sql; EXECUTE chat_stmt USING @chat_start, @chat_rows; DEALLOCATE PREPARE chat_stmt;
-END //
-
 -- 交流类型
 CREATE PROCEDURE Pr_tb_b_ChatType_Insert(IN ChatTypeCode VARCHAR(5), IN ChatTypeName VARCHAR(200), IN Status INT, IN Remark VARCHAR(500))
 BEGIN
@@ -132,7 +117,7 @@ END //
 
 CREATE PROCEDURE Pr_tb_b_ChatType_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Chat_PagedList('tb_b_ChatType', '*', 'ChatTypeCode', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_b_ChatType', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ChatTypeCode'), Criteria, ReturnValue);
 END //
 
 -- 聊天室
@@ -163,7 +148,7 @@ END //
 
 CREATE PROCEDURE Pr_tb_e_ChatRoom_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Chat_PagedList('tb_e_ChatRoom', '*', 'ChatRoomCode', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_e_ChatRoom', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ChatRoomCode'), Criteria, ReturnValue);
 END //
 
 -- 答疑计划
@@ -222,9 +207,9 @@ END //
 -- who booked.
 CREATE PROCEDURE Pr_tb_e_ChatPlan_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Chat_PagedList('(SELECT p.*, t.ChatTypeName, r.ChatRoomName, r.Capacity
+  CALL Site_PagedList('(SELECT p.*, t.ChatTypeName, r.ChatRoomName, r.Capacity
     FROM tb_e_ChatPlan p LEFT JOIN tb_b_ChatType t ON t.ChatTypeCode = p.ChatTypeCode LEFT JOIN tb_e_ChatRoom r ON r.ChatRoomCode = p.ChatRoomCode) AS tb_e_ChatPlan',
-    '*, (SELECT COUNT(*) FROM tb_r_ChatBooking b WHERE b.ChatPlanID = tb_e_ChatPlan.ChatPlanID AND b.UserType = ''student'') AS BookingNum', 'BeginTime, ChatPlanID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*, (SELECT COUNT(*) FROM tb_r_ChatBooking b WHERE b.ChatPlanID = tb_e_ChatPlan.ChatPlanID AND b.UserType = ''student'') AS BookingNum', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'BeginTime, ChatPlanID'), Criteria, ReturnValue);
 END //
 
 -- The plans that have not ended, in which the teacher hosts (IsMaster 1) or assists.
@@ -359,7 +344,7 @@ END //
 
 CREATE PROCEDURE Pr_tb_r_ChatBooking_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Chat_PagedList('tb_r_ChatBooking', '*', 'ChatBookingID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_r_ChatBooking', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ChatBookingID'), Criteria, ReturnValue);
 END //
 
 -- 答疑计划的消息
@@ -390,7 +375,7 @@ END //
 
 CREATE PROCEDURE Pr_tb_r_ChatMessage_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Chat_PagedList('tb_r_ChatMessage', '*', 'ChatMessageID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_r_ChatMessage', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ChatMessageID'), Criteria, ReturnValue);
 END //
 
 -- Chat/ChatMessageAgent: the teacher's message about a job (JobID) to each student of the course,

@@ -111,10 +111,10 @@ DELIMITER ;;
 
 -- 分页查询的公用部分：Criteria为调用方拼好的条件（可以" AND "开头，空为全部），SortExpression为排序；
 -- 返回该页的行，Total为符合条件的总行数
-CREATE PROCEDURE Site_PagedList(IN TableName VARCHAR(200), IN ColumnList VARCHAR(2000), IN StartRowIndex INT, IN MaximumRows INT,
-  IN SortExpression VARCHAR(1000), IN Criteria VARCHAR(4000), OUT Total INT)
+CREATE PROCEDURE Site_PagedList(IN TableName TEXT, IN ColumnList TEXT, IN StartRowIndex INT, IN MaximumRows INT,
+  IN SortExpression VARCHAR(1000), IN Criteria TEXT, OUT Total INT)
 BEGIN
-  DECLARE c VARCHAR(4100) DEFAULT TRIM(IFNULL(Criteria, ''));
+  DECLARE c TEXT DEFAULT TRIM(IFNULL(Criteria, ''));
   IF c = '' THEN
     SET c = '';
   ELSEIF c REGEXP '^(and|or)[[:space:](]' THEN
