@@ -164,21 +164,6 @@ CREATE TABLE FI_FriendsGroup (
 
 DELIMITER //
 
--- One page of Source (a table, or a derived table that this file writes) filtered by Criteria
--- (conditions that begin with AND, as the code builds them) and ordered by SortExpression (or
--- KeyColumn), with the number of rows that match as Total. Columns is what is selected: "*", and
--- the counts after it (a count of the derived table itself would come back as a bigint).
-CREATE PROCEDURE FI_PagedList(IN Source TEXT, IN Columns TEXT, IN KeyColumn VARCHAR(100), IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT Total INT)
-BEGIN
-  SET @fi_from = CONCAT(' FROM ', Source, ' WHERE 1=1 ', IFNULL(Criteria, ''));
-  SET @fi_sql = CONCAT('SELECT COUNT(*) INTO @fi_total', @fi_from);
-  PREPARE fi_stmt FROM @fi_sql; EXECUTE fi_stmt; DEALLOCATE PREPARE fi_stmt;
-  SET Total = @fi_total;
-  SET @fi_sql = CONCAT('SELECT ', Columns, @fi_from, ' ORDER BY ', IF(TRIM(IFNULL(SortExpression, '')) = '', KeyColumn, SortExpression), ' LIMIT ?, ?');
-  SET @fi_start = GREATEST(IFNULL(StartRowIndex, 0), 0), @fi_rows = GREATEST(IFNULL(MaximumRows, 0), 0);
-  PREPARE fi_stmt FROM @fi_sql; EXECUTE fi_stmt USING @fi_start, @fi_rows; DEALLOCATE PREPARE fi_stmt;
-END //
-
 -- The name the area shows for a user: the nick name, else the real name, else the login name.
 CREATE FUNCTION FI_GetUserNickName(UserID INT) RETURNS VARCHAR(50) READS SQL DATA
 BEGIN
@@ -220,7 +205,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_GroupType_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_GroupType', '*', 'GroupTypeID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_GroupType', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'GroupTypeID'), Criteria, ReturnValue);
 END //
 
 -- 圈子
@@ -263,7 +248,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_Group_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_Group', '*', 'GroupID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_Group', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'GroupID'), Criteria, ReturnValue);
 END //
 
 -- The group with its type's name, its creator (login and nick name) and its number of members;
@@ -271,10 +256,10 @@ END //
 CREATE PROCEDURE Pr_FI_Group_GetDetailPagedList(IN MemberID INT, IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
   SET @fi_member = MemberID;
-  CALL FI_PagedList('(SELECT g.*, t.GroupTypeName, u.LoginName AS CreatorName, FI_GetUserNickName(g.CreatorID) AS CreatorNickName
+  CALL Site_PagedList('(SELECT g.*, t.GroupTypeName, u.LoginName AS CreatorName, FI_GetUserNickName(g.CreatorID) AS CreatorNickName
     FROM FI_Group g LEFT JOIN FI_GroupType t ON t.GroupTypeID = g.GroupTypeID LEFT JOIN tb_e_UserInfo u ON u.UserID = g.CreatorID
     WHERE @fi_member IS NULL OR g.GroupID IN (SELECT m.GroupID FROM FI_GroupMembers m WHERE m.MemberID = @fi_member)) AS FI_Group',
-    '*, (SELECT COUNT(*) FROM FI_GroupMembers m WHERE m.GroupID = FI_Group.GroupID) AS MemberCount', 'GroupID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*, (SELECT COUNT(*) FROM FI_GroupMembers m WHERE m.GroupID = FI_Group.GroupID) AS MemberCount', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'GroupID'), Criteria, ReturnValue);
 END //
 
 CREATE PROCEDURE Pr_FI_Group_GetDetailByPk(IN GroupID INT)
@@ -332,13 +317,13 @@ END //
 
 CREATE PROCEDURE Pr_FI_GroupMembers_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_GroupMembers', '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_GroupMembers', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ID'), Criteria, ReturnValue);
 END //
 
 CREATE PROCEDURE Pr_FI_GroupMembers_GetDetailPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('(SELECT m.*, FI_GetUserNickName(m.MemberID) AS NickName FROM FI_GroupMembers m) AS FI_GroupMembers',
-    '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('(SELECT m.*, FI_GetUserNickName(m.MemberID) AS NickName FROM FI_GroupMembers m) AS FI_GroupMembers',
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ID'), Criteria, ReturnValue);
 END //
 
 -- 圈子话题
@@ -383,14 +368,14 @@ END //
 
 CREATE PROCEDURE Pr_FI_GroupChat_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_GroupChat', '*', 'ChatID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_GroupChat', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ChatID'), Criteria, ReturnValue);
 END //
 
 CREATE PROCEDURE Pr_FI_GroupChat_GetDetailPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('(SELECT c.*, FI_GetUserNickName(c.SenderID) AS SenderNickName, u.LoginName AS SenderLoginName, g.GroupName
+  CALL Site_PagedList('(SELECT c.*, FI_GetUserNickName(c.SenderID) AS SenderNickName, u.LoginName AS SenderLoginName, g.GroupName
     FROM FI_GroupChat c LEFT JOIN FI_Group g ON g.GroupID = c.GroupID LEFT JOIN tb_e_UserInfo u ON u.UserID = c.SenderID) AS FI_GroupChat',
-    '*', 'ChatID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ChatID'), Criteria, ReturnValue);
 END //
 
 -- 好友动态模板；TemplateID 0 takes the next number
@@ -424,7 +409,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_InteractiveTemplate_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_InteractiveTemplate', '*', 'TemplateID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_InteractiveTemplate', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'TemplateID'), Criteria, ReturnValue);
 END //
 
 -- 消息. A message's Status is the one that its receiver gave it (FI_MessageStatus), unread where
@@ -456,18 +441,18 @@ END //
 
 CREATE PROCEDURE Pr_FI_Message_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_Message', '*', 'MessageID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_Message', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'MessageID'), Criteria, ReturnValue);
 END //
 
 -- The message with its status for the user @fi_reader (its receiver where that is NULL), the
 -- nick and login names of sender and receiver.
 CREATE PROCEDURE FI_MessageDetail(IN Filter TEXT, IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT Total INT)
 BEGIN
-  CALL FI_PagedList(CONCAT('(SELECT m.*, IFNULL(s.Status, 1) AS Status, FI_GetUserNickName(m.SenderID) AS SenderNickName,
+  CALL Site_PagedList(CONCAT('(SELECT m.*, IFNULL(s.Status, 1) AS Status, FI_GetUserNickName(m.SenderID) AS SenderNickName,
       FI_GetUserNickName(m.ReceiverID) AS ReceiverNickName, su.LoginName AS SenderLoginName, ru.LoginName AS ReceiverLoginName
     FROM FI_Message m LEFT JOIN FI_MessageStatus s ON s.MessageID = m.MessageID AND s.UserID = IFNULL(@fi_reader, m.ReceiverID)
     LEFT JOIN tb_e_UserInfo su ON su.UserID = m.SenderID LEFT JOIN tb_e_UserInfo ru ON ru.UserID = m.ReceiverID
-    WHERE ', Filter, ') AS FI_Message'), '*', 'MessageID', StartRowIndex, MaximumRows, SortExpression, Criteria, Total);
+    WHERE ', Filter, ') AS FI_Message'), '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'MessageID'), Criteria, Total);
 END //
 
 CREATE PROCEDURE Pr_FI_Message_GetDetailPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
@@ -576,7 +561,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_MessageStatus_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_MessageStatus', '*', 'MessageID, UserID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_MessageStatus', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'MessageID, UserID'), Criteria, ReturnValue);
 END //
 
 -- 隐私类别
@@ -608,7 +593,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_PrivacyType_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_PrivacyType', '*', 'PrivacyTypeID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_PrivacyType', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'PrivacyTypeID'), Criteria, ReturnValue);
 END //
 
 -- 用户资料
@@ -649,16 +634,16 @@ END //
 
 CREATE PROCEDURE Pr_FI_UserInfo_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_UserInfo', '*', 'UserID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_UserInfo', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'UserID'), Criteria, ReturnValue);
 END //
 
 -- The profile with the user's login and real name and latest signature.
 CREATE PROCEDURE Pr_FI_UserInfo_GetDetailPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('(SELECT f.*, u.LoginName, u.RealName,
+  CALL Site_PagedList('(SELECT f.*, u.LoginName, u.RealName,
       (SELECT s.Content FROM FI_UserSignature s WHERE s.UserID = f.UserID ORDER BY s.ModifyTime DESC, s.ID DESC LIMIT 1) AS Signature
     FROM FI_UserInfo f JOIN tb_e_UserInfo u ON u.UserID = f.UserID) AS FI_UserInfo',
-    '*', 'UserID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'UserID'), Criteria, ReturnValue);
 END //
 
 CREATE PROCEDURE Pr_FI_UserInfo_GetDetailByPk(IN UserID INT)
@@ -716,18 +701,18 @@ END //
 
 CREATE PROCEDURE Pr_FI_UserInteractive_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_UserInteractive', '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_UserInteractive', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ID'), Criteria, ReturnValue);
 END //
 
 -- What the user, the user's friends, and whoever named the user as receiver did.
 CREATE PROCEDURE Pr_FI_UserInteractive_GetDetailPagedListByUserIDFriendID(IN UserID INT, IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
   SET @fi_user = UserID;
-  CALL FI_PagedList('(SELECT i.*, u.LoginName, FI_GetUserNickName(i.UserID) AS NickName
+  CALL Site_PagedList('(SELECT i.*, u.LoginName, FI_GetUserNickName(i.UserID) AS NickName
     FROM FI_UserInteractive i LEFT JOIN tb_e_UserInfo u ON u.UserID = i.UserID
     WHERE i.UserID = @fi_user OR i.UserID IN (SELECT f.FriendsID FROM FI_Friends f WHERE f.UserID = @fi_user AND f.Status = 1)
       OR i.ID IN (SELECT r.UserInteractiveID FROM FI_UserInteractive_Receiver r WHERE r.ReceiverID = @fi_user)) AS FI_UserInteractive',
-    '*', 'CreateTime DESC', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'CreateTime DESC'), Criteria, ReturnValue);
 END //
 
 -- 日记
@@ -766,14 +751,14 @@ END //
 
 CREATE PROCEDURE Pr_FI_UserMicroBlog_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_UserMicroBlog', '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_UserMicroBlog', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ID'), Criteria, ReturnValue);
 END //
 
 CREATE PROCEDURE Pr_FI_UserMicroBlog_GetDetailPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('(SELECT b.*, FI_GetUserNickName(b.CreatorID) AS CreatorNickName, u.LoginName AS CreatorLoginName
+  CALL Site_PagedList('(SELECT b.*, FI_GetUserNickName(b.CreatorID) AS CreatorNickName, u.LoginName AS CreatorLoginName
     FROM FI_UserMicroBlog b LEFT JOIN tb_e_UserInfo u ON u.UserID = b.CreatorID) AS FI_UserMicroBlog',
-    '*', 'CreateTime DESC', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'CreateTime DESC'), Criteria, ReturnValue);
 END //
 
 -- 隐私设置
@@ -812,7 +797,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_UserPrivacy_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_UserPrivacy', '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_UserPrivacy', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ID'), Criteria, ReturnValue);
 END //
 
 -- 签名
@@ -844,7 +829,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_UserSignature_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_UserSignature', '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_UserSignature', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ID'), Criteria, ReturnValue);
 END //
 
 -- 好友
@@ -884,14 +869,14 @@ END //
 
 CREATE PROCEDURE Pr_FI_Friends_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_Friends', '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_Friends', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ID'), Criteria, ReturnValue);
 END //
 
 CREATE PROCEDURE Pr_FI_Friends_GetDetailPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('(SELECT f.*, FI_GetUserNickName(f.FriendsID) AS FriendsNickName, i.Avatar
+  CALL Site_PagedList('(SELECT f.*, FI_GetUserNickName(f.FriendsID) AS FriendsNickName, i.Avatar
     FROM FI_Friends f LEFT JOIN FI_UserInfo i ON i.UserID = f.FriendsID) AS FI_Friends',
-    '*', 'ID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ID'), Criteria, ReturnValue);
 END //
 
 -- The user's friend groups (the default ones and the user's own) with their number of friends,
@@ -935,7 +920,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_FriendsGroup_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL FI_PagedList('FI_FriendsGroup', '*', 'FriendsGroupID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('FI_FriendsGroup', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'FriendsGroupID'), Criteria, ReturnValue);
 END //
 
 DELIMITER ;
