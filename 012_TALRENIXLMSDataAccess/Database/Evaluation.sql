@@ -103,7 +103,7 @@ END;;
 
 CREATE PROCEDURE Pr_evaluation_b_ObjType_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('Evaluation_b_ObjType', 'ObjTypeCode', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('Evaluation_b_ObjType', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ObjTypeCode'), Criteria, ReturnValue);
 END;;
 
 -- 评价量表
@@ -150,7 +150,7 @@ END;;
 
 CREATE PROCEDURE Pr_evaluation_e_Plate_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('Evaluation_e_Plate', 'PlateID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('Evaluation_e_Plate', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'PlateID'), Criteria, ReturnValue);
 END;;
 
 -- 查找量表：评价对象为空、状态为-1时不限，量表名称为包含；连同评价对象的名称，新建的在前
@@ -213,7 +213,7 @@ END;;
 
 CREATE PROCEDURE Pr_evaluation_e_Item_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('Evaluation_e_Item', 'ItemID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('Evaluation_e_Item', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ItemID'), Criteria, ReturnValue);
 END;;
 
 CREATE PROCEDURE Pr_evaluation_e_Item_GetByPlate(IN PlateID INT)
@@ -282,7 +282,7 @@ END;;
 
 CREATE PROCEDURE Pr_Evaluation_r_Distribute_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('Evaluation_r_Distribute', 'DistributeID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('Evaluation_r_Distribute', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'DistributeID'), Criteria, ReturnValue);
 END;;
 
 -- 量表未删除的发布，新发布的在前
@@ -368,7 +368,7 @@ END;;
 
 CREATE PROCEDURE Pr_evaluation_e_Result_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('Evaluation_e_Result', 'ResultID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('Evaluation_e_Result', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ResultID'), Criteria, ReturnValue);
 END;;
 
 CREATE PROCEDURE Pr_evaluation_e_Result_GetByStudentCw(IN CourseID INT, IN CoursewareID INT, IN PlateID INT, IN StudentCode VARCHAR(30))
@@ -422,7 +422,7 @@ END;;
 
 CREATE PROCEDURE Pr_evaluation_e_ResultSubjective_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('Evaluation_e_ResultSubjective', 'ResultSubID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('Evaluation_e_ResultSubjective', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ResultSubID'), Criteria, ReturnValue);
 END;;
 
 CREATE PROCEDURE Pr_evaluation_e_ResultSubjective_GetByStudentCw(IN CourseID INT, IN CoursewareID INT, IN PlateID INT, IN StudentCode VARCHAR(30))

@@ -153,21 +153,6 @@ DELIMITER ;;
 CREATE FUNCTION Fn_Inquiry_Xml(s TEXT) RETURNS TEXT DETERMINISTIC
   RETURN REPLACE(REPLACE(REPLACE(IFNULL(s, ''), '&', '&amp;'), '<', '&lt;'), '>', '&gt;');;
 
--- 分页：Source为表名或派生表，Criteria为以AND开头的条件，SortExpression为空时按DefaultSort；
--- 返回该页的行，Total为符合条件的总数
-CREATE PROCEDURE Pr_PagedRows(IN Source TEXT, IN DefaultSort VARCHAR(100), IN StartRowIndex INT,
-  IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT Total INT)
-BEGIN
-  SET @inq_sql = CONCAT('SELECT COUNT(*) INTO @inq_total FROM ', Source, ' WHERE 1=1 ', IFNULL(Criteria, ''));
-  PREPARE inq_stmt FROM @inq_sql; EXECUTE inq_stmt; DEALLOCATE PREPARE inq_stmt;
-  SET Total = @inq_total;
-  SET @inq_sql = CONCAT('SELECT * FROM ', Source, ' WHERE 1=1 ', IFNULL(Criteria, ''), ' ORDER BY ',
-    IF(TRIM(IFNULL(SortExpression, '')) = '', DefaultSort, SortExpression), ' LIMIT ?, ?');
-  SET @inq_start = GREATEST(IFNULL(StartRowIndex, 0), 0);
-  SET @inq_rows = IF(IFNULL(MaximumRows, 0) <= 0, 2147483647, MaximumRows);
-  PREPARE inq_stmt FROM @inq_sql; EXECUTE inq_stmt USING @inq_start, @inq_rows; DEALLOCATE PREPARE inq_stmt;
-END;;
-
 -- 资源类型
 CREATE PROCEDURE Pr_tb_b_ResourceType_Insert(IN ResourceTypeCode VARCHAR(2), IN ResourceTypeName VARCHAR(50), IN PublicCode UUID)
 BEGIN
@@ -196,7 +181,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_b_ResourceType_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('tb_b_ResourceType', 'ResourceTypeCode', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_b_ResourceType', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ResourceTypeCode'), Criteria, ReturnValue);
 END;;
 
 -- 题型
@@ -227,7 +212,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_b_TitleType_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('tb_b_TitleType', 'TitleTypeID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_b_TitleType', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'TitleTypeID'), Criteria, ReturnValue);
 END;;
 
 -- 问卷
@@ -280,15 +265,15 @@ END;;
 
 CREATE PROCEDURE Pr_tb_e_Query_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('tb_e_Query', 'QueryID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_e_Query', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'QueryID'), Criteria, ReturnValue);
 END;;
 
 -- 问卷列表：每份问卷连同发布对象数（PublishCount）和答卷数（AnswerCount）
 CREATE PROCEDURE Pr_tb_e_Query_GetInquiryPageList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('(SELECT q.*, (SELECT COUNT(*) FROM tb_r_QueryPublishObject p WHERE p.QueryID = q.QueryID) AS PublishCount,
+  CALL Site_PagedList('(SELECT q.*, (SELECT COUNT(*) FROM tb_r_QueryPublishObject p WHERE p.QueryID = q.QueryID) AS PublishCount,
     (SELECT COUNT(*) FROM tb_r_UserResourceQueryResult b WHERE b.QueryID = q.QueryID) AS AnswerCount FROM tb_e_Query q) InquiryList',
-    'QueryID DESC', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'QueryID DESC'), Criteria, ReturnValue);
 END;;
 
 -- 最新的topCount份可参加的问卷
@@ -440,7 +425,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_e_Column_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('tb_e_Column', 'ColumnNo, ColumnID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_e_Column', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ColumnNo, ColumnID'), Criteria, ReturnValue);
 END;;
 
 -- 问题
@@ -477,7 +462,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_e_Title_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('tb_e_Title', 'TitleNo, TitleID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_e_Title', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'TitleNo, TitleID'), Criteria, ReturnValue);
 END;;
 
 -- 选项
@@ -509,7 +494,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_e_Option_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('tb_e_Option', 'OptionID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_e_Option', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'OptionID'), Criteria, ReturnValue);
 END;;
 
 -- 矩阵题表头
@@ -541,7 +526,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_e_Header_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('tb_e_Header', 'HeaderNo, HeaderID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_e_Header', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'HeaderNo, HeaderID'), Criteria, ReturnValue);
 END;;
 
 -- 问答题答案
@@ -573,7 +558,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_r_AnswerResult_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('tb_r_AnswerResult', 'AnswerResultID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_r_AnswerResult', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'AnswerResultID'), Criteria, ReturnValue);
 END;;
 
 -- 选择题答案
@@ -606,7 +591,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_r_QueryResult_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('tb_r_QueryResult', 'QueryResultID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_r_QueryResult', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'QueryResultID'), Criteria, ReturnValue);
 END;;
 
 -- 答卷批次
@@ -621,9 +606,9 @@ END;;
 -- 答卷列表：条件可用答卷批次的列和答卷学员学籍的学习中心（StudentInfos.LcenterCode）
 CREATE PROCEDURE Pr_tb_r_UserResourceQueryResult_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('tb_r_UserResourceQueryResult Batch LEFT JOIN (SELECT s.StudentCode, s.LcenterCode FROM tb_e_StudentSchoolInfo s) StudentInfos
+  CALL Site_PagedList('tb_r_UserResourceQueryResult Batch LEFT JOIN (SELECT s.StudentCode, s.LcenterCode FROM tb_e_StudentSchoolInfo s) StudentInfos
     ON StudentInfos.StudentCode = Batch.UserName',
-    'BatchID', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'BatchID'), Criteria, ReturnValue);
 END;;
 
 -- 发布对象
@@ -700,18 +685,18 @@ END;;
 -- 发布列表：发布对象连同问卷名称、起止时间、创建人和资源类型名称
 CREATE PROCEDURE Pr_tb_r_QueryPublishObject_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('(SELECT p.*, q.QueryName, q.BeginTime, q.EndTime, q.Status, q.CreateMan, q.IsDelete, t.ResourceTypeName
+  CALL Site_PagedList('(SELECT p.*, q.QueryName, q.BeginTime, q.EndTime, q.Status, q.CreateMan, q.IsDelete, t.ResourceTypeName
     FROM tb_r_QueryPublishObject p JOIN tb_e_Query q ON q.QueryID = p.QueryID LEFT JOIN tb_b_ResourceType t ON t.ResourceTypeCode = p.ResourceTypeCode) Publish',
-    'CreateTime DESC', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'CreateTime DESC'), Criteria, ReturnValue);
 END;;
 
 -- 发布历史：问卷已结束的发布
 CREATE PROCEDURE Pr_tb_r_QueryPublishObject_GetPagedList_History(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL Pr_PagedRows('(SELECT p.*, q.QueryName, q.BeginTime, q.EndTime, q.Status, q.CreateMan, q.IsDelete, t.ResourceTypeName
+  CALL Site_PagedList('(SELECT p.*, q.QueryName, q.BeginTime, q.EndTime, q.Status, q.CreateMan, q.IsDelete, t.ResourceTypeName
     FROM tb_r_QueryPublishObject p JOIN tb_e_Query q ON q.QueryID = p.QueryID LEFT JOIN tb_b_ResourceType t ON t.ResourceTypeCode = p.ResourceTypeCode
     WHERE q.EndTime < NOW()) Publish',
-    'CreateTime DESC', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'CreateTime DESC'), Criteria, ReturnValue);
 END;;
 
 -- 发布范围
