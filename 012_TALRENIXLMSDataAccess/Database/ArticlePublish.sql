@@ -138,31 +138,6 @@ CREATE TABLE tb_r_TeacherCourseArrange (
 
 DELIMITER ;;
 
--- Pages the rows of SelectSql for the paged lists of these folders: Criteria is a condition that
--- the code builds (" AND ..." or a bare condition; empty for all rows) and SortExpression the
--- order (empty: DefaultSort), both SQL from the code; StartRowIndex counts from 0 and MaximumRows
--- of 0 or less means all. Total gets how many rows match.
-CREATE PROCEDURE ArticleCmsMall_PagedSelect(IN SelectSql TEXT, IN DefaultSort VARCHAR(200), IN StartRowIndex INT,
-  IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT Total INT)
-BEGIN
-  SET @paged_where = TRIM(IFNULL(Criteria, ''));
-  SET @paged_where = CASE WHEN @paged_where = '' THEN ''
-    WHEN @paged_where REGEXP '^(and|or)[[:space:](]' THEN CONCAT(' WHERE 1=1 ', @paged_where)
-    ELSE CONCAT(' WHERE ', @paged_where) END;
-  SET @paged_sql = CONCAT('SELECT COUNT(*) INTO @paged_total FROM (', SelectSql, ') paged', @paged_where);
-  PREPARE paged_stmt FROM @paged_sql;
-  EXECUTE paged_stmt;
-  DEALLOCATE PREPARE paged_stmt;
-  SET Total = @paged_total;
-  SET @paged_sql = CONCAT('SELECT * FROM (', SelectSql, ') paged', @paged_where, ' ORDER BY ',
-    IF(TRIM(IFNULL(SortExpression, '')) = '', DefaultSort, SortExpression), ' LIMIT ?, ?');
-  SET @paged_start = GREATEST(IFNULL(StartRowIndex, 0), 0);
-  SET @paged_rows = IF(IFNULL(MaximumRows, 0) <= 0, 2147483647, MaximumRows);
-  PREPARE paged_stmt FROM @paged_sql;
-  EXECUTE paged_stmt USING @paged_start, @paged_rows;
-  DEALLOCATE PREPARE paged_stmt;
-END;;
-
 -- Tb_e_ArticleColumnsDataAccess
 CREATE PROCEDURE Pr_tb_e_ArticleColumns_Insert(IN ColumnCode VARCHAR(6), IN ColumnName VARCHAR(200), IN IsComment INT,
   IN IsPlay INT, IN DisplayOrder INT, IN IsCheck INT, IN Remark VARCHAR(200), IN CreateMan VARCHAR(20), IN CreateTime DATETIME)
@@ -197,8 +172,8 @@ END;;
 CREATE PROCEDURE Pr_tb_e_ArticleColumns_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM tb_e_ArticleColumns', 'DisplayOrder, ColumnCode', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_e_ArticleColumns', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'DisplayOrder, ColumnCode'), Criteria, ReturnValue);
 END;;
 
 -- Tb_e_CommentItemDataAccess
@@ -235,8 +210,8 @@ END;;
 CREATE PROCEDURE Pr_tb_e_CommentItem_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM tb_e_CommentItem', 'CommentItemID', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_e_CommentItem', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'CommentItemID'), Criteria, ReturnValue);
 END;;
 
 -- Tb_e_InfoLevelDataAccess
@@ -269,8 +244,8 @@ END;;
 CREATE PROCEDURE Pr_tb_e_InfoLevel_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM tb_e_InfoLevel', 'CommentItemID, LevelCode', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_e_InfoLevel', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'CommentItemID, LevelCode'), Criteria, ReturnValue);
 END;;
 
 -- Tb_e_InfoDataAccess
@@ -342,8 +317,8 @@ END;;
 CREATE PROCEDURE Pr_tb_e_Info_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM tb_e_Info', 'ArticleID DESC', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_e_Info', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'ArticleID DESC'), Criteria, ReturnValue);
 END;;
 
 -- Tb_r_SendObjectDataAccess
@@ -376,8 +351,8 @@ END;;
 CREATE PROCEDURE Pr_tb_r_SendObject_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM tb_r_SendObject', 'SentObjectID', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_r_SendObject', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'SentObjectID'), Criteria, ReturnValue);
 END;;
 
 -- Tb_e_CommentsDataAccess
@@ -415,8 +390,8 @@ END;;
 CREATE PROCEDURE Pr_tb_e_Comments_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM tb_e_Comments', 'CommentID', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_e_Comments', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'CommentID'), Criteria, ReturnValue);
 END;;
 
 -- Tb_r_InfoClickRecordDataAccess
@@ -451,8 +426,8 @@ END;;
 CREATE PROCEDURE Pr_tb_r_InfoClickRecord_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM tb_r_InfoClickRecord', 'ArticleClickID', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_r_InfoClickRecord', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'ArticleClickID'), Criteria, ReturnValue);
 END;;
 
 -- Tb_r_InfoFeedBackDataAccess
@@ -489,16 +464,16 @@ END;;
 CREATE PROCEDURE Pr_tb_r_InfoFeedBack_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM tb_r_InfoFeedBack', 'FeedBackID', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_r_InfoFeedBack', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'FeedBackID'), Criteria, ReturnValue);
 END;;
 
 -- Tb_r_TeacherCourseArrangeDataAccess
 CREATE PROCEDURE Pr_tb_r_TeacherCourseArrange_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM tb_r_TeacherCourseArrange', 'ArrangeID', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_r_TeacherCourseArrange', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'ArrangeID'), Criteria, ReturnValue);
 END;;
 
 -- Gp_e_SendObject_LCenterDataAccess
@@ -540,9 +515,9 @@ BEGIN
   INSERT INTO gp_LCenterSendObjects (SendObjectID)
     SELECT g.SendObjectID FROM gp_e_SendObject_LCenter g INNER JOIN tb_e_Info i ON i.ArticleID = g.ArticleID
     WHERE i.IsOpen = 1 AND g.LcenterCode = LCenterCode AND (IFNULL(ColumnCode, '') = '' OR i.ColumnCode = ColumnCode);
-  CALL ArticleCmsMall_PagedSelect('SELECT i.*, g.SendObjectID, g.LcenterCode FROM gp_LCenterSendObjects k
-    INNER JOIN gp_e_SendObject_LCenter g ON g.SendObjectID = k.SendObjectID INNER JOIN tb_e_Info i ON i.ArticleID = g.ArticleID',
-    'IsTop DESC, CreateTime DESC', StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('(SELECT i.*, g.SendObjectID, g.LcenterCode FROM gp_LCenterSendObjects k
+    INNER JOIN gp_e_SendObject_LCenter g ON g.SendObjectID = k.SendObjectID INNER JOIN tb_e_Info i ON i.ArticleID = g.ArticleID) paged',
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'IsTop DESC, CreateTime DESC'), Criteria, ReturnValue);
   DROP TEMPORARY TABLE gp_LCenterSendObjects;
 END;;
 

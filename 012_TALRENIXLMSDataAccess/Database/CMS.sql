@@ -164,8 +164,8 @@ END;;
 CREATE PROCEDURE Pr_CMS_CatalogExtend_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM CMS_CatalogExtend', 'CatalogID', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('CMS_CatalogExtend', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'CatalogID'), Criteria, ReturnValue);
 END;;
 
 -- CMS_CatalogTypeDataAccess
@@ -199,8 +199,8 @@ END;;
 CREATE PROCEDURE Pr_CMS_CatalogType_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM CMS_CatalogType', 'TypeID', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('CMS_CatalogType', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'TypeID'), Criteria, ReturnValue);
 END;;
 
 -- RoleCatalogDataAccess (its queries are the code's own SQL over CMS_Role_Catalog)

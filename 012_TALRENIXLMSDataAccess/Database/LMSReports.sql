@@ -72,8 +72,8 @@ END;;
 CREATE PROCEDURE Pr_ReportRootList_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM ReportRootList', 'OrderId, RootName', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('ReportRootList', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'OrderId, RootName'), Criteria, ReturnValue);
 END;;
 
 -- 角色可以看的报表所在的分类（报表和分类的状态为State）
@@ -151,8 +151,8 @@ END;;
 CREATE PROCEDURE Pr_ReportResourceList_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM ReportResourceList', 'OrderId, SourceName', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('ReportResourceList', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'OrderId, SourceName'), Criteria, ReturnValue);
 END;;
 
 -- 教师的角色（Site_Role：教师的UserRoleCode为其RoleCode）
@@ -193,8 +193,8 @@ END;;
 CREATE PROCEDURE Pr_ReportForUserRoles_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM ReportForUserRoles', 'UserRoleCode, SourceID', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('ReportForUserRoles', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'UserRoleCode, SourceID'), Criteria, ReturnValue);
 END;;
 
 DELIMITER ;

@@ -93,8 +93,8 @@ END;;
 CREATE PROCEDURE Pr_Mall_e_PointsRule_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM Mall_e_PointsRule', 'PointsRuleID', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('Mall_e_PointsRule', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'PointsRuleID'), Criteria, ReturnValue);
 END;;
 
 -- Mall_e_PointItemDataAccess

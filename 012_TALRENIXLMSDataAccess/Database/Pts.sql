@@ -175,8 +175,8 @@ BEGIN
   CREATE TEMPORARY TABLE pts_Batches (BatchID INT NOT NULL PRIMARY KEY);
   INSERT INTO pts_Batches (BatchID)
     SELECT b.BatchID FROM tb_e_PtScoreBatch b WHERE IFNULL(UniversityCode, '') = '' OR b.UniversityCode = UniversityCode;
-  CALL ArticleCmsMall_PagedSelect('SELECT b.* FROM pts_Batches k INNER JOIN tb_e_PtScoreBatch b ON b.BatchID = k.BatchID',
-    'BeginDate DESC, BatchID DESC', StartRowIndex, MaximumRows, SortExpression, '', ReturnValue);
+  CALL Site_PagedList('(SELECT b.* FROM pts_Batches k INNER JOIN tb_e_PtScoreBatch b ON b.BatchID = k.BatchID) paged',
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'BeginDate DESC, BatchID DESC'), '', ReturnValue);
   DROP TEMPORARY TABLE pts_Batches;
 END;;
 
@@ -285,7 +285,7 @@ BEGIN
   INSERT INTO pts_Rates (BatchID, CourseID)
     SELECT r.BatchID, r.CourseID FROM tb_r_PtScoreDetailRate r
     WHERE r.BatchID = BatchId AND (TeacherId IS NULL OR r.CourseID IN (SELECT tc.CourseID FROM TeacherCourse tc WHERE tc.TeacherID = TeacherId));
-  CALL ArticleCmsMall_PagedSelect('SELECT r.*, co.CourseName, u.UniversityName,
+  CALL Site_PagedList('(SELECT r.*, co.CourseName, u.UniversityName,
     (SELECT COUNT(*) FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 1) AS ComputeTaskCount,
     CAST(EXISTS (SELECT 1 FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 1
       AND t.Status = 0) AS INT) AS haveComputeTask,
@@ -294,8 +294,8 @@ BEGIN
     CAST(IFNULL((SELECT t.Status FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 2
       ORDER BY t.PtsComputeTaskId DESC LIMIT 1), 0) AS INT) AS exportstatus
     FROM pts_Rates k INNER JOIN tb_r_PtScoreDetailRate r ON r.BatchID = k.BatchID AND r.CourseID = k.CourseID
-    LEFT JOIN tb_e_Course co ON co.CourseID = r.CourseID LEFT JOIN tb_e_University u ON u.UniversityCode = r.UniversityCode',
-    'CourseName, CourseID', StartRowIndex, MaximumRows, SortExpression, '', Total);
+    LEFT JOIN tb_e_Course co ON co.CourseID = r.CourseID LEFT JOIN tb_e_University u ON u.UniversityCode = r.UniversityCode) paged',
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'CourseName, CourseID'), '', Total);
   DROP TEMPORARY TABLE pts_Rates;
 END;;
 
@@ -370,8 +370,8 @@ END;;
 CREATE PROCEDURE Pr_tb_e_PtsComputeTask_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM tb_e_PtsComputeTask', 'PtsComputeTaskId DESC', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_e_PtsComputeTask', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'PtsComputeTaskId DESC'), Criteria, ReturnValue);
 END;;
 
 -- StudentScoreDataAccess
@@ -439,8 +439,8 @@ END;;
 CREATE PROCEDURE Pr_tb_r_PtStudentScoreDetail_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL ArticleCmsMall_PagedSelect('SELECT * FROM tb_r_PtStudentScoreDetail', 'BatchID, CourseID, StudentCode', StartRowIndex,
-    MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('tb_r_PtStudentScoreDetail', '*', StartRowIndex,
+    MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'BatchID, CourseID, StudentCode'), Criteria, ReturnValue);
 END;;
 
 -- Tb_r_PtStudentScoreOtherDataAccess
@@ -460,11 +460,11 @@ BEGIN
       AND (IFNULL(UserInfo, '') = '' OR IFNULL(UserQueryType, 0) NOT IN (1, 2)
         OR (UserQueryType = 1 AND o.StudentCode LIKE CONCAT(UserInfo, '%'))
         OR (UserQueryType = 2 AND u.RealName LIKE CONCAT('%', UserInfo, '%')));
-  CALL ArticleCmsMall_PagedSelect('SELECT o.BatchID, o.CourseID, co.CourseName, o.StudentCode, u.RealName AS StudentName,
+  CALL Site_PagedList('(SELECT o.BatchID, o.CourseID, co.CourseName, o.StudentCode, u.RealName AS StudentName,
     ss.LcenterCode AS LCenterCode, o.Score, o.ImportTime FROM pts_OtherScores k
     INNER JOIN tb_r_PtStudentScoreOther o ON o.BatchID = k.BatchID AND o.CourseID = k.CourseID AND o.StudentCode = k.StudentCode
     LEFT JOIN tb_e_Course co ON co.CourseID = o.CourseID LEFT JOIN tb_e_StudentSchoolInfo ss ON ss.StudentCode = o.StudentCode
-    LEFT JOIN tb_e_UserInfo u ON u.UserID = ss.StudentID', 'CourseName, StudentCode', StartRowIndex, MaximumRows, SortExpression, '',
+    LEFT JOIN tb_e_UserInfo u ON u.UserID = ss.StudentID) paged', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'CourseName, StudentCode'), '',
     ReturnValue);
   DROP TEMPORARY TABLE pts_OtherScores;
 END;;
