@@ -132,26 +132,6 @@ CREATE TABLE sco_e_Resource (CoursewareID INT NOT NULL, Identifier VARCHAR(255),
 
 DELIMITER //
 
--- One page of SourceSql's rows that match the criteria (a condition that the code builds, with or
--- without a leading AND), in the order of the sort expression (KeyOrder when empty); Total is the
--- count of all that match.
-CREATE PROCEDURE rs_PagedList(IN SourceSql TEXT, IN KeyOrder VARCHAR(200), IN StartRowIndex INT,
-  IN MaximumRows INT, IN SortExpression TEXT, IN Criteria TEXT, OUT Total INT)
-BEGIN
-  DECLARE w TEXT DEFAULT '';
-  IF TRIM(IFNULL(Criteria, '')) <> '' THEN
-    SET w = IF(LOWER(TRIM(Criteria)) LIKE 'and %', CONCAT(' ', Criteria), CONCAT(' AND (', Criteria, ')'));
-  END IF;
-  SET @rs_sql = CONCAT('SELECT COUNT(*) INTO @rs_total FROM (', SourceSql, ') t WHERE 1=1', w);
-  PREPARE rs_stmt FROM @rs_sql; EXECUTE rs_stmt; DEALLOCATE PREPARE rs_stmt;
-  SET Total = @rs_total;
-  SET @rs_sql = CONCAT('SELECT * FROM (', SourceSql, ') t WHERE 1=1', w, ' ORDER BY ',
-    IF(TRIM(IFNULL(SortExpression, '')) = '', KeyOrder, SortExpression), ' LIMIT ?, ?');
-  SET @rs_start = GREATEST(IFNULL(StartRowIndex, 0), 0);
-  SET @rs_max = IF(IFNULL(MaximumRows, 0) <= 0, 2147483647, MaximumRows);
-  PREPARE rs_stmt FROM @rs_sql; EXECUTE rs_stmt USING @rs_start, @rs_max; DEALLOCATE PREPARE rs_stmt;
-END//
-
 -- Rs_e_CoursewareDataAccess
 CREATE PROCEDURE Pr_rs_e_Courseware_Insert(OUT CoursewareID INT, IN CoursewareName VARCHAR(50),
   IN CoursewareState INT, IN TypeCode VARCHAR(50), IN LocationType INT, IN Location VARCHAR(200),
@@ -264,9 +244,9 @@ END//
 CREATE PROCEDURE Pr_rs_e_Courseware_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT,
   IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL rs_PagedList('SELECT c.*, (SELECT GROUP_CONCAT(f.FormatCode ORDER BY f.FormatCode) FROM rs_r_CoursewareFormat f
-    WHERE f.CoursewareID = c.CoursewareID) AS FormatCode FROM rs_e_Courseware c', 'CoursewareID',
-    StartRowIndex, MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('(SELECT c.*, (SELECT GROUP_CONCAT(f.FormatCode ORDER BY f.FormatCode) FROM rs_r_CoursewareFormat f
+    WHERE f.CoursewareID = c.CoursewareID) AS FormatCode FROM rs_e_Courseware c) t', '*',
+    StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'CoursewareID'), Criteria, ReturnValue);
 END//
 
 -- The search page's conditions: a part of the name, the university (one code or a list of
@@ -780,7 +760,7 @@ END//
 CREATE PROCEDURE Pr_rs_e_PlayPoint_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL rs_PagedList('SELECT * FROM rs_e_PlayPoint', 'PlaypointCode', StartRowIndex, MaximumRows, SortExpression,
+  CALL Site_PagedList('rs_e_PlayPoint', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'PlaypointCode'),
     Criteria, ReturnValue);
 END//
 
@@ -866,7 +846,7 @@ END//
 CREATE PROCEDURE Pr_rs_e_Question_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL rs_PagedList('SELECT * FROM rs_e_Question', 'QuestionID', StartRowIndex, MaximumRows, SortExpression,
+  CALL Site_PagedList('rs_e_Question', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'QuestionID'),
     Criteria, ReturnValue);
 END//
 
@@ -929,7 +909,7 @@ END//
 CREATE PROCEDURE Pr_rs_e_VideoAds_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL rs_PagedList('SELECT * FROM rs_e_VideoAds', 'VideoAdsID DESC', StartRowIndex, MaximumRows, SortExpression,
+  CALL Site_PagedList('rs_e_VideoAds', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'VideoAdsID DESC'),
     Criteria, ReturnValue);
 END//
 
@@ -999,8 +979,8 @@ END//
 CREATE PROCEDURE Pr_rs_r_CourseWareAd_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL rs_PagedList('SELECT * FROM rs_r_CourseWareAd', 'TerminalVideoAdsID', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('rs_r_CourseWareAd', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'TerminalVideoAdsID'), Criteria, ReturnValue);
 END//
 
 -- Rs_r_CourseWareExecuteOrderDataAccess: the courseware to study before another in a course.
@@ -1038,8 +1018,8 @@ END//
 CREATE PROCEDURE Pr_rs_r_CourseWareExecuteOrder_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT,
   IN SortExpression TEXT, IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL rs_PagedList('SELECT * FROM rs_r_CourseWareExecuteOrder', 'CourseID, CourseWareID', StartRowIndex,
-    MaximumRows, SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('rs_r_CourseWareExecuteOrder', '*', StartRowIndex,
+    MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'CourseID, CourseWareID'), Criteria, ReturnValue);
 END//
 
 -- The course's courseware, each with the one to study before it.
@@ -1251,8 +1231,8 @@ END//
 CREATE PROCEDURE Pr_rs_r_CoursewareTerminal_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL rs_PagedList('SELECT * FROM rs_r_CoursewareTerminal', 'CoursewareTerminalID', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('rs_r_CoursewareTerminal', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'CoursewareTerminalID'), Criteria, ReturnValue);
 END//
 
 -- The copies of the courseware, with the terminal's name.
@@ -1331,7 +1311,7 @@ END//
 CREATE PROCEDURE Pr_rs_r_DefaultAds_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL rs_PagedList('SELECT * FROM rs_r_DefaultAds', 'DefaultAdsID', StartRowIndex, MaximumRows, SortExpression,
+  CALL Site_PagedList('rs_r_DefaultAds', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'DefaultAdsID'),
     Criteria, ReturnValue);
 END//
 

@@ -71,7 +71,7 @@ END//
 CREATE PROCEDURE Pr_ex_e_Resource_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL rs_PagedList('SELECT * FROM ex_e_Resource', 'ResourceID', StartRowIndex, MaximumRows, SortExpression,
+  CALL Site_PagedList('ex_e_Resource', '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'ResourceID'),
     Criteria, ReturnValue);
 END//
 
@@ -168,8 +168,8 @@ END//
 CREATE PROCEDURE Pr_ex_r_ResourceExchange_GetPagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN Criteria TEXT, OUT ReturnValue INT)
 BEGIN
-  CALL rs_PagedList('SELECT * FROM ex_r_ResourceExchange', 'ResourceExchangeID', StartRowIndex, MaximumRows,
-    SortExpression, Criteria, ReturnValue);
+  CALL Site_PagedList('ex_r_ResourceExchange', '*', StartRowIndex, MaximumRows,
+    IFNULL(NULLIF(TRIM(SortExpression), ''), 'ResourceExchangeID'), Criteria, ReturnValue);
 END//
 
 -- Who exchanged the resource, and when; the latest first.
