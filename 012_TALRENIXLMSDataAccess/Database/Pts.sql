@@ -266,19 +266,12 @@ END;;
 CREATE PROCEDURE Pr_tb_r_PtScoreDetailRate_GetPagedListByBatch(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN BatchId INT, OUT ReturnValue INT)
 BEGIN
-  CALL PtScoreDetailRate_PagedList(StartRowIndex, MaximumRows, SortExpression, BatchId, NULL, ReturnValue);
+  CALL Pr_tb_r_PtScoreDetailRate_GetPagedListByBatchAndTeacher(StartRowIndex, MaximumRows, SortExpression, BatchId, NULL, ReturnValue);
 END;;
 
--- 批次中该教师任教课程的比例（分页）
+-- 批次中（该教师任教，TeacherId为NULL时全部）课程的比例（分页）：课程先取到临时表，排序再作用于其上
 CREATE PROCEDURE Pr_tb_r_PtScoreDetailRate_GetPagedListByBatchAndTeacher(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN BatchId INT, IN TeacherId INT, OUT ReturnValue INT)
-BEGIN
-  CALL PtScoreDetailRate_PagedList(StartRowIndex, MaximumRows, SortExpression, BatchId, TeacherId, ReturnValue);
-END;;
-
--- 批次中（该教师任教，TeacherId为NULL时全部）课程的比例一页：课程先取到临时表，排序再作用于其上
-CREATE PROCEDURE PtScoreDetailRate_PagedList(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT, IN BatchId INT,
-  IN TeacherId INT, OUT Total INT)
 BEGIN
   DROP TEMPORARY TABLE IF EXISTS pts_Rates;
   CREATE TEMPORARY TABLE pts_Rates (BatchID INT NOT NULL, CourseID INT NOT NULL, PRIMARY KEY (BatchID, CourseID));
@@ -295,7 +288,7 @@ BEGIN
       ORDER BY t.PtsComputeTaskId DESC LIMIT 1), 0) AS INT) AS exportstatus
     FROM pts_Rates k INNER JOIN tb_r_PtScoreDetailRate r ON r.BatchID = k.BatchID AND r.CourseID = k.CourseID
     LEFT JOIN tb_e_Course co ON co.CourseID = r.CourseID LEFT JOIN tb_e_University u ON u.UniversityCode = r.UniversityCode) paged',
-    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'CourseName, CourseID'), '', Total);
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'CourseName, CourseID'), '', ReturnValue);
   DROP TEMPORARY TABLE pts_Rates;
 END;;
 
