@@ -13,11 +13,7 @@ BEGIN
     U.RealName, S.LcenterCode, V.MaxScore, V.MarkTime, V.SubmitTime AS CreateTime, B.OpenStudentCardNo, S.RecruitBatchID,
     S.SpecialityID, S.LevelID, V.StatusCode AS CourseStatus, '' AS StudyCourseModeName, V.ChooseDate, U.MobilePhone,
     '' AS BookingExamNo
-  FROM (SELECT C.CourseExerciseID, C.CourseID, C.ExerciseID, C.ExerciseName, C.StartDate, SC.StudentCode, SC.StatusCode,
-      C.EndDate, SC.CreateTime AS ChooseDate, IFNULL(A.SubmitTimes, 0) AS SubmitTimes, A.MaxScore, A.SubmitTime, A.MarkTime
-    FROM online_r_CourseExercise C INNER JOIN StudentCourse SC ON SC.CourseID = C.CourseID
-      LEFT JOIN vw_online_StudentScore A ON A.CourseExerciseID = C.CourseExerciseID AND A.StudentCode = SC.StudentCode
-    WHERE C.IsDeleted = 0) V INNER JOIN tb_e_Course T ON T.CourseID = V.CourseID
+  FROM vw_online_CourseExerciseStudent V INNER JOIN tb_e_Course T ON T.CourseID = V.CourseID
     INNER JOIN tb_e_StudentSchoolInfo S ON S.StudentCode = V.StudentCode
     INNER JOIN tb_e_UserInfo U ON U.UserID = S.StudentID
     LEFT JOIN tb_e_StudentBaseInfo B ON B.StudentID = S.StudentID
@@ -38,11 +34,7 @@ CREATE PROCEDURE pr_Exercist_StudentHomeworkByLcenter(IN UniversityCode VARCHAR(
 BEGIN
   SELECT T.UniversityCode, V.CourseID, V.CourseExerciseID, V.ExerciseID, V.ExerciseName, S.LcenterCode,
     CAST(SUM(V.SubmitTimes > 0) AS INT) AS SubmittedNum, CAST(SUM(V.SubmitTimes = 0) AS INT) AS UnsubmitNum
-  FROM (SELECT C.CourseExerciseID, C.CourseID, C.ExerciseID, C.ExerciseName, C.StartDate, SC.StudentCode, SC.StatusCode,
-      C.EndDate, SC.CreateTime AS ChooseDate, IFNULL(A.SubmitTimes, 0) AS SubmitTimes, A.MaxScore, A.SubmitTime, A.MarkTime
-    FROM online_r_CourseExercise C INNER JOIN StudentCourse SC ON SC.CourseID = C.CourseID
-      LEFT JOIN vw_online_StudentScore A ON A.CourseExerciseID = C.CourseExerciseID AND A.StudentCode = SC.StudentCode
-    WHERE C.IsDeleted = 0) V INNER JOIN tb_e_Course T ON T.CourseID = V.CourseID
+  FROM vw_online_CourseExerciseStudent V INNER JOIN tb_e_Course T ON T.CourseID = V.CourseID
     INNER JOIN tb_e_StudentSchoolInfo S ON S.StudentCode = V.StudentCode
     LEFT JOIN tb_e_LCenter L ON L.LcenterCode = S.LcenterCode
   WHERE V.CourseID IN (SELECT TC.CourseID FROM TeacherCourse TC WHERE TC.TeacherID = TeacherID)
@@ -62,17 +54,9 @@ CREATE PROCEDURE Pr_Exercise_CourseStat(IN UniversityCode VARCHAR(5), IN Teacher
 BEGIN
   SELECT C.CourseID, C.CourseExerciseID, C.ExerciseID, C.ExerciseName, C.ExerciseType, C.IsShowAnswer, C.ShowAnswerCondition,
     C.StartDate, C.EndDate, C.State, E.PaperBuildingMode,
-    CAST((SELECT COUNT(*) FROM (SELECT C.CourseExerciseID, C.CourseID, C.ExerciseID, C.ExerciseName, C.StartDate, SC.StudentCode, SC.StatusCode,
-      C.EndDate, SC.CreateTime AS ChooseDate, IFNULL(A.SubmitTimes, 0) AS SubmitTimes, A.MaxScore, A.SubmitTime, A.MarkTime
-    FROM online_r_CourseExercise C INNER JOIN StudentCourse SC ON SC.CourseID = C.CourseID
-      LEFT JOIN vw_online_StudentScore A ON A.CourseExerciseID = C.CourseExerciseID AND A.StudentCode = SC.StudentCode
-    WHERE C.IsDeleted = 0) V WHERE V.CourseExerciseID = C.CourseExerciseID
+    CAST((SELECT COUNT(*) FROM vw_online_CourseExerciseStudent V WHERE V.CourseExerciseID = C.CourseExerciseID
       AND V.SubmitTimes > 0) AS INT) AS SubmittedNum,
-    CAST((SELECT COUNT(*) FROM (SELECT C.CourseExerciseID, C.CourseID, C.ExerciseID, C.ExerciseName, C.StartDate, SC.StudentCode, SC.StatusCode,
-      C.EndDate, SC.CreateTime AS ChooseDate, IFNULL(A.SubmitTimes, 0) AS SubmitTimes, A.MaxScore, A.SubmitTime, A.MarkTime
-    FROM online_r_CourseExercise C INNER JOIN StudentCourse SC ON SC.CourseID = C.CourseID
-      LEFT JOIN vw_online_StudentScore A ON A.CourseExerciseID = C.CourseExerciseID AND A.StudentCode = SC.StudentCode
-    WHERE C.IsDeleted = 0) V WHERE V.CourseExerciseID = C.CourseExerciseID
+    CAST((SELECT COUNT(*) FROM vw_online_CourseExerciseStudent V WHERE V.CourseExerciseID = C.CourseExerciseID
       AND V.SubmitTimes = 0) AS INT) AS UnsubmitNum
   FROM online_r_CourseExercise C INNER JOIN tb_e_Course T ON T.CourseID = C.CourseID
     INNER JOIN online_e_Exercise E ON E.ExerciseId = C.ExerciseID
@@ -130,11 +114,7 @@ CREATE PROCEDURE Pr_Exercise_CourseStatSubmittedStudent(IN CourseExerciseId INT)
 BEGIN
   SELECT V.StudentCode, U.RealName, IFNULL(V.MaxScore, 0) AS Score, S.LcenterCode AS LearningCenterCode, S.LevelID,
     S.RecruitBatchID, S.SpecialityID, S.UniversityCode
-  FROM (SELECT C.CourseExerciseID, C.CourseID, C.ExerciseID, C.ExerciseName, C.StartDate, SC.StudentCode, SC.StatusCode,
-      C.EndDate, SC.CreateTime AS ChooseDate, IFNULL(A.SubmitTimes, 0) AS SubmitTimes, A.MaxScore, A.SubmitTime, A.MarkTime
-    FROM online_r_CourseExercise C INNER JOIN StudentCourse SC ON SC.CourseID = C.CourseID
-      LEFT JOIN vw_online_StudentScore A ON A.CourseExerciseID = C.CourseExerciseID AND A.StudentCode = SC.StudentCode
-    WHERE C.IsDeleted = 0) V INNER JOIN tb_e_StudentSchoolInfo S ON S.StudentCode = V.StudentCode
+  FROM vw_online_CourseExerciseStudent V INNER JOIN tb_e_StudentSchoolInfo S ON S.StudentCode = V.StudentCode
     INNER JOIN tb_e_UserInfo U ON U.UserID = S.StudentID
   WHERE V.CourseExerciseID = CourseExerciseId AND V.SubmitTimes > 0
   ORDER BY V.StudentCode;
@@ -145,11 +125,7 @@ CREATE PROCEDURE Pr_Exercise_CourseStatUnsubmitStudent(IN CourseId INT, IN Exerc
 BEGIN
   SELECT V.StudentCode, U.RealName, S.LcenterCode AS LearningCenterCode, S.LevelID, S.RecruitBatchID, S.SpecialityID,
     S.UniversityCode
-  FROM (SELECT C.CourseExerciseID, C.CourseID, C.ExerciseID, C.ExerciseName, C.StartDate, SC.StudentCode, SC.StatusCode,
-      C.EndDate, SC.CreateTime AS ChooseDate, IFNULL(A.SubmitTimes, 0) AS SubmitTimes, A.MaxScore, A.SubmitTime, A.MarkTime
-    FROM online_r_CourseExercise C INNER JOIN StudentCourse SC ON SC.CourseID = C.CourseID
-      LEFT JOIN vw_online_StudentScore A ON A.CourseExerciseID = C.CourseExerciseID AND A.StudentCode = SC.StudentCode
-    WHERE C.IsDeleted = 0) V INNER JOIN tb_e_StudentSchoolInfo S ON S.StudentCode = V.StudentCode
+  FROM vw_online_CourseExerciseStudent V INNER JOIN tb_e_StudentSchoolInfo S ON S.StudentCode = V.StudentCode
     INNER JOIN tb_e_UserInfo U ON U.UserID = S.StudentID
   WHERE V.CourseID = CourseId AND V.ExerciseID = ExerciseId AND V.SubmitTimes = 0
   ORDER BY V.StudentCode;
@@ -164,28 +140,16 @@ BEGIN
       AS SubmitCount,
     CAST((SELECT COUNT(*) FROM online_r_Homework H WHERE H.CourseExerciseID = CourseExerciseId AND H.State = 4) AS INT)
       AS MarkCount
-  FROM (SELECT C.CourseExerciseID, C.CourseID, C.ExerciseID, C.ExerciseName, C.StartDate, SC.StudentCode, SC.StatusCode,
-      C.EndDate, SC.CreateTime AS ChooseDate, IFNULL(A.SubmitTimes, 0) AS SubmitTimes, A.MaxScore, A.SubmitTime, A.MarkTime
-    FROM online_r_CourseExercise C INNER JOIN StudentCourse SC ON SC.CourseID = C.CourseID
-      LEFT JOIN vw_online_StudentScore A ON A.CourseExerciseID = C.CourseExerciseID AND A.StudentCode = SC.StudentCode
-    WHERE C.IsDeleted = 0) V WHERE V.CourseExerciseID = CourseExerciseId;
+  FROM vw_online_CourseExerciseStudent V WHERE V.CourseExerciseID = CourseExerciseId;
   SELECT MAX(V.MaxScore) AS MaxScore, MIN(V.MaxScore) AS MinScore, ROUND(AVG(V.MaxScore), 1) AS AvgScore
-  FROM (SELECT C.CourseExerciseID, C.CourseID, C.ExerciseID, C.ExerciseName, C.StartDate, SC.StudentCode, SC.StatusCode,
-      C.EndDate, SC.CreateTime AS ChooseDate, IFNULL(A.SubmitTimes, 0) AS SubmitTimes, A.MaxScore, A.SubmitTime, A.MarkTime
-    FROM online_r_CourseExercise C INNER JOIN StudentCourse SC ON SC.CourseID = C.CourseID
-      LEFT JOIN vw_online_StudentScore A ON A.CourseExerciseID = C.CourseExerciseID AND A.StudentCode = SC.StudentCode
-    WHERE C.IsDeleted = 0) V WHERE V.CourseExerciseID = CourseExerciseId AND V.MaxScore IS NOT NULL;
+  FROM vw_online_CourseExerciseStudent V WHERE V.CourseExerciseID = CourseExerciseId AND V.MaxScore IS NOT NULL;
   SELECT CAST(IFNULL(SUM(V.MaxScore < 20), 0) AS INT) AS ScoreCount0_20,
     CAST(IFNULL(SUM(V.MaxScore >= 20 AND V.MaxScore < 40), 0) AS INT) AS ScoreCount20_40,
     CAST(IFNULL(SUM(V.MaxScore >= 40 AND V.MaxScore < 60), 0) AS INT) AS ScoreCount40_60,
     CAST(IFNULL(SUM(V.MaxScore >= 60 AND V.MaxScore < 80), 0) AS INT) AS ScoreCount60_80,
     CAST(IFNULL(SUM(V.MaxScore >= 80), 0) AS INT) AS ScoreCount80_100,
     CAST(IFNULL(SUM(V.MaxScore >= 85), 0) AS INT) AS ScoreCount85_100
-  FROM (SELECT C.CourseExerciseID, C.CourseID, C.ExerciseID, C.ExerciseName, C.StartDate, SC.StudentCode, SC.StatusCode,
-      C.EndDate, SC.CreateTime AS ChooseDate, IFNULL(A.SubmitTimes, 0) AS SubmitTimes, A.MaxScore, A.SubmitTime, A.MarkTime
-    FROM online_r_CourseExercise C INNER JOIN StudentCourse SC ON SC.CourseID = C.CourseID
-      LEFT JOIN vw_online_StudentScore A ON A.CourseExerciseID = C.CourseExerciseID AND A.StudentCode = SC.StudentCode
-    WHERE C.IsDeleted = 0) V WHERE V.CourseExerciseID = CourseExerciseId AND V.MaxScore IS NOT NULL;
+  FROM vw_online_CourseExerciseStudent V WHERE V.CourseExerciseID = CourseExerciseId AND V.MaxScore IS NOT NULL;
 END;;
 
 -- 一个学习中心各课程作业的提交情况（学习中心代码、院校、课程为空或0时不限；作业开始时间在区间内）
@@ -195,11 +159,7 @@ BEGIN
   SELECT V.CourseID, T.CourseName, V.CourseExerciseID, V.ExerciseID, V.ExerciseName, V.StartDate, V.EndDate,
     CAST(COUNT(*) AS INT) AS StudentNum, CAST(SUM(V.SubmitTimes > 0) AS INT) AS SubmittedNum,
     CAST(SUM(V.SubmitTimes = 0) AS INT) AS UnsubmitNum
-  FROM (SELECT C.CourseExerciseID, C.CourseID, C.ExerciseID, C.ExerciseName, C.StartDate, SC.StudentCode, SC.StatusCode,
-      C.EndDate, SC.CreateTime AS ChooseDate, IFNULL(A.SubmitTimes, 0) AS SubmitTimes, A.MaxScore, A.SubmitTime, A.MarkTime
-    FROM online_r_CourseExercise C INNER JOIN StudentCourse SC ON SC.CourseID = C.CourseID
-      LEFT JOIN vw_online_StudentScore A ON A.CourseExerciseID = C.CourseExerciseID AND A.StudentCode = SC.StudentCode
-    WHERE C.IsDeleted = 0) V INNER JOIN tb_e_Course T ON T.CourseID = V.CourseID
+  FROM vw_online_CourseExerciseStudent V INNER JOIN tb_e_Course T ON T.CourseID = V.CourseID
     INNER JOIN tb_e_StudentSchoolInfo S ON S.StudentCode = V.StudentCode
   WHERE (IFNULL(LearningCenterCode, '') = '' OR S.LcenterCode = LearningCenterCode)
     AND (IFNULL(UniversityCode, '') IN ('', '-1') OR T.UniversityCode = UniversityCode)
@@ -216,11 +176,7 @@ CREATE PROCEDURE Pr_Exercise_GetCourseHomeworkStudentScoreByLearningCenter(IN Le
 BEGIN
   SELECT V.CourseID, T.CourseName, V.CourseExerciseID, V.ExerciseName, V.StudentCode, U.RealName, S.LcenterCode,
     CAST(V.SubmitTimes AS INT) AS SubmitTimes, V.MaxScore, V.SubmitTime, V.MarkTime
-  FROM (SELECT C.CourseExerciseID, C.CourseID, C.ExerciseID, C.ExerciseName, C.StartDate, SC.StudentCode, SC.StatusCode,
-      C.EndDate, SC.CreateTime AS ChooseDate, IFNULL(A.SubmitTimes, 0) AS SubmitTimes, A.MaxScore, A.SubmitTime, A.MarkTime
-    FROM online_r_CourseExercise C INNER JOIN StudentCourse SC ON SC.CourseID = C.CourseID
-      LEFT JOIN vw_online_StudentScore A ON A.CourseExerciseID = C.CourseExerciseID AND A.StudentCode = SC.StudentCode
-    WHERE C.IsDeleted = 0) V INNER JOIN tb_e_Course T ON T.CourseID = V.CourseID
+  FROM vw_online_CourseExerciseStudent V INNER JOIN tb_e_Course T ON T.CourseID = V.CourseID
     INNER JOIN tb_e_StudentSchoolInfo S ON S.StudentCode = V.StudentCode
     INNER JOIN tb_e_UserInfo U ON U.UserID = S.StudentID
   WHERE (IFNULL(LearningCenterCode, '') = '' OR S.LcenterCode = LearningCenterCode)
@@ -238,11 +194,7 @@ CREATE PROCEDURE Pr_Exercise_GetHomeworkStudentScoreByLearningCenter(IN Learning
 BEGIN
   SELECT V.CourseID, V.CourseExerciseID, V.ExerciseName, V.StudentCode, U.RealName, S.LcenterCode,
     CAST(V.SubmitTimes AS INT) AS SubmitTimes, V.MaxScore, V.SubmitTime, V.MarkTime
-  FROM (SELECT C.CourseExerciseID, C.CourseID, C.ExerciseID, C.ExerciseName, C.StartDate, SC.StudentCode, SC.StatusCode,
-      C.EndDate, SC.CreateTime AS ChooseDate, IFNULL(A.SubmitTimes, 0) AS SubmitTimes, A.MaxScore, A.SubmitTime, A.MarkTime
-    FROM online_r_CourseExercise C INNER JOIN StudentCourse SC ON SC.CourseID = C.CourseID
-      LEFT JOIN vw_online_StudentScore A ON A.CourseExerciseID = C.CourseExerciseID AND A.StudentCode = SC.StudentCode
-    WHERE C.IsDeleted = 0) V INNER JOIN tb_e_StudentSchoolInfo S ON S.StudentCode = V.StudentCode
+  FROM vw_online_CourseExerciseStudent V INNER JOIN tb_e_StudentSchoolInfo S ON S.StudentCode = V.StudentCode
     INNER JOIN tb_e_UserInfo U ON U.UserID = S.StudentID
   WHERE V.ExerciseID = ExerciseId
     AND (IFNULL(LearningCenterCode, '') = '' OR S.LcenterCode = LearningCenterCode)
@@ -258,11 +210,7 @@ CREATE PROCEDURE pr_online_StudentExerciseSearch(IN studentcode VARCHAR(30), IN 
 BEGIN
   SELECT V.StudentCode, U.LoginName, U.RealName, T.CourseName, V.CourseExerciseID, V.ExerciseName,
     CAST(V.SubmitTimes AS INT) AS SubmitTimes, V.MaxScore AS Score, V.SubmitTime, V.MarkTime
-  FROM (SELECT C.CourseExerciseID, C.CourseID, C.ExerciseID, C.ExerciseName, C.StartDate, SC.StudentCode, SC.StatusCode,
-      C.EndDate, SC.CreateTime AS ChooseDate, IFNULL(A.SubmitTimes, 0) AS SubmitTimes, A.MaxScore, A.SubmitTime, A.MarkTime
-    FROM online_r_CourseExercise C INNER JOIN StudentCourse SC ON SC.CourseID = C.CourseID
-      LEFT JOIN vw_online_StudentScore A ON A.CourseExerciseID = C.CourseExerciseID AND A.StudentCode = SC.StudentCode
-    WHERE C.IsDeleted = 0) V INNER JOIN tb_e_Course T ON T.CourseID = V.CourseID
+  FROM vw_online_CourseExerciseStudent V INNER JOIN tb_e_Course T ON T.CourseID = V.CourseID
     INNER JOIN tb_e_StudentSchoolInfo S ON S.StudentCode = V.StudentCode
     INNER JOIN tb_e_UserInfo U ON U.UserID = S.StudentID
   WHERE (IFNULL(studentcode, '') <> '' OR IFNULL(LoginName, '') <> '')
