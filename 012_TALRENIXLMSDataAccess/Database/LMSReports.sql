@@ -172,7 +172,7 @@ END;;
 -- 授权只由报表和角色组成：保存即确保这条授权存在
 CREATE PROCEDURE Pr_ReportForUserRoles_Update(IN SourceID UUID, IN UserRoleCode VARCHAR(8))
 BEGIN
-  INSERT IGNORE INTO ReportForUserRoles (SourceID, UserRoleCode) VALUES (SourceID, UserRoleCode);
+  CALL Pr_ReportForUserRoles_Insert(SourceID, UserRoleCode);
 END;;
 
 CREATE PROCEDURE Pr_ReportForUserRoles_Delete(IN SourceID UUID, IN UserRoleCode VARCHAR(8))
