@@ -280,16 +280,10 @@ END;;
 -- 教师在某高校（空为全部）任教的、名称含CourseName的课程
 CREATE PROCEDURE University_GetTeacherCoursesByInquiry(IN TeacherID INT, IN UniversityCode VARCHAR(5), IN CourseName VARCHAR(100))
 BEGIN
-  SELECT C.CourseID, C.CourseName, C.CourseCode, C.UniversityCode, U.UniversityName
-  FROM TeacherCourse TC
-    INNER JOIN tb_e_Course C ON C.CourseID = TC.CourseID
-    LEFT JOIN tb_e_University U ON U.UniversityCode = C.UniversityCode
-  WHERE TC.TeacherID = TeacherID AND (IFNULL(UniversityCode, '') = '' OR C.UniversityCode = UniversityCode)
-    AND C.CourseName LIKE CONCAT('%', IFNULL(CourseName, ''), '%')
-  ORDER BY C.CourseID;
+  CALL University_GetTeacherCoursesByArticleID(TeacherID, NULL, UniversityCode, CourseName);
 END;;
 
--- 文章还可发往的课程：教师在某高校（空为全部）任教的、名称含CourseName的、文章尚未发往的课程
+-- 文章还可发往的课程：教师在某高校（空为全部）任教的、名称含CourseName的、文章（ArticleID为NULL时不限）尚未发往的课程
 CREATE PROCEDURE University_GetTeacherCoursesByArticleID(IN TeacherID INT, IN ArticleID INT, IN UniversityCode VARCHAR(5), IN CourseName VARCHAR(100))
 BEGIN
   SELECT C.CourseID, C.CourseName, C.CourseCode, C.UniversityCode, U.UniversityName
