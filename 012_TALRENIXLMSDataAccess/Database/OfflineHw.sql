@@ -721,20 +721,17 @@ END;;
 -- 一个专业（0为全部）最新评出的十份优秀作业
 CREATE PROCEDURE Pr_OffLineHw_GetExcellentJobNews(IN JobType INT, IN SpecialityID INT)
 BEGIN
-  SELECT R.StudentJobID, R.JobID, J.JobName, C.CourseName, R.StudentCode, U.RealName, R.Score, R.EvaluationTime
-  FROM tb_r_StudentJobRecord R INNER JOIN tb_e_OffLineJob J ON J.JobID = R.JobID
-    INNER JOIN tb_e_Course C ON C.CourseID = J.CourseID
-    INNER JOIN tb_e_StudentSchoolInfo S ON S.StudentCode = R.StudentCode
-    INNER JOIN tb_e_UserInfo U ON U.UserID = S.StudentID
-  WHERE R.Status = '03' AND R.Score >= 90 AND J.Status <> 0
-    AND (IFNULL(JobType, 0) NOT IN (1, 2) OR (JobType = 1 AND J.EndDate >= NOW()) OR (JobType = 2 AND J.EndDate < NOW()))
-    AND (IFNULL(SpecialityID, 0) = 0 OR S.SpecialityID = SpecialityID)
-  ORDER BY R.EvaluationTime DESC
-  LIMIT 10;
+  CALL OffLineHw_ExcellentJobNews(JobType, SpecialityID, 10);
 END;;
 
 -- 一个专业（0为全部）最新评出的全部优秀作业
 CREATE PROCEDURE Pr_OffLineHwList_GetExcellentJobNews(IN JobType INT, IN SpecialityID INT)
+BEGIN
+  CALL OffLineHw_ExcellentJobNews(JobType, SpecialityID, 2147483647);
+END;;
+
+-- 一个专业（0为全部）最新评出的优秀作业，至多MaxRows份
+CREATE PROCEDURE OffLineHw_ExcellentJobNews(IN JobType INT, IN SpecialityID INT, IN MaxRows INT)
 BEGIN
   SELECT R.StudentJobID, R.JobID, J.JobName, C.CourseName, R.StudentCode, U.RealName, R.Score, R.EvaluationTime
   FROM tb_r_StudentJobRecord R INNER JOIN tb_e_OffLineJob J ON J.JobID = R.JobID
@@ -744,7 +741,8 @@ BEGIN
   WHERE R.Status = '03' AND R.Score >= 90 AND J.Status <> 0
     AND (IFNULL(JobType, 0) NOT IN (1, 2) OR (JobType = 1 AND J.EndDate >= NOW()) OR (JobType = 2 AND J.EndDate < NOW()))
     AND (IFNULL(SpecialityID, 0) = 0 OR S.SpecialityID = SpecialityID)
-  ORDER BY R.EvaluationTime DESC;
+  ORDER BY R.EvaluationTime DESC
+  LIMIT MaxRows;
 END;;
 
 -- ---------------------------------------------------------------------------------------------
