@@ -20,13 +20,6 @@ namespace TALRENIX.Tests
             this.site = site;
         }
 
-        string PostLogin(CookieContainer cookies, string userName, string password)
-        {
-            string page = SiteFixture.Text(SiteFixture.Get(site.BaseUrl + "Login.aspx", cookies));
-            string form = SiteFixture.Form(page, "__EVENTTARGET", "lbtnLogin", "txtUserName", userName, "txtPassword", password);
-            return SiteFixture.Text(SiteFixture.Get(site.BaseUrl + "Login.aspx", cookies, form));
-        }
-
         [Theory]
         [InlineData("admin", "TeacherCenter/Index.aspx", "Top.aspx", "TeacherCenter/Top.aspx", "<div class='systemlogoTe'>教师中心</div>")]
         [InlineData("teacher", "TeacherCenter/Index.aspx", "Top.aspx", "TeacherCenter/Top.aspx", "<div class='systemlogoTe'>教师中心</div>")]
@@ -34,7 +27,7 @@ namespace TALRENIX.Tests
         public void Account_SignsInWith123456_AndLandsOnItsHomePageWithItsMenu(string userName, string homePage, string topFrame, string top, string menu)
         {
             var cookies = new CookieContainer();
-            string answer = PostLogin(cookies, userName, "123456");
+            string answer = site.SignIn(cookies, userName, "123456");
             Assert.Contains("window.top.location = '/" + homePage + "'", answer);
 
             Assert.Contains("src=\"" + topFrame + "\"", SiteFixture.Text(SiteFixture.Get(site.BaseUrl + homePage, cookies)));
@@ -47,7 +40,7 @@ namespace TALRENIX.Tests
         public void WrongPassword_IsRefused_AndLeavesNoSession()
         {
             var cookies = new CookieContainer();
-            string answer = PostLogin(cookies, "student", "654321");
+            string answer = site.SignIn(cookies, "student", "654321");
             Assert.Contains("alert(\"用户名或密码错误！\")", answer);
             Assert.DoesNotContain("window.top.location", answer);
 

@@ -151,9 +151,35 @@ namespace TALRENIX.Tests
         public CookieContainer SignIn(string userName, string password = "123456")
         {
             var cookies = new CookieContainer();
-            string page = Text(Get(BaseUrl + "Login.aspx", cookies));
-            Get(BaseUrl + "Login.aspx", cookies, Form(page, "__EVENTTARGET", "lbtnLogin", "txtUserName", userName, "txtPassword", password)).Close();
+            SignIn(cookies, userName, password);
             return cookies;
+        }
+
+        /// <summary>
+        /// The same in the session of the cookies; returns the page that answers the sign-in.
+        /// </summary>
+        public string SignIn(CookieContainer cookies, string userName, string password)
+        {
+            string page = Page("Login.aspx", cookies);
+            return Page("Login.aspx", cookies, Form(page, "__EVENTTARGET", "lbtnLogin", "txtUserName", userName, "txtPassword", password));
+        }
+
+        /// <summary>
+        /// The text of a page of the site (a path from its root) in the session of the cookies,
+        /// the form posted where one is given.
+        /// </summary>
+        public string Page(string page, CookieContainer cookies, string form = null)
+        {
+            using (HttpWebResponse answer = Get(BaseUrl + page, cookies, form))
+                return Text(answer);
+        }
+
+        /// <summary>
+        /// Posts back the page's form (html, the page as it was opened) with the fields, in pairs.
+        /// </summary>
+        public string Post(string page, CookieContainer cookies, string html, params string[] fields)
+        {
+            return Page(page, cookies, Form(html, fields));
         }
 
         /// <summary>
