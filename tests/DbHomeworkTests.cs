@@ -31,11 +31,6 @@ namespace TALRENIX.Tests
             this.site = site;
         }
 
-        string Page(string page, CookieContainer cookies, string form = null)
-        {
-            return SiteFixture.Text(SiteFixture.Get(site.BaseUrl + page, cookies, form));
-        }
-
         // A paper of one single choice question of 5 points (B is right), and an answer sheet.
         static string Paper()
         {
@@ -83,26 +78,26 @@ namespace TALRENIX.Tests
             CookieContainer teacher = site.SignIn("teacher");
             string url = "TeacherCenter/OnLineJob/CourseExercise/CourseExerciseChangeState.aspx";
             string from = start.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss"), to = start.AddMinutes(1).ToString("yyyy-MM-dd HH:mm:ss");
-            string page = Page(url, teacher);
-            page = Page(url, teacher, SiteFixture.Form(page, "ChangeState1$txtBeginDate", from, "ChangeState1$txtEndDate", to,
+            string page = site.Page(url, teacher);
+            page = site.Page(url, teacher, SiteFixture.Form(page, "ChangeState1$txtBeginDate", from, "ChangeState1$txtEndDate", to,
                 "ChangeState1$ddlUniversity", "-1", "ChangeState1$btnQuery", "查询", "rblState", "0"));
             Assert.Single(Regex.Matches(page, "name=\"ChangeState1\\$GridViewList\\$ctl02\\$ChkOption\""));
-            Assert.Contains("批量启用成功", Page(url, teacher, SiteFixture.Form(page, "ChangeState1$txtBeginDate", from, "ChangeState1$txtEndDate", to,
+            Assert.Contains("批量启用成功", site.Page(url, teacher, SiteFixture.Form(page, "ChangeState1$txtBeginDate", from, "ChangeState1$txtEndDate", to,
                 "ChangeState1$ddlUniversity", "-1", "ChangeState1$GridViewList$ctl02$ChkOption", "on", "ChangeState1$btnChange", "批量启用", "rblState", "0")));
 
             // the student finds it on the course's homework list and submits the right answer
             CookieContainer student = site.SignIn("student");
-            string list = Row(Page("StudentCenter/OnLineJob/StudentCourseExerciseTest.aspx?CourseID=1", student), name);
+            string list = Row(site.Page("StudentCenter/OnLineJob/StudentCourseExerciseTest.aspx?CourseID=1", student), name);
             string doHomework = WebUtility.HtmlDecode(Regex.Match(list, "href=\"(DoHomework.aspx\\?[^\"]*)\"").Groups[1].Value);
-            page = Page("StudentCenter/OnLineJob/" + doHomework, student);
+            page = site.Page("StudentCenter/OnLineJob/" + doHomework, student);
             Assert.Contains("一加一", page);
-            Page("StudentCenter/OnLineJob/" + doHomework, student, SiteFixture.Form(page, "uc_testPaper$txtAssessmentResult", Answer("B"), "btn_Submit", "提交"));
+            site.Page("StudentCenter/OnLineJob/" + doHomework, student, SiteFixture.Form(page, "uc_testPaper$txtAssessmentResult", Answer("B"), "btn_Submit", "提交"));
 
             // the automatic mark: 5 points in the student's history and in the teacher's search
-            string history = Page("StudentCenter/OnLineJob/" + doHomework.Replace("DoHomework", "HomeworkHistoryList"), student);
+            string history = site.Page("StudentCenter/OnLineJob/" + doHomework.Replace("DoHomework", "HomeworkHistoryList"), student);
             Assert.Matches("</td><td>5</td><td>0</td><td>", Row(history, "HomeworkHistoryReview.aspx"));
-            page = Page("TeacherCenter/Exercise/OnLine/JobScore.aspx", teacher);
-            page = Page("TeacherCenter/Exercise/OnLine/JobScore.aspx", teacher, SiteFixture.Form(page, "ctl00$ContentPlaceHolder1$txtStudentcode", "109991001", "ctl00$ContentPlaceHolder1$btnQuery", "查询"));
+            page = site.Page("TeacherCenter/Exercise/OnLine/JobScore.aspx", teacher);
+            page = site.Page("TeacherCenter/Exercise/OnLine/JobScore.aspx", teacher, SiteFixture.Form(page, "ctl00$ContentPlaceHolder1$txtStudentcode", "109991001", "ctl00$ContentPlaceHolder1$btnQuery", "查询"));
             Assert.Contains("<td>" + name + "</td><td>5</td>", Row(page, name));
         }
 
@@ -132,31 +127,31 @@ namespace TALRENIX.Tests
             string name = "离线作业" + DateTime.Now.Ticks.ToString("x");
             const string detail = "ctl00$ContentPlaceHolder1$DetailsViewTb_e_OffLineJob$";
             CookieContainer teacher = site.SignIn("teacher");
-            string page = Page("TeacherCenter/OfflineHw/Detail.aspx?Op=add&CourseID=1", teacher);
-            Assert.Contains("增加离线作业成功", Page("TeacherCenter/OfflineHw/Detail.aspx?Op=add&CourseID=1", teacher, SiteFixture.Form(page,
+            string page = site.Page("TeacherCenter/OfflineHw/Detail.aspx?Op=add&CourseID=1", teacher);
+            Assert.Contains("增加离线作业成功", site.Page("TeacherCenter/OfflineHw/Detail.aspx?Op=add&CourseID=1", teacher, SiteFixture.Form(page,
                 detail + "TextBoxJobName", name, detail + "TextBoxJobDescription", "写一篇短文", detail + "TextBoxBeginDate", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"),
                 detail + "TextBoxEndDate", DateTime.Now.AddDays(7).ToString("yyyy-MM-dd HH:mm:ss"), detail + "CheckBoxStatus", "on", detail + "CheckBoxPlatformSubmit", "on", detail + "ButtonInsertOk", "布置")));
-            string job = Regex.Match(Row(Page("TeacherCenter/OfflineHw/HwList.aspx?CourseId=1", teacher), name), "Mark.aspx\\?JobID=(\\d+)").Groups[1].Value;
+            string job = Regex.Match(Row(site.Page("TeacherCenter/OfflineHw/HwList.aspx?CourseId=1", teacher), name), "Mark.aspx\\?JobID=(\\d+)").Groups[1].Value;
 
             // the student uploads a file for it from the course's homework list
             CookieContainer student = site.SignIn("student");
-            Assert.Contains(">上交</a>", Row(Page("StudentCenter/OfflineHw/HwList.aspx?CourseId=1", student), name));
+            Assert.Contains(">上交</a>", Row(site.Page("StudentCenter/OfflineHw/HwList.aspx?CourseId=1", student), name));
             string submit = "StudentCenter/OfflineHw/HwSubmit.aspx?JobID=" + job + "&StudentCode=109991001";
-            page = Page(submit, student);
+            page = site.Page(submit, student);
             Assert.Contains("提交作业成功", Upload(submit, student, SiteFixture.Form(page, "__EVENTTARGET", "DetailsViewTb_r_StudentJobRecord$ctl01", "__EVENTARGUMENT", ""),
                 "DetailsViewTb_r_StudentJobRecord$FileUploadUploadFileName", "answer.doc", "my answer"));
 
             // the teacher finds the upload among the course's students and marks it
-            string upload = Row(Page("TeacherCenter/OfflineHw/Mark.aspx?JobID=" + job, teacher), "109991001");
+            string upload = Row(site.Page("TeacherCenter/OfflineHw/Mark.aspx?JobID=" + job, teacher), "109991001");
             Assert.Matches(">109991001_\\d+\\.doc</a>", upload);
             string mark = "TeacherCenter/OfflineHw/" + WebUtility.HtmlDecode(Regex.Match(upload, "href=\"(MarkDetail.aspx\\?[^\"]*)\"").Groups[1].Value);
-            page = Page(mark, teacher);
+            page = site.Page(mark, teacher);
             const string record = "ctl00$ContentPlaceHolder1$DetailsViewTb_r_StudentJobRecord$";
-            Page(mark, teacher, SiteFixture.Form(page, "__EVENTTARGET", record + "ctl01", "__EVENTARGUMENT", "", record + "TextBoxScore", "88", record + "TextBoxEvaluation", "写得很好"));
+            site.Page(mark, teacher, SiteFixture.Form(page, "__EVENTTARGET", record + "ctl01", "__EVENTARGUMENT", "", record + "TextBoxScore", "88", record + "TextBoxEvaluation", "写得很好"));
 
             // the student sees the mark and the comment
-            string view = WebUtility.HtmlDecode(Regex.Match(Row(Page("StudentCenter/OfflineHw/HwList.aspx?CourseId=1", student), name), "href=\"(HwView.aspx\\?[^\"]*)\"").Groups[1].Value);
-            page = Page("StudentCenter/OfflineHw/" + view, student);
+            string view = WebUtility.HtmlDecode(Regex.Match(Row(site.Page("StudentCenter/OfflineHw/HwList.aspx?CourseId=1", student), name), "href=\"(HwView.aspx\\?[^\"]*)\"").Groups[1].Value);
+            page = site.Page("StudentCenter/OfflineHw/" + view, student);
             Assert.Contains("<td>成绩</td><td>88.0</td>", page);
             Assert.Contains("<td>评语</td><td>写得很好</td>", page);
         }
@@ -177,26 +172,26 @@ namespace TALRENIX.Tests
 
             // the teacher opens the exercise, closed when added, on the exercise list
             CookieContainer teacher = site.SignIn("teacher");
-            string page = Page("SOLRARIXExercise/Teacher/Default.aspx", teacher);
+            string page = site.Page("SOLRARIXExercise/Teacher/Default.aspx", teacher);
             string open = Regex.Match(Row(page, name), "__doPostBack\\(&#39;([^&]*lb_OpenClose)&#39;").Groups[1].Value;
-            Assert.Contains(">打开</span>", Row(Page("SOLRARIXExercise/Teacher/Default.aspx", teacher, SiteFixture.Form(page, "__EVENTTARGET", open, "__EVENTARGUMENT", "")), name));
+            Assert.Contains(">打开</span>", Row(site.Page("SOLRARIXExercise/Teacher/Default.aspx", teacher, SiteFixture.Form(page, "__EVENTTARGET", open, "__EVENTARGUMENT", "")), name));
 
             // the student does it: a wrong answer, then the right one
             CookieContainer student = site.SignIn("student");
-            Assert.Contains("Homework.aspx?ExerciseID=" + exercise.ExerciseId, Row(Page("Student/ExerciseList.aspx?CourseID=1", student), name));
+            Assert.Contains("Homework.aspx?ExerciseID=" + exercise.ExerciseId, Row(site.Page("Student/ExerciseList.aspx?CourseID=1", student), name));
             string homework = "Student/Homework.aspx?ExerciseID=" + exercise.ExerciseId;
             foreach (string choice in new[] { "A", "B" })
             {
-                page = Page(homework, student);
+                page = site.Page(homework, student);
                 Assert.Contains("一加一", page);
-                Assert.Contains("提交成功", Page(homework, student, SiteFixture.Form(page, "uc_testPaper$txtAssessmentResult", Answer(choice), "btn_Submit", "提交")));
+                Assert.Contains("提交成功", site.Page(homework, student, SiteFixture.Form(page, "uc_testPaper$txtAssessmentResult", Answer(choice), "btn_Submit", "提交")));
             }
 
             // kept: two submissions and the best score 5 on the student's list, two submitted and
             // marked on the teacher's
-            string row = Row(Page("Student/ExerciseList.aspx?CourseID=1", student), name);
+            string row = Row(site.Page("Student/ExerciseList.aspx?CourseID=1", student), name);
             Assert.Matches(">2</span>/<span[^>]*>3</span>\\s*</td><td>5<", row);
-            Assert.Contains(">2/2</span>", Row(Page("SOLRARIXExercise/Teacher/Default.aspx", teacher), name));
+            Assert.Contains(">2/2</span>", Row(site.Page("SOLRARIXExercise/Teacher/Default.aspx", teacher), name));
         }
     }
 }

@@ -25,16 +25,6 @@ namespace TALRENIX.Tests
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
         }
 
-        string Open(string page, CookieContainer cookies)
-        {
-            return SiteFixture.Text(SiteFixture.Get(site.BaseUrl + page, cookies));
-        }
-
-        string Post(string page, CookieContainer cookies, string html, params string[] fields)
-        {
-            return SiteFixture.Text(SiteFixture.Get(site.BaseUrl + page, cookies, SiteFixture.Form(html, fields)));
-        }
-
         /// <summary>
         /// Posts the page's form and gives the page where its redirects end, from the site's root.
         /// </summary>
@@ -52,9 +42,9 @@ namespace TALRENIX.Tests
         {
             CookieContainer teacher = site.SignIn("teacher");
             string name = Unique("课程调查");
-            string course = Open("TeacherCenter/Inquiry/Resources/R2_Inquirys.aspx?CourseID=1", teacher);
+            string course = site.Page("TeacherCenter/Inquiry/Resources/R2_Inquirys.aspx?CourseID=1", teacher);
             string add = "TeacherCenter/Inquiry/" + WebUtility.HtmlDecode(Regex.Match(course, "href=\"\\.\\./(Tb_e_Query/add\\.aspx[^\"]+)\"").Groups[1].Value);
-            string page = Post(add, teacher, Open(add, teacher), "Tb_e_QueryManager1$ImageButtonAdd", "增加调查问卷");
+            string page = site.Post(add, teacher, site.Page(add, teacher), "Tb_e_QueryManager1$ImageButtonAdd", "增加调查问卷");
             const string query = "Tb_e_QueryManager1$DetailsViewTb_e_Query$";
             string manager;
             page = PostTo(add, teacher, page, out manager, query + "TextBoxQueryName", name, query + "TextBoxHeader", "请如实填写",
@@ -67,34 +57,34 @@ namespace TALRENIX.Tests
             string queryID = Regex.Match(manager, @"QueryID=(\d+)").Groups[1].Value;
 
             // a category, then a single-choice question with its options in it
-            page = Post(manager, teacher, page, "Manager1$ColumnManagerList$ImageButtonAdd", "增加问卷分类");
+            page = site.Post(manager, teacher, page, "Manager1$ColumnManagerList$ImageButtonAdd", "增加问卷分类");
             page = PostTo(manager, teacher, page, out manager, "Manager1$ColumnManagerList$DetailsViewTb_e_Column$TextBoxColumnName", "教学",
                 "Manager1$ColumnManagerList$DetailsViewTb_e_Column$TextBoxColumnNo", "1",
                 "Manager1$ColumnManagerList$DetailsViewTb_e_Column$ImageButtonInsertOk", "增加");
             string category = Regex.Match(page, @"__doPostBack\(&#39;Manager1\$Tree&#39;,&#39;([^&]+)&#39;\)"">分类1：教学<").Groups[1].Value;
-            page = Post(manager, teacher, page, "__EVENTTARGET", "Manager1$Tree", "__EVENTARGUMENT", category);
-            page = Post(manager, teacher, page, "Manager1$TitleManagerList$ddlTitleType", "1", "Manager1$TitleManagerList$ImageButtonAdd", "增加题目");
+            page = site.Post(manager, teacher, page, "__EVENTTARGET", "Manager1$Tree", "__EVENTARGUMENT", category);
+            page = site.Post(manager, teacher, page, "Manager1$TitleManagerList$ddlTitleType", "1", "Manager1$TitleManagerList$ImageButtonAdd", "增加题目");
             const string title = "Manager1$TitleManagerList$DetailsViewTb_e_Title$";
             const string option = title + "OptionManager$gvOptionList$";
             page = PostTo(manager, teacher, page, out manager, title + "TextBoxTitleName", "你对本课程满意吗", title + "TextBoxTitleNo", "1",
                 option + "ctl01$txtOption", "满意", option + "ctl02$txtOption", "一般", option + "ctl03$txtOption", "不满意",
                 option + "ctl04$txtOption", "", title + "OptionManager$rblOther", "0", title + "ImageButtonInsertOk", "增加");
             Assert.Contains("问题1：你对本课程满意吗", page);
-            Post(manager, teacher, page, "Manager1$btnReutrn", "返回");
+            site.Post(manager, teacher, page, "Manager1$btnReutrn", "返回");
 
             // the student finds it among the course's inquiries, answers 满意 and sends the sheet as the page's script does
             CookieContainer student = site.SignIn("student");
-            string list = Open("Inquiry/list.aspx?ResourceType=R2&ResourceCode=1", student);
+            string list = site.Page("Inquiry/list.aspx?ResourceType=R2&ResourceCode=1", student);
             Assert.Contains(">" + name + "</a>", list);
-            string view = Open("Inquiry/View.aspx?QueryID=" + queryID + "&ResourceType=R2&ResourceCode=1", student);
+            string view = site.Page("Inquiry/View.aspx?QueryID=" + queryID + "&ResourceType=R2&ResourceCode=1", student);
             string satisfied = Regex.Match(view, "<input name=\"(t\\d+)\" value=\"(\\d+)\" type=\"radio\">满意").Groups[2].Value;
-            string sheet = Open(Regex.Match(view, "InquiryAnswerUrl = '/([^']+)'").Groups[1].Value, student)
+            string sheet = site.Page(Regex.Match(view, "InquiryAnswerUrl = '/([^']+)'").Groups[1].Value, student)
                 .Replace("<ResourceType></ResourceType>", "<ResourceType>R2</ResourceType>")
                 .Replace("<ResourceCode></ResourceCode>", "<ResourceCode>1</ResourceCode>")
                 .Replace("<Ids></Ids>", "<Ids>" + satisfied + "</Ids>");
             Assert.Contains("<IsSuccess>1</IsSuccess>", SiteFixture.Text(SiteFixture.Get(site.BaseUrl + "Inquiry/save.aspx", student, sheet.TrimStart('\uFEFF'))));
 
-            string result = Open("Inquiry/StatResult.aspx?QueryID=" + queryID + "&ResourceType=R2&ResourceCode=1", teacher);
+            string result = site.Page("Inquiry/StatResult.aspx?QueryID=" + queryID + "&ResourceType=R2&ResourceCode=1", teacher);
             Assert.Contains("答卷数：<span class=\"inquiryTotal\">1</span>", result);
             Assert.Contains("<td>满意</td><td class=\"inquiryCount\">1</td><td>100.0%</td>", result);
             Assert.Contains("<td>一般</td><td class=\"inquiryCount\">0</td>", result);
@@ -106,14 +96,14 @@ namespace TALRENIX.Tests
             CookieContainer admin = site.SignInAdministrator();
             string name = Unique("课件评价");
             const string plate = "ctl00$ContentPlaceHolder1$PlateBaseInfo1$";
-            string page = Post("Admin/Evaluation/edit/PlateInfo.aspx?PlateID=0", admin, Open("Admin/Evaluation/edit/PlateInfo.aspx?PlateID=0", admin),
+            string page = site.Post("Admin/Evaluation/edit/PlateInfo.aspx?PlateID=0", admin, site.Page("Admin/Evaluation/edit/PlateInfo.aspx?PlateID=0", admin),
                 plate + "txtPlateName", name, plate + "rblObject", "0001", plate + "rblStatus", "1", plate + "rblRepeat", "0",
                 plate + "rblViewResult", "1", plate + "txtAllItems", "内容充实,讲解清楚", plate + "btnSaveBase", "保存");
             Assert.Contains("评价量表保存成功！", page);
             Assert.Contains("内容充实,讲解清楚</textarea>", page);
 
-            string search = Open("Admin/Evaluation/Search/SearchPlate.aspx", admin);
-            string found = Post("Admin/Evaluation/Search/SearchPlate.aspx", admin, search, "ctl00$ContentPlaceHolder1$ddlObjType", "0001",
+            string search = site.Page("Admin/Evaluation/Search/SearchPlate.aspx", admin);
+            string found = site.Post("Admin/Evaluation/Search/SearchPlate.aspx", admin, search, "ctl00$ContentPlaceHolder1$ddlObjType", "0001",
                 "ctl00$ContentPlaceHolder1$ddlStatus", "1", "ctl00$ContentPlaceHolder1$txtPlateName", name, "ctl00$ContentPlaceHolder1$btnSearch", "查询");
             string plateID = Regex.Match(found, "<td>" + name + "</td>\\s*<td>\\s*<a [^>]*href=\"\\.\\./Distribute/DistributePlate\\.aspx\\?PlateID=(\\d+)\"").Groups[1].Value;
             Assert.NotEqual("", plateID);
@@ -121,12 +111,12 @@ namespace TALRENIX.Tests
             // to every school, course and courseware of the site, from today for a year
             string distribute = "Admin/Evaluation/Distribute/DistributePlate.aspx?PlateID=" + plateID;
             string begin = DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss"), end = DateTime.Today.AddYears(1).ToString("yyyy-MM-dd HH:mm:ss");
-            string listed = Post(distribute, admin, Open(distribute, admin), "ctl00$ContentPlaceHolder1$ddlUniversity", "",
+            string listed = site.Post(distribute, admin, site.Page(distribute, admin), "ctl00$ContentPlaceHolder1$ddlUniversity", "",
                 "ctl00$ContentPlaceHolder1$ddlCourse", "0", "ctl00$ContentPlaceHolder1$ddlCourseware", "0",
                 "ctl00$ContentPlaceHolder1$BeginDate", begin, "ctl00$ContentPlaceHolder1$EndDate", end, "ctl00$ContentPlaceHolder1$btnAdd", "发布");
             Assert.Contains("添加发布成功！", listed);
             Assert.Contains("<td>公共</td><td>全部</td><td>" + begin.Substring(0, 10) + "</td><td>" + end.Substring(0, 10) + "</td>", listed);
-            Assert.Contains("<td>公共</td><td>全部</td>", Open(distribute, admin));
+            Assert.Contains("<td>公共</td><td>全部</td>", site.Page(distribute, admin));
         }
 
         [Fact]
@@ -135,10 +125,10 @@ namespace TALRENIX.Tests
             CookieContainer student = site.SignIn("student");
             string test = Unique("LS").Substring(0, 8);
             // the survey site sends the student back with the result (its "&" as "$")
-            string saved = Open("StudentCenter/Survey/SurveyResult.aspx?sn=109991001&testId=" + test + "&reportUrl=http://127.0.0.1/report.aspx?id=" + test + "$lang=zh", student);
+            string saved = site.Page("StudentCenter/Survey/SurveyResult.aspx?sn=109991001&testId=" + test + "&reportUrl=http://127.0.0.1/report.aspx?id=" + test + "$lang=zh", student);
             Assert.Contains("评测结果保存成功！", saved);
 
-            string list = Open("StudentCenter/Survey/SurveyList.aspx", student);
+            string list = site.Page("StudentCenter/Survey/SurveyList.aspx", student);
             Assert.Contains("<td>" + test + "</td><td>&nbsp;</td><td>http://127.0.0.1/report.aspx?id=" + test + "&amp;lang=zh</td>", list);
         }
 
@@ -148,8 +138,8 @@ namespace TALRENIX.Tests
         /// </summary>
         int[] StudentCourseStat(CookieContainer teacher)
         {
-            string page = Open("TeacherCenter/behavior/StudentCourseStat.aspx", teacher);
-            page = Post("TeacherCenter/behavior/StudentCourseStat.aspx", teacher, page, "ddlUniversityCode", "10999", "ddlCourseID", "1",
+            string page = site.Page("TeacherCenter/behavior/StudentCourseStat.aspx", teacher);
+            page = site.Post("TeacherCenter/behavior/StudentCourseStat.aspx", teacher, page, "ddlUniversityCode", "10999", "ddlCourseID", "1",
                 "BeginDate", "", "EndDate", "", "Username", "student", "btnQuery", "");
             Match row = Regex.Match(page, @"<td>student</td><td>李同学</td><td>计算机应用基础</td><td>(\d+)</td><td>(\d+)</td><td>(\d+)</td><td>(\d+)</td><td>(\d+)</td><td>(\d+)</td>");
             Assert.True(row.Success, "the student's row of the statistics");
@@ -165,22 +155,22 @@ namespace TALRENIX.Tests
             int[] before = StudentCourseStat(teacher);
             string head = Unique("复习安排");
             string article = "TeacherCenter/ArticlePublish/Article.aspx?ArticleColumn=C01&CourseID=1";
-            string page = Open(article, teacher);
+            string page = site.Page(article, teacher);
             string item = Regex.Match(page, "name=\"CommentItem\" value=\"(\\d+)\"").Groups[1].Value;
-            Post(article, teacher, page, "MainHead", head, "SubHead", "", "Brief", "", "BeginDate", DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"),
+            site.Post(article, teacher, page, "MainHead", head, "SubHead", "", "Brief", "", "BeginDate", DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"),
                 "EndDate", DateTime.Today.AddDays(30).ToString("yyyy-MM-dd"), "IsOpen", "1", "IsTop", "0", "InfoLevel", "1", "IsComment", "1",
                 "CommentItem", item, "KeyValue", "", "Author", "", "Original", "", "Category", "", "Chapter", "", "Section", "", "DeleteDays", "30",
                 "Edit", "下周复习", "btnSave", "保存");
 
             // the student opens the course (a visit), reads the bulletin from its list and comments on it (a post)
             CookieContainer student = site.SignIn("student");
-            Open("StudentCenter/CourseWare/OpenCourseWareList.aspx?CourseID=1", student);
-            string bulletins = Open("StudentCenter/CourseBulletin/ArticleForAllList.aspx?CourseID=1", student);
+            site.Page("StudentCenter/CourseWare/OpenCourseWareList.aspx?CourseID=1", student);
+            string bulletins = site.Page("StudentCenter/CourseBulletin/ArticleForAllList.aspx?CourseID=1", student);
             string bulletin = "StudentCenter/CourseBulletin/" + WebUtility.HtmlDecode(Regex.Match(bulletins, "href='(Bulletin\\.aspx\\?[^']+)'[^>]*>" + head + "<").Groups[1].Value);
-            page = Open(bulletin, student);
+            page = site.Page(bulletin, student);
             const string comment = "ctl00$ContentPlaceHolder1$Bulletin1$";
             string level = Regex.Match(page, "name=\"ctl00\\$ContentPlaceHolder1\\$Bulletin1\\$InfoLevel\" value=\"([^\"]+)\" checked").Groups[1].Value;
-            Post(bulletin, student, page, comment + "InfoLevel", level, comment + "CommentConent", "学习了", comment + "btnSave", "发表评论");
+            site.Post(bulletin, student, page, comment + "InfoLevel", level, comment + "CommentConent", "学习了", comment + "btnSave", "发表评论");
 
             int[] after = StudentCourseStat(teacher);
             Assert.Equal(new[] { before[0] + 1, before[1] + 1, before[2], before[3], before[4], before[5] + 1 }, after);

@@ -22,12 +22,6 @@ namespace TALRENIX.Tests
             this.site = site;
         }
 
-        string Page(string page, CookieContainer cookies, string form = null)
-        {
-            using (HttpWebResponse answer = SiteFixture.Get(site.BaseUrl + page, cookies, form))
-                return SiteFixture.Text(answer);
-        }
-
         static string Unique(string name)
         {
             return name + DateTime.Now.Ticks.ToString("x");
@@ -43,7 +37,7 @@ namespace TALRENIX.Tests
             string[] named = (string[])fields.Clone();
             for (int i = 0; i < named.Length; i += 2)
                 named[i] = prefix + (i + 2 < named.Length ? "UserControl1$" : "") + named[i];
-            return Page(view, cookies, SiteFixture.Form(Page(view, cookies), named));
+            return site.Page(view, cookies, SiteFixture.Form(site.Page(view, cookies), named));
         }
 
         [Fact]
@@ -63,9 +57,9 @@ namespace TALRENIX.Tests
                 "txtImageUrl", "/images/blue.png", "txtDescription", "蓝色", "rblsStatus", "1", "btnAdd", "添加");
             Assert.Matches("<td>" + name + "样式</td><td>~/App_Themes/Blue/Default.css</td><td><img[^>]*src=\"/images/blue.png\"[^>]*></td><td>蓝色</td>", styles);
 
-            string edit = Page("Admin/Site/Template/view.aspx?op=edit&id=" + id, admin);
+            string edit = site.Page("Admin/Site/Template/view.aspx?op=edit&id=" + id, admin);
             Assert.Contains("value=\"" + name + "模板\"", edit);
-            templates = Page("Admin/Site/Template/view.aspx?op=edit&id=" + id, admin, SiteFixture.Form(edit, M + "UserControl1$ddlSites", "1",
+            templates = site.Page("Admin/Site/Template/view.aspx?op=edit&id=" + id, admin, SiteFixture.Form(edit, M + "UserControl1$ddlSites", "1",
                 M + "UserControl1$txtName", name + "模板二", M + "UserControl1$txtPath", "~/MasterPages/Summer.master", M + "UserControl1$txtImageUrl", "/images/spring.png",
                 M + "UserControl1$txtDescription", "春季", M + "UserControl1$rblsStatus", "1", M + "btnUpdate", "保存"));
             Assert.Contains("<td>" + id + "</td><td>" + name + "模板二</td><td>~/MasterPages/Summer.master</td>", templates);
@@ -76,11 +70,11 @@ namespace TALRENIX.Tests
         {
             CookieContainer admin = site.SignInAdministrator();
             const string page = "WebsiteMessage/TeacherWebsiteMessage.aspx", refused = "您没有访问该页面的权限";
-            Assert.DoesNotContain(refused, Page(page, site.SignIn("teacher")));
+            Assert.DoesNotContain(refused, site.Page(page, site.SignIn("teacher")));
 
             // Admin/Function: the page becomes a page of the function 列表示例 (5), which the teachers' role lacks
             const string function = "Admin/Function/URL/View.aspx?op=add&id=5&groupid=1";
-            using (HttpWebResponse added = SiteFixture.GetNoRedirect(site.BaseUrl + function, admin, SiteFixture.Form(Page(function, admin),
+            using (HttpWebResponse added = SiteFixture.GetNoRedirect(site.BaseUrl + function, admin, SiteFixture.Form(site.Page(function, admin),
                 "dvRole$ctl01", "/" + page, "dvRole$ctl02", "阅读站内消息", "dvRole$rbtnlistState", "1", "dvRole$rbtnlistIsMainPage", "0",
                 "dvRole$ImageButtonInsertOk", "添加")))
                 Assert.Equal(HttpStatusCode.Found, added.StatusCode);
@@ -89,17 +83,17 @@ namespace TALRENIX.Tests
 
             // Admin/Role: the teachers' role (2) is given the function, beside those that it has
             const string roles = "Admin/Role/FunctionGroup/Default.aspx?roleid=2";
-            string tree = Page(roles, admin);
+            string tree = site.Page(roles, admin);
             string box = Regex.Match(tree, "<input name=\"(lsMember_cs_[0-9_]+)\" type=\"checkbox\" /><a[^>]*>列表示例</a>").Groups[1].Value;
             Assert.NotEqual("", box);
             var fields = new List<string> { box, "on", "btnSave", "保存" };
             foreach (Match had in Regex.Matches(tree, "<input name=\"(lsMember_cs_[0-9_]+)\" type=\"checkbox\" checked=\"checked\""))
                 fields.AddRange(new[] { had.Groups[1].Value, "on" });
-            tree = Page(roles, admin, SiteFixture.Form(tree, fields.ToArray()));
+            tree = site.Page(roles, admin, SiteFixture.Form(tree, fields.ToArray()));
             Assert.Contains("保存完成！", tree);
             Assert.Matches("<input name=\"" + Regex.Escape(box) + "\" type=\"checkbox\" checked=\"checked\"", tree);
 
-            Assert.DoesNotContain(refused, Page(page, site.SignIn("teacher")));
+            Assert.DoesNotContain(refused, site.Page(page, site.SignIn("teacher")));
         }
 
         [Fact]
@@ -108,19 +102,19 @@ namespace TALRENIX.Tests
             CookieContainer teacher = site.SignIn("teacher");
             string title = Unique("答疑");
             const string window = "Calendar/CalendarWindow.aspx?WorkStyle=add&currentDate=2031-03-14";
-            string added = Page(window, teacher, SiteFixture.Form(Page(window, teacher), "__EVENTTARGET", "lbtnSave",
+            string added = site.Page(window, teacher, SiteFixture.Form(site.Page(window, teacher), "__EVENTTARGET", "lbtnSave",
                 "txtTitle", title, "txtBeginDate", "2031-03-14", "ddlBeginTime", "09:00", "txtEndDate", "2031-03-14", "ddlEndTime", "10:30",
                 "rblLevel", "高", "Edit", "第三章"));
             Assert.Contains("增加成功！", added);
 
             // the day view spans the appointment over its three half hours, from the 19th (09:00)
-            string day = Page("Calendar/CalendarShow.aspx?currentDate=2031-03-14", teacher);
+            string day = site.Page("Calendar/CalendarShow.aspx?currentDate=2031-03-14", teacher);
             Match cell = Regex.Match(day, "rowspan=\"3\"[^>]*><table[^>]*><tr id='(\\d+)'.*?>" + title + "</td>");
             Assert.True(cell.Success, day);
-            Assert.DoesNotContain(title, Page("Calendar/CalendarShow.aspx?currentDate=2031-03-15", teacher));
+            Assert.DoesNotContain(title, site.Page("Calendar/CalendarShow.aspx?currentDate=2031-03-15", teacher));
 
-            Assert.Contains("删除成功", Page("Calendar/CalendarDelete.aspx?calendarid=" + cell.Groups[1].Value + ",", teacher));
-            Assert.DoesNotContain(title, Page("Calendar/CalendarShow.aspx?currentDate=2031-03-14", teacher));
+            Assert.Contains("删除成功", site.Page("Calendar/CalendarDelete.aspx?calendarid=" + cell.Groups[1].Value + ",", teacher));
+            Assert.DoesNotContain(title, site.Page("Calendar/CalendarShow.aspx?currentDate=2031-03-14", teacher));
         }
 
         [Fact]
@@ -128,27 +122,27 @@ namespace TALRENIX.Tests
         {
             CookieContainer student = site.SignIn("student");
             string group = Unique("小组"), contact = Unique("wang");
-            string insert = Page("Address/CategoryInfo.aspx?Op=insert", student);
-            Assert.Contains("添加联系组成功", Page("Address/CategoryInfo.aspx?Op=insert", student, SiteFixture.Form(insert,
+            string insert = site.Page("Address/CategoryInfo.aspx?Op=insert", student);
+            Assert.Contains("添加联系组成功", site.Page("Address/CategoryInfo.aspx?Op=insert", student, SiteFixture.Form(insert,
                 "CateGoryFormView$CateGoryNameTextBox", group, "OkButton", "确定")));
-            string groupId = Regex.Match(Page("Address/AddLeft.aspx", student), "CateGoryID=(\\d+)' target=\"mainFrame\">" + group + " \\(0\\)").Groups[1].Value;
+            string groupId = Regex.Match(site.Page("Address/AddLeft.aspx", student), "CateGoryID=(\\d+)' target=\"mainFrame\">" + group + " \\(0\\)").Groups[1].Value;
             Assert.NotEqual("", groupId);
 
             // the new contact goes into the group that the contact form offers
-            string form = Page("Address/ContactInfo.aspx?Op=insert", student);
+            string form = site.Page("Address/ContactInfo.aspx?Op=insert", student);
             string box = Regex.Match(form, "name=\"(ContactFormView\\$CateGoryRepeater\\$ctl\\d+\\$)CateGoryHiddenField\" value=\"" + groupId + "\"").Groups[1].Value;
             Assert.NotEqual("", box);
             const string P = "ContactFormView$";
-            Assert.Contains("添加联系人成功", Page("Address/ContactInfo.aspx?Op=insert", student, SiteFixture.Form(form,
+            Assert.Contains("添加联系人成功", site.Page("Address/ContactInfo.aspx?Op=insert", student, SiteFixture.Form(form,
                 P + "UserNameTextBox", contact, P + "RealNameTextBox", "王五", P + "EmailTextBox", contact + "@example.com", P + "SexRB", "男",
                 P + "BirthDayTextBox", "1990-05-01", box + "CateGoryCheck", "on", box + "CateGoryHiddenField", groupId, "OkButton", "确定")));
 
-            Assert.Contains(group + " (1)", Page("Address/AddLeft.aspx", student));
-            string members = Page("Address/addright.aspx?CateGoryID=" + groupId, student);
+            Assert.Contains(group + " (1)", site.Page("Address/AddLeft.aspx", student));
+            string members = site.Page("Address/addright.aspx?CateGoryID=" + groupId, student);
             string contactId = Regex.Match(members, "ContactInfo.aspx\\?Op=select&amp;ContactID=(\\d+)\">" + contact + "</a>").Groups[1].Value;
             Assert.NotEqual("", contactId);
             Assert.Contains(contact + "@example.com", members);
-            Assert.Contains(">1990-05-01</span>", Page("Address/ContactInfo.aspx?Op=select&ContactID=" + contactId, student));
+            Assert.Contains(">1990-05-01</span>", site.Page("Address/ContactInfo.aspx?Op=select&ContactID=" + contactId, student));
         }
 
         [Fact]
@@ -156,16 +150,16 @@ namespace TALRENIX.Tests
         {
             CookieContainer admin = site.SignIn("admin");
             string title = Unique("考试通知");
-            string students = Page("Address/addright.aspx?Moor=1", admin);
+            string students = site.Page("Address/addright.aspx?Moor=1", admin);
             string row = Regex.Match(students, "name=\"(GridView1\\$ctl\\d+\\$)idHiddenField\" value=\"3\"").Groups[1].Value;
             Assert.NotEqual("", row);
-            string message = Page("Address/addright.aspx?Moor=1", admin, SiteFixture.Form(students,
+            string message = site.Page("Address/addright.aspx?Moor=1", admin, SiteFixture.Form(students,
                 row + "doCheckBox", "on", row + "idHiddenField", "3", "__EVENTTARGET", "MessageLinkButton"));
             Assert.Contains("发送站内消息", message);
-            Assert.Contains("发送成功", Page("Address/Message.aspx?msstype=1&usertype=1", admin, SiteFixture.Form(message,
+            Assert.Contains("发送成功", site.Page("Address/Message.aspx?msstype=1&usertype=1", admin, SiteFixture.Form(message,
                 "titleTextBox", title, "ContentTextBox", "请按时参加。", "sendButton", "发送")));
 
-            string inbox = Page("StudentCenter/WebsiteMessage/StudentWebsiteMessageList.aspx", site.SignIn("student"));
+            string inbox = site.Page("StudentCenter/WebsiteMessage/StudentWebsiteMessageList.aspx", site.SignIn("student"));
             Assert.Matches(">" + title + "</a></td><td>管理员</td><td>[-0-9: ]+</td><td><font color=red>未读</font></td>", inbox);
         }
 
@@ -178,9 +172,9 @@ namespace TALRENIX.Tests
 
             // the sign-ins of the function type 登录 today
             var cookies = new CookieContainer();
-            string log = Page("Admin/Log/ViewBusinessLog.aspx", cookies);
+            string log = site.Page("Admin/Log/ViewBusinessLog.aspx", cookies);
             string today = DateTime.Now.ToString("yyyy-MM-dd");
-            log = Page("Admin/Log/ViewBusinessLog.aspx", cookies, SiteFixture.Form(log, "DatetimeScope1$BeginDate", today + " 00:00:00",
+            log = site.Page("Admin/Log/ViewBusinessLog.aspx", cookies, SiteFixture.Form(log, "DatetimeScope1$BeginDate", today + " 00:00:00",
                 "DatetimeScope1$EndDate", today + " 23:59:59", "tbusername", "", "ddlFunctionTypeList", "1", "ddlOperationTypeList", "0", "btnSearch", "查询"));
             Assert.Matches("<td>103</td><td>后台管理登录</td><td>Login</td><td>[^<]*</td><td>[^<]*</td><td>/Login.aspx</td><td>SessionID: " + session + "</td>", log);
             Assert.Matches("<td>admin</td><td>系统管理员</td><td>103</td><td>后台管理登录</td><td>AdminLogin</td><td>[^<]*</td><td>[^<]*</td><td>/Admin/login.aspx</td><td>后台管理登陆</td>", log);
