@@ -20,11 +20,6 @@ namespace TALRENIX.Tests
             this.site = site;
         }
 
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
-        }
-
         /// <summary>
         /// Posts the page's form and gives the page where its redirects end, from the site's root.
         /// </summary>
@@ -41,7 +36,7 @@ namespace TALRENIX.Tests
         public void Teacher_AddsAnInquiryWithAQuestionToTheCourse_TheStudentAnswersIt_AndTheResultPageCountsTheAnswer()
         {
             CookieContainer teacher = site.SignIn("teacher");
-            string name = Unique("课程调查");
+            string name = SiteFixture.Unique("课程调查");
             string course = site.Page("TeacherCenter/Inquiry/Resources/R2_Inquirys.aspx?CourseID=1", teacher);
             string add = "TeacherCenter/Inquiry/" + WebUtility.HtmlDecode(Regex.Match(course, "href=\"\\.\\./(Tb_e_Query/add\\.aspx[^\"]+)\"").Groups[1].Value);
             string page = site.Post(add, teacher, site.Page(add, teacher), "Tb_e_QueryManager1$ImageButtonAdd", "增加调查问卷");
@@ -94,7 +89,7 @@ namespace TALRENIX.Tests
         public void Administrator_AddsAnEvaluationPlate_DistributesIt_AndTheDistributionListShowsIt()
         {
             CookieContainer admin = site.SignInAdministrator();
-            string name = Unique("课件评价");
+            string name = SiteFixture.Unique("课件评价");
             const string plate = "ctl00$ContentPlaceHolder1$PlateBaseInfo1$";
             string page = site.Post("Admin/Evaluation/edit/PlateInfo.aspx?PlateID=0", admin, site.Page("Admin/Evaluation/edit/PlateInfo.aspx?PlateID=0", admin),
                 plate + "txtPlateName", name, plate + "rblObject", "0001", plate + "rblStatus", "1", plate + "rblRepeat", "0",
@@ -123,7 +118,7 @@ namespace TALRENIX.Tests
         public void Student_FinishesASurvey_AndTheSurveyListShowsItsResult()
         {
             CookieContainer student = site.SignIn("student");
-            string test = Unique("LS").Substring(0, 8);
+            string test = SiteFixture.Unique("LS").Substring(0, 8);
             // the survey site sends the student back with the result (its "&" as "$")
             string saved = site.Page("StudentCenter/Survey/SurveyResult.aspx?sn=109991001&testId=" + test + "&reportUrl=http://127.0.0.1/report.aspx?id=" + test + "$lang=zh", student);
             Assert.Contains("评测结果保存成功！", saved);
@@ -153,7 +148,7 @@ namespace TALRENIX.Tests
         {
             CookieContainer teacher = site.SignIn("teacher");
             int[] before = StudentCourseStat(teacher);
-            string head = Unique("复习安排");
+            string head = SiteFixture.Unique("复习安排");
             string article = "TeacherCenter/ArticlePublish/Article.aspx?ArticleColumn=C01&CourseID=1";
             string page = site.Page(article, teacher);
             string item = Regex.Match(page, "name=\"CommentItem\" value=\"(\\d+)\"").Groups[1].Value;

@@ -24,16 +24,11 @@ namespace TALRENIX.Tests
             this.site = site;
         }
 
-        static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
-        }
-
         [Fact]
         public void Admin_AddsAGroupType_FindsTheGroupOfThatTypeListed_AndTheMessagePostedInItsChat()
         {
             CookieContainer admin = site.SignInAdministrator();
-            string typeName = Unique("类别");
+            string typeName = SiteFixture.Unique("类别");
             string add = site.Page("Admin/Interactive/GroupType/Detail.aspx?Op=add", admin);
             string types = site.Post("Admin/Interactive/GroupType/Detail.aspx?Op=add", admin, add,
                 "DetailsViewGroupType$ctl01", typeName, "DetailsViewGroupType$ButtonInsertOk", "保存");
@@ -44,9 +39,9 @@ namespace TALRENIX.Tests
             // and the logic that those pages call
             string groups = site.Page("Admin/Interactive/Group/Group.aspx", admin);
             int typeID = int.Parse(Regex.Match(groups, "<option value=\"(\\d+)\">" + typeName + "</option>").Groups[1].Value);
-            var group = new Group { GroupName = Unique("圈子"), GroupTypeID = typeID, Description = "说明", CreatorID = new UserInfoLogic().GetUserByLoginName("teacher").UserID, CreateTime = DateTime.Now, Status = (byte)GroupStatusEnum.Normal };
+            var group = new Group { GroupName = SiteFixture.Unique("圈子"), GroupTypeID = typeID, Description = "说明", CreatorID = new UserInfoLogic().GetUserByLoginName("teacher").UserID, CreateTime = DateTime.Now, Status = (byte)GroupStatusEnum.Normal };
             new GroupDataAccess().Add(group);
-            string content = Unique("大家好");
+            string content = SiteFixture.Unique("大家好");
             new GroupChatLogic().Add(new GroupChat { GroupID = group.GroupID, SenderID = new UserInfoLogic().GetUserByLoginName("student").UserID, Content = content, SendTime = DateTime.Now, Status = (byte)GroupChatStatusEnum.Valid });
 
             string found = site.Post("Admin/Interactive/Group/Group.aspx", admin, groups,
@@ -63,14 +58,14 @@ namespace TALRENIX.Tests
         public void Admin_AddsANoticeAndAnInteractionTemplate_AndFindsThemListed()
         {
             CookieContainer admin = site.SignInAdministrator();
-            string title = Unique("公告");
+            string title = SiteFixture.Unique("公告");
             string add = site.Page("Admin/Interactive/Notice/Detail.aspx?Op=add", admin);
             string notices = site.Post("Admin/Interactive/Notice/Detail.aspx?Op=add", admin, add,
                 "DetailsViewMessage$ctl01", title, "DetailsViewMessage$ctl02", "下周停课",
                 "DetailsViewMessage$TextBoxExpireTime", "2031-06-30 18:00:00", "DetailsViewMessage$ButtonInsertOk", "保存");
             Assert.Matches("<td>" + title + "</td><td>[^<]+</td><td>[^<]*2031[^<]*18:00:00</td>", notices);
 
-            string name = Unique("加好友");
+            string name = SiteFixture.Unique("加好友");
             add = site.Page("Admin/Interactive/InteractiveTemplate/Detail.aspx?Op=add", admin);
             string templates = site.Post("Admin/Interactive/InteractiveTemplate/Detail.aspx?Op=add", admin, add,
                 "DetailsViewInteractiveTemplate$ctl01", name, "DetailsViewInteractiveTemplate$ctl02", "{0}加了{1}为好友",
@@ -83,7 +78,7 @@ namespace TALRENIX.Tests
         public void Admin_AddsAChatPlan_TheTeacherHostsIt_AndTheStudentBooksIt()
         {
             CookieContainer admin = site.SignInAdministrator();
-            string title = Unique("期末答疑");
+            string title = SiteFixture.Unique("期末答疑");
             string step1 = site.Page("Admin/Chat/ChatPlanAdd.aspx", admin);
             string date = Regex.Match(step1, "value=\"([^\"]+)\" name=\"CourseChatPlanEdit1\\$txtDate\"").Groups[1].Value;
             string step2 = site.Post("Admin/Chat/ChatPlanAdd.aspx", admin, step1,

@@ -22,11 +22,6 @@ namespace TALRENIX.Tests
             this.site = site;
         }
 
-        static string Unique(string name)
-        {
-            return name + DateTime.Now.Ticks.ToString("x");
-        }
-
         /// <summary>
         /// Adds a row at the view page of an Admin/Site folder, which answers with the folder's list:
         /// the fields of its form in pairs, the button last.
@@ -45,7 +40,7 @@ namespace TALRENIX.Tests
         {
             CookieContainer admin = site.SignInAdministrator();
             const string M = "ctl00$ContentPlaceHolder1$";
-            string name = Unique("分站");
+            string name = SiteFixture.Unique("分站");
             string sites = AddAtView("Environment", admin, "", "txtName", name, "ddlType", "University", "txtParm", "10888", "btnAdd", "添加");
             Assert.Matches("<td>\\d+</td><td>" + name + "</td><td>University</td><td>10888</td>", sites);
 
@@ -100,7 +95,7 @@ namespace TALRENIX.Tests
         public void Calendar_AnAppointmentAdded_IsOnItsDay_UntilItIsDeleted()
         {
             CookieContainer teacher = site.SignIn("teacher");
-            string title = Unique("答疑");
+            string title = SiteFixture.Unique("答疑");
             const string window = "Calendar/CalendarWindow.aspx?WorkStyle=add&currentDate=2031-03-14";
             string added = site.Page(window, teacher, SiteFixture.Form(site.Page(window, teacher), "__EVENTTARGET", "lbtnSave",
                 "txtTitle", title, "txtBeginDate", "2031-03-14", "ddlBeginTime", "09:00", "txtEndDate", "2031-03-14", "ddlEndTime", "10:30",
@@ -121,7 +116,7 @@ namespace TALRENIX.Tests
         public void AddressBook_AGroupAndAContactInIt_AreFoundInTheBook()
         {
             CookieContainer student = site.SignIn("student");
-            string group = Unique("小组"), contact = Unique("wang");
+            string group = SiteFixture.Unique("小组"), contact = SiteFixture.Unique("wang");
             string insert = site.Page("Address/CategoryInfo.aspx?Op=insert", student);
             Assert.Contains("添加联系组成功", site.Page("Address/CategoryInfo.aspx?Op=insert", student, SiteFixture.Form(insert,
                 "CateGoryFormView$CateGoryNameTextBox", group, "OkButton", "确定")));
@@ -149,7 +144,7 @@ namespace TALRENIX.Tests
         public void SiteMessage_FromTheAdministratorToHisStudent_IsListedUnreadInTheStudentCentre()
         {
             CookieContainer admin = site.SignIn("admin");
-            string title = Unique("考试通知");
+            string title = SiteFixture.Unique("考试通知");
             string students = site.Page("Address/addright.aspx?Moor=1", admin);
             string row = Regex.Match(students, "name=\"(GridView1\\$ctl\\d+\\$)idHiddenField\" value=\"3\"").Groups[1].Value;
             Assert.NotEqual("", row);

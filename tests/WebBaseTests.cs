@@ -146,6 +146,14 @@ namespace TALRENIX.Tests
         }
 
         /// <summary>
+        /// The name followed by six letters that no other call gives, for a row that a test adds.
+        /// </summary>
+        public static string Unique(string name)
+        {
+            return name + Guid.NewGuid().ToString("N").Substring(0, 6);
+        }
+
+        /// <summary>
         /// Signs the user in at Login.aspx as a person does; the cookies hold the session.
         /// </summary>
         public CookieContainer SignIn(string userName, string password = "123456")
