@@ -109,7 +109,8 @@ CREATE TABLE Site_Config_Usercontrol (
 
 DELIMITER ;;
 
--- 分页查询的公用部分：Criteria为调用方拼好的条件（可以" AND "开头，空为全部），SortExpression为排序；
+-- 分页查询的公用部分（各文件的GetPagedList都用它）：TableName为表、联接或派生表"(SELECT ...) t"，
+-- Criteria为调用方拼好的条件（可以" AND "开头，空为全部），SortExpression为排序；MaximumRows为0或更小时不限；
 -- 返回该页的行，Total为符合条件的总行数
 CREATE PROCEDURE Site_PagedList(IN TableName TEXT, IN ColumnList TEXT, IN StartRowIndex INT, IN MaximumRows INT,
   IN SortExpression VARCHAR(1000), IN Criteria TEXT, OUT Total INT)
