@@ -47,6 +47,12 @@ namespace TALRENIX.Tests
 
             site.Post(publish, teacher, page, "ctl00$ContentPlaceHolder1$btnPublish", "发布");
 
+            // the course's article list is kept in the cache (BizCache.Article) that the
+            // administration's cache page clears
+            string cache = site.Page("Admin/CacheManager/Default.aspx", null);
+            string item = Regex.Match(cache, "name=\"([^\"]*chkSelect)\"[^<]*</td><th scope=\"row\">\\d+</th><td>Article</td>").Groups[1].Value;
+            Assert.Contains("操作完成！", site.Post("Admin/CacheManager/Default.aspx", null, cache, item, "on", "btnDelete", "x"));
+
             CookieContainer student = site.SignIn("student");
             string list = site.Page("StudentCenter/CourseBulletin/ArticleForAllList.aspx?CourseID=1", student);
             string sendObjectID = Regex.Match(list, @"Bulletin\.aspx\?SendObjectID=(\d+)&amp;CourseID=1' target=""_blank"">" + title + "</a>").Groups[1].Value;
@@ -98,7 +104,7 @@ namespace TALRENIX.Tests
             CookieContainer student = site.SignIn("student");
             Assert.Contains("<span id=\"PointsBalance\">200</span>", site.Page("StudentCenter/Behavior/Mall/MyPoints.aspx", student));
             const string mall = "StudentCenter/Behavior/Mall/ExchangeResource.aspx";
-            page = site.Page(mall, student);
+            page = site.Post(mall, student, site.Page(mall, student), "txtResourceName", name, "btnSearch", "查询");
             string confirm = Regex.Match(page, "<td>" + name + "</td><td>30</td>.*?__doPostBack\\(&#39;([^&]*lbtnConfirm)&#39;", RegexOptions.Singleline).Groups[1].Value;
             Assert.NotEqual("", confirm);
             Assert.Contains("兑换资源成功", site.Post(mall, student, page, "__EVENTTARGET", confirm, "__EVENTARGUMENT", ""));
