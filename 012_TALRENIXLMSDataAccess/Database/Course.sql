@@ -65,7 +65,7 @@ BEGIN
 END;;
 
 -- 院校的全部课程（课程维护页下载）
-CREATE PROCEDURE Pr_tb_e_Course_GetAllByUniversity(IN UniversityCode VARCHAR(5))
+CREATE PROCEDURE Pr_tb_e_Course_GetAllByUniversity(IN UniversityCode VARCHAR(200))
 BEGIN
   SELECT C.CourseID, C.CourseCode, C.CourseName, C.UniversityCode, C.Status, C.CreditHour
   FROM tb_e_Course C WHERE C.UniversityCode = UniversityCode ORDER BY C.CourseCode, C.CourseID;

@@ -155,8 +155,7 @@ END;;
 -- 院校的全部课程
 CREATE PROCEDURE Pr_tb_e_Course_GetListByUniversityCode(IN UniversityCode VARCHAR(200))
 BEGIN
-  SELECT C.CourseID, C.CourseCode, C.CourseName, C.UniversityCode, C.Status, C.CreditHour
-  FROM tb_e_Course C WHERE C.UniversityCode = UniversityCode ORDER BY C.CourseCode, C.CourseID;
+  CALL Pr_tb_e_Course_GetAllByUniversity(UniversityCode);
 END;;
 
 DELIMITER ;
