@@ -520,8 +520,7 @@ END //
 
 CREATE PROCEDURE Pr_FI_Message_GetByIDForJALLANOR(IN messageID INT)
 BEGIN
-  SET @fi_reader = NULL, @fi_message = messageID;
-  CALL FI_MessageDetail('m.MessageID = @fi_message', 0, 1, '', '', @fi_total);
+  CALL Pr_FI_Message_GetByPk(messageID);
 END //
 
 -- 消息状态
