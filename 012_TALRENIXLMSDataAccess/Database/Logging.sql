@@ -260,9 +260,8 @@ END;;
 CREATE PROCEDURE AddCourseWareViewLog(OUT CourseWareViewID INT, IN StudentCode VARCHAR(30), IN UserName VARCHAR(20), IN ClassName VARCHAR(50),
   IN CourseID INT, IN CourseName VARCHAR(100), IN CoursewareID INT, IN CoursewareName VARCHAR(200), IN Usertype VARCHAR(50), IN ClientIP VARCHAR(20))
 BEGIN
-  INSERT INTO rs_e_CourseWareViewLog (StudentCode, UserName, CourseID, CoursewareID, UserType, LoadDate, OnlineTime, ClientIP)
-  VALUES (StudentCode, UserName, IFNULL(CourseID, 0), IFNULL(CoursewareID, 0), Usertype, NOW(), 0, ClientIP);
-  SET CourseWareViewID = LAST_INSERT_ID();
+  CALL Pr_rs_e_CourseWareViewLog_Insert(CourseWareViewID, StudentCode, UserName, CourseID, CoursewareID, Usertype, NOW(), NULL, 0,
+    ClientIP);
 END;;
 
 -- 离开课件：记下离开时间和在线时长（秒）
