@@ -22,11 +22,6 @@ namespace TALRENIX.Tests
             this.site = site;
         }
 
-        string Get(string path, CookieContainer cookies, string form = null)
-        {
-            return SiteFixture.Text(SiteFixture.Get(site.BaseUrl + path, cookies, form));
-        }
-
         /// <summary>
         /// A page of the test's own in the web root (a control that no page holds), removed once
         /// it was requested.
@@ -38,7 +33,7 @@ namespace TALRENIX.Tests
             File.WriteAllText(file, "<%@ Page Language=\"C#\" %>" + view);
             try
             {
-                return Get(name + query, cookies);
+                return site.Page(name + query, cookies);
             }
             finally
             {
@@ -58,19 +53,19 @@ namespace TALRENIX.Tests
             const string url = "Admin/CoursewareManager/Dictionary/CwType.aspx", view = "Dictionary1$DetailsView1";
             string code = "T" + stamp.Substring(stamp.Length - 6);
             var cookies = new CookieContainer();
-            string page = Get(url, cookies);
-            if (page.Contains("New$0")) page = Get(url, cookies, SiteFixture.Form(page, "__EVENTTARGET", view, "__EVENTARGUMENT", "New$0"));
-            Get(url, cookies, SiteFixture.Form(page, "__EVENTTARGET", view + "$ctl04",
+            string page = site.Page(url, cookies);
+            if (page.Contains("New$0")) page = site.Page(url, cookies, SiteFixture.Form(page, "__EVENTTARGET", view, "__EVENTARGUMENT", "New$0"));
+            site.Page(url, cookies, SiteFixture.Form(page, "__EVENTTARGET", view + "$ctl04",
                 view + "$ctl01", code, view + "$ctl02", "录像课件", view + "$ctl03", "新增"));
-            string added = Get(url, cookies);
+            string added = site.Page(url, cookies);
             Assert.Contains("<td>" + code + "</td><td>录像课件</td><td>新增</td>", added);
 
             string row = Regex.Match(added, @"(Select\$\d+)&#39;\)"">选择</a></td><td>" + code + "<").Groups[1].Value;
-            string selected = Get(url, cookies, SiteFixture.Form(added, "__EVENTTARGET", "Dictionary1$GridViewList", "__EVENTARGUMENT", row));
+            string selected = site.Page(url, cookies, SiteFixture.Form(added, "__EVENTTARGET", "Dictionary1$GridViewList", "__EVENTARGUMENT", row));
             string edit = Regex.Match(selected, @"DetailsView1&#39;,&#39;(Edit\$\d+)").Groups[1].Value;
-            string editing = Get(url, cookies, SiteFixture.Form(selected, "__EVENTTARGET", view, "__EVENTARGUMENT", edit));
+            string editing = site.Page(url, cookies, SiteFixture.Form(selected, "__EVENTTARGET", view, "__EVENTARGUMENT", edit));
             Assert.Contains("value=\"" + code + "\"", editing);
-            string edited = Get(url, cookies, SiteFixture.Form(editing, "__EVENTTARGET", view + "$ctl04",
+            string edited = site.Page(url, cookies, SiteFixture.Form(editing, "__EVENTTARGET", view + "$ctl04",
                 view + "$ctl01", code, view + "$ctl02", "视频课件", view + "$ctl03", "改过"));
             Assert.Contains("<td>" + code + "</td><td>视频课件</td><td>改过</td>", edited);
             Assert.DoesNotContain("录像课件", edited);
@@ -82,7 +77,7 @@ namespace TALRENIX.Tests
             CookieContainer admin = site.SignInAdministrator();
             string title = "飞字" + stamp;
             const string detail = "Admin/CoursewareManager/VideoAds/VideoAdsDetail.aspx?VideoAdsType=2";
-            string saved = Get(detail, admin, SiteFixture.Form(Get(detail, admin), "AdsEditer1$txtTitle", title,
+            string saved = site.Page(detail, admin, SiteFixture.Form(site.Page(detail, admin), "AdsEditer1$txtTitle", title,
                 "AdsEditer1$FlyWordEditer1$txtFlyWord", "欢迎学习本课程", "AdsEditer1$btnSave", "保存"));
             Assert.Contains("保存数据成功！", saved);
 
@@ -90,15 +85,15 @@ namespace TALRENIX.Tests
             string ads = Host("~/Admin/CoursewareManager/VideoAds/Controls/AdsList.ascx", "", admin);
             string id = Regex.Match(ads, "<td>" + title + "</td>.*?SetCoursesForAds.aspx\\?VideoAdsID=(\\d+)", RegexOptions.Singleline).Groups[1].Value;
             string url = "Admin/CoursewareManager/VideoAds/SetCoursesForAds.aspx?VideoAdsID=" + id;
-            string set = Get(url, admin);
+            string set = site.Page(url, admin);
             Assert.Contains(">" + title + "</span>", set);
             string pc = Regex.Match(set, @"name=""(FlyWordPosition1\$gv_TerminalPoint\$ctl\d+)\$cbFlyWord"" /></td><td>PC</td>").Groups[1].Value;
 
-            string found = Get(url, admin, SiteFixture.Form(set, "CourseSearchCond1$ddlUniversity", "", "CourseSearchCond1$txtCourseName", "计算机",
+            string found = site.Page(url, admin, SiteFixture.Form(set, "CourseSearchCond1$ddlUniversity", "", "CourseSearchCond1$txtCourseName", "计算机",
                 "btnSearch", "查询课程"));
             string course = Regex.Match(found, @"name=""(CourseList1\$cblCourse\$\d+)"" value=""1"" /><label[^>]*>计算机应用基础<").Groups[1].Value;
             Assert.NotEmpty(course);
-            string done = Get(url, admin, SiteFixture.Form(found, pc + "$cbFlyWord", "on", pc + "$rbl_FlyWordLocation", "2", course, "1",
+            string done = site.Page(url, admin, SiteFixture.Form(found, pc + "$cbFlyWord", "on", pc + "$rbl_FlyWordLocation", "2", course, "1",
                 "btnSave", "保存"));
             Assert.Contains("成功关联课程！", done);
         }
@@ -107,7 +102,7 @@ namespace TALRENIX.Tests
         public void Student_PlaysACoursewareOfTheSeededCourse_WhichTheTeachersListShows()
         {
             CookieContainer student = site.SignIn("student");
-            string list = Get("StudentCenter/CourseWare/OpenCourseWareList.aspx?CourseID=1", student);
+            string list = site.Page("StudentCenter/CourseWare/OpenCourseWareList.aspx?CourseID=1", student);
             Assert.Contains(">计算机应用基础</span>", list);
             string link = Regex.Match(list, "href='/(CourseWare/OpenCourseWareNew.aspx\\?coursewareid=1&courseid=1[^']*)' target=\"_blank\">第一讲 计算机基础知识</a>").Groups[1].Value;
             Assert.NotEmpty(link);
@@ -131,14 +126,14 @@ namespace TALRENIX.Tests
             const string editor = "Admin/ExResource/ResourceEditor.aspx", info = "ctl00$ContentPlaceHolder1$ResourceInfo1$";
             for (int i = 0; i < 21; i++)
             {
-                string saved = Get(editor, admin, SiteFixture.Form(Get(editor, admin), info + "txtResourceName", "复习资料" + stamp + i.ToString("00"),
+                string saved = site.Page(editor, admin, SiteFixture.Form(site.Page(editor, admin), info + "txtResourceName", "复习资料" + stamp + i.ToString("00"),
                     info + "txtLocation", "http://127.0.0.1/files/review.pdf", info + "txtResourceDesc", "期末复习", info + "txtRExPointsScore", "30",
                     info + "RadioButtonList1", "1", info + "btnSave", "保存"));
                 Assert.Contains("课件信息保存成功！", saved);
             }
 
             const string search = "Admin/ExResource/ResourceSearch.aspx", cond = "ctl00$ContentPlaceHolder1$";
-            string found = Get(search, admin, SiteFixture.Form(Get(search, admin), cond + "txtResourceName", stamp,
+            string found = site.Page(search, admin, SiteFixture.Form(site.Page(search, admin), cond + "txtResourceName", stamp,
                 cond + "ddlResourceType", "", cond + "ddlResourceFrom", "", cond + "ddlResourceState", "-1", cond + "btnSearch", "查询"));
             Assert.Contains("[第1页 / 共2页] [共21条记录]", found);
             Assert.Equal(20, Regex.Matches(found, "<td>复习资料" + stamp + @"\d\d</td><td>30</td><td>启用</td>").Count);
