@@ -19,11 +19,6 @@ namespace TALRENIX.Tests
             this.site = site;
         }
 
-        static string Value(string page, string name)
-        {
-            return WebUtility.HtmlDecode(Regex.Match(page, "value=\"([^\"]*)\" name=\"" + Regex.Escape(name) + "\"").Groups[1].Value);
-        }
-
         [Fact]
         public void Teacher_PublishesAnArticleToTheCourse_AndTheStudentFindsAndReadsIt()
         {
@@ -31,8 +26,8 @@ namespace TALRENIX.Tests
             CookieContainer teacher = site.SignIn("teacher");
             const string write = "TeacherCenter/ArticlePublish/Article.aspx?ArticleColumn=C01";
             string page = site.Page(write, teacher);
-            string written = site.Post(write, teacher, page, "MainHead", title, "Brief", "考试的时间和地点", "BeginDate", Value(page, "BeginDate"),
-                "EndDate", Value(page, "EndDate"), "IsOpen", "0", "IsTop", "0", "InfoLevel", "1", "IsComment", "0", "Author", "张老师",
+            string written = site.Post(write, teacher, page, "MainHead", title, "Brief", "考试的时间和地点", "BeginDate", SiteFixture.Value(page, "BeginDate"),
+                "EndDate", SiteFixture.Value(page, "EndDate"), "IsOpen", "0", "IsTop", "0", "InfoLevel", "1", "IsComment", "0", "Author", "张老师",
                 "DeleteDays", "30", "Edit", "<p>第十周周六上午九点，三号楼</p>", "btnPublish", "发布为课程资讯");
             string articleID = Regex.Match(written, @"ArticlePublish\.aspx\?ArticleID=(\d+)&IsOpen=0").Groups[1].Value;
             Assert.NotEqual("", articleID);

@@ -44,8 +44,8 @@ namespace TALRENIX.Tests
             CookieContainer teacher = site.SignIn("teacher");
             const string write = "TeacherCenter/ArticlePublish/Article.aspx?ArticleColumn=C01";
             string page = site.Page(write, teacher);
-            string written = site.Post(write, teacher, page, "MainHead", title, "Brief", "第三章的作业", "BeginDate", Value(page, "BeginDate"),
-                "EndDate", Value(page, "EndDate"), "IsOpen", "0", "IsTop", "0", "InfoLevel", "1", "IsComment", "0", "Author", "张老师",
+            string written = site.Post(write, teacher, page, "MainHead", title, "Brief", "第三章的作业", "BeginDate", SiteFixture.Value(page, "BeginDate"),
+                "EndDate", SiteFixture.Value(page, "EndDate"), "IsOpen", "0", "IsTop", "0", "InfoLevel", "1", "IsComment", "0", "Author", "张老师",
                 "DeleteDays", "30", "Edit", "<p>第三章习题1至5，下周一交</p>", "btnPublish", "发布为课程资讯");
             string articleID = Regex.Match(written, @"ArticlePublish\.aspx\?ArticleID=(\d+)&IsOpen=0").Groups[1].Value;
 
@@ -103,11 +103,6 @@ namespace TALRENIX.Tests
                 Assert.Contains("课程代码,课程,学号,用户名,姓名,选课状态,成绩", rows);
                 Assert.Contains("C001,计算机应用基础,109991001,student,李同学,1,", rows);
             }
-        }
-
-        static string Value(string page, string name)
-        {
-            return WebUtility.HtmlDecode(Regex.Match(page, "value=\"([^\"]*)\" name=\"" + Regex.Escape(name) + "\"").Groups[1].Value);
         }
     }
 }

@@ -146,6 +146,14 @@ namespace TALRENIX.Tests
         }
 
         /// <summary>
+        /// The value of the page's input of that name, as a person sees it.
+        /// </summary>
+        public static string Value(string page, string name)
+        {
+            return System.Net.WebUtility.HtmlDecode(Regex.Match(page, "value=\"([^\"]*)\" name=\"" + Regex.Escape(name) + "\"").Groups[1].Value);
+        }
+
+        /// <summary>
         /// The name followed by six letters that no other call gives, for a row that a test adds.
         /// </summary>
         public static string Unique(string name)
