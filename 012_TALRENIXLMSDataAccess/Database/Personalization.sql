@@ -37,7 +37,7 @@ END;;
 
 CREATE PROCEDURE pr_site_config_controltype_GetByID(IN TypeID INT)
 BEGIN
-  SELECT T.ID, T.Name, T.Description FROM Site_Config_Controltype T WHERE T.ID = TypeID;
+  CALL Pr_Site_Config_Controltype_GetByPK(TypeID);
 END;;
 
 -- 以逗号分隔的多个控件类型
