@@ -186,10 +186,18 @@ BEGIN
 END;;
 
 -- Tb_r_PtScoreDetailRateDataAccess
--- 一门课程在批次中的比例，带该课程的计算、导出任务情况
-CREATE PROCEDURE PtScoreDetailRate_Select(IN BatchID INT, IN TeacherId INT, IN CourseIDs TEXT)
+-- 批次中（该教师任教、CourseIDs（逗号分隔）中的，NULL时不限）课程的比例，带该课程的计算、导出任务情况（分页，
+-- MaximumRows为0时全部）：课程先取到临时表，排序再作用于其上
+CREATE PROCEDURE PtScoreDetailRate_Select(IN BatchID INT, IN TeacherId INT, IN CourseIDs TEXT, IN StartRowIndex INT,
+  IN MaximumRows INT, IN SortExpression TEXT, OUT Total INT)
 BEGIN
-  SELECT r.*, co.CourseName, u.UniversityName,
+  DROP TEMPORARY TABLE IF EXISTS pts_Rates;
+  CREATE TEMPORARY TABLE pts_Rates (BatchID INT NOT NULL, CourseID INT NOT NULL, PRIMARY KEY (BatchID, CourseID));
+  INSERT INTO pts_Rates (BatchID, CourseID)
+    SELECT r.BatchID, r.CourseID FROM tb_r_PtScoreDetailRate r
+    WHERE r.BatchID = BatchID AND (TeacherId IS NULL OR r.CourseID IN (SELECT tc.CourseID FROM TeacherCourse tc WHERE tc.TeacherID = TeacherId))
+      AND (CourseIDs IS NULL OR FIND_IN_SET(r.CourseID, REPLACE(CourseIDs, ' ', '')) > 0);
+  CALL Site_PagedList('(SELECT r.*, co.CourseName, u.UniversityName,
     (SELECT COUNT(*) FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 1) AS ComputeTaskCount,
     CAST(EXISTS (SELECT 1 FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 1
       AND t.Status = 0) AS INT) AS haveComputeTask,
@@ -197,12 +205,10 @@ BEGIN
       AS haveExportTask,
     CAST(IFNULL((SELECT t.Status FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 2
       ORDER BY t.PtsComputeTaskId DESC LIMIT 1), 0) AS INT) AS exportstatus
-  FROM tb_r_PtScoreDetailRate r LEFT JOIN tb_e_Course co ON co.CourseID = r.CourseID
-    LEFT JOIN tb_e_University u ON u.UniversityCode = r.UniversityCode
-  WHERE r.BatchID = BatchID
-    AND (TeacherId IS NULL OR r.CourseID IN (SELECT tc.CourseID FROM TeacherCourse tc WHERE tc.TeacherID = TeacherId))
-    AND (CourseIDs IS NULL OR FIND_IN_SET(r.CourseID, REPLACE(CourseIDs, ' ', '')) > 0)
-  ORDER BY co.CourseName, r.CourseID;
+    FROM pts_Rates k INNER JOIN tb_r_PtScoreDetailRate r ON r.BatchID = k.BatchID AND r.CourseID = k.CourseID
+    LEFT JOIN tb_e_Course co ON co.CourseID = r.CourseID LEFT JOIN tb_e_University u ON u.UniversityCode = r.UniversityCode) paged',
+    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'CourseName, CourseID'), '', Total);
+  DROP TEMPORARY TABLE pts_Rates;
 END;;
 
 -- 设定一门课程的比例（没有时增加），批次随之为“有设比例”
@@ -259,7 +265,7 @@ END;;
 
 CREATE PROCEDURE Pr_tb_r_PtScoreDetailRate_GetByPk(IN BatchID INT, IN CourseID INT)
 BEGIN
-  CALL PtScoreDetailRate_Select(BatchID, NULL, CAST(CourseID AS CHAR));
+  CALL PtScoreDetailRate_Select(BatchID, NULL, CAST(CourseID AS CHAR), 0, 0, '', @pts_total);
 END;;
 
 -- 批次中全部课程的比例（分页）
@@ -269,27 +275,11 @@ BEGIN
   CALL Pr_tb_r_PtScoreDetailRate_GetPagedListByBatchAndTeacher(StartRowIndex, MaximumRows, SortExpression, BatchId, NULL, ReturnValue);
 END;;
 
--- 批次中（该教师任教，TeacherId为NULL时全部）课程的比例（分页）：课程先取到临时表，排序再作用于其上
+-- 批次中（该教师任教，TeacherId为NULL时全部）课程的比例（分页）
 CREATE PROCEDURE Pr_tb_r_PtScoreDetailRate_GetPagedListByBatchAndTeacher(IN StartRowIndex INT, IN MaximumRows INT, IN SortExpression TEXT,
   IN BatchId INT, IN TeacherId INT, OUT ReturnValue INT)
 BEGIN
-  DROP TEMPORARY TABLE IF EXISTS pts_Rates;
-  CREATE TEMPORARY TABLE pts_Rates (BatchID INT NOT NULL, CourseID INT NOT NULL, PRIMARY KEY (BatchID, CourseID));
-  INSERT INTO pts_Rates (BatchID, CourseID)
-    SELECT r.BatchID, r.CourseID FROM tb_r_PtScoreDetailRate r
-    WHERE r.BatchID = BatchId AND (TeacherId IS NULL OR r.CourseID IN (SELECT tc.CourseID FROM TeacherCourse tc WHERE tc.TeacherID = TeacherId));
-  CALL Site_PagedList('(SELECT r.*, co.CourseName, u.UniversityName,
-    (SELECT COUNT(*) FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 1) AS ComputeTaskCount,
-    CAST(EXISTS (SELECT 1 FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 1
-      AND t.Status = 0) AS INT) AS haveComputeTask,
-    CAST(EXISTS (SELECT 1 FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 2) AS INT)
-      AS haveExportTask,
-    CAST(IFNULL((SELECT t.Status FROM tb_e_PtsComputeTask t WHERE t.BatchId = r.BatchID AND t.CourseId = r.CourseID AND t.TaskType = 2
-      ORDER BY t.PtsComputeTaskId DESC LIMIT 1), 0) AS INT) AS exportstatus
-    FROM pts_Rates k INNER JOIN tb_r_PtScoreDetailRate r ON r.BatchID = k.BatchID AND r.CourseID = k.CourseID
-    LEFT JOIN tb_e_Course co ON co.CourseID = r.CourseID LEFT JOIN tb_e_University u ON u.UniversityCode = r.UniversityCode) paged',
-    '*', StartRowIndex, MaximumRows, IFNULL(NULLIF(TRIM(SortExpression), ''), 'CourseName, CourseID'), '', ReturnValue);
-  DROP TEMPORARY TABLE pts_Rates;
+  CALL PtScoreDetailRate_Select(BatchId, TeacherId, NULL, StartRowIndex, MaximumRows, SortExpression, ReturnValue);
 END;;
 
 -- 导出：该教师的全部课程，或CourseIDs（逗号分隔）中的课程
