@@ -1,9 +1,5 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Text.RegularExpressions;
 using Xunit;
 
 namespace TALRENIX.Tests
@@ -18,49 +14,93 @@ namespace TALRENIX.Tests
             this.site = site;
         }
 
-        // Every page under StudentCenter/ and every page of a StudentCenter_ class elsewhere (the
-        // controls and master pages come with the pages that hold them); an error of the page's own
-        // code or of the database is no failure here.
-        [Fact]
-        public void EveryStudentCentrePage_IsServedWithoutAParserOrCompilationError()
+        // The query strings that the site's links and redirects give the student centre's views: the
+        // seeded course 1, its bulletin 2841 and learning data 2842, offline homework 2841 with the
+        // student's record 2841, online homework 2801 with the key that StudentCourseExercise gives it
+        // (MD516 of "2801" and the student's UserID 3); the thesis and open-course links carry rows of
+        // the Oracle database. ErrorMessage.aspx shows the session's error table only after a page of
+        // the Oracle database has set it, so it gets its message form.
+        static readonly Dictionary<string, string> Queries = new Dictionary<string, string>
         {
-            string web = SiteFixture.WebRoot;
-            string area = Path.Combine(web, "StudentCenter") + Path.DirectorySeparatorChar;
-            List<string> pages = Directory.GetFiles(web, "*.aspx", SearchOption.AllDirectories)
-                .Where(f => f.StartsWith(area) || File.ReadAllText(f).Contains("Inherits=\"StudentCenter_"))
-                .Select(f => f.Substring(web.Length + 1).Replace(Path.DirectorySeparatorChar, '/'))
-                .OrderBy(f => f, StringComparer.Ordinal).ToList();
-            Assert.NotEmpty(pages);
+            { "StudentCenter/ClassRoom.aspx", "CourseID=1" },
+            { "StudentCenter/PassClassRoom.aspx", "CourseID=1" },
+            { "StudentCenter/Controls/PassCourseIndex.ascx", "CourseID=1" },
+            { "StudentCenter/CourseBulletin/ArticleList.ascx", "CourseID=1" },
+            { "StudentCenter/CourseBulletin/ArticleForAllList.aspx", "CourseID=1" },
+            { "StudentCenter/CourseBulletin/Bulletin.aspx", "SendObjectID=2841&CourseID=1" },
+            { "StudentCenter/CourseBulletin/CommentList.aspx", "SendObjectID=2841&CourseID=1" },
+            { "StudentCenter/CourseBulletin/LearningData.aspx", "SendObjectID=2842&CourseID=1" },
+            { "StudentCenter/LearningData/LearningData.aspx", "SendObjectID=2842&CourseID=1" },
+            { "StudentCenter/LearningData/LearningDataAllList.aspx", "CourseID=1&ArticleType=1" },
+            { "StudentCenter/LearningData/LearningDataList.aspx", "CourseID=1" },
+            { "StudentCenter/CourseWare/OpenCourseList.aspx", "CourseClassCode=01&CourseClassName=%E4%B8%93%E9%A2%98" },
+            { "StudentCenter/CourseWare/OpenCourseWareList.aspx", "CourseID=1" },
+            { "StudentCenter/CourseWare/enauth.aspx", "user_name=student&course_code=1&key=0123456789abcdef" },
+            { "StudentCenter/p_learning/OpenCourseList.aspx", "CourseClassCode=01&CourseClassName=%E4%B8%93%E9%A2%98" },
+            { "StudentCenter/p_learning/OpenCourseWareListPLearning.aspx", "CourseID=1&CourseClassName=%E4%B8%93%E9%A2%98" },
+            { "StudentCenter/p_learning/CourseClassListByColumn.aspx", "ColumnCode=01" },
+            { "StudentCenter/p_learning_play.aspx", "url=/CourseWare/1/intro.wmv" },
+            { "StudentCenter/GraduateManage/ErrorMessage.aspx", "ERROR_MESSAGE=%E6%B2%A1%E6%9C%89%E6%95%B0%E6%8D%AE" },
+            { "StudentCenter/Tip.aspx", "ERROR_MESSAGE=%E6%B2%A1%E6%9C%89%E6%95%B0%E6%8D%AE" },
+            { "StudentCenter/OfflineHw/HwList.aspx", "CourseId=1" },
+            { "StudentCenter/OfflineHw/HwDownload.aspx", "JobID=2841" },
+            { "StudentCenter/OfflineHw/HwSubmit.aspx", "JobID=2841&StudentCode=109991001" },
+            { "StudentCenter/OfflineHw/HwView.aspx", "StudentJobID=2841" },
+            { "StudentCenter/OnLineJob/StudentCourseExerciseTest.aspx", "CourseID=1" },
+            { "StudentCenter/OnLineJob/DoHomework.aspx", "CourseExerciseID=2801&key=68686b308746c7b9" },
+            { "StudentCenter/OnLineJob/HomeworkHistoryList.aspx", "CourseExerciseID=2801&key=68686b308746c7b9" },
+            { "StudentCenter/Notice/UniversityNotice.aspx", "MessageID=1" },
+            { "StudentCenter/Notice/LcenterNotice.aspx", "MessageID=1" },
+            { "StudentCenter/Survey/SurveyResult.aspx", "sn=109991001&testId=1&reportUrl=http://127.0.0.1/report.aspx?id=1$sn=109991001" },
+            { "StudentCenter/Survey/SurveyJumper.aspx", "id=1" },
+            { "StudentCenter/TeachingManage/StudentApplyAvoidCourse.aspx", "ApplyType=1" },
+            { "StudentCenter/TeachingManage/StudentApplyExamGradeCheckDetail.aspx", "From=1" },
+            { "StudentCenter/TeachingManage/StudentApplyPreferenceDetail.aspx", "PreferenceType=1&PreferenceTypeName=%E5%AD%A6%E5%88%86%E4%BC%98%E6%83%A0" },
+            { "StudentCenter/Thesis/Download.aspx", "str=thesis/excellent1.doc&excellentthesisid=1" },
+            { "StudentCenter/Thesis/Message.aspx", "topicid=1&ren=student&state=reply&command=update&submit=true" },
+            { "StudentCenter/Thesis/SubmitThesis.aspx", "writetacheid=1&writebatchid=1" },
+            { "StudentCenter/Thesis/InstallComposeFlow.aspx", "writetacheid=1&writebatchid=1" },
+            { "StudentCenter/Thesis/ThemeResourceAdd.aspx", "themeid=1" },
+            { "StudentCenter/Thesis/ThemeTutorialdatum.aspx", "teacherid=1&themeid=1" },
+            { "StudentCenter/Thesis/ThesisComment.aspx", "writebatchid=1&writetacheid=1&tachename=%E5%BC%80%E9%A2%98" },
+        };
 
-            // a control of the area that no view holds is hosted by a page of its own
-            string views = string.Join("\n", Directory.GetFiles(web, "*.as?x", SearchOption.AllDirectories)
-                .Concat(Directory.GetFiles(web, "*.master", SearchOption.AllDirectories)).Select(File.ReadAllText));
-            var scratch = new List<string>();
-            foreach (string control in Directory.GetFiles(area, "*.ascx", SearchOption.AllDirectories))
-            {
-                string path = control.Substring(web.Length).Replace(Path.DirectorySeparatorChar, '/');
-                if (views.IndexOf("\"~" + path + "\"", StringComparison.OrdinalIgnoreCase) >= 0) continue;
-                string host = "_studentcentre_test_" + scratch.Count + ".aspx";
-                File.WriteAllText(Path.Combine(web, host), "<%@ Page Language=\"C#\" %><%@ Register Src=\"~" + path + "\" TagName=\"C\" TagPrefix=\"t\" %>"
-                    + "<html><body><form runat=\"server\"><t:C ID=\"C1\" runat=\"server\" /></form></body></html>");
-                scratch.Add(host);
-            }
+        // the views that read the academic-affairs Oracle database (not replaced), and fail there alone
+        static readonly string[] OracleViews =
+        {
+            "StudentCenter/Assist/AddStudentOpinion.aspx", "StudentCenter/Controls/StudentFamily.ascx", "StudentCenter/Controls/StudentResume.ascx",
+            "StudentCenter/CourseWare/OpenCourseList.aspx", "StudentCenter/E_Learning_Hub/RightFrame.aspx",
+            "StudentCenter/GraduateManage/StudentApplyDegree.aspx", "StudentCenter/GraduateManage/StudentApplyGraduate.aspx",
+            "StudentCenter/GraduateManage/StudentDegreeConditionAndApply.aspx", "StudentCenter/Notice/LcenterNotice.aspx",
+            "StudentCenter/Notice/UniversityNotice.aspx", "StudentCenter/Notice/UniversityNoticeAll.aspx",
+            "StudentCenter/StudentInfo/StudentBaseInfo.aspx", "StudentCenter/StudentInfo/StudentInfo.aspx",
+            "StudentCenter/TeachingManage/StudentAcademicYearReg.aspx", "StudentCenter/TeachingManage/StudentApplyAvoidCourse.aspx",
+            "StudentCenter/TeachingManage/StudentApplyExamGradeCheck.aspx", "StudentCenter/TeachingManage/StudentApplyExamGradeCheckDetail.aspx",
+            "StudentCenter/TeachingManage/StudentApplyPreference.aspx", "StudentCenter/TeachingManage/StudentApplyPreferenceDetail.aspx",
+            "StudentCenter/TeachingManage/StudentApplyStudyStatusChange.aspx", "StudentCenter/TeachingManage/StudentExamBookingList.aspx",
+            "StudentCenter/TeachingManage/StudentInfoYearReg.aspx", "StudentCenter/TeachingManage/StudentSelectCourseList.aspx",
+            "StudentCenter/TeachingQuery/StudentPlanInfo.aspx", "StudentCenter/TeachingQuery/StudentPublicInfo.aspx",
+            "StudentCenter/TeachingQuery/StudentRecruitInfo.aspx", "StudentCenter/TeachingQuery/StudentResultInfo.aspx",
+            "StudentCenter/TeachingQuery/StudentResultInfoA.aspx", "StudentCenter/TeachingQuery/StudentSelectCourseInfo.aspx",
+            "StudentCenter/TeachingQuery/StudentStudyPlanInfo.aspx", "StudentCenter/TeachingQuery/StudentTextBookInfo.aspx",
+            "StudentCenter/Thesis/Download.aspx", "StudentCenter/Thesis/InstallComposeFlow.aspx", "StudentCenter/Thesis/SubmitThesis.aspx",
+            "StudentCenter/Thesis/ThemeResourceAdd.aspx", "StudentCenter/Thesis/ThemeTutorialdatum.aspx", "StudentCenter/Thesis/ThesisComment.aspx",
+            "StudentCenter/Thesis/index.aspx", "StudentCenter/UnitExamExemption/UnitExamExemptionApply.aspx",
+            "StudentCenter/kjbCourseWare/ReightFrameLearn.aspx", "StudentCenter/kjbCourseWare/RightFrame.aspx", "StudentCenter/left.aspx",
+            "StudentCenter/p_learning/CourseClassList.aspx", "StudentCenter/p_learning/CourseClassListAll.aspx",
+            "StudentCenter/p_learning/CourseClassListByColumn.aspx", "StudentCenter/p_learning/OpenCourseList.aspx",
+            "StudentCenter/p_learning/RightFrame.aspx"
+        };
 
-            var failures = new List<string>();
-            try
-            {
-                foreach (string page in pages.Concat(scratch))
-                {
-                    string body = SiteFixture.Text(SiteFixture.GetNoRedirect(site.BaseUrl + page));
-                    Match error = Regex.Match(body, @"Parser Error|Compilation Error|error CS\d{4}|Cannot find type|Could not load type|Unknown server tag");
-                    if (error.Success) failures.Add(page + ": " + error.Value);
-                }
-            }
-            finally
-            {
-                scratch.ForEach(f => File.Delete(Path.Combine(web, f)));
-            }
-            Assert.Empty(failures);
+        [Fact]
+        public void EveryStudentCentreView_OpensSignedInAsStudent()
+        {
+            List<string> views = SiteFixture.Views("StudentCenter");
+            List<string> errors = site.ServerErrors(site.SignIn("student"), views, Queries);
+            errors.RemoveAll(e => OracleViews.Any(v => e.StartsWith(v + ": "))
+                && (e.Contains("libclntsh") || e.Contains("OracleClient") || e.Contains("OracleException")));
+            Assert.True(views.Count > 100, "only " + views.Count + " views");
+            Assert.Empty(errors);
         }
     }
 }

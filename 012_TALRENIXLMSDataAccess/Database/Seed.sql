@@ -185,3 +185,16 @@ INSERT INTO ReportResourceList (SourceId, SourceGroup, SourceName, Description, 
   ('5a7c0b1e-0102-4000-8000-000000000102', 'ReportServer', '作业提交统计', '各课程作业的提交人数', '/LMS/HomeworkSubmit', 2, 1, '5a7c0b1e-0001-4000-8000-000000000001'),
   ('5a7c0b1e-0201-4000-8000-000000000201', 'ReportServer', '学生登录统计', '学生每天的登录人数', '/LMS/StudentLogin', 1, 1, '5a7c0b1e-0002-4000-8000-000000000002');
 INSERT INTO ReportForUserRoles (SourceID, UserRoleCode) VALUES ('5a7c0b1e-0101-4000-8000-000000000101', '02');
+
+-- views of StudentCenter
+-- A bulletin and a learning data (notes) that teacher sent to course 1, which the course's pages
+-- list and open
+INSERT INTO tb_e_Info (ArticleID, MainHead, Brief, Author, ColumnCode, InfoLevel, CreateMan, CreateTime, BeginDate, EndDate, IsOpen, IsComment, ArticleContent, ArticleTypeID) VALUES
+  (2841, '期末考试安排', '期末考试的时间和地点', '张老师', 'C01', 1, 'teacher', NOW(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 30 DAY, 1, 0, '<p>期末考试在第十八周进行。</p>', -1),
+  (2842, '第一章学习笔记', '第一章的要点', '张老师', 'C02', 1, 'teacher', NOW(), CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 30 DAY, 1, 0, '<p>计算机由五大部件组成。</p>', 1);
+INSERT INTO tb_r_SendObject (SentObjectID, ArticleID, CourseID) VALUES (2841, 2841, 1), (2842, 2842, 1);
+-- An offline homework of course 1 that student has downloaded and handed in
+INSERT INTO tb_e_OffLineJob (JobID, CourseID, JobName, JobDescription, JobFileName, Status, DownLoadNum, UploadNum, BeginDate, EndDate, CreateTime, TeacherID, ScoreTypeCode) VALUES
+  (2841, 1, '第一次离线作业', '完成第一章习题', 'job1.doc', 1, 1, 1, CURDATE() - INTERVAL 7 DAY, CURDATE() + INTERVAL 30 DAY, NOW(), 2, NULL);
+INSERT INTO tb_r_StudentJobRecord (StudentJobID, StudentCode, JobID, Status, UploadFileName, UploadTime, UploadTimes, CreateTime, StudentDownloadTime) VALUES
+  (2841, '109991001', 2841, '02', 'answer1.doc', NOW(), 1, NOW() - INTERVAL 1 DAY, NOW() - INTERVAL 1 DAY);
