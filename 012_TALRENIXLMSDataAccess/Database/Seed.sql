@@ -59,7 +59,8 @@ INSERT INTO TeacherCourse (TeacherID, CourseID, CreateTime) VALUES
 INSERT INTO StudentCourse (StudentCode, StudentID, CourseID, StatusCode, Score, CreateTime) VALUES
   ('109991001', 3, 1, 1, NULL, NOW());
 
--- The functions and menus: the function types of the teacher centre's tool bar, the groups, the
+-- The functions and menus: the function types of the teacher centre's tool bar, the groups (under
+-- the root group "00", each level two more characters of code, as the role pages build the tree), the
 -- administration's pages (the administration's master lets an administrator open only the pages of
 -- his role's functions) and the teacher centre's functions; the administrator's role has them all,
 -- the teacher's role those of the teacher centre
@@ -69,10 +70,11 @@ INSERT INTO Site_FunctionType (TypeID, TypeName, OrderNO, Status) VALUES
   (3, '作业情况查询', 3, 1),
   (4, '上网行为查询', 4, 1);
 INSERT INTO Site_FunctionGroup (GroupID, GroupName, ParentID, GroupCode, State, Description, Creator, CreateTime, Modifier, ModifyTime, OrderNo) VALUES
-  (1, '系统管理', 0, '01', 1, '角色、用户、站点和个性化', 'admin', NOW(), 'admin', NOW(), 1),
-  (2, '内容管理', 0, '02', 1, '信息发布、留言和资源', 'admin', NOW(), 'admin', NOW(), 2),
-  (3, '教学管理', 0, '03', 1, '评价量表和作业', 'admin', NOW(), 'admin', NOW(), 3),
-  (4, '教师中心', 0, '04', 1, '教师中心的功能', 'admin', NOW(), 'admin', NOW(), 4);
+  (5, '全部功能', 0, '00', 1, '功能组的根', 'admin', NOW(), 'admin', NOW(), 0),
+  (1, '系统管理', 5, '0001', 1, '角色、用户、站点和个性化', 'admin', NOW(), 'admin', NOW(), 1),
+  (2, '内容管理', 5, '0002', 1, '信息发布、留言和资源', 'admin', NOW(), 'admin', NOW(), 2),
+  (3, '教学管理', 5, '0003', 1, '评价量表和作业', 'admin', NOW(), 'admin', NOW(), 3),
+  (4, '教师中心', 5, '0004', 1, '教师中心的功能', 'admin', NOW(), 'admin', NOW(), 4);
 INSERT INTO Site_Function (FunctionID, FunctionGroupID, FunctionName, Description, Status, OrderNo, FunctionType) VALUES
   (1, 1, '角色管理', '角色及其功能', 1, 1, 1),
   (2, 1, '用户管理', '后台管理用户', 1, 2, 1),
@@ -185,6 +187,41 @@ INSERT INTO ReportResourceList (SourceId, SourceGroup, SourceName, Description, 
   ('5a7c0b1e-0102-4000-8000-000000000102', 'ReportServer', '作业提交统计', '各课程作业的提交人数', '/LMS/HomeworkSubmit', 2, 1, '5a7c0b1e-0001-4000-8000-000000000001'),
   ('5a7c0b1e-0201-4000-8000-000000000201', 'ReportServer', '学生登录统计', '学生每天的登录人数', '/LMS/StudentLogin', 1, 1, '5a7c0b1e-0002-4000-8000-000000000002');
 INSERT INTO ReportForUserRoles (SourceID, UserRoleCode) VALUES ('5a7c0b1e-0101-4000-8000-000000000101', '02');
+
+-- CourseWare, ExResource, Scorm, Stepss
+-- The terminals that play video advertisements and the play points where one is set (the video
+-- advertisement pages list them and no page adds them), and a courseware of course 1 for the
+-- student to play (no page adds a courseware).
+INSERT INTO rs_e_TerminalType (TerminalTypeCode, TerminalTypeName, IsNeedTranCode) VALUES
+  ('PC', '电脑', 1),
+  ('Mobile', '手机', 1);
+INSERT INTO rs_e_PlayPoint (PlaypointCode, PlaypointName, Remark, VideoAdsType) VALUES
+  ('Begin', '片头', '课件播放前', 1),
+  ('End', '片尾', '课件播放后', 1),
+  ('FlyWord', '飞字', '播放中飘过的文字', 2);
+INSERT INTO rs_e_Courseware (CoursewareID, CoursewareName, CoursewareState, LocationType, Location, UniversityCode, Duration,
+  CreatorID, CreatorName, CreateTime, ModifierID, ModifierName, ModifyTime) VALUES
+  (1, '第一讲 计算机基础知识', 1, 0, 'Lms/CourseWare/C001/lesson01.htm', '10999', 2, 1, '管理员', NOW(), 1, '管理员', NOW());
+INSERT INTO rs_e_CoursewareExpandInfo (CoursewareID, PrelectorName) VALUES
+  (1, '张老师');
+INSERT INTO rs_r_CoursewarePromulgate (CourseID, CoursewareID, PromulgatorID, PromulgatorName, PromulgateTime, PromulgateState,
+  PromulgateOrder) VALUES
+  (1, 1, 1, '管理员', NOW(), 1, 1);
+
+-- Logging, Address: the log's function type of the sign-ins and its operation types (the log
+-- pages list the operations of a function type, and open only when there is one), and course 1
+-- taught by admin too, so that the student is among admin's students in the address book
+INSERT INTO LmsFunctionType (FunctionTypeID, FunctionTypeName, Comment) VALUES
+  (1, '登录', '用户和后台管理的登录、退出');
+INSERT INTO LmsOperationType (OperationType, OperationTypeName, Comment) VALUES
+  (101, '用户登录', NULL),
+  (102, '用户注销', NULL),
+  (103, '后台管理登录', NULL),
+  (104, '后台管理退出', NULL);
+INSERT INTO LmsFuncOper (FunctionTypeID, OperationType) VALUES
+  (1, 101), (1, 102), (1, 103), (1, 104);
+INSERT INTO TeacherCourse (TeacherID, CourseID, CreateTime) VALUES
+  (1, 1, NOW());
 
 -- views of StudentCenter
 -- A bulletin and a learning data (notes) that teacher sent to course 1, which the course's pages
