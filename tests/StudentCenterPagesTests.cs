@@ -15,16 +15,16 @@ namespace TALRENIX.Tests
         }
 
         // The query strings that the site's links and redirects give the student centre's views: the
-        // seeded course 1, its bulletin 2841 and learning data 2842, offline homework 2841 with the
-        // student's record 2841, online homework 2801 with the key that StudentCourseExercise gives it
-        // (MD516 of "2801" and the student's UserID 3); the thesis and open-course links carry rows of
-        // the Oracle database. ErrorMessage.aspx shows the session's error table only after a page of
-        // the Oracle database has set it, so it gets its message form.
+        // seeded course 1 and course 2841 that the student passed, course 1's bulletin 2841 and
+        // learning data 2842, its offline homework 2841 with the student's record 2841, its online
+        // homework 2801 with the key that StudentCourseExercise gives it (MD516 of "2801" and the
+        // student's UserID 3); the thesis and open-course links carry rows of the Oracle database.
+        // ErrorMessage.aspx shows the session's error table only after a page of the Oracle database
+        // has set it, so it gets its message form.
         static readonly Dictionary<string, string> Queries = new Dictionary<string, string>
         {
             { "StudentCenter/ClassRoom.aspx", "CourseID=1" },
-            { "StudentCenter/PassClassRoom.aspx", "CourseID=1" },
-            { "StudentCenter/Controls/PassCourseIndex.ascx", "CourseID=1" },
+            { "StudentCenter/PassClassRoom.aspx", "CourseID=2841" },
             { "StudentCenter/CourseBulletin/ArticleList.ascx", "CourseID=1" },
             { "StudentCenter/CourseBulletin/ArticleForAllList.aspx", "CourseID=1" },
             { "StudentCenter/CourseBulletin/Bulletin.aspx", "SendObjectID=2841&CourseID=1" },

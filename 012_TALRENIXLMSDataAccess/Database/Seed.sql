@@ -235,3 +235,8 @@ INSERT INTO tb_e_OffLineJob (JobID, CourseID, JobName, JobDescription, JobFileNa
   (2841, 1, '第一次离线作业', '完成第一章习题', 'job1.doc', 1, 1, 1, CURDATE() - INTERVAL 7 DAY, CURDATE() + INTERVAL 30 DAY, NOW(), 2, NULL);
 INSERT INTO tb_r_StudentJobRecord (StudentJobID, StudentCode, JobID, Status, UploadFileName, UploadTime, UploadTimes, CreateTime, StudentDownloadTime) VALUES
   (2841, '109991001', 2841, '02', 'answer1.doc', NOW(), 1, NOW() - INTERVAL 1 DAY, NOW() - INTERVAL 1 DAY);
+-- A course that student has passed (StatusCode 2), which the passed courses' classroom opens
+INSERT INTO tb_e_Course (CourseID, CourseCode, CourseName, UniversityCode, Status, CreditHour, CreateTime) VALUES
+  (2841, 'C002', '大学英语', '10999', '1', 3, NOW());
+INSERT INTO StudentCourse (StudentCode, StudentID, CourseID, StatusCode, Score, CreateTime) VALUES
+  ('109991001', 3, 2841, 2, 85, NOW());

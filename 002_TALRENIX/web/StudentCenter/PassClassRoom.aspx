@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="StudentCenter_PassClassRoom" %>
+<%@ Register Src="~/StudentCenter/Controls/PassCourseIndex.ascx" TagName="PassCourseIndex" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -7,6 +8,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <uc1:PassCourseIndex ID="PassCourseIndex1" runat="server" />
     </form>
 </body>
 </html>
