@@ -31,7 +31,7 @@ namespace TALRENIX.Tests
             { "StudentCenter/CourseBulletin/CommentList.aspx", "SendObjectID=2841&CourseID=1" },
             { "StudentCenter/CourseBulletin/LearningData.aspx", "SendObjectID=2842&CourseID=1" },
             { "StudentCenter/LearningData/LearningData.aspx", "SendObjectID=2842&CourseID=1" },
-            { "StudentCenter/LearningData/LearningDataAllList.aspx", "CourseID=1&ArticleType=1" },
+            { "StudentCenter/LearningData/LearningDataAllList.aspx", "CourseID=1&ArticleType=0" },
             { "StudentCenter/LearningData/LearningDataList.aspx", "CourseID=1" },
             { "StudentCenter/CourseWare/OpenCourseList.aspx", "CourseClassCode=01&CourseClassName=%E4%B8%93%E9%A2%98" },
             { "StudentCenter/CourseWare/OpenCourseWareList.aspx", "CourseID=1" },

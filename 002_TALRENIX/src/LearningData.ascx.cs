@@ -27,8 +27,7 @@ public partial class StudentCenter_LearningData_LearningData : System.Web.UI.Use
             StringBuilder stbCon = new StringBuilder();
             for (int i = 0; i < titlea.Length; i++)
             {
-                dtData.DefaultView.RowFilter = string.Format("ArticleTypeName='{0}'", titlea[i]);
-                dv = dtData.DefaultView;
+                dv = new DataView(dtData, string.Format("ArticleTypeName='{0}'", titlea[i]), "", DataViewRowState.CurrentRows);
 
                 if (dv.Count > 0)
                 {

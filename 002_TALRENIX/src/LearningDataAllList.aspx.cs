@@ -25,8 +25,7 @@ public partial class StudentCenter_LearningData_LearningDataAllList : System.Web
                 string[] titlea = title.Split(',');
                 DataView dv = new DataView();
 
-                dtData.DefaultView.RowFilter = string.Format("ArticleTypeName='{0}'", titlea[CourseType]);
-                dv = dtData.DefaultView;
+                dv = new DataView(dtData, string.Format("ArticleTypeName='{0}'", titlea[CourseType]), "", DataViewRowState.CurrentRows);
                 GridView1.DataSource = dv;
                 GridView1.Caption = string.Format("<b>　　{0}</b>", titlea[CourseType]);
                 GridView1.CaptionAlign = TableCaptionAlign.Left;
