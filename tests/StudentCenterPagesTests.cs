@@ -100,7 +100,7 @@ namespace TALRENIX.Tests
             errors.RemoveAll(e => OracleViews.Any(v => e.StartsWith(v + ": "))
                 && (e.Contains("libclntsh") || e.Contains("OracleClient") || e.Contains("OracleException")));
             Assert.True(views.Count > 100, "only " + views.Count + " views");
-            Assert.Empty(errors);
+            Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
     }
 }
