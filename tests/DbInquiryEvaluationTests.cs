@@ -47,6 +47,17 @@ namespace TALRENIX.Tests
             }
         }
 
+        /// <summary>
+        /// Clears an item of the site's cache (BizCache.Article, .Inquiry: a course's lists) on the
+        /// administration's cache page, as the administration does after a publication.
+        /// </summary>
+        void ClearCache(string item)
+        {
+            string cache = Open("Admin/CacheManager/Default.aspx", null);
+            string select = Regex.Match(cache, "name=\"([^\"]*chkSelect)\"[^<]*</td><th scope=\"row\">\\d+</th><td>" + item + "</td>").Groups[1].Value;
+            Assert.Contains("操作完成！", Post("Admin/CacheManager/Default.aspx", null, cache, select, "on", "btnDelete", "x"));
+        }
+
         [Fact]
         public void Teacher_AddsAnInquiryWithAQuestionToTheCourse_TheStudentAnswersIt_AndTheResultPageCountsTheAnswer()
         {
@@ -83,6 +94,7 @@ namespace TALRENIX.Tests
             Post(manager, teacher, page, "Manager1$btnReutrn", "返回");
 
             // the student finds it among the course's inquiries, answers 满意 and sends the sheet as the page's script does
+            ClearCache("Inquiry");
             CookieContainer student = site.SignIn("student");
             string list = Open("Inquiry/list.aspx?ResourceType=R2&ResourceCode=1", student);
             Assert.Contains(">" + name + "</a>", list);
@@ -173,6 +185,7 @@ namespace TALRENIX.Tests
                 "Edit", "下周复习", "btnSave", "保存");
 
             // the student opens the course (a visit), reads the bulletin from its list and comments on it (a post)
+            ClearCache("Article");
             CookieContainer student = site.SignIn("student");
             Open("StudentCenter/CourseWare/OpenCourseWareList.aspx?CourseID=1", student);
             string bulletins = Open("StudentCenter/CourseBulletin/ArticleForAllList.aspx?CourseID=1", student);
