@@ -38,9 +38,9 @@ namespace TALRENIX.Tests
         /// </summary>
         void ClearCache(string item)
         {
-            string cache = Open("Admin/CacheManager/Default.aspx", null);
+            string cache = site.Page("Admin/CacheManager/Default.aspx", null);
             string select = Regex.Match(cache, "name=\"([^\"]*chkSelect)\"[^<]*</td><th scope=\"row\">\\d+</th><td>" + item + "</td>").Groups[1].Value;
-            Assert.Contains("操作完成！", Post("Admin/CacheManager/Default.aspx", null, cache, select, "on", "btnDelete", "x"));
+            Assert.Contains("操作完成！", site.Post("Admin/CacheManager/Default.aspx", null, cache, select, "on", "btnDelete", "x"));
         }
 
         [Fact]
