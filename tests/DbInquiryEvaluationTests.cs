@@ -32,6 +32,17 @@ namespace TALRENIX.Tests
             }
         }
 
+        /// <summary>
+        /// Clears an item of the site's cache (BizCache.Article, .Inquiry: a course's lists) on the
+        /// administration's cache page, as the administration does after a publication.
+        /// </summary>
+        void ClearCache(string item)
+        {
+            string cache = site.Page("Admin/CacheManager/Default.aspx", null);
+            string select = Regex.Match(cache, "name=\"([^\"]*chkSelect)\"[^<]*</td><th scope=\"row\">\\d+</th><td>" + item + "</td>").Groups[1].Value;
+            Assert.Contains("操作完成！", site.Post("Admin/CacheManager/Default.aspx", null, cache, select, "on", "btnDelete", "x"));
+        }
+
         [Fact]
         public void Teacher_AddsAnInquiryWithAQuestionToTheCourse_TheStudentAnswersIt_AndTheResultPageCountsTheAnswer()
         {
@@ -74,6 +85,7 @@ namespace TALRENIX.Tests
             Assert.Contains("操作完成！", site.Post("Admin/CacheManager/Default.aspx", null, cache, item, "on", "btnDelete", "x"));
 
             // the student finds it among the course's inquiries, answers 满意 and sends the sheet as the page's script does
+            ClearCache("Inquiry");
             CookieContainer student = site.SignIn("student");
             string list = site.Page("Inquiry/list.aspx?ResourceType=R2&ResourceCode=1", student);
             Assert.Contains(">" + name + "</a>", list);
@@ -164,6 +176,7 @@ namespace TALRENIX.Tests
                 "Edit", "下周复习", "btnSave", "保存");
 
             // the student opens the course (a visit), reads the bulletin from its list and comments on it (a post)
+            ClearCache("Article");
             CookieContainer student = site.SignIn("student");
             site.Page("StudentCenter/CourseWare/OpenCourseWareList.aspx?CourseID=1", student);
             string bulletins = site.Page("StudentCenter/CourseBulletin/ArticleForAllList.aspx?CourseID=1", student);
