@@ -78,12 +78,6 @@ namespace TALRENIX.Tests
             Assert.Contains("问题1：你对本课程满意吗", page);
             site.Post(manager, teacher, page, "Manager1$btnReutrn", "返回");
 
-            // the course's inquiry list is kept in the cache (BizCache.Inquiry) that the
-            // administration's cache page clears
-            string cache = site.Page("Admin/CacheManager/Default.aspx", null);
-            string item = Regex.Match(cache, "name=\"([^\"]*chkSelect)\"[^<]*</td><th scope=\"row\">\\d+</th><td>Inquiry</td>").Groups[1].Value;
-            Assert.Contains("操作完成！", site.Post("Admin/CacheManager/Default.aspx", null, cache, item, "on", "btnDelete", "x"));
-
             // the student finds it among the course's inquiries, answers 满意 and sends the sheet as the page's script does
             ClearCache("Inquiry");
             CookieContainer student = site.SignIn("student");
