@@ -38,6 +38,19 @@ public partial class Ascx_PageSet : System.Web.UI.UserControl
     }
 
     /// <summary>
+    /// 首次打开时是否显示第1页，默认为是；查询条件须由用户先填写的页面设为否，按“查询”时才取数
+    /// </summary>
+    public bool AutoBind
+    {
+        get
+        {
+            object obj = ViewState["AutoBind"];
+            return obj == null || (bool)obj;
+        }
+        set { ViewState["AutoBind"] = value; }
+    }
+
+    /// <summary>
     /// 设置要分页的表格及取数委托，每次请求（包括回发）都须调用
     /// </summary>
     public void pageInit(GridView gridView, DataSourceDelegate dataSource)
@@ -81,7 +94,7 @@ public partial class Ascx_PageSet : System.Web.UI.UserControl
     {
         base.OnLoad(e);
         // 首次打开时，页面未自行绑定则显示第1页
-        if (!IsPostBack && !m_Bound && m_DataSource != null)
+        if (!IsPostBack && AutoBind && !m_Bound && m_DataSource != null)
         {
             QueryChange();
         }

@@ -1,4 +1,11 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_Exercise_CourseExerciseUnsubmitStudent" %>
+<script runat="server">
+    // Mono passes the query string to the select method as text: it takes a Guid
+    protected void odsStudent_Selecting(object sender, ObjectDataSourceSelectingEventArgs e)
+    {
+        e.InputParameters["exerciseId"] = new Guid((string)e.InputParameters["exerciseId"]);
+    }
+</script>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -19,7 +26,7 @@
                 <asp:TemplateField HeaderText="层次"><ItemTemplate><%# GetLevelName(Convert.ToInt32(Eval("LevelID"))) %></ItemTemplate></asp:TemplateField>
             </Columns>
         </asp:GridView>
-        <asp:ObjectDataSource ID="odsStudent" runat="server" TypeName="TALRENIX.LMS.BusinessLogic.Exercise.ExerciseLogic" SelectMethod="GetCourseStatUnsubmitStudent">
+        <asp:ObjectDataSource ID="odsStudent" runat="server" TypeName="TALRENIX.LMS.BusinessLogic.Exercise.ExerciseLogic" SelectMethod="GetCourseStatUnsubmitStudent" OnSelecting="odsStudent_Selecting">
             <SelectParameters>
                 <asp:QueryStringParameter Name="courseId" QueryStringField="CourseId" Type="Int32" />
                 <asp:QueryStringParameter Name="exerciseId" QueryStringField="ExerciseId" DbType="Guid" />

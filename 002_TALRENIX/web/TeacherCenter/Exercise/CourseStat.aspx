@@ -38,7 +38,7 @@
                 <asp:HyperLinkField HeaderText="分析" Text="成绩分析" DataNavigateUrlFields="CourseID,CourseExerciseID" DataNavigateUrlFormatString="CourseStatAnalyse.aspx?CourseID={0}&amp;CourseExerciseID={1}" />
             </Columns>
         </asp:GridView>
-        <uc:PageSet ID="PageSet1" runat="server" />
+        <uc:PageSet ID="PageSet1" runat="server" AutoBind="false" />
         <asp:GridView ID="gw_Export" runat="server" />
     </form>
 </body>

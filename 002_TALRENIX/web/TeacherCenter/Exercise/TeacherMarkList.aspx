@@ -29,7 +29,7 @@
                 <asp:BoundField HeaderText="批阅时间" DataField="MarkTime" />
             </Columns>
         </asp:GridView>
-        <uc:PageSet ID="PageSet1" runat="server" />
+        <uc:PageSet ID="PageSet1" runat="server" AutoBind="false" />
         <asp:GridView ID="gw_Export" runat="server" />
     </form>
 </body>

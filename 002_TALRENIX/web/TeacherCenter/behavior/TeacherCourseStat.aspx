@@ -9,7 +9,7 @@
 <body>
     <form id="form1" runat="server">
         <asp:GridView ID="GridViewTeacher" runat="server" />
-        <uc1:PageSet ID="PageSet1" runat="server" />
+        <uc1:PageSet ID="PageSet1" runat="server" AutoBind="false" />
         <asp:DropDownList ID="ddlUniversityCode" runat="server" OnSelectedIndexChanged="UniversityCode_SelectedIndexChanged" AutoPostBack="true" />
         <asp:TextBox ID="txtBeginDate" runat="server" />
         <asp:TextBox ID="txtEndDate" runat="server" />

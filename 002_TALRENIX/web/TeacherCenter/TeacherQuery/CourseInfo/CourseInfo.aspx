@@ -9,7 +9,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <uc1:PageSet ID="PageSet1" runat="server" />
+        <uc1:PageSet ID="PageSet1" runat="server" AutoBind="false" />
         <asp:GridView ID="gw_Course" runat="server" />
         <asp:DropDownList ID="UniversityCode" runat="server" OnSelectedIndexChanged="UniversityCode_SelectedIndexChanged" AutoPostBack="true" />
         <uc1:RelationCourseInfo ID="RelationCourse1" runat="server" />
