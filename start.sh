@@ -1,8 +1,8 @@
 #!/bin/sh
 # Builds the site and serves it at http://127.0.0.1:$PORT/ (default 8080) through
 # fastcgi-mono-server4 behind nginx, both on 127.0.0.1, until it is stopped (Ctrl+C). Its database:
-# MariaDB on 127.0.0.1:$MARIADB_PORT (default 13306), data in a temporary folder, table names
-# ignoring case as SQL Server's do, with the database LMS loaded from
+# MariaDB on 127.0.0.1:$MARIADB_PORT (default 13306), data and temporary tables in a temporary
+# folder, table names ignoring case as SQL Server's do, with the database LMS loaded from
 # 012_TALRENIXLMSDataAccess/Database/*.sql (Seed.sql last), and the SQL Server stand-in
 # (stubs/SqlServer) on 127.0.0.1:1433 in front of it; the item bank's and the training forum's web
 # services (stubs/ItemDB, stubs/CyriFen, each with its database of the same name loaded from its
@@ -23,9 +23,9 @@ RUN=$(mktemp -d)
 trap 'kill $FCGI $SQLSERVER $DB 2>/dev/null; wait $DB 2>/dev/null; rm -rf "$RUN"' EXIT
 trap 'exit 1' INT TERM
 
-mariadb-install-db --no-defaults --user=root --datadir="$RUN/db" --auth-root-authentication-method=normal \
+mariadb-install-db --no-defaults --user=root --datadir="$RUN/db" --tmpdir="$RUN" --auth-root-authentication-method=normal \
     --skip-test-db --lower-case-table-names=1 > "$RUN/install.log" 2>&1 || { cat "$RUN/install.log" >&2; exit 1; }
-/usr/sbin/mariadbd --no-defaults --user=root --datadir="$RUN/db" --bind-address=127.0.0.1 --port=$MARIADB_PORT \
+/usr/sbin/mariadbd --no-defaults --user=root --datadir="$RUN/db" --tmpdir="$RUN" --bind-address=127.0.0.1 --port=$MARIADB_PORT \
     --socket="$RUN/mariadb.sock" --pid-file="$RUN/mariadb.pid" --log-error="$RUN/mariadb.log" --skip-log-bin \
     --lower-case-table-names=1 --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci >> "$RUN/mariadb.log" 2>&1 &
 DB=$!
