@@ -59,7 +59,8 @@ INSERT INTO TeacherCourse (TeacherID, CourseID, CreateTime) VALUES
 INSERT INTO StudentCourse (StudentCode, StudentID, CourseID, StatusCode, Score, CreateTime) VALUES
   ('109991001', 3, 1, 1, NULL, NOW());
 
--- The functions and menus: the function types of the teacher centre's tool bar, the groups, the
+-- The functions and menus: the function types of the teacher centre's tool bar, the groups (under
+-- the root group "00", each level two more characters of code, as the role pages build the tree), the
 -- administration's pages (the administration's master lets an administrator open only the pages of
 -- his role's functions) and the teacher centre's functions; the administrator's role has them all,
 -- the teacher's role those of the teacher centre
@@ -69,10 +70,11 @@ INSERT INTO Site_FunctionType (TypeID, TypeName, OrderNO, Status) VALUES
   (3, '作业情况查询', 3, 1),
   (4, '上网行为查询', 4, 1);
 INSERT INTO Site_FunctionGroup (GroupID, GroupName, ParentID, GroupCode, State, Description, Creator, CreateTime, Modifier, ModifyTime, OrderNo) VALUES
-  (1, '系统管理', 0, '01', 1, '角色、用户、站点和个性化', 'admin', NOW(), 'admin', NOW(), 1),
-  (2, '内容管理', 0, '02', 1, '信息发布、留言和资源', 'admin', NOW(), 'admin', NOW(), 2),
-  (3, '教学管理', 0, '03', 1, '评价量表和作业', 'admin', NOW(), 'admin', NOW(), 3),
-  (4, '教师中心', 0, '04', 1, '教师中心的功能', 'admin', NOW(), 'admin', NOW(), 4);
+  (5, '全部功能', 0, '00', 1, '功能组的根', 'admin', NOW(), 'admin', NOW(), 0),
+  (1, '系统管理', 5, '0001', 1, '角色、用户、站点和个性化', 'admin', NOW(), 'admin', NOW(), 1),
+  (2, '内容管理', 5, '0002', 1, '信息发布、留言和资源', 'admin', NOW(), 'admin', NOW(), 2),
+  (3, '教学管理', 5, '0003', 1, '评价量表和作业', 'admin', NOW(), 'admin', NOW(), 3),
+  (4, '教师中心', 5, '0004', 1, '教师中心的功能', 'admin', NOW(), 'admin', NOW(), 4);
 INSERT INTO Site_Function (FunctionID, FunctionGroupID, FunctionName, Description, Status, OrderNo, FunctionType) VALUES
   (1, 1, '角色管理', '角色及其功能', 1, 1, 1),
   (2, 1, '用户管理', '后台管理用户', 1, 2, 1),
@@ -129,6 +131,18 @@ INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, Cre
   SELECT 1, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F ORDER BY F.FunctionID;
 INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, CreateTime)
   SELECT 2, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F WHERE F.FunctionGroupID = 4 ORDER BY F.FunctionID;
+
+-- Inquiry, Evaluation, Behavior, LCenterBehaviorScore, Survey
+-- 问卷的题型（题目管理的题型列表），资源类型（R1学生首页、R3教师首页、R4匿名调查的问卷以其PublicCode为发布对象），
+-- 评价量表的评价对象（量表编辑页默认选第一个）
+INSERT INTO tb_b_TitleType (TitleTypeID, TitleTypeName) VALUES (1, '单选'), (2, '多选'), (3, '矩阵'), (4, '问答');
+INSERT INTO tb_b_ResourceType (ResourceTypeCode, ResourceTypeName, PublicCode) VALUES
+  ('R1', '学生首页', '23859035-dd61-4c02-ab27-59190abbc524'), ('R2', '课程', NULL),
+  ('R3', '教师首页', '5b0c2f3e-8a41-4d6e-9c1a-3f2b7d4e6a10'), ('R4', '匿名调查', '9e7d1c4b-2f6a-4b3e-8d5c-1a0f9e8b7c62');
+INSERT INTO Evaluation_b_ObjType (ObjTypeCode, ObjTypeName) VALUES ('0001', '课件'), ('0002', '课程');
+-- 学员在课程里的发帖（行为统计所计）是对课程公告的评论：教师发布可评论的公告要选一个评价项，学员评论时选其等级
+INSERT INTO tb_e_CommentItem (CommentItemID, CommentItemName, Status, CommentItemType) VALUES (1, '公告评价', 1, 0);
+INSERT INTO tb_e_InfoLevel (LevelCode, CommentItemID, LevelName, LevelScore) VALUES ('01', 1, '有帮助', 3), ('02', 1, '一般', 2), ('03', 1, '没帮助', 1);
 
 -- Interactive, Chat: the chat type and chat room that a new chat plan is given (Admin/Chat/ChatPlanAdd
 -- reads the room's capacity as it opens)
@@ -205,3 +219,18 @@ INSERT INTO rs_e_CoursewareExpandInfo (CoursewareID, PrelectorName) VALUES
 INSERT INTO rs_r_CoursewarePromulgate (CourseID, CoursewareID, PromulgatorID, PromulgatorName, PromulgateTime, PromulgateState,
   PromulgateOrder) VALUES
   (1, 1, 1, '管理员', NOW(), 1, 1);
+
+-- Logging, Address: the log's function type of the sign-ins and its operation types (the log
+-- pages list the operations of a function type, and open only when there is one), and course 1
+-- taught by admin too, so that the student is among admin's students in the address book
+INSERT INTO LmsFunctionType (FunctionTypeID, FunctionTypeName, Comment) VALUES
+  (1, '登录', '用户和后台管理的登录、退出');
+INSERT INTO LmsOperationType (OperationType, OperationTypeName, Comment) VALUES
+  (101, '用户登录', NULL),
+  (102, '用户注销', NULL),
+  (103, '后台管理登录', NULL),
+  (104, '后台管理退出', NULL);
+INSERT INTO LmsFuncOper (FunctionTypeID, OperationType) VALUES
+  (1, 101), (1, 102), (1, 103), (1, 104);
+INSERT INTO TeacherCourse (TeacherID, CourseID, CreateTime) VALUES
+  (1, 1, NOW());
