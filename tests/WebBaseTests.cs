@@ -233,31 +233,34 @@ namespace TALRENIX.Tests
         public List<string> ServerErrors(CookieContainer cookies, IEnumerable<string> views, IDictionary<string, string> queries = null)
         {
             var errors = new List<string>();
-            foreach (string view in views)
+            // Mono's System.Web deadlocks when a page compiles while it handles the change of another
+            // file of the web root: the scratch pages are written before the first request and deleted
+            // after the last, each time with a pause
+            Func<string, string> host = control => "_view_test_" + control.Substring(0, control.Length - 5).Replace('/', '_') + ".aspx";
+            List<string> controls = views.Where(v => v.EndsWith(".ascx")).ToList();
+            foreach (string control in controls)
+                File.WriteAllText(Path.Combine(WebRoot, host(control)), "<%@ Page Language=\"C#\" %><%@ Register Src=\"~/" + control + "\" TagName=\"C\" TagPrefix=\"t\" %>"
+                    + "<html><head runat=\"server\"><title></title></head><body><form runat=\"server\"><t:C ID=\"C1\" runat=\"server\" /></form></body></html>");
+            Thread.Sleep(2000);
+            try
             {
-                string query, url = view, host = null;
-                if (view.EndsWith(".ascx"))
+                foreach (string view in views)
                 {
-                    url = "_view_test_" + Path.GetFileNameWithoutExtension(view) + ".aspx";
-                    host = Path.Combine(WebRoot, url);
-                    File.WriteAllText(host, "<%@ Page Language=\"C#\" %><%@ Register Src=\"~/" + view + "\" TagName=\"C\" TagPrefix=\"t\" %>"
-                        + "<html><head runat=\"server\"><title></title></head><body><form runat=\"server\"><t:C ID=\"C1\" runat=\"server\" /></form></body></html>");
-                }
-                if (queries != null && queries.TryGetValue(view, out query)) url += "?" + query;
-                try
-                {
+                    string query, url = view.EndsWith(".ascx") ? host(view) : view;
+                    if (queries != null && queries.TryGetValue(view, out query)) url += "?" + query;
                     using (HttpWebResponse answer = GetNoRedirect(BaseUrl + url, cookies))
                     {
                         string body = Text(answer);
-                        Match error = Regex.Match(body, "<h1>([^<]*)</h1>.*?<strong>Details:</strong> ([^<]*)", RegexOptions.Singleline);
+                        Match error = Regex.Match(body, "<h1>([^<]*)</h1>(?:\\s*<h2[^>]*>([^<]*)</h2>)?.*?<strong>Details:</strong> ([^<]*)", RegexOptions.Singleline);
                         if (answer.StatusCode == HttpStatusCode.NotFound || (int)answer.StatusCode >= 500)
-                            errors.Add(view + ": " + (int)answer.StatusCode + " " + (error.Success ? error.Groups[1].Value + " " + System.Net.WebUtility.HtmlDecode(error.Groups[2].Value) : ""));
+                            errors.Add(view + ": " + (int)answer.StatusCode + " " + (error.Success ? error.Groups[1].Value + " " + System.Net.WebUtility.HtmlDecode(error.Groups[2].Value + " " + error.Groups[3].Value) : ""));
                     }
                 }
-                finally
-                {
-                    if (host != null) File.Delete(host);
-                }
+            }
+            finally
+            {
+                controls.ForEach(control => File.Delete(Path.Combine(WebRoot, host(control))));
+                Thread.Sleep(2000);
             }
             return errors;
         }

@@ -243,3 +243,17 @@ INSERT INTO tb_e_Speciality (SpecialityID, SpecialityName, UniversityCode) VALUE
   (1, '计算机应用技术', '10999');
 INSERT INTO tb_e_RecruitBatch (RecruitBatchID, BatchCode, BatchName, UniversityCode) VALUES
   (1, '2024A', '2024年春季', '10999');
+
+-- views of TeacherCenter
+-- The student's second try at the online homework 2801, handed in and waiting for the teacher's
+-- marking (the marking page opens on such a try)
+INSERT INTO online_r_Homework (HomeworkId, CourseExerciseID, ExerciseTestpaperID, StudentCode, ResultXML, State, ObjectiveScore, SubjectiveScore, BeginTime, SubmitTime, CreatorId, CreatorName, Createtime) VALUES
+  ('e2800000-0000-4000-8000-000000000021', 2801, 2801, '109991001', @view_answer, 2, 5, 0, NOW() - INTERVAL 2 HOUR, NOW() - INTERVAL 1 HOUR, 'student', '李同学', NOW() - INTERVAL 2 HOUR);
+-- The teacher's questionnaire on course 1, published to the course, and the administrator's on the
+-- students' home page (resource R1): the publication pages open on a questionnaire of their creator
+INSERT INTO tb_e_Query (QueryID, QueryName, Header, Status, BeginTime, EndTime, IsRepeat, IsDisplayResult, CreateTime, CreateMan, IsDelete) VALUES
+  (2821, '课程满意度调查', '请对本课程的教学作出评价', 1, CURDATE() - INTERVAL 7 DAY, CURDATE() + INTERVAL 30 DAY, 0, 1, NOW(), 'teacher', 0),
+  (2822, '平台使用调查', '请对学习平台的使用作出评价', 1, CURDATE() - INTERVAL 7 DAY, CURDATE() + INTERVAL 30 DAY, 0, 1, NOW(), 'admin', 0);
+INSERT INTO tb_r_QueryPublishObject (ResourceCode, QueryID, ResourceTypeCode, CreateTime) VALUES
+  ('1', 2821, 'R2', NOW()),
+  ('23859035-dd61-4c02-ab27-59190abbc524', 2822, 'R1', NOW());
