@@ -245,10 +245,12 @@ INSERT INTO tb_e_RecruitBatch (RecruitBatchID, BatchCode, BatchName, UniversityC
   (1, '2024A', '2024年春季', '10999');
 
 -- views of TeacherCenter
--- The student's second try at the online homework 2801, handed in and waiting for the teacher's
--- marking (the marking page opens on such a try)
+-- The student's second try at the online homework 2801 (answer A to its question), handed in and
+-- waiting for the teacher's marking (the marking page opens on such a try)
 INSERT INTO online_r_Homework (HomeworkId, CourseExerciseID, ExerciseTestpaperID, StudentCode, ResultXML, State, ObjectiveScore, SubjectiveScore, BeginTime, SubmitTime, CreatorId, CreatorName, Createtime) VALUES
-  ('e2800000-0000-4000-8000-000000000021', 2801, 2801, '109991001', @view_answer, 2, 5, 0, NOW() - INTERVAL 2 HOUR, NOW() - INTERVAL 1 HOUR, 'student', '李同学', NOW() - INTERVAL 2 HOUR);
+  ('e2800000-0000-4000-8000-000000000021', 2801, 2801, '109991001',
+   '<assessmentResult><context><sessionIdentifier sourceID="http://www.exam-source.example/" identifier="answer-2" /></context><testResult identifier="answer-2" datestamp="2024-01-01T00:00:00"><testSession duration="0"><outcomeVariable identifier="Score"><value>0</value></outcomeVariable></testSession></testResult><itemResult identifier="q1" datestamp="0001-01-01T00:00:00"><itemSession numAttempts="0" sessionStatus="unknown" completionStatus="unknown"><responseVariable identifier="Response"><value>A</value></responseVariable><outcomeVariable identifier="Response"><value>0</value></outcomeVariable></itemSession></itemResult></assessmentResult>',
+   2, 0, 0, NOW() - INTERVAL 2 HOUR, NOW() - INTERVAL 1 HOUR, 'student', '李同学', NOW() - INTERVAL 2 HOUR);
 -- The teacher's questionnaire on course 1, published to the course, and the administrator's on the
 -- students' home page (resource R1): the publication pages open on a questionnaire of their creator
 INSERT INTO tb_e_Query (QueryID, QueryName, Header, Status, BeginTime, EndTime, IsRepeat, IsDisplayResult, CreateTime, CreateMan, IsDelete) VALUES
