@@ -26,7 +26,7 @@ namespace TALRENIX.Tests
         // The seeded course 1, bulletin 2841, offline homework 2841 with the student's record 2841,
         // online homework 2801 (exercise ...07, paper ...08) with the student's try ...21 waiting for
         // marking, chat 2801, the teacher's questionnaire 2821 on the course and the administrator's
-        // 2822 on the students' home page, the rates batch 1, the report folders and reports; the
+        // 2861 on the students' home page, the rates batch 1, the report folders and reports; the
         // thesis links carry rows of the Oracle database.
         static readonly Dictionary<string, string> Queries = new Dictionary<string, string>
         {
@@ -54,7 +54,7 @@ namespace TALRENIX.Tests
             { "TeacherCenter/Inquiry/Tb_r_QueryPublishObject/Dispatcher.aspx", "ResourceType=R2&QueryID=2821&Op=view&RetType=1" },
             { "TeacherCenter/Inquiry/Tb_r_QueryPublishObject/Controlers/R2.aspx", "ResourceType=R2&QueryID=2821&Op=view&RetType=1" },
             { "TeacherCenter/Inquiry/Tb_r_QueryPublishObject/Controlers/R2_searchresult.aspx", "QueryID=2821&ResourceType=R2&ResourceCode=1" },
-            { "TeacherCenter/Inquiry/Tb_r_QueryPublishObject/Controlers/Rx.aspx", "ResourceType=R1&QueryID=2822&Op=view&RetType=1" },
+            { "TeacherCenter/Inquiry/Tb_r_QueryPublishObject/Controlers/Rx.aspx", "ResourceType=R1&QueryID=2861&Op=view&RetType=1" },
             { "TeacherCenter/LMSReports/Admin/ReportAddForUserRole.aspx", "RoleID=02" },
             { "TeacherCenter/LMSReports/Admin/ReportListByID.aspx", "RootID=5a7c0b1e-0001-4000-8000-000000000001" },
             { "TeacherCenter/LMSReports/Admin/Reportbanner.aspx", "ReportPath=%2FLMS%2FCourseClick" },

@@ -251,11 +251,9 @@ INSERT INTO online_r_Homework (HomeworkId, CourseExerciseID, ExerciseTestpaperID
   ('e2800000-0000-4000-8000-000000000021', 2801, 2801, '109991001',
    '<assessmentResult><context><sessionIdentifier sourceID="http://www.exam-source.example/" identifier="answer-2" /></context><testResult identifier="answer-2" datestamp="2024-01-01T00:00:00"><testSession duration="0"><outcomeVariable identifier="Score"><value>0</value></outcomeVariable></testSession></testResult><itemResult identifier="q1" datestamp="0001-01-01T00:00:00"><itemSession numAttempts="0" sessionStatus="unknown" completionStatus="unknown"><responseVariable identifier="Response"><value>A</value></responseVariable><outcomeVariable identifier="Response"><value>0</value></outcomeVariable></itemSession></itemResult></assessmentResult>',
    2, 0, 0, NOW() - INTERVAL 2 HOUR, NOW() - INTERVAL 1 HOUR, 'student', '李同学', NOW() - INTERVAL 2 HOUR);
--- The teacher's questionnaire on course 1, published to the course, and the administrator's on the
--- students' home page (resource R1): the publication pages open on a questionnaire of their creator
+-- The teacher's questionnaire on course 1, published to the course (the publication page opens on a
+-- questionnaire of its creator)
 INSERT INTO tb_e_Query (QueryID, QueryName, Header, Status, BeginTime, EndTime, IsRepeat, IsDisplayResult, CreateTime, CreateMan, IsDelete) VALUES
-  (2821, '课程满意度调查', '请对本课程的教学作出评价', 1, CURDATE() - INTERVAL 7 DAY, CURDATE() + INTERVAL 30 DAY, 0, 1, NOW(), 'teacher', 0),
-  (2822, '平台使用调查', '请对学习平台的使用作出评价', 1, CURDATE() - INTERVAL 7 DAY, CURDATE() + INTERVAL 30 DAY, 0, 1, NOW(), 'admin', 0);
+  (2821, '课程满意度调查', '请对本课程的教学作出评价', 1, CURDATE() - INTERVAL 7 DAY, CURDATE() + INTERVAL 30 DAY, 0, 1, NOW(), 'teacher', 0);
 INSERT INTO tb_r_QueryPublishObject (ResourceCode, QueryID, ResourceTypeCode, CreateTime) VALUES
-  ('1', 2821, 'R2', NOW()),
-  ('23859035-dd61-4c02-ab27-59190abbc524', 2822, 'R1', NOW());
+  ('1', 2821, 'R2', NOW());
