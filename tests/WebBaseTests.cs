@@ -95,6 +95,8 @@ namespace TALRENIX.Tests
             var request = (HttpWebRequest)WebRequest.Create(url);
             request.CookieContainer = cookies;
             request.Timeout = 300000;
+            // a browser's: the site reads its capabilities (a page of client callbacks refuses a client without them)
+            request.UserAgent = "Mozilla/5.0 (X11; Linux x86_64; rv:128.0) Gecko/20100101 Firefox/128.0";
             if (form != null)
             {
                 request.Method = "POST";
