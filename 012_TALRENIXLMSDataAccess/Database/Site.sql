@@ -115,7 +115,7 @@ DELIMITER ;;
 CREATE PROCEDURE Site_PagedList(IN TableName TEXT, IN ColumnList TEXT, IN StartRowIndex INT, IN MaximumRows INT,
   IN SortExpression VARCHAR(1000), IN Criteria TEXT, OUT Total INT)
 BEGIN
-  DECLARE c TEXT DEFAULT TRIM(IFNULL(Criteria, ''));
+  DECLARE c TEXT DEFAULT REGEXP_REPLACE(IFNULL(Criteria, ''), '^[[:space:]]+|[[:space:]]+$', '');
   IF c = '' THEN
     SET c = '';
   ELSEIF c REGEXP '^(and|or)[[:space:](]' THEN
