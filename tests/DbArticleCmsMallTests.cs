@@ -22,13 +22,14 @@ namespace TALRENIX.Tests
         [Fact]
         public void Teacher_PublishesAnArticleToTheCourse_AndTheStudentFindsAndReadsIt()
         {
-            string title = "期中考试安排" + DateTime.Now.Ticks.ToString("x");
+            string title = "第一章学习笔记" + DateTime.Now.Ticks.ToString("x");
             CookieContainer teacher = site.SignIn("teacher");
-            const string write = "TeacherCenter/ArticlePublish/Article.aspx?ArticleColumn=C01";
+            // a learning data (C02) of the type 学习笔记; the course bulletins (C01) are the course test's
+            const string write = "TeacherCenter/ArticlePublish/Article.aspx?ArticleColumn=C02";
             string page = site.Page(write, teacher);
-            string written = site.Post(write, teacher, page, "MainHead", title, "Brief", "考试的时间和地点", "BeginDate", SiteFixture.Value(page, "BeginDate"),
+            string written = site.Post(write, teacher, page, "MainHead", title, "Brief", "第一章的要点", "ArticleType", "1", "BeginDate", SiteFixture.Value(page, "BeginDate"),
                 "EndDate", SiteFixture.Value(page, "EndDate"), "IsOpen", "0", "IsTop", "0", "InfoLevel", "1", "IsComment", "0", "Author", "张老师",
-                "DeleteDays", "30", "Edit", "<p>第十周周六上午九点，三号楼</p>", "btnPublish", "发布为课程资讯");
+                "DeleteDays", "30", "Edit", "<p>计算机由运算器、控制器、存储器、输入和输出设备组成</p>", "btnPublish", "发布为课程资讯");
             string articleID = Regex.Match(written, @"ArticlePublish\.aspx\?ArticleID=(\d+)&IsOpen=0").Groups[1].Value;
             Assert.NotEqual("", articleID);
 
@@ -49,12 +50,12 @@ namespace TALRENIX.Tests
             Assert.Contains("操作完成！", site.Post("Admin/CacheManager/Default.aspx", null, cache, item, "on", "btnDelete", "x"));
 
             CookieContainer student = site.SignIn("student");
-            string list = site.Page("StudentCenter/CourseBulletin/ArticleForAllList.aspx?CourseID=1", student);
-            string sendObjectID = Regex.Match(list, @"Bulletin\.aspx\?SendObjectID=(\d+)&amp;CourseID=1' target=""_blank"">" + title + "</a>").Groups[1].Value;
+            string list = site.Page("StudentCenter/LearningData/LearningDataAllList.aspx?CourseID=1&ArticleType=0", student);
+            string sendObjectID = Regex.Match(list, @"LearningData\.aspx\?SendObjectID=(\d+)&amp;CourseID=1' target=""_blank"">" + title + "</a>").Groups[1].Value;
             Assert.NotEqual("", sendObjectID);
-            string article = site.Page("StudentCenter/CourseBulletin/Bulletin.aspx?SendObjectID=" + sendObjectID + "&CourseID=1", student);
+            string article = site.Page("StudentCenter/LearningData/LearningData.aspx?SendObjectID=" + sendObjectID + "&CourseID=1", student);
             Assert.Contains("<h3>" + title + "</h3>", article);
-            Assert.Contains("<div><p>第十周周六上午九点，三号楼</p></div>", article);
+            Assert.Contains("<div><p>计算机由运算器、控制器、存储器、输入和输出设备组成</p></div>", article);
         }
 
         [Fact]
