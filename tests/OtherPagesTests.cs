@@ -258,11 +258,13 @@ namespace TALRENIX.Tests
 
             foreach (string kind in new[] { "Elh", "Audit", "Teacher" })
             {
-                // a scratch page signs in a user of that kind into the session, as the login does
+                // a scratch page signs in a user of that kind into the session, as the login does, with
+                // the school enrolment that the login gives a student (the master's header reads it)
                 string user = kind == "Teacher" ? "WebSession.Teacher = new TeacherBaseInfo" : "WebSession.Student = new StudentBaseInfo";
                 var cookies = new CookieContainer();
                 RequestScratch("<%@ Page Language=\"C#\" %><%@ Import Namespace=\"TALRENIX.LMS.WebBase\" %><%@ Import Namespace=\"TALRENIX.LMS.BusinessEntities.User\" %>"
                     + "<script runat=\"server\">protected void Page_Load(object sender, EventArgs e) { " + user + " { LoginName = \"u\", UserType = UserTypeEnum." + kind + " };"
+                    + " WebSession.StudentSchoolInfomationList = new System.Collections.Generic.List<StudentSchoolInfo> { new StudentSchoolInfo { UniversityCode = \"10999\" } };"
                     + " WebSession.CurrentUserType = UserTypeEnum." + kind + "; }</script>", cookies);
                 string page = RequestScratch(content, cookies).Item2;
                 Assert.Contains(kind == "Teacher" ? "身份类型不符" : "inside", page);

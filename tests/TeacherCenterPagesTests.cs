@@ -71,9 +71,8 @@ namespace TALRENIX.Tests
             { "TeacherCenter/OfflineJob/HwCourseChoose.aspx", "JobID=2841" },
             { "TeacherCenter/OnLineJob/BatchCourseExercise/ChooseBatch.aspx", "CourseExerciseID=2801" },
             { "TeacherCenter/OnLineJob/BatchCourseExercise/ChooseExamBatch.aspx", "CourseExerciseID=2801" },
-            { "TeacherCenter/OnLineJob/Controls/CourseExerciseList.ascx", "CourseID=1" },
             { "TeacherCenter/OnLineJob/Controls/ExerciseInfo.ascx", "ExerciseID=e2800000-0000-4000-8000-000000000007" },
-            { "TeacherCenter/OnLineJob/Controls/StudentList.ascx", "CourseExerciseID=2801" },
+            { "TeacherCenter/OnLineJob/CourseExercise/CourseExerciseList.aspx", "CourseID=1" },
             { "TeacherCenter/OnLineJob/CourseExercise/CourseExerciseEdit.aspx", "CourseExerciseID=2801" },
             { "TeacherCenter/OnLineJob/CourseExercise/CourseExerciseEditManage.aspx", "CourseExerciseID=2801" },
             { "TeacherCenter/OnLineJob/CourseExercise/CourseExerciseInfoDelete.aspx", "CourseExerciseID=2801" },
@@ -117,9 +116,9 @@ namespace TALRENIX.Tests
             "TeacherCenter/OfflineHw/HwChooseExamBatch.aspx", "TeacherCenter/OnLineJob/BatchCourseExercise/ChooseExamBatch.aspx",
             "TeacherCenter/StudentExam/ExamBatchList.aspx", "TeacherCenter/StudentExam/StudentBookingInfo.aspx",
             "TeacherCenter/StudentExam/StudentExamInfo.aspx", "TeacherCenter/TeacherInfoEdit.aspx",
-            "TeacherCenter/Thesis/AuditCustomTheme.aspx", "TeacherCenter/Thesis/Message.aspx", "TeacherCenter/Thesis/SubmitStudent.ascx",
-            "TeacherCenter/Thesis/ThemeTutorialdatum.ascx", "TeacherCenter/Thesis/ThemeTutorialdatumAdd.aspx",
-            "TeacherCenter/Thesis/ThesisTacheGradeAdd.aspx", "TeacherCenter/Thesis/downstudent.aspx"
+            "TeacherCenter/Thesis/AuditCustomTheme.aspx", "TeacherCenter/Thesis/Message.aspx",
+            "TeacherCenter/Thesis/ThemeTutorialdatumAdd.aspx", "TeacherCenter/Thesis/ThesisTacheGradeAdd.aspx",
+            "TeacherCenter/Thesis/downstudent.aspx", "TeacherCenter/Thesis/index.aspx"
         };
 
         // the online homework pages of the roles 01 and 03

@@ -10,7 +10,7 @@
     <frameset cols="200,8,*">
         <frame name="left" src="../Adminr/Left.aspx" />
         <frame name="middle" src="middle.aspx" scrolling="no" />
-        <frame name="main" src="Default.aspx" />
+        <frame name="mainFrame" src="Default.aspx" />
     </frameset>
 </frameset>
 </html>

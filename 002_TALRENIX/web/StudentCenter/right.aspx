@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="StudentCenter_right" %>
+<%@ Register Src="~/StudentCenter/Controls/StudentCourseList.ascx" TagName="StudentCourseList" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -8,6 +9,7 @@
 <body>
     <form id="form1" runat="server">
         <marquee><asp:Label ID="LblScroll" runat="server" /></marquee>
+        <uc1:StudentCourseList ID="StudentCourseList1" runat="server" />
         <asp:PlaceHolder ID="Area" runat="server" />
     </form>
 </body>

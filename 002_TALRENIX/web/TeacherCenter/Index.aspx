@@ -7,6 +7,9 @@
 </head>
 <frameset rows="100,*">
     <frame name="top" src="Top.aspx" />
-    <frame name="main" src="<%= GetUrl() %>" />
+    <frameset cols="200,*">
+        <frame name="leftFrame" src="Left.aspx" />
+        <frame name="mainFrame" src="<%= GetUrl() %>" />
+    </frameset>
 </frameset>
 </html>

@@ -1,4 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_Thesis_index" %>
+<%@ Register Src="~/TeacherCenter/Thesis/SubmitStudent.ascx" TagName="SubmitStudent" TagPrefix="uc1" %>
+<%@ Register Src="~/TeacherCenter/Thesis/ThemeTutorialdatum.ascx" TagName="ThemeTutorialdatum" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -9,8 +11,10 @@
     <form id="form1" runat="server">
         <asp:MultiView ID="MultiView1" runat="server">
             <asp:View ID="View1" runat="server">
+                <uc1:SubmitStudent ID="SubmitStudent1" runat="server" />
             </asp:View>
             <asp:View ID="View2" runat="server">
+                <uc1:ThemeTutorialdatum ID="ThemeTutorialdatum1" runat="server" />
             </asp:View>
             <asp:View ID="View3" runat="server">
             </asp:View>
