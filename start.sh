@@ -8,7 +8,9 @@
 # services (stubs/ItemDB, stubs/CyriFen, each with its database of the same name loaded from its
 # SQL) at http://127.0.0.1:8090/, where Web.config points; and the data export's task runner
 # (stubs/JobTask), which writes the files of the export tasks into the web root's Upload/JobTask;
-# all stop with the start.
+# all stop with the start. The homework files that the code keeps in the deployment's attachment
+# share, /mnt/lms/attachment/Lms, are the web root's Lms, where the site hands them out: the share
+# is a link to that folder (files that it held before join the folder).
 set -e
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
@@ -20,6 +22,11 @@ if ! command -v mono >/dev/null || ! command -v fastcgi-mono-server4 >/dev/null 
     apt-get update && apt-get install -y mono-devel mono-fastcgi-server4 nginx-light mariadb-server
 fi
 dotnet build TALRENIX.sln -nologo -v:q
+mkdir -p /mnt/lms/attachment
+if [ -d /mnt/lms/attachment/Lms ] && [ ! -L /mnt/lms/attachment/Lms ]; then
+    cp -a /mnt/lms/attachment/Lms/. "$WEBROOT/Lms/" && rm -rf /mnt/lms/attachment/Lms
+fi
+ln -sfn "$WEBROOT/Lms" /mnt/lms/attachment/Lms
 
 RUN=$(mktemp -d)
 trap 'kill $FCGI $JOBTASK $SQLSERVER $DB 2>/dev/null; wait $DB 2>/dev/null; rm -rf "$RUN"' EXIT

@@ -110,6 +110,7 @@ namespace TALRENIX.Tests
             {
                 Assert.Equal(HttpStatusCode.Found, played.StatusCode);
                 Assert.EndsWith("/Lms/CourseWare/C001/lesson01.htm?username=student&courseid=1&userid=3", played.Headers["Location"]);
+                Assert.Contains("<title>第一讲 计算机基础知识</title>", site.Page(new Uri(new Uri(site.BaseUrl), played.Headers["Location"]).PathAndQuery.TrimStart('/'), student));
             }
 
             // the teacher centre's courseware list of a course (a control that no page holds)

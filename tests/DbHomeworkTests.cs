@@ -136,14 +136,15 @@ namespace TALRENIX.Tests
             // the student uploads a file for it from the course's homework list
             CookieContainer student = site.SignIn("student");
             Assert.Contains(">上交</a>", Row(site.Page("StudentCenter/OfflineHw/HwList.aspx?CourseId=1", student), name));
-            string submit = "StudentCenter/OfflineHw/HwSubmit.aspx?JobID=" + job + "&StudentCode=109991001";
+            string submit = "StudentCenter/OfflineHw/HwSubmit.aspx?JobID=" + job + "&StudentCode=109991001", answer = SiteFixture.Unique("my answer");
             page = site.Page(submit, student);
             Assert.Contains("提交作业成功", Upload(submit, student, SiteFixture.Form(page, "__EVENTTARGET", "DetailsViewTb_r_StudentJobRecord$ctl01", "__EVENTARGUMENT", ""),
-                "DetailsViewTb_r_StudentJobRecord$FileUploadUploadFileName", "answer.doc", "my answer"));
+                "DetailsViewTb_r_StudentJobRecord$FileUploadUploadFileName", "answer.doc", answer));
 
             // the teacher finds the upload among the course's students and marks it
             string upload = Row(site.Page("TeacherCenter/OfflineHw/Mark.aspx?JobID=" + job, teacher), "109991001");
             Assert.Matches(">109991001_\\d+\\.doc</a>", upload);
+            Assert.Equal(answer, site.Page(Regex.Match(upload, "href='/([^']*)' target=\"_blank\">109991001_").Groups[1].Value, teacher));
             string mark = "TeacherCenter/OfflineHw/" + WebUtility.HtmlDecode(Regex.Match(upload, "href=\"(MarkDetail.aspx\\?[^\"]*)\"").Groups[1].Value);
             page = site.Page(mark, teacher);
             const string record = "ctl00$ContentPlaceHolder1$DetailsViewTb_r_StudentJobRecord$";
