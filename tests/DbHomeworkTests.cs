@@ -158,6 +158,25 @@ namespace TALRENIX.Tests
         }
 
         [Fact]
+        public void OfflineHomework_TheFileThatTheTeacherSets_IsDownloadedByTheStudentFromHisHomeworkList()
+        {
+            string name = SiteFixture.Unique("离线作业"), add = "TeacherCenter/OfflineHw/Detail.aspx?Op=add&CourseID=1";
+            const string detail = "ctl00$ContentPlaceHolder1$DetailsViewTb_e_OffLineJob$";
+            CookieContainer teacher = site.SignIn("teacher");
+            Assert.Contains("增加离线作业成功", Upload(add, teacher, SiteFixture.Form(site.Page(add, teacher), detail + "TextBoxJobName", name,
+                detail + "TextBoxJobDescription", "读第一章", detail + "TextBoxBeginDate", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"),
+                detail + "TextBoxEndDate", DateTime.Now.AddDays(7).ToString("yyyy-MM-dd HH:mm:ss"), detail + "CheckBoxStatus", "on", detail + "ButtonInsertOk", "布置"),
+                detail + "FileUploadJobFileName", SiteFixture.Unique("task") + ".txt", "the chapter's questions"));
+
+            CookieContainer student = site.SignIn("student");
+            string download = "StudentCenter/OfflineHw/" + WebUtility.HtmlDecode(Regex.Match(Row(site.Page("StudentCenter/OfflineHw/HwList.aspx?CourseId=1", student), name),
+                "href=\"(HwDownload.aspx\\?[^\"]*)\"").Groups[1].Value);
+            string page = site.Page(download, student);
+            string file = Regex.Match(page, "__doPostBack\\(&#39;([^&]*lbJobFileName)&#39;").Groups[1].Value;
+            Assert.Equal("the chapter's questions", site.Page(download, student, SiteFixture.Form(page, "__EVENTTARGET", file, "__EVENTARGUMENT", "")));
+        }
+
+        [Fact]
         public void Exercise_OpenedByTheTeacher_IsDoneByTheStudent_AndTheResultIsKept()
         {
             string name = "练习" + DateTime.Now.Ticks.ToString("x");

@@ -18,7 +18,7 @@
                 <asp:BoundField DataField="EndDate" HeaderText="截止时间" DataFormatString="{0:yyyy-MM-dd}" />
                 <asp:TemplateField HeaderText="作业文件">
                     <ItemTemplate>
-                        <asp:LinkButton ID="lbJobFileName" runat="server" OnClick="lbJobFileName_Click" Text='<%# Eval("JobFileName") %>' CommandArgument='<%# Eval("TemplateJobID") + "," + Eval("JobFileName") %>' />
+                        <asp:LinkButton ID="lbJobFileName" runat="server" OnClick="lbJobFileName_Click" Text='<%# Eval("JobFileName") %>' CommandArgument='<%# Eval("JobID") + "," + Eval("JobFileName") %>' />
                     </ItemTemplate>
                 </asp:TemplateField>
             </Fields>
