@@ -5,7 +5,7 @@
         <asp:BoundField HeaderText="开始时间" DataField="BeginTime" />
         <asp:TemplateField>
             <ItemTemplate>
-                <asp:HyperLink ID="hlEnter" runat="server" NavigateUrl='<%# "~/Admin/Chat/ChatArea.aspx?ChatPlanID=" + Eval("ChatPlanID") %>' Target="_blank" />
+                <asp:HyperLink ID="hlEnter" runat="server" NavigateUrl='<%# "~/Chat/EnterChat.aspx?ChatPlanID=" + Eval("ChatPlanID") %>' Target="_blank" />
             </ItemTemplate>
         </asp:TemplateField>
     </Columns>
