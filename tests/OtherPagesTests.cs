@@ -62,6 +62,7 @@ namespace TALRENIX.Tests
             { "Chat/EnterChat.aspx", "ChatPlanID=2801" },
             { "CourseWare/OpenCourseWare.aspx", "CourseWareID=1&CourseID=1&CourseClassName=C001&CourseWareName=lesson01" },
             { "CourseWare/OpenCourseWareNew.aspx", "coursewareid=1&courseid=1&CourseClassName=C001&CourseWareName=lesson01" },
+            { "CourseWare/play.aspx", "url=lesson01.wmv" },
             { "CourseWare/playcsf.aspx", "url=lesson01.csf" },
             { "Inquiry/LoadUserAnswerXml.aspx", "BatchID=2801" },
             { "Inquiry/StatResult.aspx", "QueryID=2801&ResourceType=R2&ResourceCode=1" },

@@ -84,6 +84,8 @@ namespace TALRENIX.Tests
             { "TeacherCenter/OnLineJob/Exercise/ExerciseInfoEdit.aspx", "ExerciseID=e2800000-0000-4000-8000-000000000007" },
             { "TeacherCenter/OnLineJob/Exercise/ExerciseInfoEditManage.aspx", "ExerciseID=e2800000-0000-4000-8000-000000000007" },
             { "TeacherCenter/OnLineJob/Exercise/ExerciseInfoView.aspx", "ExerciseID=e2800000-0000-4000-8000-000000000007" },
+            { "TeacherCenter/OnLineJob/Exercise/ExerciseList.aspx", "CourseID=1" },
+            { "TeacherCenter/OnLineJob/ExerciseCourseChoose.aspx", "ExerciseID=e2800000-0000-4000-8000-000000000007" },
             { "TeacherCenter/OnLineJob/ExerciseInfoDelete.aspx", "ExerciseID=e2800000-0000-4000-8000-000000000007" },
             { "TeacherCenter/OnLineJob/ExerciseList.aspx", "CourseID=1" },
             { "TeacherCenter/OnLineJob/StudentHomeWork/Default.aspx", "CourseExerciseID=2801" },
@@ -116,7 +118,7 @@ namespace TALRENIX.Tests
         {
             "TeacherCenter/OfflineHw/HwChooseExamBatch.aspx", "TeacherCenter/OnLineJob/BatchCourseExercise/ChooseExamBatch.aspx",
             "TeacherCenter/StudentExam/ExamBatchList.aspx", "TeacherCenter/StudentExam/StudentBookingInfo.aspx",
-            "TeacherCenter/StudentExam/StudentExamInfo.aspx", "TeacherCenter/TeacherInfoEdit.aspx",
+            "TeacherCenter/StudentExam/StudentExamInfo.aspx", "TeacherCenter/TeacherInfoEdit.aspx", "TeacherCenter/Teacherinfo/TeacherInfoEdit.aspx",
             "TeacherCenter/Thesis/AuditCustomTheme.aspx", "TeacherCenter/Thesis/Message.aspx", "TeacherCenter/Thesis/SubmitStudent.ascx",
             "TeacherCenter/Thesis/ThemeTutorialdatum.ascx", "TeacherCenter/Thesis/ThemeTutorialdatumAdd.aspx",
             "TeacherCenter/Thesis/ThesisTacheGradeAdd.aspx", "TeacherCenter/Thesis/downstudent.aspx"

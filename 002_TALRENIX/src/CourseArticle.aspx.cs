@@ -41,7 +41,7 @@ public partial class TeacherCenter_ArticlePublish_CourseArticle : System.Web.UI.
                 //设置单元格的列跨度与初始化的GridView的Footer行起始列数相同
                 cell.ColumnSpan = gw_Article.FooterRow.Cells.Count;
                 //设置单元格的显示文本
-                cell.Text = "<a href=\"ArticlePublish/Article.aspx?ArticleColumn=" + HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(Request.QueryString["ColumnCode"])) + "&amp;CourseID=" + courseID.ToString() + "\" class='btn4' target='_blank'>增加</a>";
+                cell.Text = "<a href=\"Article.aspx?ArticleColumn=" + HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(Request.QueryString["ColumnCode"])) + "&amp;CourseID=" + courseID.ToString() + "\" class='btn4' target='_blank'>增加</a>";
                 cell.HorizontalAlign = HorizontalAlign.Center;
                 //清除GridView.FooterRow中创建的多余的Cell
                 gw_Article.FooterRow.Cells.Clear();

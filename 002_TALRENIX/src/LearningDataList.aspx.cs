@@ -33,7 +33,7 @@ public partial class StudentCenter_LearningData_LearningDataList : System.Web.UI
                 TableCell tc = new TableCell();
                 tc.ColumnSpan = gw_Article.FooterRow.Cells.Count;
 
-                tc.Text = "<a href=\"LearningData/LearningDataAllList.aspx.aspx?CourseID=" +
+                tc.Text = "<a href=\"LearningDataAllList.aspx?CourseID=" +
                     courseID.ToString() + "\" target=\"_Blank\">更多.....</a>";
                 tc.HorizontalAlign = HorizontalAlign.Right;
 

@@ -7,7 +7,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <a href="../CourseWare/OpenCourseWareList.aspx?CourseID=<%= CourseID %>" target="_top">返回课件列表</a>
+        <a href="../StudentCenter/CourseWare/OpenCourseWareList.aspx?CourseID=<%= CourseID %>" target="_top">返回课件列表</a>
     </form>
 </body>
 </html>

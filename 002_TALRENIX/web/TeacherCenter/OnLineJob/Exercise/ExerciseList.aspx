@@ -1,0 +1,22 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_ExerciseList" %>
+<%@ Register Src="~/Ascx/PageSet.ascx" TagName="PageSet" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title></title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <asp:GridView ID="GridViewList" runat="server" />
+        <uc1:PageSet ID="PageSet1" runat="server" />
+        <asp:DropDownList ID="ddl_University" runat="server" OnSelectedIndexChanged="ddl_University_SelectedIndexChanged" AutoPostBack="true" />
+        <asp:DropDownList ID="ddl_CourseName" runat="server" />
+        <asp:HyperLink ID="btn_Add" runat="server" />
+        <asp:DropDownList ID="ddl_PaperMode" runat="server" />
+        <asp:DropDownList ID="ddl_ExerciseType" runat="server" />
+        <asp:LinkButton ID="lbtn_ExerciseCourseChoose" runat="server" OnCommand="lbtn_ExerciseCourseChoose_Command" />
+        <asp:Button ID="btn_State" runat="server" OnCommand="btn_State_OnCommand" />
+    </form>
+</body>
+</html>
