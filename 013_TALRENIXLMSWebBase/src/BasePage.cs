@@ -164,11 +164,16 @@ namespace TALRENIX.LMS.WebBase
         private static void MergeRows(DataGrid dataGrid, int column, bool mergeEmpty)
         {
             TableCell first = null;
+            string firstText = null;
             foreach (DataGridItem item in dataGrid.Items)
             {
                 TableCell cell = item.Cells[column];
-                bool isEmpty = string.IsNullOrEmpty(cell.Text) || cell.Text == "&nbsp;";
-                if (first != null && cell.Text == first.Text && (mergeEmpty || !isEmpty))
+                // a template column's cell holds its text in its controls
+                string text = cell.Text;
+                foreach (Control control in cell.Controls)
+                    text += control is ITextControl ? ((ITextControl)control).Text : "";
+                bool isEmpty = string.IsNullOrEmpty(text) || text == "&nbsp;";
+                if (first != null && text == firstText && (mergeEmpty || !isEmpty))
                 {
                     first.RowSpan = (first.RowSpan == 0 ? 1 : first.RowSpan) + 1;
                     cell.Visible = false;
@@ -176,6 +181,7 @@ namespace TALRENIX.LMS.WebBase
                 else
                 {
                     first = cell;
+                    firstText = text;
                 }
             }
         }
