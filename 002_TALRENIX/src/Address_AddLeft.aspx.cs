@@ -11,6 +11,11 @@ public partial class Address_AddLeft : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        // the student centre's ad control reads the student's school: only students have it
+        if (WebSession.User.UserType != TALRENIX.LMS.BusinessEntities.User.UserTypeEnum.Student)
+        {
+            AdsSmallLocation1.Parent.Controls.Remove(AdsSmallLocation1);
+        }
         if (WebSession.User.UserType == TALRENIX.LMS.BusinessEntities.User.UserTypeEnum.Student && WebSession.StudentSchoolInfomation.UniversityCode == "10048")
         {
             AdsSmallLocation1.Visible = false;
