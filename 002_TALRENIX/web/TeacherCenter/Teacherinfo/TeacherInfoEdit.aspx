@@ -27,8 +27,8 @@
                 <asp:TextBox ID="postcode" runat="server" />
             </EditItemTemplate>
         </asp:FormView>
-        <asp:Button ID="UpdateCancelButton" runat="server" OnClick="UpdateCancelButton_Click" />
-        <asp:Button ID="UpdateButton" runat="server" OnClick="UpdateButton_Click" />
+        <asp:Button ID="UpdateCancelButton" runat="server" Text="取消" OnClick="UpdateCancelButton_Click" />
+        <asp:Button ID="UpdateButton" runat="server" Text="保存" OnClick="UpdateButton_Click" />
     </form>
 </body>
 </html>

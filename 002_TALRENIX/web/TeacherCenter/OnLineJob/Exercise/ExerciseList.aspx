@@ -12,11 +12,11 @@
         <uc1:PageSet ID="PageSet1" runat="server" />
         <asp:DropDownList ID="ddl_University" runat="server" OnSelectedIndexChanged="ddl_University_SelectedIndexChanged" AutoPostBack="true" />
         <asp:DropDownList ID="ddl_CourseName" runat="server" />
-        <asp:HyperLink ID="btn_Add" runat="server" />
+        <asp:HyperLink ID="btn_Add" runat="server" Text="新增作业" />
         <asp:DropDownList ID="ddl_PaperMode" runat="server" />
         <asp:DropDownList ID="ddl_ExerciseType" runat="server" />
-        <asp:LinkButton ID="lbtn_ExerciseCourseChoose" runat="server" OnCommand="lbtn_ExerciseCourseChoose_Command" />
-        <asp:Button ID="btn_State" runat="server" OnCommand="btn_State_OnCommand" />
+        <asp:LinkButton ID="lbtn_ExerciseCourseChoose" runat="server" Text="选择课程" OnCommand="lbtn_ExerciseCourseChoose_Command" />
+        <asp:Button ID="btn_State" runat="server" Text="更改状态" OnCommand="btn_State_OnCommand" />
     </form>
 </body>
 </html>
