@@ -136,14 +136,15 @@ namespace TALRENIX.Tests
             // the student uploads a file for it from the course's homework list
             CookieContainer student = site.SignIn("student");
             Assert.Contains(">上交</a>", Row(site.Page("StudentCenter/OfflineHw/HwList.aspx?CourseId=1", student), name));
-            string submit = "StudentCenter/OfflineHw/HwSubmit.aspx?JobID=" + job + "&StudentCode=109991001";
+            string submit = "StudentCenter/OfflineHw/HwSubmit.aspx?JobID=" + job + "&StudentCode=109991001", answer = SiteFixture.Unique("my answer");
             page = site.Page(submit, student);
             Assert.Contains("提交作业成功", Upload(submit, student, SiteFixture.Form(page, "__EVENTTARGET", "DetailsViewTb_r_StudentJobRecord$ctl01", "__EVENTARGUMENT", ""),
-                "DetailsViewTb_r_StudentJobRecord$FileUploadUploadFileName", "answer.doc", "my answer"));
+                "DetailsViewTb_r_StudentJobRecord$FileUploadUploadFileName", "answer.doc", answer));
 
             // the teacher finds the upload among the course's students and marks it
             string upload = Row(site.Page("TeacherCenter/OfflineHw/Mark.aspx?JobID=" + job, teacher), "109991001");
             Assert.Matches(">109991001_\\d+\\.doc</a>", upload);
+            Assert.Equal(answer, site.Page(Regex.Match(upload, "href='/([^']*)' target=\"_blank\">109991001_").Groups[1].Value, teacher));
             string mark = "TeacherCenter/OfflineHw/" + WebUtility.HtmlDecode(Regex.Match(upload, "href=\"(MarkDetail.aspx\\?[^\"]*)\"").Groups[1].Value);
             page = site.Page(mark, teacher);
             const string record = "ctl00$ContentPlaceHolder1$DetailsViewTb_r_StudentJobRecord$";
@@ -154,6 +155,25 @@ namespace TALRENIX.Tests
             page = site.Page("StudentCenter/OfflineHw/" + view, student);
             Assert.Contains("<td>成绩</td><td>88.0</td>", page);
             Assert.Contains("<td>评语</td><td>写得很好</td>", page);
+        }
+
+        [Fact]
+        public void OfflineHomework_TheFileThatTheTeacherSets_IsDownloadedByTheStudentFromHisHomeworkList()
+        {
+            string name = SiteFixture.Unique("离线作业"), add = "TeacherCenter/OfflineHw/Detail.aspx?Op=add&CourseID=1";
+            const string detail = "ctl00$ContentPlaceHolder1$DetailsViewTb_e_OffLineJob$";
+            CookieContainer teacher = site.SignIn("teacher");
+            Assert.Contains("增加离线作业成功", Upload(add, teacher, SiteFixture.Form(site.Page(add, teacher), detail + "TextBoxJobName", name,
+                detail + "TextBoxJobDescription", "读第一章", detail + "TextBoxBeginDate", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"),
+                detail + "TextBoxEndDate", DateTime.Now.AddDays(7).ToString("yyyy-MM-dd HH:mm:ss"), detail + "CheckBoxStatus", "on", detail + "ButtonInsertOk", "布置"),
+                detail + "FileUploadJobFileName", SiteFixture.Unique("task") + ".txt", "the chapter's questions"));
+
+            CookieContainer student = site.SignIn("student");
+            string download = "StudentCenter/OfflineHw/" + WebUtility.HtmlDecode(Regex.Match(Row(site.Page("StudentCenter/OfflineHw/HwList.aspx?CourseId=1", student), name),
+                "href=\"(HwDownload.aspx\\?[^\"]*)\"").Groups[1].Value);
+            string page = site.Page(download, student);
+            string file = Regex.Match(page, "__doPostBack\\(&#39;([^&]*lbJobFileName)&#39;").Groups[1].Value;
+            Assert.Equal("the chapter's questions", site.Page(download, student, SiteFixture.Form(page, "__EVENTTARGET", file, "__EVENTARGUMENT", "")));
         }
 
         [Fact]
