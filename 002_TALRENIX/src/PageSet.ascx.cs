@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using TALRENIX.LMS.Controls.Interactive;
@@ -77,9 +78,10 @@ public partial class Ascx_PageSet : System.Web.UI.UserControl
         IList data = m_DataSource(PageIndex, PageSize, out totalRecords);
         // 数据已是当前页，不再由表格分页
         m_GridView.AllowPaging = false;
-        if (m_Bound)
+        if (m_Bound && m_GridView.Columns.OfType<HyperLinkField>().Any())
         {
-            // 同一请求里再次绑定：Mono的HyperLinkField沿用第一次绑定的表的列，换一份列再绑定
+            // 同一请求里再次绑定：Mono的HyperLinkField沿用第一次绑定的表的列，换一份列再绑定（换过的列回发时
+            // 由视图状态重建，模板列失去模板，所以只在有HyperLinkField时换）
             DataControlFieldCollection fields = m_GridView.Columns.CloneFields();
             m_GridView.Columns.Clear();
             foreach (DataControlField field in fields) m_GridView.Columns.Add(field);
