@@ -82,7 +82,7 @@ namespace TALRENIX.Tests
             string step1 = site.Page("Admin/Chat/ChatPlanAdd.aspx", admin);
             string date = Regex.Match(step1, "value=\"([^\"]+)\" name=\"CourseChatPlanEdit1\\$txtDate\"").Groups[1].Value;
             string step2 = site.Post("Admin/Chat/ChatPlanAdd.aspx", admin, step1,
-                "CourseChatPlanEdit1$ddlChatType", "01", "CourseChatPlanEdit1$ddlChatRoom", "01", "CourseChatPlanEdit1$txtChatTitle", title,
+                "CourseChatPlanEdit1$ddlChatType", "1", "CourseChatPlanEdit1$ddlChatRoom", "01", "CourseChatPlanEdit1$txtChatTitle", title,
                 "CourseChatPlanEdit1$txtChatDescription", "复习", "CourseChatPlanEdit1$radioIsRecording", "0", "CourseChatPlanEdit1$txtMinutes", "0",
                 "CourseChatPlanEdit1$txtMinBookingNum", "1", "CourseChatPlanEdit1$radioChatCycle", "0", "CourseChatPlanEdit1$txtDate", date,
                 "CourseChatPlanEdit1$txtChatSpan", "120", "CourseChatPlanEdit1$btnNext", "下一步");

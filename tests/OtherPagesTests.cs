@@ -94,7 +94,7 @@ namespace TALRENIX.Tests
             { "Student/HomeworkHistoryList.aspx", "ExerciseID=e2800000-0000-4000-8000-000000000001" },
             { "Student/HomeworkHistoryReview.aspx", "HomeworkID=e2800000-0000-4000-8000-000000000003" },
             { "Student/ShowAnswerCondition.aspx", "ExerciseID=e2800000-0000-4000-8000-000000000001" },
-            { "Tb/b/ChatType/Detail.aspx", "Op=edit&ChatTypeCode=01" },
+            { "Tb/b/ChatType/Detail.aspx", "Op=edit&ChatTypeCode=1" },
             { "Tb/b/TitleType/Detail.aspx", "Op=edit&TitleTypeID=1" },
             { "Tb/e/PtScoreBatch/Detail.aspx", "Op=edit&BatchID=1&UniversityCode=10999" },
             { "UserRequestLogBegin.aspx", "UserName=student&UserType=Student&CurrentPage=StudentCenter/Index.aspx" },

@@ -6,7 +6,7 @@
 -- the teacher's TeacherID and the student's StudentID; UserType "admin" is the plan's host
 -- teacher, "teacher" an assistant teacher, "student" a student.
 
--- 交流类型；Status 1 有效
+-- 交流类型：ChatTypeCode为数字（答疑计划按类型查询时以数字比较）；Status 1 有效
 CREATE TABLE tb_b_ChatType (
   ChatTypeCode VARCHAR(5) NOT NULL PRIMARY KEY,
   ChatTypeName VARCHAR(200) NULL,

@@ -147,7 +147,7 @@ INSERT INTO tb_e_InfoLevel (LevelCode, CommentItemID, LevelName, LevelScore) VAL
 -- Interactive, Chat: the chat type and chat room that a new chat plan is given (Admin/Chat/ChatPlanAdd
 -- reads the room's capacity as it opens)
 INSERT INTO tb_b_ChatType (ChatTypeCode, ChatTypeName, Status, Remark) VALUES
-  ('01', '文字答疑', 1, NULL);
+  ('1', '文字答疑', 1, NULL);
 INSERT INTO tb_e_ChatRoom (ChatRoomCode, ChatRoomName, Capacity, Status) VALUES
   ('01', '答疑室一', 50, 1);
 
@@ -288,7 +288,7 @@ INSERT INTO CMS_PostCatalog (PostID, CatalogID, PostOrder, Creator, CreateTime) 
 -- A chat plan of course 1 that the administrator set, a video advertisement, a question of
 -- courseware 1 and an extended resource, which their pages edit
 INSERT INTO tb_e_ChatPlan (ChatPlanID, ChatTitle, ChatDescription, IsBooking, Status, BeginTime, ChatSpan, PreMinutes, ChatTypeCode, ChatRoomCode, CourseID, CreateMan, CreateTime) VALUES
-  (2861, '期末答疑', '期末复习的问题', 1, 0, NOW() + INTERVAL 7 DAY, 60, 10, '01', '01', 1, 'admin', NOW());
+  (2861, '期末答疑', '期末复习的问题', 1, 0, NOW() + INTERVAL 7 DAY, 60, 10, '1', '01', 1, 'admin', NOW());
 INSERT INTO rs_e_VideoAds (VideoAdsID, VideoAdsTile, VideoAdsContent, AdsLink, VideoAdsType, Status, remark, Creator, CreateTime) VALUES
   (2861, '招生简章', '欢迎报考演示大学', 'http://127.0.0.1:8080/', 1, 1, NULL, 1, NOW());
 INSERT INTO rs_e_Question (QuestionID, CourseWareID, QuestionName, QuestionType, QuestionScore, OptionItem, Answer, CreateUser, CreateTime) VALUES
@@ -358,7 +358,7 @@ INSERT INTO online_r_Homework (HomeworkId, CourseExerciseID, ExerciseTestpaperID
 -- A chat of course 1 going on now in a room of its own, hosted by teacher and booked by student
 INSERT INTO tb_e_ChatRoom (ChatRoomCode, ChatRoomName, Capacity, Status) VALUES ('28', '答疑室二', 50, 1);
 INSERT INTO tb_e_ChatPlan (ChatPlanID, ChatTitle, ChatDescription, IsBooking, Status, BeginTime, ChatSpan, PreMinutes, ChatTypeCode, ChatRoomCode, CourseID, CreateMan, CreateTime) VALUES
-  (2801, '第一章答疑', '第一章的问题', 1, 1, NOW() - INTERVAL 5 MINUTE, 1440, 10, '01', '28', 1, 'teacher', NOW());
+  (2801, '第一章答疑', '第一章的问题', 1, 1, NOW() - INTERVAL 5 MINUTE, 1440, 10, '1', '28', 1, 'teacher', NOW());
 INSERT INTO tb_r_ChatBooking (ChatPlanID, UserID, CreateTime, UserType, PowerForBooking, IsEnter) VALUES
   (2801, 2, NOW(), 'admin', 1, 0),
   (2801, 3, NOW(), 'Student', 0, 0);
