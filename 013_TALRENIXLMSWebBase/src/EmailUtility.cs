@@ -1,3 +1,4 @@
+using System;
 using System.Configuration;
 using System.Net.Configuration;
 using System.Net.Mail;
@@ -36,7 +37,15 @@ namespace TALRENIX.LMS.WebBase
         {
             using (MailMessage message = new MailMessage())
             {
-                message.To.Add(msg.To);
+                try
+                {
+                    message.To.Add(msg.To);
+                }
+                catch (FormatException)
+                {
+                    // 收件人不是邮件地址：不发送，调用者不处理发送的异常
+                    return;
+                }
                 message.Subject = msg.Subject;
                 message.Body = msg.Body;
                 SmtpClient client = new SmtpClient();
