@@ -7,12 +7,12 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:HyperLink ID="hlxj" runat="server" />
-        <asp:HyperLink ID="hlCalendar" runat="server" />
+        <asp:HyperLink ID="hlxj" runat="server" Text="学习论坛" />
+        <asp:HyperLink ID="hlCalendar" runat="server" Text="日程" />
         <asp:Literal ID="LiteralLogo" runat="server" />
-        <asp:HyperLink ID="hlAddress" runat="server" />
+        <asp:HyperLink ID="hlAddress" runat="server" Text="通讯录" />
         <asp:Literal ID="liMail" runat="server" />
-        <asp:Button ID="ltnCourseBBS" runat="server" OnClick="ltnCourseBBS_Click" />
+        <asp:Button ID="ltnCourseBBS" runat="server" Text="课程论坛" OnClick="ltnCourseBBS_Click" />
     </form>
 </body>
 </html>
