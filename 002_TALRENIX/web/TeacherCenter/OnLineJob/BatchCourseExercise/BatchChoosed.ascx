@@ -1,5 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_BatchCourseExercise_BatchChoosed" %>
-<asp:GridView ID="GridViewList" runat="server" DataKeyNames="RecruitBatchID">
+<asp:GridView ID="GridViewList" runat="server" DataKeyNames="RecruitBatchID" AutoGenerateColumns="false">
     <Columns>
         <asp:TemplateField>
             <HeaderTemplate>
@@ -9,5 +9,9 @@
                 <asp:CheckBox ID="ChkOption" runat="server" OnCheckedChanged="ChkOption_CheckedChanged" AutoPostBack="true" />
             </ItemTemplate>
         </asp:TemplateField>
+        <asp:BoundField HeaderText="招生批次编号" DataField="RecruitBatchID" />
+        <asp:BoundField HeaderText="批次编码" DataField="BatchCode" />
+        <asp:BoundField HeaderText="招生批次" DataField="BatchName" />
+        <asp:BoundField HeaderText="院校" DataField="UniversityName" />
     </Columns>
 </asp:GridView>

@@ -6,6 +6,7 @@
                 <asp:CheckBox ID="ChkOption" runat="server" OnCheckedChanged="ChkOption_CheckedChanged" AutoPostBack="true" />
             </ItemTemplate>
         </asp:TemplateField>
+        <asp:BoundField HeaderText="考试批次" DataField="BatchName" />
     </Columns>
 </asp:GridView>
-<asp:CheckBox ID="ChkAll" runat="server" OnCheckedChanged="ChkAll_CheckedChanged" AutoPostBack="true" />
+全选<asp:CheckBox ID="ChkAll" runat="server" OnCheckedChanged="ChkAll_CheckedChanged" AutoPostBack="true" />

@@ -12,5 +12,5 @@
 <asp:Literal ID="LiteralCreateName" runat="server" />
 <asp:Literal ID="LiteralState" runat="server" />
 <asp:Literal ID="LiteralMessage" runat="server" />
-<asp:Button ID="btn_Del" runat="server" OnClick="btn_Del_Click" />
-<asp:Button ID="btn_Cancel" runat="server" />
+<asp:Button ID="btn_Del" runat="server" Text="删除" OnClick="btn_Del_Click" />
+<asp:Button ID="btn_Cancel" runat="server" Text="取消" />

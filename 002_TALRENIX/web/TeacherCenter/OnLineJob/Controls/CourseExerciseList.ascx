@@ -2,12 +2,13 @@
 <%@ Register Src="~/Ascx/PageSet.ascx" TagName="PageSet" TagPrefix="uc1" %>
 <asp:GridView ID="GridViewList" runat="server" OnRowDataBound="GridViewList_RowDataBound" AutoGenerateColumns="false">
     <Columns>
+        <asp:BoundField HeaderText="作业名称" DataField="ExerciseName" />
         <asp:TemplateField>
             <ItemTemplate>
-                <asp:HyperLink ID="lbtn_Edit" runat="server" />
-                <asp:HyperLink ID="lbtn_Delete" runat="server" />
-                <asp:HyperLink ID="lbtn_HomeWork" runat="server" />
-                <asp:LinkButton ID="btn_State" runat="server" OnCommand="btn_State_OnCommand" />
+                <asp:HyperLink ID="lbtn_Edit" runat="server" Text="编辑" />
+                <asp:HyperLink ID="lbtn_Delete" runat="server" Text="删除" />
+                <asp:HyperLink ID="lbtn_HomeWork" runat="server" Text="作业批改" />
+                <asp:LinkButton ID="btn_State" runat="server" Text="发布" OnCommand="btn_State_OnCommand" />
             </ItemTemplate>
         </asp:TemplateField>
     </Columns>
@@ -15,11 +16,11 @@
 <uc1:PageSet ID="PageSet1" runat="server" />
 <asp:Label ID="LabNo" runat="server" />
 <asp:Label ID="LabExerciseName" runat="server" />
-<asp:HyperLink ID="lbtn_ExerciseTestpaperList" runat="server" />
-<asp:LinkButton ID="btn_State" runat="server" />
-<asp:HyperLink ID="lbtn_View" runat="server" />
-<asp:HyperLink ID="lbtn_HomeWork" runat="server" />
-<asp:HyperLink ID="lbtn_Edit" runat="server" />
-<asp:HyperLink ID="lbtn_Delete" runat="server" />
+<asp:HyperLink ID="lbtn_ExerciseTestpaperList" runat="server" Text="试卷列表" />
+<asp:LinkButton ID="btn_State" runat="server" Text="发布" />
+<asp:HyperLink ID="lbtn_View" runat="server" Text="查看" />
+<asp:HyperLink ID="lbtn_HomeWork" runat="server" Text="作业批改" />
+<asp:HyperLink ID="lbtn_Edit" runat="server" Text="编辑" />
+<asp:HyperLink ID="lbtn_Delete" runat="server" Text="删除" />
 <div id="option" runat="server"></div>
-<asp:HyperLink ID="btn_Add" runat="server" />
+<asp:HyperLink ID="btn_Add" runat="server" Text="添加作业" />

@@ -6,8 +6,19 @@
                 <asp:CheckBox ID="ChkOption" runat="server" OnCheckedChanged="ChkOption_CheckedChanged" AutoPostBack="true" />
             </ItemTemplate>
         </asp:TemplateField>
+        <asp:BoundField HeaderText="课程" DataField="CourseName" />
     </Columns>
 </asp:GridView>
-<asp:GridView ID="GridViewListOthers" runat="server" />
-<asp:CheckBox ID="ChkAll" runat="server" OnCheckedChanged="ChkAll_CheckedChanged" AutoPostBack="true" />
-<asp:Button ID="btn_State" runat="server" OnCommand="btn_State_OnCommand" />
+<asp:GridView ID="GridViewListOthers" runat="server" AutoGenerateColumns="false">
+    <Columns>
+        <asp:BoundField HeaderText="课程作业编号" DataField="CourseExerciseID" />
+        <asp:BoundField HeaderText="课程编号" DataField="CourseID" />
+        <asp:BoundField HeaderText="课程" DataField="CourseName" />
+        <asp:BoundField HeaderText="作业名称" DataField="ExerciseName" />
+        <asp:BoundField HeaderText="开始时间" DataField="StartDate" />
+        <asp:BoundField HeaderText="结束时间" DataField="EndDate" />
+        <asp:BoundField HeaderText="状态" DataField="State" />
+    </Columns>
+</asp:GridView>
+全选<asp:CheckBox ID="ChkAll" runat="server" OnCheckedChanged="ChkAll_CheckedChanged" AutoPostBack="true" />
+<asp:Button ID="btn_State" runat="server" Text="启用/关闭" OnCommand="btn_State_OnCommand" />

@@ -1,5 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_Controls_ExerciseInfo" %>
-<asp:Button ID="btn_Delete" runat="server" OnClick="btn_Delete_Click" />
+<asp:Button ID="btn_Delete" runat="server" Text="删除" OnClick="btn_Delete_Click" />
 <asp:Literal ID="LiteralIsDelete" runat="server" />
 <asp:Literal ID="LiteralExerciseName" runat="server" />
 <asp:Literal ID="LiteralExerciseDesc" runat="server" />

@@ -12,9 +12,9 @@
         <uc1:CourseListAll ID="CourseListAll1" runat="server" />
         <uc1:ExerciseCourseList ID="ExerciseCourseList1" runat="server" />
         <asp:Literal ID="LiteralExerciseName" runat="server" />
-        <asp:Button ID="btn_Add" runat="server" OnClick="btn_Add_Click" />
-        <asp:Button ID="btn_Del" runat="server" OnClick="btn_Del_Click" />
-        <asp:Button ID="btn_Back" runat="server" OnClick="btn_Back_Click" />
+        <asp:Button ID="btn_Add" runat="server" Text="添加" OnClick="btn_Add_Click" />
+        <asp:Button ID="btn_Del" runat="server" Text="移除" OnClick="btn_Del_Click" />
+        <asp:Button ID="btn_Back" runat="server" Text="返回" OnClick="btn_Back_Click" />
     </form>
 </body>
 </html>
