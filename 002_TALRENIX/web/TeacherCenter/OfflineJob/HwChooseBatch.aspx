@@ -12,8 +12,8 @@
         <uc1:BatchChoosed ID="BatchChoosed1" runat="server" />
         <asp:Literal ID="LiteralExerciseName" runat="server" />
         <uc1:BatchListAll ID="BatchListAll1" runat="server" />
-        <asp:Button ID="btn_Add" runat="server" OnClick="btn_Add_Click" />
-        <asp:Button ID="btn_Del" runat="server" OnClick="btn_Del_Click" />
+        <asp:Button ID="btn_Add" runat="server" Text="添加" OnClick="btn_Add_Click" />
+        <asp:Button ID="btn_Del" runat="server" Text="移除" OnClick="btn_Del_Click" />
     </form>
 </body>
 </html>

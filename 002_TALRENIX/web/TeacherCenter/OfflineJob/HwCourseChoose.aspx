@@ -4,8 +4,8 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:Literal ID="LiteralOfflineJobName" runat="server" />
     <uc1:CourseListAll ID="CourseListAll1" runat="server" />
-    <asp:Button ID="btn_Add" runat="server" OnClick="btn_Add_Click" />
-    <asp:Button ID="btn_Del" runat="server" OnClick="btn_Del_Click" />
+    <asp:Button ID="btn_Add" runat="server" Text="添加" OnClick="btn_Add_Click" />
+    <asp:Button ID="btn_Del" runat="server" Text="移除" OnClick="btn_Del_Click" />
     <uc1:HwCourseList ID="HwCourseList1" runat="server" />
-    <asp:LinkButton ID="btn_Back" runat="server" OnClick="btn_Back_Click" />
+    <asp:LinkButton ID="btn_Back" runat="server" Text="返回" OnClick="btn_Back_Click" />
 </asp:Content>

@@ -6,7 +6,8 @@
                 <asp:CheckBox ID="ChkOption" runat="server" OnCheckedChanged="ChkOption_CheckedChanged" AutoPostBack="true" />
             </ItemTemplate>
         </asp:TemplateField>
+        <asp:BoundField HeaderText="招生批次" DataField="BatchName" />
     </Columns>
 </asp:GridView>
-<asp:CheckBox ID="ChkAll" runat="server" OnCheckedChanged="ChkAll_CheckedChanged" AutoPostBack="true" />
-<asp:CheckBox ID="ChkOption" runat="server" />
+全选<asp:CheckBox ID="ChkAll" runat="server" OnCheckedChanged="ChkAll_CheckedChanged" AutoPostBack="true" />
+选择<asp:CheckBox ID="ChkOption" runat="server" />

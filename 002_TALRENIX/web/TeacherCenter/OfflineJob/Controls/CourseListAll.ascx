@@ -1,7 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OfflineJob_Controls_CourseListAll" %>
-<asp:DropDownList ID="UniversityCode" runat="server" />
-<asp:TextBox ID="CourseName" runat="server" />
-<asp:Button ID="btnQuery" runat="server" OnClick="btnQuery_Click" />
+院校：<asp:DropDownList ID="UniversityCode" runat="server" />
+课程名称：<asp:TextBox ID="CourseName" runat="server" />
+<asp:Button ID="btnQuery" runat="server" Text="查询" OnClick="btnQuery_Click" />
 <asp:GridView ID="gw_Course" runat="server" AutoGenerateColumns="false">
     <Columns>
         <asp:TemplateField>
@@ -9,7 +9,8 @@
                 <asp:CheckBox ID="ChkOption" runat="server" OnCheckedChanged="ChkOption_CheckedChanged" AutoPostBack="true" />
             </ItemTemplate>
         </asp:TemplateField>
+        <asp:BoundField HeaderText="课程" DataField="CourseName" />
     </Columns>
 </asp:GridView>
-<asp:CheckBox ID="ChkAll" runat="server" OnCheckedChanged="ChkAll_CheckedChanged" AutoPostBack="true" />
-<asp:CheckBox ID="ChkOption" runat="server" />
+全选<asp:CheckBox ID="ChkAll" runat="server" OnCheckedChanged="ChkAll_CheckedChanged" AutoPostBack="true" />
+选择<asp:CheckBox ID="ChkOption" runat="server" />
