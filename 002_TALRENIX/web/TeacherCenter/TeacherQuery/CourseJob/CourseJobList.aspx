@@ -7,7 +7,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:LinkButton ID="LinkButton" runat="server" OnClick="LinkButton_Click" />
+        <asp:LinkButton ID="LinkButton" runat="server" Text="课程作业" OnClick="LinkButton_Click" />
     </form>
 </body>
 </html>
