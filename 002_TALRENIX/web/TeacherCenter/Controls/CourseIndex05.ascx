@@ -3,7 +3,7 @@
 <p>院校：<asp:DropDownList ID="UniversityCode" runat="server" AutoPostBack="true" OnSelectedIndexChanged="UniversityCode_SelectedIndexChanged" />
 课程：<asp:DropDownList ID="ddlCourse" runat="server" />
 <asp:Button ID="btnOK" runat="server" Text="确定" />
-<asp:Button ID="btnLoadCourse" runat="server" OnClick="btnLoadCourse_Click" /></p>
+<asp:Button ID="btnLoadCourse" runat="server" Text="加载课程" OnClick="btnLoadCourse_Click" /></p>
 <ul id="idul" runat="server">
     <li><asp:LinkButton ID="lbtnCourseWare" runat="server" Text="课程资料" OnClick="ActiveMultiViewByViewIndex" /></li>
     <li><asp:LinkButton ID="lbtnOnlineJob" runat="server" Text="在线作业" OnClick="ActiveMultiViewByViewIndex" /></li>

@@ -40,10 +40,10 @@
         <uc1:PageSet ID="PageSet1" runat="server" />
         <asp:Label ID="LblBatch" runat="server" />
         <asp:GridView ID="gw_Export" runat="server" />
-        <asp:Button ID="ButtonReturn" runat="server" OnClick="ButtonReturn_Click" />
+        <asp:Button ID="ButtonReturn" runat="server" Text="返回" OnClick="ButtonReturn_Click" />
         <asp:ObjectDataSource ID="ObjectDataSourcePtsDetail" runat="server" OnSelecting="ObjectDataSourcePtsDetail_Selecting" />
-        <asp:Button ID="But_ExportSelect" runat="server" OnClick="But_ExportSelect_Click" />
-        <asp:Button ID="Btn_ExportAll" runat="server" OnClick="Btn_ExportAll_Click" />
+        <asp:Button ID="But_ExportSelect" runat="server" Text="导出所选" OnClick="But_ExportSelect_Click" />
+        <asp:Button ID="Btn_ExportAll" runat="server" Text="导出全部" OnClick="Btn_ExportAll_Click" />
     </form>
 </body>
 </html>

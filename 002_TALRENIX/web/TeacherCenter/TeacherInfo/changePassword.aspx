@@ -7,9 +7,9 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:TextBox ID="TextBoxOriginalPassword" runat="server" />
-        <asp:TextBox ID="TextBoxPassword" runat="server" />
-        <asp:Button ID="ButtonChange" runat="server" OnClick="ButtonChange_Click" />
+        原密码：<asp:TextBox ID="TextBoxOriginalPassword" runat="server" />
+        新密码：<asp:TextBox ID="TextBoxPassword" runat="server" />
+        <asp:Button ID="ButtonChange" runat="server" Text="修改" OnClick="ButtonChange_Click" />
     </form>
 </body>
 </html>

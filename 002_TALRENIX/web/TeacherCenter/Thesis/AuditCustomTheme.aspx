@@ -13,7 +13,7 @@
         <asp:Label ID="lblAuditState" runat="server" />
         <asp:Label ID="lblCustomThemeEditTime" runat="server" />
         <asp:Label ID="lblAuditTime" runat="server" />
-        <asp:TextBox ID="txtCustomTheme" runat="server" />
+        自拟题目：<asp:TextBox ID="txtCustomTheme" runat="server" />
         <asp:Label ID="waitState" runat="server" />
         <asp:Label ID="State" runat="server" />
         <asp:Label ID="TrAudit1" runat="server" />
@@ -22,11 +22,11 @@
         <asp:Label ID="TrAuditTime" runat="server" />
         <asp:Label ID="lblCustomTheme" runat="server" />
         <asp:Label ID="lblMessage" runat="server" />
-        <asp:TextBox ID="txtMessage" runat="server" />
-        <asp:Button ID="btnAccede" runat="server" OnClick="btnAccede_Click" />
-        <asp:Button ID="btnNotAccede" runat="server" OnClick="btnNotAccede_Click" />
-        <asp:Button ID="btnCancelAccede" runat="server" OnClick="btnCancelAccede_Click" />
-        <asp:Button ID="btnBack" runat="server" OnClick="btnBack_Click" />
+        审核意见：<asp:TextBox ID="txtMessage" runat="server" />
+        <asp:Button ID="btnAccede" runat="server" Text="审核通过" OnClick="btnAccede_Click" />
+        <asp:Button ID="btnNotAccede" runat="server" Text="审核不通过" OnClick="btnNotAccede_Click" />
+        <asp:Button ID="btnCancelAccede" runat="server" Text="撤销审核" OnClick="btnCancelAccede_Click" />
+        <asp:Button ID="btnBack" runat="server" Text="返回" OnClick="btnBack_Click" />
     </form>
 </body>
 </html>

@@ -7,8 +7,8 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:Button ID="btnOK" runat="server" OnClick="btnOK_Click" />
-        <asp:TextBox ID="txtMessage" runat="server" />
+        <asp:Button ID="btnOK" runat="server" Text="确定" OnClick="btnOK_Click" />
+        内容：<asp:TextBox ID="txtMessage" runat="server" />
     </form>
 </body>
 </html>

@@ -3,14 +3,14 @@
     <asp:Label ID="lblWriteBatch" runat="server" />
     <asp:Label ID="lblWriteTache" runat="server" />
     <asp:Label ID="lblThemeName" runat="server" />
-    <asp:RadioButtonList ID="rbConfirmContribution" runat="server" OnSelectedIndexChanged="rbConfirmContribution_SelectedIndexChanged" AutoPostBack="true">
+    定稿：<asp:RadioButtonList ID="rbConfirmContribution" runat="server" OnSelectedIndexChanged="rbConfirmContribution_SelectedIndexChanged" AutoPostBack="true">
         <asp:ListItem Value="N">未定稿</asp:ListItem>
         <asp:ListItem Value="Y">定稿</asp:ListItem>
     </asp:RadioButtonList>
     <div id="colorprompt" runat="server"></div>
     <table><tr id="showSelfThesisTheme" runat="server"><td></td></tr></table>
     <asp:Label ID="lblSelfThesisTheme" runat="server" />
-    <asp:TextBox ID="txtSelfThesisTheme" runat="server" />
+    自拟题目：<asp:TextBox ID="txtSelfThesisTheme" runat="server" />
     <asp:Label ID="lblRealname" runat="server" />
     <asp:Label ID="lblUniversitystuno" runat="server" />
     <asp:Label ID="lblLevelName" runat="server" />
@@ -24,15 +24,15 @@
     <asp:Label ID="lblmobilephone" runat="server" />
     <asp:Label ID="lblstudentsavepath" runat="server" />
     <asp:Label ID="lblTeacherRemarkTime" runat="server" />
-    <asp:DropDownList ID="dropTacheMark" runat="server" />
-    <asp:TextBox ID="txtTacheMark" runat="server" />
+    环节成绩：<asp:DropDownList ID="dropTacheMark" runat="server" />
+    百分制成绩：<asp:TextBox ID="txtTacheMark" runat="server" />
     <asp:Label ID="lblteacherreadsavepath" runat="server" />
-    <asp:FileUpload ID="txtAddFile" runat="server" />
-    <asp:TextBox ID="txtTeacherRemark" runat="server" />
+    评阅稿件：<asp:FileUpload ID="txtAddFile" runat="server" />
+    教师评语：<asp:TextBox ID="txtTeacherRemark" runat="server" />
     <table><tr id="showThesisTheme" runat="server"><td></td></tr></table>
-    <asp:TextBox ID="txtThesisTheme" runat="server" />
+    论文题目：<asp:TextBox ID="txtThesisTheme" runat="server" />
     <asp:Label ID="lblReportMessage" runat="server" />
-    <asp:Button ID="btnOK" runat="server" OnClick="btnOK_Click" />
-    <asp:Button ID="btnBack" runat="server" OnClick="btnBack_Click" />
+    <asp:Button ID="btnOK" runat="server" Text="确定" OnClick="btnOK_Click" />
+    <asp:Button ID="btnBack" runat="server" Text="返回" OnClick="btnBack_Click" />
     <asp:Literal ID="lblTable" runat="server" />
 </asp:Content>

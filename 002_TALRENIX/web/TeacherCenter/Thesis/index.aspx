@@ -19,11 +19,11 @@
             <asp:View ID="View5" runat="server">
             </asp:View>
         </asp:MultiView>
-        <asp:LinkButton ID="LinkButton1" runat="server" OnClick="LinkButton1_Click" />
-        <asp:LinkButton ID="LinkButton2" runat="server" OnClick="LinkButton2_Click" />
-        <asp:LinkButton ID="LinkButton3" runat="server" OnClick="LinkButton3_Click" />
-        <asp:LinkButton ID="LinkButton4" runat="server" OnClick="LinkButton4_Click" />
-        <asp:LinkButton ID="LinkButton5" runat="server" OnClick="LinkButton5_Click" />
+        <asp:LinkButton ID="LinkButton1" runat="server" Text="论题指导资料" OnClick="LinkButton1_Click" />
+        <asp:LinkButton ID="LinkButton2" runat="server" Text="论文评阅" OnClick="LinkButton2_Click" />
+        <asp:LinkButton ID="LinkButton3" runat="server" Text="提交稿件学生" OnClick="LinkButton3_Click" />
+        <asp:LinkButton ID="LinkButton4" runat="server" Text="选题评阅评语" OnClick="LinkButton4_Click" />
+        <asp:LinkButton ID="LinkButton5" runat="server" Text="自拟题目审核" OnClick="LinkButton5_Click" />
     </form>
 </body>
 </html>

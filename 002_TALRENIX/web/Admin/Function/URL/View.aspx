@@ -48,18 +48,18 @@
                     <ItemTemplate>
                         <asp:Label ID="LabelDeleteWarning" runat="server" Visible="false" Text="确定删除该页面吗？" />
                         <asp:Button ID="ImageButtonDeleteOk" runat="server" CommandName="Delete" Text="删除" />
-                        <asp:Button ID="ImageButtonUpdateOk" runat="server" Visible="false" />
-                        <asp:Button ID="ImageButtonInsertOk" runat="server" Visible="false" />
+                        <asp:Button ID="ImageButtonUpdateOk" runat="server" Text="保存" Visible="false" />
+                        <asp:Button ID="ImageButtonInsertOk" runat="server" Text="添加" Visible="false" />
                     </ItemTemplate>
                     <EditItemTemplate>
                         <asp:Button ID="ImageButtonUpdateOk" runat="server" CommandName="Update" Text="保存" />
-                        <asp:Button ID="ImageButtonInsertOk" runat="server" Visible="false" />
-                        <asp:Button ID="ImageButtonDeleteOk" runat="server" Visible="false" />
+                        <asp:Button ID="ImageButtonInsertOk" runat="server" Text="添加" Visible="false" />
+                        <asp:Button ID="ImageButtonDeleteOk" runat="server" Text="删除" Visible="false" />
                     </EditItemTemplate>
                     <InsertItemTemplate>
                         <asp:Button ID="ImageButtonInsertOk" runat="server" CommandName="Insert" Text="添加" />
-                        <asp:Button ID="ImageButtonUpdateOk" runat="server" Visible="false" />
-                        <asp:Button ID="ImageButtonDeleteOk" runat="server" Visible="false" />
+                        <asp:Button ID="ImageButtonUpdateOk" runat="server" Text="保存" Visible="false" />
+                        <asp:Button ID="ImageButtonDeleteOk" runat="server" Text="删除" Visible="false" />
                     </InsertItemTemplate>
                 </asp:TemplateField>
             </Fields>

@@ -13,6 +13,6 @@
         </Columns>
     </asp:GridView>
     <asp:Label ID="lblRowNum" runat="server" />
-    <asp:HyperLink ID="HyperLink1" runat="server" />
+    <asp:HyperLink ID="HyperLink1" runat="server" Text="返回" />
     <uc:PageSet ID="PageSet1" runat="server" />
 </asp:Content>

@@ -12,6 +12,6 @@
     </asp:GridView>
     <asp:Label ID="Label2" runat="server" />
     <asp:TextBox ID="TextBox1" runat="server" Visible="false" />
-    <asp:HyperLink ID="hl_Review" runat="server" />
+    <asp:HyperLink ID="hl_Review" runat="server" Text="回顾" />
     <uc:PageSet ID="PageSet1" runat="server" />
 </asp:Content>
