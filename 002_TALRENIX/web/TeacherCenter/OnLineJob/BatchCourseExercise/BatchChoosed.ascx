@@ -3,7 +3,7 @@
     <Columns>
         <asp:TemplateField>
             <HeaderTemplate>
-                <asp:CheckBox ID="ChkAll" runat="server" OnCheckedChanged="ChkAll_CheckedChanged" AutoPostBack="true" />
+                全选<asp:CheckBox ID="ChkAll" runat="server" OnCheckedChanged="ChkAll_CheckedChanged" AutoPostBack="true" />
             </HeaderTemplate>
             <ItemTemplate>
                 <asp:CheckBox ID="ChkOption" runat="server" OnCheckedChanged="ChkOption_CheckedChanged" AutoPostBack="true" />
