@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace TALRENIX.Tests
+{
+    /// <summary>
+    /// Issue 35: the views' buttons and links have their captions and their fields their labels,
+    /// through the running site as the teacher: the online homework's form, and the top frame of
+    /// the teacher's home page.
+    /// </summary>
+    [Collection("Site")]
+    public class ViewCaptionsTests
+    {
+        readonly SiteFixture site;
+
+        public ViewCaptionsTests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        [Fact]
+        public void OnlineHomeworkForm_ShowsItsLabelsAndItsSaveButton_AndSavingFromItSetsAHomework()
+        {
+            CookieContainer teacher = site.SignIn("teacher");
+            const string path = "TeacherCenter/OnLineJob/Exercise/ExerciseInfoAdd.aspx?CourseID=1";
+            string form = site.Page(path, teacher);
+
+            const string P = "ExerciseInfoEdit1$";
+            foreach (string[] field in new[] { new[] { "作业名称", "txtExerciseName" }, new[] { "及格分数", "txtPassScore" },
+                new[] { "开始日期", "txtStartDate" }, new[] { "结束日期", "txtEndDate" }, new[] { "试卷数", "txtPaperNum" } })
+                Assert.Matches(field[0] + "：<input [^>]*name=\"" + Regex.Escape(P + field[1]) + "\"", form);
+            Assert.Contains("作业类型：<select name=\"" + P + "ddlExerciseType\"", form);
+            Assert.Matches("<input type=\"submit\" name=\"" + Regex.Escape(P + "btn_SaveTestPaper") + "\" value=\"保存\"", form);
+
+            // saved as a person saves it: the boxes as the form fills them, the chapters and question
+            // types that it ticks
+            string name = SiteFixture.Unique("标签作业");
+            var fields = new List<string> { P + "txtExerciseName", name, P + "ddlExerciseType", "2", P + "rblIsShowAnswer", "0",
+                P + "rblPaperBuildMode", "2", P + "rblQuestionSource", "3", P + "btn_SaveTestPaper", "保存" };
+            foreach (string box in new[] { "txtMaxTry", "txtPassScore", "txtStartDate", "txtEndDate", "txtQuesCreateFrom", "txtQuesCreateUntil" })
+                fields.AddRange(new[] { P + box, SiteFixture.Value(form, P + box) });
+            foreach (Match box in Regex.Matches(form, "<input [^>]*type=\"checkbox\"[^>]*>"))
+                if (box.Value.Contains("checked=\"checked\""))
+                {
+                    Match value = Regex.Match(box.Value, "value=\"([^\"]*)\"");
+                    fields.AddRange(new[] { Regex.Match(box.Value, "name=\"([^\"]+)\"").Groups[1].Value, value.Success ? value.Groups[1].Value : "on" });
+                }
+            Assert.Contains("alert('作业试卷创建成功。')", site.Post(path, teacher, form, fields.ToArray()));
+            Assert.Contains("<td>" + name + "</td>", site.Page("TeacherCenter/OnLineJob/ExerciseList.aspx?CourseID=1", teacher));
+        }
+
+        [Fact]
+        public void TeacherTopFrame_ShowsItsCalendarAndAddressBook_LinkingWhereItsCodeSays()
+        {
+            var teacher = new CookieContainer();
+            Assert.Contains("window.top.location = '/TeacherCenter/Index.aspx'", site.SignIn(teacher, "teacher", "123456"));
+            Assert.Contains("src=\"Top.aspx\"", site.Page("TeacherCenter/Index.aspx", teacher));
+            string top = site.Page("TeacherCenter/Top.aspx", teacher);
+
+            // 日程 opens the calendar of today
+            Match calendar = Regex.Match(top, "<a id=\"hlCalendar\" href=\"\\.\\./(Calendar/CalendarIndex\\.aspx\\?currentDate=[^\"]+)\">日程</a>");
+            Assert.True(calendar.Success, "the top frame shows no 日程");
+            Assert.Contains("src=\"CalendarTop.aspx\"", site.Page(WebUtility.HtmlDecode(calendar.Groups[1].Value), teacher));
+            // 通讯录: its code gives the link no address, so it has none
+            Assert.Contains("<a id=\"hlAddress\">通讯录</a>", top);
+        }
+    }
+}
