@@ -245,6 +245,7 @@ public partial class Student_Homework : System.Web.UI.Page
         // The upload path joins course and exercise IDs, so course 12 with exercise ID g gives
         // "12_g".
         uc_testPaper.UploadPath = courseId.ToString() + "_" + exerciseId.ToString();      
+        uc_testPaper.BasePath = string.Format("{0}/SOLRARIXExercise/UserControl/OpenTestPaper/", WebUtility.AppPath);
         uc_testPaper.HomeworkID = homework.HomeworkId;
         uc_testPaper.DisplayMode = OpenTestPaper.DisplayMode.Run;
         uc_testPaper.TimeOuts = homework.Timeouts;
