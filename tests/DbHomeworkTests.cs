@@ -51,17 +51,20 @@ namespace TALRENIX.Tests
             return answer.ToIMSXML();
         }
 
-        static string Row(string page, string text)
+        internal static string Row(string page, string text)
         {
             Match row = Regex.Match(page, "<tr>((?:(?!</tr>).)*" + Regex.Escape(text) + "(?:(?!</tr>).)*)</tr>", RegexOptions.Singleline);
             Assert.True(row.Success, text + " is not listed");
             return row.Groups[1].Value;
         }
 
-        [Fact]
-        public void OnlineHomework_OpenedByTheTeacher_IsDoneByTheStudent_AndTheAutomaticScoreShowsToBoth()
+        /// <summary>
+        /// The teacher's online homework of the paper (one single choice question, B is right) on
+        /// course 1, stored as the item-bank pages store it and opened in the batch state change;
+        /// gives the student's DoHomework page (from the root) that the course's homework list links.
+        /// </summary>
+        internal static string OpenOnlineHomework(SiteFixture site, string name)
         {
-            string name = "在线作业" + DateTime.Now.Ticks.ToString("x");
             DateTime start = DateTime.Now.AddDays(-1);
             start = start.AddTicks(-(start.Ticks % TimeSpan.TicksPerSecond));
             Online_e_Exercise exercise = new Online_e_Exercise
@@ -85,17 +88,27 @@ namespace TALRENIX.Tests
             Assert.Contains("批量启用成功", site.Page(url, teacher, SiteFixture.Form(page, "ChangeState1$txtBeginDate", from, "ChangeState1$txtEndDate", to,
                 "ChangeState1$ddlUniversity", "-1", "ChangeState1$GridViewList$ctl02$ChkOption", "on", "ChangeState1$btnChange", "批量启用", "rblState", "0")));
 
-            // the student finds it on the course's homework list and submits the right answer
+            // the student finds it on the course's homework list
+            string list = Row(site.Page("StudentCenter/OnLineJob/StudentCourseExerciseTest.aspx?CourseID=1", site.SignIn("student")), name);
+            return "StudentCenter/OnLineJob/" + WebUtility.HtmlDecode(Regex.Match(list, "href=\"(DoHomework.aspx\\?[^\"]*)\"").Groups[1].Value);
+        }
+
+        [Fact]
+        public void OnlineHomework_OpenedByTheTeacher_IsDoneByTheStudent_AndTheAutomaticScoreShowsToBoth()
+        {
+            string name = "在线作业" + DateTime.Now.Ticks.ToString("x");
+            string doHomework = OpenOnlineHomework(site, name);
+
+            // the student submits the right answer
             CookieContainer student = site.SignIn("student");
-            string list = Row(site.Page("StudentCenter/OnLineJob/StudentCourseExerciseTest.aspx?CourseID=1", student), name);
-            string doHomework = WebUtility.HtmlDecode(Regex.Match(list, "href=\"(DoHomework.aspx\\?[^\"]*)\"").Groups[1].Value);
-            page = site.Page("StudentCenter/OnLineJob/" + doHomework, student);
+            string page = site.Page(doHomework, student);
             Assert.Contains("一加一", page);
-            site.Page("StudentCenter/OnLineJob/" + doHomework, student, SiteFixture.Form(page, "uc_testPaper$txtAssessmentResult", Answer("B"), "btn_Submit", "提交"));
+            site.Page(doHomework, student, SiteFixture.Form(page, "uc_testPaper$txtAssessmentResult", Answer("B"), "btn_Submit", "提交"));
 
             // the automatic mark: 5 points in the student's history and in the teacher's search
-            string history = site.Page("StudentCenter/OnLineJob/" + doHomework.Replace("DoHomework", "HomeworkHistoryList"), student);
+            string history = site.Page(doHomework.Replace("DoHomework", "HomeworkHistoryList"), student);
             Assert.Matches("</td><td>5</td><td>0</td><td>", Row(history, "HomeworkHistoryReview.aspx"));
+            CookieContainer teacher = site.SignIn("teacher");
             page = site.Page("TeacherCenter/Exercise/OnLine/JobScore.aspx", teacher);
             page = site.Page("TeacherCenter/Exercise/OnLine/JobScore.aspx", teacher, SiteFixture.Form(page, "ctl00$ContentPlaceHolder1$txtStudentcode", "109991001", "ctl00$ContentPlaceHolder1$btnQuery", "查询"));
             Assert.Contains("<td>" + name + "</td><td>5</td>", Row(page, name));
@@ -156,10 +169,13 @@ namespace TALRENIX.Tests
             Assert.Contains("<td>评语</td><td>写得很好</td>", page);
         }
 
-        [Fact]
-        public void Exercise_OpenedByTheTeacher_IsDoneByTheStudent_AndTheResultIsKept()
+        /// <summary>
+        /// The teacher's exercise of the paper on course 1, stored as the item-bank pages store it
+        /// and opened on the exercise list; gives the student's page of it (from the root) that the
+        /// course's exercise list links.
+        /// </summary>
+        internal static string OpenExercise(SiteFixture site, string name)
         {
-            string name = "练习" + DateTime.Now.Ticks.ToString("x");
             Exercise exercise = new Exercise
             {
                 ExerciseId = Guid.NewGuid(), ExerciseName = name, ExerciseDesc = "", ExerciseType = 2, PaperBuildingMode = 1,
@@ -176,13 +192,21 @@ namespace TALRENIX.Tests
             string open = Regex.Match(Row(page, name), "__doPostBack\\(&#39;([^&]*lb_OpenClose)&#39;").Groups[1].Value;
             Assert.Contains(">打开</span>", Row(site.Page("SOLRARIXExercise/Teacher/Default.aspx", teacher, SiteFixture.Form(page, "__EVENTTARGET", open, "__EVENTARGUMENT", "")), name));
 
+            Assert.Contains("Homework.aspx?ExerciseID=" + exercise.ExerciseId, Row(site.Page("Student/ExerciseList.aspx?CourseID=1", site.SignIn("student")), name));
+            return "Student/Homework.aspx?ExerciseID=" + exercise.ExerciseId;
+        }
+
+        [Fact]
+        public void Exercise_OpenedByTheTeacher_IsDoneByTheStudent_AndTheResultIsKept()
+        {
+            string name = "练习" + DateTime.Now.Ticks.ToString("x");
+            string homework = OpenExercise(site, name);
+
             // the student does it: a wrong answer, then the right one
             CookieContainer student = site.SignIn("student");
-            Assert.Contains("Homework.aspx?ExerciseID=" + exercise.ExerciseId, Row(site.Page("Student/ExerciseList.aspx?CourseID=1", student), name));
-            string homework = "Student/Homework.aspx?ExerciseID=" + exercise.ExerciseId;
             foreach (string choice in new[] { "A", "B" })
             {
-                page = site.Page(homework, student);
+                string page = site.Page(homework, student);
                 Assert.Contains("一加一", page);
                 Assert.Contains("提交成功", site.Page(homework, student, SiteFixture.Form(page, "uc_testPaper$txtAssessmentResult", Answer(choice), "btn_Submit", "提交")));
             }
@@ -191,7 +215,7 @@ namespace TALRENIX.Tests
             // marked on the teacher's
             string row = Row(site.Page("Student/ExerciseList.aspx?CourseID=1", student), name);
             Assert.Matches(">2</span>/<span[^>]*>3</span>\\s*</td><td>5<", row);
-            Assert.Contains(">2/2</span>", Row(site.Page("SOLRARIXExercise/Teacher/Default.aspx", teacher), name));
+            Assert.Contains(">2/2</span>", Row(site.Page("SOLRARIXExercise/Teacher/Default.aspx", site.SignIn("teacher")), name));
         }
     }
 }

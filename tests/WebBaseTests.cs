@@ -52,7 +52,7 @@ namespace TALRENIX.Tests
             return root;
         }
 
-        static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
