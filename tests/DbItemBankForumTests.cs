@@ -76,7 +76,7 @@ namespace TALRENIX.Tests
 
             // two single-choice questions and one true/false, each of a chosen chapter
             Assert.Equal(new[] { "单选题", "判断题" }, Regex.Matches(paper, "<h3>([^<]*)</h3>").Cast<Match>().Select(m => m.Groups[1].Value));
-            string[] chapters = Regex.Matches(paper, "<li>\\s*<div>([^<]*)</div>").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
+            string[] chapters = Regex.Matches(paper, "<li data-identifier=\"[^\"]*\">\\s*<div>([^<]*)</div>").Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
             Assert.Equal(3, chapters.Length);
             Assert.All(chapters, chapter => Assert.Contains(chapter, new[] { "第一节 计算机的发展", "第二节 数制与编码" }));
         }
