@@ -4,9 +4,13 @@
 # MariaDB on 127.0.0.1:$MARIADB_PORT (default 13306), data and temporary tables in a temporary
 # folder, table names ignoring case as SQL Server's do, with the database LMS loaded from
 # 012_TALRENIXLMSDataAccess/Database/*.sql (Seed.sql last), and the SQL Server stand-in
-# (stubs/SqlServer) on 127.0.0.1:1433 in front of it; the item bank's and the training forum's web
-# services (stubs/ItemDB, stubs/CyriFen, each with its database of the same name loaded from its
-# SQL) at http://127.0.0.1:8090/, where Web.config points; and the data export's task runner
+# (stubs/SqlServer) on 127.0.0.1:1433 in front of it; the academic-affairs database (the one that
+# Web.config's Oracle_Conn names) loaded in Oracle mode from stubs/Oracle/Oracle.sql, then
+# 012_TALRENIXLMSDataAccess/Database/Oracle/*.sql (Oracle.sql first, Seed.sql last), which the
+# FastCGI server reaches through the stand-in of Oracle's client library (stubs/Oracle, built here
+# as libclntsh.so); the item bank's and the training forum's web services (stubs/ItemDB,
+# stubs/CyriFen, each with its database of the same name loaded from its SQL) at
+# http://127.0.0.1:8090/, where Web.config points; and the data export's task runner
 # (stubs/JobTask), which writes the files of the export tasks into the web root's Upload/JobTask;
 # all stop with the start.
 set -e
@@ -16,10 +20,13 @@ FASTCGI_PORT=${FASTCGI_PORT:-9000}
 MARIADB_PORT=${MARIADB_PORT:-13306}
 WEBROOT="$(pwd)/002_TALRENIX/web"
 
-if ! command -v mono >/dev/null || ! command -v fastcgi-mono-server4 >/dev/null || ! [ -x /usr/sbin/nginx ] || ! [ -x /usr/sbin/mariadbd ]; then
-    apt-get update && apt-get install -y mono-devel mono-fastcgi-server4 nginx-light mariadb-server
+if ! command -v mono >/dev/null || ! command -v fastcgi-mono-server4 >/dev/null || ! [ -x /usr/sbin/nginx ] || ! [ -x /usr/sbin/mariadbd ] \
+   || ! command -v gcc >/dev/null || ! command -v mariadb_config >/dev/null; then
+    apt-get update && apt-get install -y mono-devel mono-fastcgi-server4 nginx-light mariadb-server gcc libmariadb-dev
 fi
 dotnet build TALRENIX.sln -nologo -v:q
+mkdir -p stubs/Oracle/bin
+gcc -shared -fPIC -O2 -fvisibility=hidden -o stubs/Oracle/bin/libclntsh.so stubs/Oracle/oci.c stubs/Oracle/sql.c $(mariadb_config --cflags --libs)
 
 RUN=$(mktemp -d)
 trap 'kill $FCGI $JOBTASK $SQLSERVER $DB 2>/dev/null; wait $DB 2>/dev/null; rm -rf "$RUN"' EXIT
@@ -40,6 +47,13 @@ $SQL -e 'CREATE DATABASE LMS CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci'
 for FILE in $(LC_ALL=C ls 012_TALRENIXLMSDataAccess/Database/*.sql 2>/dev/null | grep -v '/Seed\.sql$') \
             $(ls 012_TALRENIXLMSDataAccess/Database/Seed.sql 2>/dev/null); do
     $SQL LMS < "$FILE" || { echo "start.sh: $FILE did not load" >&2; exit 1; }
+done
+ORACLE_DB=$(sed -n 's|.*name="Oracle_Conn" connectionString="Data Source=[^/";]*/\([^";]*\).*|\1|p' "$WEBROOT/Web.config")
+$SQL -e "CREATE DATABASE $ORACLE_DB CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci"
+for FILE in stubs/Oracle/Oracle.sql 012_TALRENIXLMSDataAccess/Database/Oracle/Oracle.sql \
+            $(LC_ALL=C ls 012_TALRENIXLMSDataAccess/Database/Oracle/*.sql | grep -v '/Oracle\.sql$\|/Seed\.sql$') \
+            012_TALRENIXLMSDataAccess/Database/Oracle/Seed.sql; do
+    $SQL --init-command="SET sql_mode=ORACLE" $ORACLE_DB < "$FILE" || { echo "start.sh: $FILE did not load" >&2; exit 1; }
 done
 for SERVICE in ItemDB CyriFen; do
     $SQL -e "CREATE DATABASE $SERVICE CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci"
@@ -92,7 +106,8 @@ http {
 CONF
 
 export MONO_IOMAP=all
-fastcgi-mono-server4 --applications=/:"$WEBROOT",/ItemDB:"$(pwd)/stubs/ItemDB",/CyriFen:"$(pwd)/stubs/CyriFen" --socket=tcp:127.0.0.1:$FASTCGI_PORT &
+MARIADB_PORT=$MARIADB_PORT LD_LIBRARY_PATH="$(pwd)/stubs/Oracle/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}" \
+    fastcgi-mono-server4 --applications=/:"$WEBROOT",/ItemDB:"$(pwd)/stubs/ItemDB",/CyriFen:"$(pwd)/stubs/CyriFen" --socket=tcp:127.0.0.1:$FASTCGI_PORT &
 FCGI=$!
 echo "serving http://127.0.0.1:$PORT/"
 /usr/sbin/nginx -c "$RUN/nginx.conf"

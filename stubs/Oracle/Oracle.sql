@@ -1,0 +1,19 @@
+-- Part of the stand-in for Oracle's client library (see oci.c): Oracle's built-in functions that
+-- the site's SQL calls and MariaDB's Oracle mode lacks, as stored functions of the database, which
+-- MariaDB calls in their place. The start loads this file before the schema, in Oracle mode.
+
+DELIMITER //
+-- TO_DATE(text, format): the formats of Oracle's that the code writes (yyyy, mm, dd, hh24, mi, ss)
+CREATE FUNCTION TO_DATE(p_Text VARCHAR2, p_Format VARCHAR2) RETURN DATE AS
+BEGIN
+    RETURN STR_TO_DATE(p_Text, REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(LOWER(p_Format),
+        'yyyy', '%Y'), 'mm', '%m'), 'dd', '%d'), 'hh24', '%H'), 'mi', '%i'), 'ss', '%s'));
+END;
+//
+-- TO_NUMBER(text)
+CREATE FUNCTION TO_NUMBER(p_Text VARCHAR2) RETURN NUMBER AS
+BEGIN
+    RETURN CAST(TRIM(p_Text) AS DOUBLE);
+END;
+//
+DELIMITER ;
