@@ -101,7 +101,7 @@ namespace TALRENIX.Tests
             { "UserRequestLogEnd.aspx", "RequestPageID=e2800000-0000-4000-8000-0000000000ff" },
         };
 
-        // the views that read the academic-affairs Oracle database, which is not replaced
+        // the views that read the parts of the academic-affairs database still missing
         static readonly string[] OracleViews = { };
 
         // the courseware partner's return page, whose job is to show the partner's error: every flag

@@ -18,7 +18,9 @@ namespace TALRENIX.Tests
         // seeded course 1 and course 2841 that the student passed, course 1's bulletin 2841 and
         // learning data 2842, its offline homework 2841 with the student's record 2841, its online
         // homework 2801 with the key that StudentCourseExercise gives it (MD516 of "2801" and the
-        // student's UserID 3); the thesis and open-course links carry rows of the Oracle database.
+        // student's UserID 3); the thesis and open-course links carry rows of the Oracle database; the
+        // course exemption gets what the course selection's redirect gives it (the seeded C001 of
+        // teaching plan 1), the results' detail the course and the student's choice of it.
         // ErrorMessage.aspx shows the session's error table only after a page of the Oracle database
         // has set it, so it gets its message form.
         static readonly Dictionary<string, string> Queries = new Dictionary<string, string>
@@ -53,8 +55,9 @@ namespace TALRENIX.Tests
             { "StudentCenter/Notice/LcenterNotice.aspx", "MessageID=1" },
             { "StudentCenter/Survey/SurveyResult.aspx", "sn=109991001&testId=1&reportUrl=http://127.0.0.1/report.aspx?id=1$sn=109991001" },
             { "StudentCenter/Survey/SurveyJumper.aspx", "id=1" },
-            { "StudentCenter/TeachingManage/StudentApplyAvoidCourse.aspx", "ApplyType=1" },
+            { "StudentCenter/TeachingManage/StudentApplyAvoidCourse.aspx", "ApplyType=1&CourseID=1&UpbuildCourseID=1&TeachPlanID=1&UpbuildCourseName=%E8%AE%A1%E7%AE%97%E6%9C%BA%E5%BA%94%E7%94%A8%E5%9F%BA%E7%A1%80" },
             { "StudentCenter/TeachingManage/StudentApplyExamGradeCheckDetail.aspx", "From=1" },
+            { "StudentCenter/TeachingQuery/StudentResultInfoA.aspx", "CourseID=1&StuCourseID=1" },
             { "StudentCenter/TeachingManage/StudentApplyPreferenceDetail.aspx", "PreferenceType=1&PreferenceTypeName=%E5%AD%A6%E5%88%86%E4%BC%98%E6%83%A0" },
             { "StudentCenter/Thesis/Download.aspx", "str=thesis/excellent1.doc&excellentthesisid=1" },
             { "StudentCenter/Thesis/Message.aspx", "topicid=1&ren=student&state=reply&command=update&submit=true" },
@@ -65,20 +68,15 @@ namespace TALRENIX.Tests
             { "StudentCenter/Thesis/ThesisComment.aspx", "writebatchid=1&writetacheid=1&tachename=%E5%BC%80%E9%A2%98" },
         };
 
-        // the views that read the academic-affairs Oracle database (not replaced), and fail there alone
+        // the views that read the parts of the academic-affairs database still missing, and fail there alone
         static readonly string[] OracleViews =
         {
             "StudentCenter/Assist/AddStudentOpinion.aspx", "StudentCenter/Controls/StudentFamily.ascx", "StudentCenter/Controls/StudentResume.ascx",
             "StudentCenter/CourseWare/OpenCourseList.aspx", "StudentCenter/E_Learning_Hub/RightFrame.aspx",
             "StudentCenter/GraduateManage/StudentApplyDegree.aspx", "StudentCenter/GraduateManage/StudentApplyGraduate.aspx",
-            "StudentCenter/GraduateManage/StudentDegreeConditionAndApply.aspx", "StudentCenter/Notice/LcenterNotice.aspx",
-            "StudentCenter/Notice/UniversityNotice.aspx", "StudentCenter/Notice/UniversityNoticeAll.aspx",
-            "StudentCenter/StudentInfo/StudentBaseInfo.aspx", "StudentCenter/StudentInfo/StudentInfo.aspx",
-            "StudentCenter/TeachingManage/StudentAcademicYearReg.aspx", "StudentCenter/TeachingManage/StudentApplyAvoidCourse.aspx",
-            "StudentCenter/TeachingManage/StudentApplyExamGradeCheck.aspx", "StudentCenter/TeachingManage/StudentApplyExamGradeCheckDetail.aspx",
-            "StudentCenter/TeachingManage/StudentApplyPreference.aspx", "StudentCenter/TeachingManage/StudentApplyPreferenceDetail.aspx",
-            "StudentCenter/TeachingManage/StudentApplyStudyStatusChange.aspx", "StudentCenter/TeachingManage/StudentExamBookingList.aspx",
-            "StudentCenter/TeachingManage/StudentInfoYearReg.aspx", "StudentCenter/TeachingManage/StudentSelectCourseList.aspx",
+            "StudentCenter/Notice/LcenterNotice.aspx", "StudentCenter/Notice/UniversityNotice.aspx",
+            "StudentCenter/TeachingManage/StudentApplyAvoidCourse.aspx", "StudentCenter/TeachingManage/StudentExamBookingList.aspx",
+            "StudentCenter/TeachingManage/StudentSelectCourseList.aspx",
             "StudentCenter/TeachingQuery/StudentPlanInfo.aspx", "StudentCenter/TeachingQuery/StudentPublicInfo.aspx",
             "StudentCenter/TeachingQuery/StudentRecruitInfo.aspx", "StudentCenter/TeachingQuery/StudentResultInfo.aspx",
             "StudentCenter/TeachingQuery/StudentResultInfoA.aspx", "StudentCenter/TeachingQuery/StudentSelectCourseInfo.aspx",
@@ -86,7 +84,7 @@ namespace TALRENIX.Tests
             "StudentCenter/Thesis/Download.aspx", "StudentCenter/Thesis/InstallComposeFlow.aspx", "StudentCenter/Thesis/SubmitThesis.aspx",
             "StudentCenter/Thesis/ThemeResourceAdd.aspx", "StudentCenter/Thesis/ThemeTutorialdatum.aspx", "StudentCenter/Thesis/ThesisComment.aspx",
             "StudentCenter/Thesis/index.aspx", "StudentCenter/UnitExamExemption/UnitExamExemptionApply.aspx",
-            "StudentCenter/kjbCourseWare/ReightFrameLearn.aspx", "StudentCenter/kjbCourseWare/RightFrame.aspx", "StudentCenter/left.aspx",
+            "StudentCenter/kjbCourseWare/ReightFrameLearn.aspx", "StudentCenter/kjbCourseWare/RightFrame.aspx",
             "StudentCenter/p_learning/CourseClassList.aspx", "StudentCenter/p_learning/CourseClassListAll.aspx",
             "StudentCenter/p_learning/CourseClassListByColumn.aspx", "StudentCenter/p_learning/OpenCourseList.aspx",
             "StudentCenter/p_learning/RightFrame.aspx"

@@ -111,7 +111,7 @@ namespace TALRENIX.Tests
             { "TeacherCenter/behavior/StudentCoursePointsDetail.aspx", "CourseID=1&StudentCode=109991001&PointsRuleID=1" },
         };
 
-        // the views that read the academic-affairs Oracle database (not replaced), and fail there alone
+        // the views that read the parts of the academic-affairs database still missing, and fail there alone
         static readonly string[] OracleViews =
         {
             "TeacherCenter/OfflineHw/HwChooseExamBatch.aspx", "TeacherCenter/OnLineJob/BatchCourseExercise/ChooseExamBatch.aspx",

@@ -37,6 +37,7 @@ namespace TALRENIX.Tests
     public class SiteFixture : IDisposable
     {
         readonly Process start;
+        readonly int mariaDbPort;
         public readonly string BaseUrl;
 
         /// <summary>
@@ -68,7 +69,8 @@ namespace TALRENIX.Tests
             var info = new ProcessStartInfo("setsid", "./start.sh") { WorkingDirectory = Root, UseShellExecute = false };
             info.EnvironmentVariables["PORT"] = port.ToString();
             info.EnvironmentVariables["FASTCGI_PORT"] = FreePort().ToString();
-            info.EnvironmentVariables["MARIADB_PORT"] = FreePort().ToString();
+            mariaDbPort = FreePort();
+            info.EnvironmentVariables["MARIADB_PORT"] = mariaDbPort.ToString();
             start = Process.Start(info);
             for (DateTime until = DateTime.Now.AddMinutes(5); DateTime.Now < until && !start.HasExited; Thread.Sleep(2000))
             {
@@ -88,6 +90,28 @@ namespace TALRENIX.Tests
             }
             Dispose();
             throw new InvalidOperationException("the site did not start at " + BaseUrl);
+        }
+
+        /// <summary>
+        /// Runs SQL on the academic-affairs database (the one that Oracle_Conn's Data Source names,
+        /// which the stand-in of Oracle's client reaches) with MariaDB's client, as the start loads
+        /// it, and returns what the client writes.
+        /// </summary>
+        public string AcademicSql(string sql)
+        {
+            string database = System.Configuration.ConfigurationManager.ConnectionStrings["Oracle_Conn"].ConnectionString.Split(';')[0].Split('/')[1];
+            var info = new ProcessStartInfo("mariadb", "--no-defaults -h127.0.0.1 -P" + mariaDbPort + " -uroot --default-character-set=utf8mb4 -N " + database)
+                { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (Process client = Process.Start(info))
+            {
+                client.StandardInput.WriteLine("SET sql_mode=ORACLE;");
+                client.StandardInput.WriteLine(sql);
+                client.StandardInput.Close();
+                string output = client.StandardOutput.ReadToEnd(), error = client.StandardError.ReadToEnd();
+                client.WaitForExit();
+                if (client.ExitCode != 0) throw new InvalidOperationException(error);
+                return output;
+            }
         }
 
         static HttpWebRequest Create(string url, CookieContainer cookies, string form)

@@ -92,7 +92,7 @@ public partial class StudentCenter_TeachingQuery_StudentResultInfoA : System.Web
 
         if (dtbasicinfo != null && dtbasicinfo.Rows.Count == 1)
         {
-            ViewState["batchcode"] = dtbasicinfo.Rows[0]["batchcode"].ToString();
+            ViewState["batchcode"] = dtbasicinfo.Rows[0]["入学批次"].ToString();
         }
     }
    
