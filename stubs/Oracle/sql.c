@@ -6,6 +6,7 @@
  *       (Oracle's outer join: the tables marked (+) join the others to the left, on the
  *       conditions that mark them; the other tables stay joined, their conditions in WHERE)
  *   TO_DATE(...) + n, TO_DATE(...) - n         -> TO_DATE(...) + INTERVAL n DAY  (days, as in Oracle)
+ *   PKG.FN (a package's function named without parentheses)  -> PKG.FN()
  */
 #include <ctype.h>
 #include <stdlib.h>
@@ -263,7 +264,9 @@ static void outer_join(const char *s, size_t a, size_t b, Buf *out)
     free(items), free(conds), free(aliases), free(optional), free(cond_of), free(placed);
 }
 
-static char *rewrite(const char *s, size_t n)
+typedef int (*Packages)(const char *name, size_t length, void *context);
+
+static char *rewrite(const char *s, size_t n, Packages is_package, void *context)
 {
     Buf out = { 0, 0 };
     size_t i = 0;
@@ -271,6 +274,18 @@ static char *rewrite(const char *s, size_t n)
     puts_(&out, "");
     while (i < n) {
         size_t e = next(s, i, n, &word);
+        /* PKG.FN, not followed by "(": a call of the package's function */
+        if (word && e + 1 < n && s[e] == '.' && ident((unsigned char)s[e + 1]) && !(i > 0 && s[i - 1] == '.')) {
+            size_t f = e + 1, g;
+            while (f < n && ident((unsigned char)s[f])) f++;
+            for (g = f; g < n && isspace((unsigned char)s[g]); g++);
+            if ((g == n || s[g] != '(') && !(f < n && s[f] == '.') && is_package(s + i, e - i, context)) {
+                put(&out, s + i, f - i);
+                puts_(&out, "()");
+                i = f;
+                continue;
+            }
+        }
         if (s[i] != '(' || e - i < 2 || s[e - 1] != ')') {
             put(&out, s + i, e - i);
             i = e;
@@ -282,7 +297,7 @@ static char *rewrite(const char *s, size_t n)
             i = e;
             continue;
         }
-        char *inner = rewrite(s + i + 1, e - i - 2);
+        char *inner = rewrite(s + i + 1, e - i - 2, is_package, context);
         puts_(&out, "(");
         puts_(&out, inner);
         puts_(&out, ")");
@@ -340,7 +355,10 @@ static char *rewrite(const char *s, size_t n)
     return joined.s;
 }
 
-char *oracle_sql_rewrite(const char *sql) { return rewrite(sql, strlen(sql)); }
+char *oracle_sql_rewrite(const char *sql, Packages is_package, void *context)
+{
+    return rewrite(sql, strlen(sql), is_package, context);
+}
 
 /* puts each bound value (its literal, from value_of) in the place of its :name; NULL, with the
    name in missing, when a name has no value */

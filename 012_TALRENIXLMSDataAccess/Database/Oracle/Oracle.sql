@@ -171,7 +171,8 @@ CREATE TABLE jw_Course_UpbuildCou (
 );
 
 -- The students: the person (StudentBaseInfo, by the platform's UserID and the card number
--- OpenStuNo) and each of his enrolments (Student, by StudentCode), with his previous education
+-- OpenStuNo: his name, identity and contacts) and each of his enrolments (Student, by
+-- StudentCode), with his previous education
 CREATE TABLE StudentBaseInfo (
     UserID NUMBER(10) PRIMARY KEY,
     OpenStuNo VARCHAR2(20) NOT NULL UNIQUE,
@@ -207,8 +208,6 @@ CREATE SEQUENCE StudentBaseInfo_Seq START WITH 1000;
 CREATE TABLE Student (
     StudentCode VARCHAR2(20) PRIMARY KEY,
     OpenStuNo VARCHAR2(20) NOT NULL,
-    RealName VARCHAR2(50),
-    CertificateNo VARCHAR2(30),
     UniversityCode VARCHAR2(20),
     LCenterCode VARCHAR2(20),
     RecruitBatchID NUMBER(10),

@@ -59,10 +59,9 @@ INSERT INTO StudentBaseInfo (UserID, OpenStuNo, LoginName, Password, RealName, S
     CertificateNo, MobilePhone, Email) VALUES
   (3, '110101199001011234', 'student', 'FEA1709237F11D5D', '李同学', '1', DATE'1990-01-01', '01', '03', '身份证',
    '110101199001011234', '13800000003', 'student@localhost');
-INSERT INTO Student (StudentCode, OpenStuNo, RealName, CertificateNo, UniversityCode, LCenterCode, RecruitBatchID, StatusBatchID,
-    LevelID, SpecialityID, TeachPlanID, StudentStyle, StudentType, StudyMode, StudyType, UniversityStuNo, EntranceType) VALUES
-  ('109991001', '110101199001011234', '李同学', '110101199001011234', '10999', '1099901', 1, 1, 1, 1, 1, '01', '01', '1', '01',
-   '2024001', '免试入学');
+INSERT INTO Student (StudentCode, OpenStuNo, UniversityCode, LCenterCode, RecruitBatchID, StatusBatchID, LevelID, SpecialityID,
+    TeachPlanID, StudentStyle, StudentType, StudyMode, StudyType, UniversityStuNo, EntranceType) VALUES
+  ('109991001', '110101199001011234', '10999', '1099901', 1, 1, 1, 1, 1, '01', '01', '1', '01', '2024001', '免试入学');
 INSERT INTO zs_Student_Tuition (StudentCode, FactTuition) VALUES ('109991001', 100);
 INSERT INTO zs_Student_TermTuition (StudentCode, Term, FactTuition) VALUES ('109991001', 1, 2400);
 INSERT INTO fy_StuAccount_Tuition (AccountID, StudentCode, Pay, Subtract, Remark) VALUES
