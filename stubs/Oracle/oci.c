@@ -716,12 +716,14 @@ static sword run_call(Stmt *stmt, MYSQL *db, void *errhp)
         int next = 0, more;
         do {
             MYSQL_RES *result = mysql_store_result(db);
-            if (result && next < ncursors) take_result(cursors[next++]->cursor, result);
+            Stmt *cursor = result && next < ncursors ? cursors[next++]->cursor : NULL;
+            if (cursor && cursor->type == H_STMT) take_result(cursor, result);
             else if (result) mysql_free_result(result);
             else if (mysql_field_count(db)) status = fail_db(errhp, db);
         } while (status == OCI_SUCCESS && (more = mysql_next_result(db)) == 0);
         if (status == OCI_SUCCESS && more > 0) status = fail_db(errhp, db);
-        for (; status == OCI_SUCCESS && next < ncursors; next++) take_result(cursors[next]->cursor, NULL);
+        for (; status == OCI_SUCCESS && next < ncursors; next++)
+            if (cursors[next]->cursor && ((Stmt *)cursors[next]->cursor)->type == H_STMT) take_result(cursors[next]->cursor, NULL);
     }
     /* the OUT values */
     if (status == OCI_SUCCESS && outs) {
