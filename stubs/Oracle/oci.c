@@ -118,7 +118,7 @@ static sword fail(void *errhp, int code, const char *message)
     if (e && e->type == H_ERROR) {
         e->code = code;
         free(e->text);
-        e->text = malloc(strlen(message) + 16);
+        e->text = malloc(strlen(message) + 32);
         sprintf(e->text, "ORA-%05d: %s", code, message);
     }
     return OCI_ERROR;
