@@ -943,7 +943,7 @@ END;;
 
 -- 把一条提醒发给课程中一组学生（作业发布到招生批次时只发给这些批次的学生）：StudentGroup 1已上交的，
 -- 2未下载的，3已下载未上交的。短信只发给有手机号的学生，邮件只发给有邮件地址的；站内信息写入
--- 站内信息（WebSiteMessage，每个学生一条接收记录 WebSiteReceiveMessage），发件人为教师
+-- 站内消息（WebSiteMessage，每个学生一条收件记录 WebSiteMessage_Receive），发件人为教师的用户名
 CREATE PROCEDURE OfflineHwMessage_Send(IN StudentGroup INT, IN MessageType INT, IN MessageTitle VARCHAR(200),
   IN Message TEXT, IN JobID INT, IN CourseID INT, IN TeacherID INT)
 BEGIN
@@ -967,12 +967,12 @@ BEGIN
     DELETE FROM i24_hw_receiver WHERE ReceiveAddress IS NULL;
   END IF;
   IF MessageType = 1 AND EXISTS (SELECT 1 FROM i24_hw_receiver) THEN
-    INSERT INTO WebSiteMessage (Title, Content, SendUserID, SendUserName, CreateTime, MessageState)
-    SELECT MessageTitle, Message, TeacherID, IFNULL(U.RealName, U.LoginName), NOW(), 1
+    INSERT INTO WebSiteMessage (Title, Content, MessageType, UserType, SendBox, SendUserName, MessageState, CreateTime)
+    SELECT MessageTitle, Message, 1, 1, 1, U.LoginName, 1, NOW()
     FROM (SELECT 1) X LEFT JOIN tb_e_UserInfo U ON U.UserID = TeacherID;
     SET siteMessageID = LAST_INSERT_ID();
-    INSERT INTO WebSiteReceiveMessage (MessageID, UserID, ViewTime)
-    SELECT siteMessageID, StudentID, NULL FROM i24_hw_receiver;
+    INSERT INTO WebSiteMessage_Receive (MessageID, UserID)
+    SELECT siteMessageID, StudentID FROM i24_hw_receiver;
   END IF;
   INSERT INTO OfflineHwMessage (MessageType, MessageTitle, Message, JobID, CourseID, TeacherID, StudentCode, StudentID,
     ReceiveAddress, WebSiteMessageID, CreateTime)
