@@ -10,7 +10,7 @@ namespace TALRENIX.Tests
     /// <summary>
     /// Issue 38: jobs of the administration as a person does them, signed in at Admin/login.aspx:
     /// a role's function taken away, the cache data cleared, the chat plans searched by type, the
-    /// mail test to an address that can't be sent to, a report folder saved, a dictionary's row chosen.
+    /// mail test to an address that can't be sent to, a report folder and a report saved, a dictionary's row chosen.
     /// </summary>
     [Collection("Site")]
     public class AdminJobsByUseTests
@@ -104,6 +104,23 @@ namespace TALRENIX.Tests
             {
                 Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
                 Assert.EndsWith("LMSReports/Admin/ReportRootList.aspx", answer.Headers["Location"]);
+            }
+        }
+
+        [Fact]
+        public void Report_SavedEnabled_GoesBackToItsFoldersReports()
+        {
+            CookieContainer admin = site.SignInAdministrator();
+            const string url = "TeacherCenter/LMSReports/EditReportInfo.aspx?SourceID=5a7c0b1e-0101-4000-8000-000000000101";
+            string page = site.Page(url, admin);
+            Match state = Regex.Match(page, "name=\"([^\"]+)\" value=\"([^\"]*)\"[^>]*/><label for=\"[^\"]*\">启用</label>");
+            Assert.True(state.Success, page);
+            string update = Regex.Match(page, "__doPostBack\\(&#39;(DetailsView1\\$ctl\\d+)&#39;,&#39;&#39;\\)").Groups[1].Value;
+            using (HttpWebResponse answer = SiteFixture.GetNoRedirect(site.BaseUrl + url, admin, SiteFixture.Form(page, "__EVENTTARGET", update,
+                "DetailsView1$ctl01", "课程点击统计", "DetailsView1$ctl02", "各课程课件的点击次数", state.Groups[1].Value, state.Groups[2].Value)))
+            {
+                Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+                Assert.EndsWith("LMSReports/Admin/ReportListByID.aspx?RootID=5a7c0b1e-0001-4000-8000-000000000001", answer.Headers["Location"]);
             }
         }
 

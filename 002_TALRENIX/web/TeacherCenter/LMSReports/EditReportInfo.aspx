@@ -25,7 +25,9 @@
             <Fields>
                 <asp:BoundField DataField="SourceName" HeaderText="报表名称" />
                 <asp:BoundField DataField="Description" HeaderText="说明" />
-                <asp:BoundField DataField="State" HeaderText="状态" />
+                <asp:TemplateField HeaderText="状态">
+                    <EditItemTemplate><asp:RadioButtonList ID="rbtnlistState" runat="server" RepeatDirection="Horizontal" SelectedValue='<%# Bind("State") %>'><asp:ListItem Value="1" Text="启用" /><asp:ListItem Value="0" Text="禁用" /></asp:RadioButtonList></EditItemTemplate>
+                </asp:TemplateField>
                 <asp:CommandField ShowEditButton="True" />
             </Fields>
         </asp:DetailsView>
