@@ -7,7 +7,7 @@ namespace TALRENIX.Tests
 {
     /// <summary>
     /// Faults seen by use in the homework's jobs: the teacher reminds the students of an offline
-    /// homework by site message.
+    /// homework by site message; the test paper's scripts load on a page that sets no base path.
     /// </summary>
     [Collection("Site")]
     public class HomeworkJobsByUseTests
@@ -40,6 +40,17 @@ namespace TALRENIX.Tests
                 form + "TextBoxMessage1", text, form + "ButtonNotify", "确定"));
 
             Assert.Contains(">" + title + "</a></td><td>张老师</td>", site.Page("StudentCenter/WebsiteMessage/StudentWebsiteMessageList.aspx", site.SignIn("student")));
+        }
+
+        [Fact]
+        public void TestPaper_OnTheStudentsReviewOfAnExercise_IncludesItsScriptsFromTheControlsFolder()
+        {
+            string page = site.Page("Student/HomeworkHistoryReview.aspx?HomeworkID=e2800000-0000-4000-8000-000000000003", site.SignIn("student"));
+            MatchCollection scripts = Regex.Matches(page, "<script src=\"/(SOLRARIXExercise/UserControl/OpenTestPaper/JS/[^\"]*)\"");
+            Assert.Equal(8, scripts.Count);
+            foreach (Match script in scripts)
+                using (HttpWebResponse answer = SiteFixture.GetNoRedirect(site.BaseUrl + script.Groups[1].Value))
+                    Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
         }
     }
 }

@@ -67,7 +67,8 @@ namespace OpenTestPaper
         ///////////////
 
         // 图文素材的根目录
-        private string _basePath = "";
+        // (the control's own folder, where its scripts stand, for a page that sets none)
+        private string _basePath = VirtualPathUtility.ToAbsolute("~/SOLRARIXExercise/UserControl/OpenTestPaper/");
         public string BasePath
         {
             get { return _basePath; }
