@@ -226,12 +226,22 @@ CREATE TABLE Student (
     MaxDegree VARCHAR2(50),
     GraduateSchool VARCHAR2(100),
     GraduateSpeciality VARCHAR2(100),
+    Speciality VARCHAR2(100),
     GraduateDate DATE,
     PreGraduateCardNo VARCHAR2(50),
     StudySchool VARCHAR2(100),
     StudySpeciality VARCHAR2(100),
     IsAccordRecruit CHAR(1),
     IsAdmitDegree CHAR(1),
+    CreateDate DATE DEFAULT SYSDATE
+);
+-- the level and speciality that a student studies, and those he studied before (IsCurrentStudy 'Y'
+-- the current one)
+CREATE TABLE zs_StudySpeciality (
+    StudentCode VARCHAR2(20) NOT NULL,
+    LevelID NUMBER(10) NOT NULL,
+    SpecialityID NUMBER(10) NOT NULL,
+    IsCurrentStudy CHAR(1) DEFAULT 'Y',
     CreateDate DATE DEFAULT SYSDATE
 );
 -- the fee per credit (by credit) and the fees of each term (by academic year)
@@ -251,6 +261,29 @@ CREATE TABLE fy_StuAccount_Tuition (
     Subtract NUMBER,
     Refundment NUMBER,
     Remark VARCHAR2(200),
+    OperateDate DATE DEFAULT SYSDATE
+);
+-- the fee subjects (Code 14 the thesis fee, ...) and the account of a student's other fees, by
+-- subject: payments, withdrawals, subtractions and refunds (a row of a balance carried over holds
+-- BeginBalance or EndBalance; IsShow '1' listed to the student)
+CREATE TABLE fy_Subject (
+    SubjectID NUMBER(10) PRIMARY KEY,
+    Code VARCHAR2(20),
+    Name VARCHAR2(100)
+);
+CREATE TABLE fy_StuAccount_Other (
+    AccountID NUMBER(10) PRIMARY KEY,
+    StudentCode VARCHAR2(20) NOT NULL,
+    SubjectID NUMBER(10),
+    RecordID NUMBER(10),
+    Pay NUMBER,
+    Withdraw NUMBER,
+    Subtract NUMBER,
+    Refundment NUMBER,
+    BeginBalance NUMBER,
+    EndBalance NUMBER,
+    Remark VARCHAR2(200),
+    IsShow CHAR(1) DEFAULT '1',
     OperateDate DATE DEFAULT SYSDATE
 );
 -- the account of a student's card (OpenStuNo): payments and refunds, subtractions and withdrawals
@@ -376,6 +409,13 @@ CREATE TABLE jc_TeacherInfo (
     Source VARCHAR2(4),
     IsThesisTeacher CHAR(1) DEFAULT '0',
     Remark VARCHAR2(500)
+);
+
+-- the universities that a teacher serves
+CREATE TABLE jc_University_Teacher (
+    UniversityCode VARCHAR2(20) NOT NULL,
+    TeacherID NUMBER(10) NOT NULL,
+    PRIMARY KEY (UniversityCode, TeacherID)
 );
 
 -- The partners (cooperators) that supply courses, and the courses that each supplies

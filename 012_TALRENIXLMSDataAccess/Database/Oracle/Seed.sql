@@ -82,3 +82,55 @@ INSERT INTO dem_Batch (BatchID, UniversityCode, BatchCode, BatchName, Status, Al
 INSERT INTO dem_DegreeCondition (TeachPlanID, StatusBatchID, DegreeCourseMinMark, DegreeCourseAvgMark, DegreeEnglishMark,
     ThesisMark, DissertationMark, MarkupExamCredit, Other) VALUES
   (1, 1, 60, 70, 60, 70, 70, 10, '无违纪处分');
+
+-- The thesis (src/Oracle/Thesis): the grades of the stages (01 by percent, 02 in five grades), the
+-- conditions of application; 张老师 a thesis teacher of 10999; the student's learning centre and
+-- speciality as the thesis pages read them
+INSERT INTO dic_GradeRecordType (GradeRecType, Name) VALUES ('01', '百分制'), ('02', '五级制');
+INSERT INTO dic_GradeRecordType_Conversion (GradeRecType, Name, PercentMark) VALUES
+  ('02', '优秀', 90), ('02', '良好', 80), ('02', '中等', 70), ('02', '及格', 60), ('02', '不及格', 0);
+INSERT INTO lw_ApplyCondition (ApplyConditionID, ConditionName, ConditionCode) VALUES
+  (1, '应修最低学分', '大于等于'), (2, '已获得学分数', '大于等于'), (3, '在读课程门数', '小于等于'),
+  (4, '毕业论文写作费用', '大于等于'), (5, '已选课学分', '大于等于'), (6, '重修论文学分', '大于等于');
+UPDATE jc_TeacherInfo SET IsThesisTeacher = '1' WHERE TeacherID = 2;
+INSERT INTO jc_University_Teacher (UniversityCode, TeacherID) VALUES ('10999', 2);
+INSERT INTO Student_LCenter (StudentCode, LCenterCode, IsCurrentCenter) VALUES ('109991001', '1099901', 'Y');
+INSERT INTO zs_StudySpeciality (StudentCode, LevelID, SpecialityID, IsCurrentStudy) VALUES ('109991001', 1, 1, 'Y');
+
+-- The writing batch 1 (2024LW) of 10999: themes chosen without applying first, one preference,
+-- titles of the students' own, graded in five grades; open to choices 30 days more, its themes
+-- given published; its theme 1, for level 1 and speciality 1, coached by 张老师; the condition
+-- 已选课学分 >= 4 (the student's C001); its stages 开题报告, handed in and read now, and 论文定稿, later
+INSERT INTO jw_Thesis_WriteBatch (WriteBatchID, UniversityCode, BatchCode, BatchName, StuSelectedMax, StuApplyBTime, StuApplyETime,
+    ApplyBTime, ApplyETime, SelectThemeType, IsOpenCustomTitle, NoAuditIsAllowWrite, CustomThemeAuditType, IsSelectedResultIssue,
+    IsAuditMark, GradeRecType) VALUES
+  (1, '10999', '2024LW', '2024年毕业论文', 1, CURDATE() - INTERVAL 30 DAY, CURDATE() + INTERVAL 30 DAY,
+   CURDATE() - INTERVAL 30 DAY, CURDATE() + INTERVAL 30 DAY, '0', '0', '1', '1', '1', '0', '02');
+INSERT INTO lw_Theme (ThemeID, Title, TipicWord, ThesisType, Description, WriteDemand, PropositionType) VALUES
+  (1, '计算机应用技术的发展与应用', '计算机 应用', '应用研究', '结合工作实际，研究计算机应用的一个方面。', '论文不少于八千字，论据充分，格式规范。', 0);
+INSERT INTO lw_Batch_Theme (WriteBatchID, ThemeID, SelectedMax, LCenterSelectedMax, ReferenceBook) VALUES (1, 1, 20, 10, '《计算机应用基础》');
+INSERT INTO lw_Batch_Theme_SandL (WriteBatchID, ThemeID, LevelID, SpecialityID) VALUES (1, 1, 1, 1);
+INSERT INTO lw_Batch_Teacher (WriteBatchID, TeacherID, CoachStuNum) VALUES (1, 2, 10);
+INSERT INTO lw_Batch_Teacher_Theme (WriteBatchID, TeacherID, ThemeID, ThemeCoachStuNum) VALUES (1, 2, 1, 10);
+INSERT INTO lw_Batch_ApplyCondition (WriteBatchID, RecruitBatchID, LevelID, SpecialityID, ApplyConditionID, ReferenceValue) VALUES
+  (1, 1, 1, 1, 5, 4);
+INSERT INTO lw_Batch_WriteTache (WriteTacheID, WriteBatchID, TacheCode, TacheName, TacheIndex, IsMust, StuSubmitBTime, StuSubmitETime,
+    TeaReadBTime, TeaReadETime, ReadWriteNum, WriteRequest, ThesisFormatRequest, SubmitRequest, IsFinalConfirm) VALUES
+  (1, 1, 'KT', '开题报告', 1, 0, CURDATE() - INTERVAL 10 DAY, CURDATE() + INTERVAL 20 DAY, CURDATE() - INTERVAL 10 DAY,
+   CURDATE() + INTERVAL 25 DAY, 3, '写明选题的意义、研究内容和进度安排。', '三千字以内。', 'doc、zip或rar文件。', 'N'),
+  (2, 1, 'DG', '论文定稿', 2, 0, CURDATE() + INTERVAL 21 DAY, CURDATE() + INTERVAL 50 DAY, CURDATE() + INTERVAL 21 DAY,
+   CURDATE() + INTERVAL 55 DAY, 2, '按开题报告完成全文。', '八千字以上，附参考文献。', 'doc、zip或rar文件。', 'Y');
+
+-- The student's thesis in batch 1: his choice of theme 1 with a title of his own, which 张老师
+-- passed, the theme and teacher that he is given, a question of his to the teacher; the teacher's
+-- tutorial material of theme 1 (its file under Lms/Thesis, Web.config's thesisFileUpLoadPath)
+INSERT INTO lw_Batch_Student (WriteBatchID, StudentCode, RecruitBatchID, LevelID, SpecialityID, ApplyState, ApplyDate) VALUES
+  (1, '109991001', 1, 1, 1, '1', CURDATE() - INTERVAL 20 DAY);
+INSERT INTO lw_Student_Theme (WriteBatchID, StudentCode, ThemeID, SequenceID, ApplyDate) VALUES (1, '109991001', 1, 1, CURDATE() - INTERVAL 20 DAY);
+INSERT INTO lw_Student_CustomTheme (WriteBatchID, StudentCode, Title, ApplyState, ApplyTime, AuditingMan, AuditingTime, AuditingRemark) VALUES
+  (1, '109991001', '学生成绩管理系统的设计与实现', '1', CURDATE() - INTERVAL 20 DAY, 'teacher', CURDATE() - INTERVAL 15 DAY, '题目合适');
+INSERT INTO lw_Student_Theme_Finally (WriteBatchID, StudentCode, ThemeID, TeacherID, AssignType) VALUES (1, '109991001', 1, 2, '1');
+INSERT INTO lw_ThemeWrite_Topic (TopicID, WriteBatchID, StudentCode, StudentTopic, StudentTime, ThemeID, TeacherID, TopicType, TeacherReplyState) VALUES
+  (1, 1, '109991001', '老师您好，开题报告要写哪些内容？', CURDATE() - INTERVAL 5 DAY, 1, 2, 'student', '0');
+INSERT INTO lw_TutorialDatum (TutorialDatumID, TeacherID, ThemeID, DatumTitle, DatumContent, SavePath, CreateDate) VALUES
+  (1, 2, 1, '开题报告写作指导', '开题报告的内容和格式', 'ThesisTutorialDatum/1/2/guide.doc', CURDATE() - INTERVAL 10 DAY);
