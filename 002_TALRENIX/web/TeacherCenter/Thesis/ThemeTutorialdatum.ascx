@@ -9,11 +9,9 @@
         <asp:BoundField HeaderText="文件" DataField="savepath" />
         <asp:TemplateField>
             <ItemTemplate>
-                <asp:LinkButton ID="lbtnDelete" runat="server" Text="删除" CommandName="删除" />
-                <asp:Label ID="tutorialdatumid" runat="server" />
+                <asp:LinkButton ID="lbtnDelete" runat="server" Text="删除" CommandName="删除" CommandArgument='<%# Container.DataItemIndex %>' />
+                <asp:Label ID="tutorialdatumid" runat="server" Text='<%# Eval("tutorialdatumid") %>' Visible="false" />
             </ItemTemplate>
         </asp:TemplateField>
     </Columns>
 </asp:GridView>
-<asp:Label ID="tutorialdatumid" runat="server" />
-<asp:LinkButton ID="lbtnDelete" runat="server" Text="删除" />

@@ -8,9 +8,7 @@
         <asp:ListItem Value="Y">定稿</asp:ListItem>
     </asp:RadioButtonList>
     <div id="colorprompt" runat="server"></div>
-    <table><tr id="showSelfThesisTheme" runat="server"><td></td></tr></table>
-    <asp:Label ID="lblSelfThesisTheme" runat="server" />
-    自拟题目：<asp:TextBox ID="txtSelfThesisTheme" runat="server" />
+    <table><tr id="showSelfThesisTheme" runat="server"><th>自拟题目：</th><td><asp:Label ID="lblSelfThesisTheme" runat="server" /><asp:TextBox ID="txtSelfThesisTheme" runat="server" /></td></tr></table>
     <asp:Label ID="lblRealname" runat="server" />
     <asp:Label ID="lblUniversitystuno" runat="server" />
     <asp:Label ID="lblLevelName" runat="server" />
@@ -29,8 +27,7 @@
     <asp:Label ID="lblteacherreadsavepath" runat="server" />
     评阅稿件：<asp:FileUpload ID="txtAddFile" runat="server" />
     教师评语：<asp:TextBox ID="txtTeacherRemark" runat="server" />
-    <table><tr id="showThesisTheme" runat="server"><td></td></tr></table>
-    论文题目：<asp:TextBox ID="txtThesisTheme" runat="server" />
+    <table><tr id="showThesisTheme" runat="server" visible="false"><th>论文题目：</th><td><asp:TextBox ID="txtThesisTheme" runat="server" /></td></tr></table>
     <asp:Label ID="lblReportMessage" runat="server" />
     <asp:Button ID="btnOK" runat="server" Text="确定" OnClick="btnOK_Click" />
     <asp:Button ID="btnBack" runat="server" Text="返回" OnClick="btnBack_Click" />

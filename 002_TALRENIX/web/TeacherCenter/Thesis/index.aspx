@@ -6,17 +6,21 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title></title>
+    <script type="text/javascript">
+        function openWindowAdd(url, features) { window.open(url, '_blank'); }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <asp:MultiView ID="MultiView1" runat="server">
             <asp:View ID="View1" runat="server">
-                <uc1:SubmitStudent ID="SubmitStudent1" runat="server" />
-            </asp:View>
-            <asp:View ID="View2" runat="server">
                 <uc1:ThemeTutorialdatum ID="ThemeTutorialdatum1" runat="server" />
             </asp:View>
+            <asp:View ID="View2" runat="server">
+            </asp:View>
             <asp:View ID="View3" runat="server">
+                <uc1:SubmitStudent ID="SubmitStudent1" runat="server" />
             </asp:View>
             <asp:View ID="View4" runat="server">
             </asp:View>
