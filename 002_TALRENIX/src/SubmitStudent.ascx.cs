@@ -137,7 +137,7 @@ public partial class TeacherCenter_Thesis_SubmitStudent : System.Web.UI.UserCont
         {
             for (int i = 4; i < e.Row.Cells.Count; i++)
             {
-                e.Row.Cells[i].Text = e.Row.Cells[i].Text.Replace("&lt;", "<").Replace("&gt;", ">").Replace("\\", "/").Replace("&amp;nbsp;", "&nbsp;").Replace("&quot;", "\"");
+                e.Row.Cells[i].Text = e.Row.Cells[i].Text.Replace("&lt;", "<").Replace("&gt;", ">").Replace("\\", "/").Replace("&amp;nbsp;", "&nbsp;").Replace("&quot;", "\"").Replace("&#39;", "'");
                 
 
             }

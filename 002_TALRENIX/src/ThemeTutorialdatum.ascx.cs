@@ -50,7 +50,7 @@ public partial class TeacherCenter_Thesis_ThemeTutorialdatum : System.Web.UI.Use
     {
         if (Request.QueryString["teacherid"] == null)
         {
-            ScriptManager.RegisterStartupScript(this.btnOK, this.GetType(), "jump", "openWindowAdd('ThemeTutorialdatumAdd.aspx' , 'dialogWidth:780px; dialogHeight:480px; scroll:yes; status:no; scrollbars:yes; dialogHide:yes; help:No; ')", true);
+            ScriptManager.RegisterStartupScript(this.btnOK, this.GetType(), "jump", "openWindowAdd('ThemeTutorialdatumAdd.aspx' , 'dialogWidth:780px; dialogHeight:480px; scroll:yes; status:no; scrollbars:yes; dialogHide:yes; help:No; ');", true);
         }
     }
     protected void GridView1_RowDataBound(object sender, GridViewRowEventArgs e)

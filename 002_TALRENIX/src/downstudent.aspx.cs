@@ -73,8 +73,8 @@ public partial class TeacherCenter_Thesis_downstudent : System.Web.UI.Page
             Response.Flush();//将Response缓存区的内容立即发送并清除缓存
             Response.Close();
 
-            Response.End();
             Application.UnLock();
+            Response.End();
         }
     }
 }

@@ -115,7 +115,7 @@ namespace TALRENIX.LMS.WebBase
         }
 
         /// <summary>
-        /// 绑定下拉列表，addEmptyItem为true时在首位加入值为空的“请选择”项
+        /// 绑定下拉列表，addEmptyItem为true时在首位加入值为“*”（不限）的“请选择”项
         /// </summary>
         public static void SetDropDownList(DataTable table, DropDownList dropDownList, string textField, string valueField, bool addEmptyItem)
         {
@@ -125,7 +125,7 @@ namespace TALRENIX.LMS.WebBase
             dropDownList.DataBind();
             if (addEmptyItem)
             {
-                dropDownList.Items.Insert(0, new ListItem("--请选择--", ""));
+                dropDownList.Items.Insert(0, new ListItem("--请选择--", "*"));
             }
         }
 
