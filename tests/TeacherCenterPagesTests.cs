@@ -117,10 +117,7 @@ namespace TALRENIX.Tests
         {
             "TeacherCenter/OfflineHw/HwChooseExamBatch.aspx", "TeacherCenter/OnLineJob/BatchCourseExercise/ChooseExamBatch.aspx",
             "TeacherCenter/StudentExam/ExamBatchList.aspx", "TeacherCenter/StudentExam/StudentBookingInfo.aspx",
-            "TeacherCenter/StudentExam/StudentExamInfo.aspx", "TeacherCenter/TeacherInfoEdit.aspx", "TeacherCenter/Teacherinfo/TeacherInfoEdit.aspx",
-            "TeacherCenter/Thesis/AuditCustomTheme.aspx", "TeacherCenter/Thesis/Message.aspx",
-            "TeacherCenter/Thesis/ThemeTutorialdatumAdd.aspx", "TeacherCenter/Thesis/ThesisTacheGradeAdd.aspx",
-            "TeacherCenter/Thesis/downstudent.aspx", "TeacherCenter/Thesis/index.aspx"
+            "TeacherCenter/StudentExam/StudentExamInfo.aspx", "TeacherCenter/TeacherInfoEdit.aspx", "TeacherCenter/Teacherinfo/TeacherInfoEdit.aspx"
         };
 
         // the online homework pages of the roles 01 and 03

@@ -172,6 +172,37 @@ namespace TALRENIX.Tests
         }
 
         /// <summary>
+        /// Posts back the page's form (its fields as Form gives them) with a file in the field, as a
+        /// browser sends a form of enctype multipart/form-data; returns the answer (an error page or a
+        /// redirect too) without following a redirect.
+        /// </summary>
+        public string Upload(string page, CookieContainer cookies, string form, string field, string fileName, string content)
+        {
+            string boundary = "----i24" + DateTime.Now.Ticks.ToString("x");
+            var body = new System.Text.StringBuilder();
+            foreach (string pair in form.Split('&'))
+            {
+                string[] kv = pair.Split('=');
+                body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + Uri.UnescapeDataString(kv[0]) + "\"\r\n\r\n" + Uri.UnescapeDataString(kv[1]) + "\r\n");
+            }
+            body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n" + content + "\r\n--" + boundary + "--\r\n");
+            HttpWebRequest request = Create(BaseUrl + page, cookies, null);
+            request.AllowAutoRedirect = false;
+            request.Method = "POST";
+            request.ContentType = "multipart/form-data; boundary=" + boundary;
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(body.ToString());
+            using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
+            try
+            {
+                return Text((HttpWebResponse)request.GetResponse());
+            }
+            catch (WebException e) when (e.Response != null)
+            {
+                return Text((HttpWebResponse)e.Response);
+            }
+        }
+
+        /// <summary>
         /// The value of the page's input of that name, as a person sees it.
         /// </summary>
         public static string Value(string page, string name)
