@@ -122,8 +122,10 @@ namespace TALRENIX.Tests
         {
             try
             {
-                // the teacher's add button opens the adding page, where he adds a material of theme 1
+                // the teacher's menu leads to his thesis pages, whose add button opens the adding page,
+                // where he adds a material of theme 1
                 CookieContainer teacher = site.SignIn("teacher");
+                Assert.Contains("<a href=\"/TeacherCenter/Thesis/index.aspx\" target=\"mainFrame\"", site.Page("TeacherCenter/Left.aspx", teacher));
                 string page = site.Post(TeacherIndex, teacher, site.Page(TeacherIndex, teacher), "ThemeTutorialdatum1$btnOK", "添加");
                 Assert.Contains("function openWindowAdd(url, features)", page);
                 Assert.Contains("openWindowAdd('ThemeTutorialdatumAdd.aspx'", page);
