@@ -242,7 +242,8 @@ CREATE TABLE zs_StudySpeciality (
     LevelID NUMBER(10) NOT NULL,
     SpecialityID NUMBER(10) NOT NULL,
     IsCurrentStudy CHAR(1) DEFAULT 'Y',
-    CreateDate DATE DEFAULT SYSDATE
+    CreateDate DATE DEFAULT SYSDATE,
+    PRIMARY KEY (StudentCode, LevelID, SpecialityID)
 );
 -- the fee per credit (by credit) and the fees of each term (by academic year)
 CREATE TABLE zs_Student_Tuition (StudentCode VARCHAR2(20) PRIMARY KEY, FactTuition NUMBER);

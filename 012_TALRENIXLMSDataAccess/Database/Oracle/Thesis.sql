@@ -258,7 +258,8 @@ CREATE TABLE Student_LCenter (
     StudentCode VARCHAR2(20) NOT NULL,
     LCenterCode VARCHAR2(20) NOT NULL,
     IsCurrentCenter CHAR(1) DEFAULT 'Y',
-    CreateDate DATE DEFAULT SYSDATE
+    CreateDate DATE DEFAULT SYSDATE,
+    PRIMARY KEY (StudentCode, LCenterCode)
 );
 
 DELIMITER //
