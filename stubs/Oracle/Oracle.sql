@@ -17,3 +17,18 @@ BEGIN
 END;
 //
 DELIMITER ;
+
+DELIMITER //
+-- DBMS_LOB.SUBSTR(lob, amount, offset): the package of Oracle's that reads a part of a CLOB
+CREATE PACKAGE DBMS_LOB AS
+    FUNCTION "SUBSTR"(p_Lob CLOB, p_Amount NUMBER, p_Offset NUMBER) RETURN VARCHAR2;
+END;
+//
+CREATE PACKAGE BODY DBMS_LOB AS
+    FUNCTION "SUBSTR"(p_Lob CLOB, p_Amount NUMBER, p_Offset NUMBER) RETURN VARCHAR2 AS
+    BEGIN
+        RETURN SUBSTR(p_Lob, NVL(p_Offset, 1), NVL(p_Amount, 32767));
+    END;
+END;
+//
+DELIMITER ;

@@ -59,7 +59,7 @@ enum { H_ENV = 1, H_ERROR = 2, H_SVC = 3, H_STMT = 4, H_BIND = 5, H_DEFINE = 6, 
 enum { T_VARCHAR2 = 1, T_NUMBER = 2, T_INT = 3, T_STR = 5, T_DATE = 12, T_CHAR = 96, T_RSET = 116 };
 
 /* sql.c */
-char *oracle_sql_rewrite(const char *sql, int (*is_package)(const char *name, size_t length, void *context), void *context);
+char *oracle_sql_rewrite(const char *sql, int (*names)(int kind, const char *name, size_t length, void *context), void *context);
 char *oracle_sql_bind(const char *sql, char *(*value_of)(const char *name, size_t length, void *context), void *context,
                       char *missing, size_t size);
 
@@ -754,34 +754,39 @@ static sword run_call(Stmt *stmt, MYSQL *db, void *errhp)
     return status;
 }
 
-/* whether the database holds a package of that name; the packages of each database are read once,
-   as the schema does not change while the site runs */
-static int is_package(const char *name, size_t length, void *context)
+/* whether the database holds a package (kind 0) or a DATE column (kind 1) of that name; the names of
+   each database are read once, as the schema does not change while the site runs */
+static int is_name(int kind, const char *name, size_t length, void *context)
 {
+    static const char *queries[2] = {
+        "SELECT ROUTINE_NAME FROM information_schema.ROUTINES WHERE ROUTINE_SCHEMA=DATABASE() AND ROUTINE_TYPE='PACKAGE'",
+        "SELECT DISTINCT COLUMN_NAME FROM information_schema.COLUMNS WHERE TABLE_SCHEMA=DATABASE() "
+        "AND DATA_TYPE IN ('date','datetime','timestamp')" };
     static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
-    static struct Packages { char *database, *names; struct Packages *next; } *known;
+    static struct Names { char *database, *names[2]; struct Names *next; } *known;
     MYSQL *db = context;
     const char *database = db->db ? db->db : "";
-    struct Packages *p;
+    struct Names *p;
     pthread_mutex_lock(&lock);
     for (p = known; p && strcasecmp(p->database, database); p = p->next);
-    if (!p && !mysql_query(db, "SELECT ROUTINE_NAME FROM information_schema.ROUTINES WHERE ROUTINE_SCHEMA=DATABASE() "
-                               "AND ROUTINE_TYPE='PACKAGE'")) {
-        MYSQL_RES *result = mysql_store_result(db);
-        MYSQL_ROW row;
+    if (!p) {
         p = calloc(1, sizeof *p);
         p->database = strdup(database);
-        p->names = strdup(",");
-        while (result && (row = mysql_fetch_row(result))) {
-            p->names = realloc(p->names, strlen(p->names) + strlen(row[0]) + 2);
-            strcat(strcat(p->names, row[0]), ",");
+        for (int k = 0; k < 2; k++) {
+            p->names[k] = strdup(",");
+            MYSQL_RES *result = mysql_query(db, queries[k]) ? NULL : mysql_store_result(db);
+            MYSQL_ROW row;
+            while (result && (row = mysql_fetch_row(result))) {
+                p->names[k] = realloc(p->names[k], strlen(p->names[k]) + strlen(row[0]) + 2);
+                strcat(strcat(p->names[k], row[0]), ",");
+            }
+            if (result) mysql_free_result(result);
         }
-        if (result) mysql_free_result(result);
         p->next = known;
         known = p;
     }
     int found = 0;
-    for (const char *q = p ? p->names : ""; !found && (q = strchr(q, ',')) && q[1]; q++)
+    for (const char *q = p->names[kind]; !found && (q = strchr(q, ',')) && q[1]; q++)
         found = !strncasecmp(q + 1, name, length) && q[1 + length] == ',';
     pthread_mutex_unlock(&lock);
     return found;
@@ -796,7 +801,7 @@ EXPORT sword OCIStmtExecute(Service *svchp, Stmt *stmtp, void *errhp, ub4 iters,
     free_result(stmtp);
     if (stmtp->kind == 8) return finish(db, errhp, run_call(stmtp, db, errhp));
     char message[512];
-    char *rewritten = oracle_sql_rewrite(stmtp->sql, is_package, db);
+    char *rewritten = oracle_sql_rewrite(stmtp->sql, is_name, db);
     char *sql = oracle_sql_bind(rewritten, bound_value, stmtp, message, sizeof message);
     free(rewritten);
     if (!sql) {

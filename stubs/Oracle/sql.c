@@ -6,7 +6,12 @@
  *       (Oracle's outer join: the tables marked (+) join the others to the left, on the
  *       conditions that mark them; the other tables stay joined, their conditions in WHERE)
  *   TO_DATE(...) + n, TO_DATE(...) - n         -> TO_DATE(...) + INTERVAL n DAY  (days, as in Oracle)
+ *   d + n, d - n, d + x (d SYSDATE or a DATE column, x a column that is no date)
+ *                                              -> d + INTERVAL n DAY  (days, as in Oracle)
+ *   d1 - d2 (both SYSDATE or DATE columns)     -> TIMESTAMPDIFF(SECOND, d2, d1) / 86400  (days)
+ *   TO_CHAR(x) (one argument: a number or a text) -> CAST(x AS CHAR)
  *   PKG.FN (a package's function named without parentheses)  -> PKG.FN()
+ *   --comment                                  -> -- comment  (MariaDB's comment needs the space)
  */
 #include <ctype.h>
 #include <stdlib.h>
@@ -264,9 +269,32 @@ static void outer_join(const char *s, size_t a, size_t b, Buf *out)
     free(items), free(conds), free(aliases), free(optional), free(cond_of), free(placed);
 }
 
-typedef int (*Packages)(const char *name, size_t length, void *context);
+/* whether the database holds a package (NAME_PACKAGE) or a DATE column (NAME_DATE) of that name */
+enum { NAME_PACKAGE, NAME_DATE };
+typedef int (*Names)(int kind, const char *name, size_t length, void *context);
 
-static char *rewrite(const char *s, size_t n, Packages is_package, void *context)
+/* the end of the name or "alias.name" at i, which no "(" follows (a column, SYSDATE), or i */
+static size_t column_at(const char *s, size_t i, size_t n)
+{
+    size_t f = i, g;
+    if (i >= n || !ident((unsigned char)s[i]) || isdigit((unsigned char)s[i]) || (i > 0 && (s[i - 1] == '.' || s[i - 1] == ':' || ident((unsigned char)s[i - 1]))))
+        return i;
+    while (f < n && ident((unsigned char)s[f])) f++;
+    if (f + 1 < n && s[f] == '.' && ident((unsigned char)s[f + 1]))
+        for (f++; f < n && ident((unsigned char)s[f]); f++);
+    for (g = f; g < n && isspace((unsigned char)s[g]); g++);
+    return g < n && (s[g] == '(' || s[g] == '.') ? i : f;
+}
+
+/* whether s[a, b) is SYSDATE or names a DATE column */
+static int is_date_at(const char *s, size_t a, size_t b, Names names, void *context)
+{
+    size_t c = b;
+    while (c > a && s[c - 1] != '.') c--;
+    return (b - a == 7 && !strncasecmp(s + a, "SYSDATE", 7)) || names(NAME_DATE, s + c, b - c, context);
+}
+
+static char *rewrite(const char *s, size_t n, Names names, void *context)
 {
     Buf out = { 0, 0 };
     size_t i = 0;
@@ -279,12 +307,44 @@ static char *rewrite(const char *s, size_t n, Packages is_package, void *context
             size_t f = e + 1, g;
             while (f < n && ident((unsigned char)s[f])) f++;
             for (g = f; g < n && isspace((unsigned char)s[g]); g++);
-            if ((g == n || s[g] != '(') && !(f < n && s[f] == '.') && is_package(s + i, e - i, context)) {
+            if ((g == n || s[g] != '(') && !(f < n && s[f] == '.') && names(NAME_PACKAGE, s + i, e - i, context)) {
                 put(&out, s + i, f - i);
                 puts_(&out, "()");
                 i = f;
                 continue;
             }
+        }
+        /* d + n, d - n, d + x, d1 - d2: Oracle's arithmetic of dates, in days */
+        size_t f = word ? column_at(s, i, n) : i, p = f, r = f, q;
+        while (p < n && isspace((unsigned char)s[p])) p++;
+        if (f > i && p + 1 < n && (s[p] == '+' || s[p] == '-') && s[p + 1] != '-' && is_date_at(s, i, f, names, context)) {
+            for (r = p + 1; r < n && isspace((unsigned char)s[r]); r++);
+            for (q = r; q < n && (isdigit((unsigned char)s[q]) || s[q] == '.'); q++);
+            if (q == r || (q < n && ident((unsigned char)s[q]))) q = column_at(s, r, n);
+            if (q > r && s[p] == '-' && is_date_at(s, r, q, names, context)) {
+                puts_(&out, "TIMESTAMPDIFF(SECOND, ");
+                put(&out, s + r, q - r);
+                puts_(&out, ", ");
+                put(&out, s + i, f - i);
+                puts_(&out, ") / 86400");
+                i = q;
+                continue;
+            }
+            if (q > r) {
+                put(&out, s + i, f - i);
+                put(&out, s + p, 1);
+                puts_(&out, " INTERVAL ");
+                put(&out, s + r, q - r);
+                puts_(&out, " DAY");
+                i = q;
+                continue;
+            }
+        }
+        if (e - i > 2 && s[i] == '-' && s[i + 1] == '-' && !isspace((unsigned char)s[i + 2])) {
+            puts_(&out, "-- ");
+            put(&out, s + i + 2, e - i - 2);
+            i = e;
+            continue;
         }
         if (s[i] != '(' || e - i < 2 || s[e - 1] != ')') {
             put(&out, s + i, e - i);
@@ -297,7 +357,7 @@ static char *rewrite(const char *s, size_t n, Packages is_package, void *context
             i = e;
             continue;
         }
-        char *inner = rewrite(s + i + 1, e - i - 2, is_package, context);
+        char *inner = rewrite(s + i + 1, e - i - 2, names, context);
         puts_(&out, "(");
         puts_(&out, inner);
         puts_(&out, ")");
@@ -315,6 +375,20 @@ static char *rewrite(const char *s, size_t n, Packages is_package, void *context
         size_t start = j;
         while (start > 0 && ident((unsigned char)out.s[start - 1])) start--;
         i = e;
+        /* TO_CHAR(x), one argument */
+        char **args;
+        int count = split(out.s, w + 1, out.n - 1, 1, &args);
+        for (int k = 0; k < count; k++) free(args[k]);
+        free(args);
+        if (j - start == 7 && !strncasecmp(out.s + start, "TO_CHAR", 7) && !(start > 0 && out.s[start - 1] == '.') && count == 1) {
+            char *x = trimmed(out.s, w + 1, out.n - 1);
+            out.n = start;
+            puts_(&out, "CAST(");
+            puts_(&out, x);
+            puts_(&out, " AS CHAR)");
+            free(x);
+            continue;
+        }
         if (j - start == 7 && !strncasecmp(out.s + start, "TO_DATE", 7) && !(start > 0 && out.s[start - 1] == '.')) {
             size_t p = i;
             while (p < n && isspace((unsigned char)s[p])) p++;
@@ -355,9 +429,9 @@ static char *rewrite(const char *s, size_t n, Packages is_package, void *context
     return joined.s;
 }
 
-char *oracle_sql_rewrite(const char *sql, Packages is_package, void *context)
+char *oracle_sql_rewrite(const char *sql, Names names, void *context)
 {
-    return rewrite(sql, strlen(sql), is_package, context);
+    return rewrite(sql, strlen(sql), names, context);
 }
 
 /* puts each bound value (its literal, from value_of) in the place of its :name; NULL, with the
