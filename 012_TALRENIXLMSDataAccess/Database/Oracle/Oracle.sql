@@ -25,7 +25,9 @@ CREATE TABLE jc_University (
     UniversityCode VARCHAR2(20) PRIMARY KEY,
     Name VARCHAR2(100) NOT NULL,
     ShortName VARCHAR2(50),
-    Status CHAR(1) DEFAULT '1'
+    Status CHAR(1) DEFAULT '1',
+    UniversityType VARCHAR2(4),
+    IsDirectDispatch CHAR(1) DEFAULT '0'
 );
 CREATE TABLE jc_LCenter (
     LCenterCode VARCHAR2(20) PRIMARY KEY,
@@ -33,7 +35,17 @@ CREATE TABLE jc_LCenter (
     Status CHAR(1) DEFAULT '1',
     PhoneNo VARCHAR2(50),
     Email VARCHAR2(100),
-    Address VARCHAR2(200)
+    Address VARCHAR2(200),
+    FullName VARCHAR2(200),
+    Fax VARCHAR2(50),
+    PostCode VARCHAR2(10),
+    ChargeName VARCHAR2(50),
+    ZhiWu VARCHAR2(50),
+    MobilePhone VARCHAR2(50),
+    AreaMark VARCHAR2(50),
+    LCenterType VARCHAR2(4),
+    IsNew CHAR(1) DEFAULT '0',
+    IsExcellent CHAR(1) DEFAULT '0'
 );
 CREATE TABLE jc_University_LCenter (
     UniversityCode VARCHAR2(20) NOT NULL,
@@ -79,7 +91,8 @@ CREATE TABLE zs_Recruit_Batch (
     BatchCode VARCHAR2(20) NOT NULL,
     BatchName VARCHAR2(100),
     UniversityCode VARCHAR2(20),
-    StudyType VARCHAR2(4)
+    StudyType VARCHAR2(4),
+    StatusBatchID NUMBER(10)
 );
 CREATE TABLE zs_StuStatus_Batch (
     StatusBatchID NUMBER(10) PRIMARY KEY,
@@ -113,7 +126,10 @@ CREATE TABLE jw_TeachPlan_Info (
     SpecialityID NUMBER(10) NOT NULL,
     OnceMostCou NUMBER(10),
     SumCreditHour NUMBER,
-    Remark VARCHAR2(500)
+    Remark VARCHAR2(500),
+    GraduateLowLim NUMBER,
+    GraduateHighLim NUMBER,
+    CurrentTerm NUMBER(4)
 );
 CREATE TABLE jw_TeachPlan_CourseType (
     TeachPlanID NUMBER(10) NOT NULL,
@@ -232,7 +248,8 @@ CREATE TABLE Student (
     StudySpeciality VARCHAR2(100),
     IsAccordRecruit CHAR(1),
     IsAdmitDegree CHAR(1),
-    CreateDate DATE DEFAULT SYSDATE
+    CreateDate DATE DEFAULT SYSDATE,
+    UniAuditDate DATE
 );
 -- the fee per credit (by credit) and the fees of each term (by academic year)
 CREATE TABLE zs_Student_Tuition (StudentCode VARCHAR2(20) PRIMARY KEY, FactTuition NUMBER);
@@ -251,7 +268,12 @@ CREATE TABLE fy_StuAccount_Tuition (
     Subtract NUMBER,
     Refundment NUMBER,
     Remark VARCHAR2(200),
-    OperateDate DATE DEFAULT SYSDATE
+    OperateDate DATE DEFAULT SYSDATE,
+    BeginBalance NUMBER,
+    EndBalance NUMBER,
+    RecordID NUMBER(10),
+    SubjectID NUMBER(4) DEFAULT 1,
+    IsShow CHAR(1) DEFAULT '1'
 );
 -- the account of a student's card (OpenStuNo): payments and refunds, subtractions and withdrawals
 CREATE TABLE fy_StudentAccount (
@@ -262,7 +284,11 @@ CREATE TABLE fy_StudentAccount (
     Subtract NUMBER,
     Withdraw NUMBER,
     Remark VARCHAR2(200),
-    CreateDate DATE DEFAULT SYSDATE
+    CreateDate DATE DEFAULT SYSDATE,
+    Source VARCHAR2(4),
+    RecordID NUMBER(10),
+    InitialIP VARCHAR2(50),
+    Operator VARCHAR2(50)
 );
 CREATE SEQUENCE fy_StudentAccount_Seq START WITH 1000;
 -- the courses that a student chose: CourseStat (dic_CouseStatus), ExamMode 0 usual exam, 1
@@ -283,11 +309,13 @@ CREATE TABLE jw_Student_Course (
     NeedCharge CHAR(1) DEFAULT 'Y',
     BeginStudyTime DATE,
     StudyCouMode VARCHAR2(4),
-    IsClose CHAR(1) DEFAULT '0',
+    IsClose CHAR(1) DEFAULT 'N',
     PeaceTimeGrade NUMBER,
     FinalGrade NUMBER,
     ShowFinalGrade VARCHAR2(20),
-    ExamGradeID NUMBER(10)
+    ExamGradeID NUMBER(10),
+    ChooseMan VARCHAR2(50),
+    ChooseManType CHAR(1)
 );
 CREATE SEQUENCE jw_Student_Course_Seq START WITH 1000;
 -- a student's applications to change his record (ChangeType 08 centre, 09 speciality, 15
@@ -323,7 +351,8 @@ CREATE TABLE jw_FileUpload (
     StudentCode VARCHAR2(20) NOT NULL,
     FileType VARCHAR2(20) NOT NULL,
     FileName VARCHAR2(200) NOT NULL,
-    UploadDate DATE DEFAULT SYSDATE
+    UploadDate DATE DEFAULT SYSDATE,
+    UniversityCode VARCHAR2(20)
 );
 -- the platform's and the passport's accounts, whose names a new account must not take
 CREATE TABLE zs_User (
@@ -445,7 +474,7 @@ SELECT a.StudentCode, a.OpenStuNo, b.UserID, b.LoginName, b.RealName, b.Sex, b.B
        b.CertificateNo, a.UniversityCode, c.Name UniversityName, a.LCenterCode, d.Name LCenterName,
        a.RecruitBatchID, e.BatchCode RecruitBatchCode, a.StatusBatchID, f.BatchCode StuStatusBatchCode,
        a.LevelID, g.Name LevelName, a.SpecialityID, a.SpecialityID CurrentSpecialityID,
-       h.Name CurrentSpecialityName, a.TeachPlanID, a.UniversityStuNo, t.FactTuition, a.EntranceType,
+       h.Name CurrentSpecialityName, a.UniversityStuNo, t.FactTuition, a.EntranceType,
        a.StudentType, a.StudentStyle, a.StudyMode, a.StudyType, a.AvoidExamReason, a.StudentSource,
        a.MaxDegree, a.GraduateSchool, a.GraduateSpeciality, a.GraduateDate, a.PreGraduateCardNo,
        a.StudySchool, a.StudySpeciality, a.IsAccordRecruit, a.IsAdmitDegree
@@ -467,3 +496,44 @@ FROM jw_TPlan_CourseInfo a
 JOIN jw_Course b ON a.CourseID = b.CourseID
 LEFT JOIN dic_CourseSort c ON a.CouSortCode = c.CouSortCode
 LEFT JOIN dic_CourseAttribute d ON a.CouAttriCode = d.CouAttriCode;
+
+-- The tables that the student's course selection and queries read with the graduation, the thesis,
+-- the course shop and the sign-up: the XSLT of a function by university (00000 the default), the
+-- graduation and degree conditions of a teaching plan (ConditionCode: 9 credits, 10 compulsory
+-- credits, 13 elective credits, 40 and 41 speciality and public elective credits, ...), the grades
+-- of the entrance test by subject, the kinds of validity period of a course, and the course shop's
+-- product types (Way 2 training programmes, a tree by ParentProductMainTypeID, 0 at the top)
+CREATE TABLE jw_Function_XSLT (
+    FunctionID VARCHAR2(50) NOT NULL,
+    UniversityCode VARCHAR2(20) NOT NULL,
+    XSLTID VARCHAR2(100),
+    PRIMARY KEY (FunctionID, UniversityCode)
+);
+CREATE TABLE jw_Tplan_DegreeInfo (
+    TeachPlanID NUMBER(10) NOT NULL,
+    ConditionCode NUMBER(4) NOT NULL,
+    Mark NUMBER,
+    PRIMARY KEY (TeachPlanID, ConditionCode)
+);
+CREATE TABLE jw_Student_MatriculationGrade (
+    StudentCode VARCHAR2(20) NOT NULL,
+    MatricBatchID NUMBER(10) NOT NULL,
+    SubjectID NUMBER(10) NOT NULL,
+    UnitGrade NUMBER(5,1),
+    PRIMARY KEY (StudentCode, MatricBatchID, SubjectID)
+);
+CREATE TABLE dic_ValidPeriodType (
+    ValidPeriodTypeCode VARCHAR2(4) PRIMARY KEY,
+    ValidPeriodTypeName VARCHAR2(50)
+);
+CREATE TABLE ec_ProductMainType (
+    ProductMainTypeID NUMBER(10) PRIMARY KEY,
+    ProductMainTypeCode VARCHAR2(50),
+    ProductMainTypeName VARCHAR2(100) NOT NULL,
+    ParentProductMainTypeID NUMBER(10) DEFAULT 0,
+    SameLevelNo NUMBER(10),
+    State NUMBER(1) DEFAULT 1,
+    Way NUMBER(1),
+    Type NUMBER(1),
+    Remark VARCHAR2(2000)
+);
