@@ -15,3 +15,9 @@ BEGIN
 END;
 //
 DELIMITER ;
+
+-- the dictionaries of a teacher's record: health, education, degree, and where he comes from
+CREATE TABLE dic_Health (HealthCode VARCHAR2(4) PRIMARY KEY, Name VARCHAR2(50));
+CREATE TABLE dic_Education (EducationCode VARCHAR2(4) PRIMARY KEY, Name VARCHAR2(50));
+CREATE TABLE dic_Degree (DegreeCode VARCHAR2(4) PRIMARY KEY, Name VARCHAR2(50));
+CREATE TABLE dic_TeacherSource (TeacherSource VARCHAR2(4) PRIMARY KEY, Name VARCHAR2(50));
