@@ -247,7 +247,7 @@ INSERT INTO tb_e_Level (LevelID, LevelName, UniversityCode) VALUES
 INSERT INTO tb_e_Speciality (SpecialityID, SpecialityName, UniversityCode) VALUES
   (1, '计算机应用技术', '10999');
 INSERT INTO tb_e_RecruitBatch (RecruitBatchID, BatchCode, BatchName, UniversityCode) VALUES
-  (1, '2024A', '2024年春季', '10999');
+  (1, '2403', '2024年春季', '10999');
 
 -- views of StudentCenter
 -- A bulletin and a learning data (notes) that teacher sent to course 1, which the course's pages

@@ -82,3 +82,176 @@ INSERT INTO dem_Batch (BatchID, UniversityCode, BatchCode, BatchName, Status, Al
 INSERT INTO dem_DegreeCondition (TeachPlanID, StatusBatchID, DegreeCourseMinMark, DegreeCourseAvgMark, DegreeEnglishMark,
     ThesisMark, DissertationMark, MarkupExamCredit, Other) VALUES
   (1, 1, 60, 70, 60, 70, 70, 10, '无违纪处分');
+
+-- The batch codes in the form that the results pages compare as numbers (year and month: 2403), as
+-- in the SQL Server seed; the student's applications that 10999 takes besides leaving: course
+-- exemption (1), substitution (2), exam exemption (3), credit and tuition preferences (11, 12),
+-- grade re-check (13) and unified exam exemption (14); the preferences of the centre's plan
+UPDATE zs_Recruit_Batch SET BatchCode = '2403', StatusBatchID = 1 WHERE RecruitBatchID = 1;
+UPDATE zs_StuStatus_Batch SET BatchCode = '2403' WHERE StatusBatchID = 1;
+UPDATE jw_TeachPlan_Info SET Name = '2403专科计算机应用技术', GraduateLowLim = 2.5, GraduateHighLim = 5, Remark = '学制2.5年' WHERE TeachPlanID = 1;
+UPDATE jc_UniversityState SET StStates = '1' WHERE UniversityCode = '10999' AND States IN ('1', '2', '3', '11', '12', '13');
+UPDATE jc_UniversityState SET Description = '已修过同等课程且成绩合格者可申请免修，须上传成绩证明。' WHERE UniversityCode = '10999' AND States = '1';
+INSERT INTO jc_UniversityState (UniversityCode, States, StStates) VALUES ('10999', '14', '1');
+UPDATE zs_RecruitPlan SET PreferenceRequiredCredit = 60, PreferenceCredit = 10, PreferenceTuition = 80 WHERE RecruitPlanID = 1;
+
+-- The dictionaries of the selection, the exams, the assistance, the unified exam exemption and
+-- the teacher's record; the study ways of a chosen course (02 substituted)
+INSERT INTO dic_Exam_Type (ExamType, Name) VALUES ('01', '闭卷'), ('02', '开卷'), ('03', '机考');
+UPDATE dic_StudyCourseType SET Name = '代修' WHERE StudyCouType = '02';
+INSERT INTO dic_StudyCourseType (StudyCouType, Name) VALUES
+  ('03', '代修待审核'), ('04', '免修'), ('05', '免修待审核'), ('06', '自由选课'), ('07', '补修');
+INSERT INTO dic_ExamRoomRemark (Code, Name) VALUES ('0', '正常'), ('1', '缺考'), ('2', '违纪');
+INSERT INTO dic_Opinion (OpinionLevel, OpinionName) VALUES ('1', '满意'), ('2', '基本满意'), ('3', '不满意');
+INSERT INTO dic_DJZS_Province (ProvinceCode, ProvinceName) VALUES ('11', '北京'), ('31', '上海');
+INSERT INTO dic_FileUpload (FileType, Name) VALUES ('zp', '电子照片'), ('xl', '学历证书'), ('qt', '其它');
+INSERT INTO dic_Health (HealthCode, Name) VALUES ('1', '健康'), ('2', '一般');
+INSERT INTO dic_Education (EducationCode, Name) VALUES ('1', '研究生'), ('2', '大学本科'), ('3', '大学专科');
+INSERT INTO dic_Degree (DegreeCode, Name) VALUES ('1', '博士'), ('2', '硕士'), ('3', '学士');
+INSERT INTO dic_TeacherSource (TeacherSource, Name) VALUES ('1', '本校教师'), ('2', '外聘教师');
+UPDATE jc_TeacherInfo SET Health = '1', MaxEducation = '1', MaxDegree = '2', Source = '1', Specialty = '计算机科学与技术',
+  OfficePhone = '010-55500102' WHERE TeacherID = 2;
+
+-- The academic year 2024 of 10999, open to registration from 10 days ago to 20 days on
+INSERT INTO jw_AcademicYear (AcademicID, UniversityCode, YearCode, YearName, RegBTime, RegETime) VALUES
+  (1, '10999', '2024', '2024学年', CURDATE() - INTERVAL 10 DAY, CURDATE() + INTERVAL 20 DAY);
+
+-- The selection: the centre's students of recruit batch 1 choose by themselves, from 10 days ago to
+-- 20 days on; the plan's first term, its graduation credits, and besides C001 (begun 30 days ago,
+-- one free exam, the usual grade 30% of the total) C002 大学英语 (3 credits, passed with 85, as
+-- in the SQL Server seed) and C003 高等数学 (4 credits, begun 10 days ago), which he has not
+-- chosen; C001 is open (IsClose N)
+INSERT INTO jw_Student_SelectCouType (RecruitBatchID, LCenterCode, SelCourseType) VALUES (1, '1099901', '0');
+INSERT INTO jw_ChooseCourseTime (ChooseTimeID, RecruitBatchID, ChooseType, BeginTime, EndTime) VALUES
+  (1, 1, 1, CURDATE() - INTERVAL 10 DAY, CURDATE() + INTERVAL 20 DAY);
+INSERT INTO jw_TeachPlan_Term (TeachPlanID, Term, TermBeginTime, TermEndTime, Remark) VALUES
+  (1, 1, CURDATE() - INTERVAL 30 DAY, CURDATE() + INTERVAL 150 DAY, '第一学期：公共基础课');
+INSERT INTO jw_Tplan_DegreeInfo (TeachPlanID, ConditionCode, Mark) VALUES (1, 9, 80), (1, 10, 50), (1, 13, 30);
+UPDATE jw_TPlan_CourseInfo SET BeginStudyTime = CURDATE() - INTERVAL 30 DAY, FirstExamNo = 3, FirstFreeExamNo = 1, PeaceTimeScale = 30
+WHERE TeachPlanID = 1 AND CourseID = 1;
+INSERT INTO jw_Course (CourseID, CourseCode, Name, UniversityCode, CreditHour) VALUES
+  (2, 'C002', '大学英语', '10999', 3), (3, 'C003', '高等数学', '10999', 4);
+INSERT INTO jw_UpbuildCourse (UpbuildCourseID, Name, Code, Status) VALUES (2841, '大学英语', 'C002', '1'), (3, '高等数学', 'C003', '1');
+INSERT INTO jw_Course_UpbuildCou (CourseID, UpbuildCourseID) VALUES (2, 2841), (3, 3);
+INSERT INTO jw_TPlan_CourseInfo (TeachPlanID, CourseID, CreditHour, CourseTypeCode, CouSortCode, CouAttriCode, Term, ExamModeCode,
+    BeginStudyTime, FirstExamNo, FirstFreeExamNo, PeaceTimeScale) VALUES
+  (1, 2, 3, '01', '01', '01', 1, '01', CURDATE() - INTERVAL 200 DAY, 3, 1, 30),
+  (1, 3, 4, '01', '01', '02', 1, '01', CURDATE() - INTERVAL 10 DAY, 3, 1, 30);
+INSERT INTO jw_TPlan_CourseAhead (TeachPlanID, CourseID, AheadCourseID) VALUES (1, 3, 1);
+INSERT INTO jw_Student_Course (StuCourseID, StudentCode, TeachPlanID, CourseID, UpbuildCourseID, ChooseDate, CourseStat, ExamMode,
+    BookingExamNo, ChooseCourseFee, SubtractFeeFlag, NeedCharge, BeginStudyTime, StudyCouMode, IsClose, FinalGrade, ShowFinalGrade) VALUES
+  (2, '109991001', 1, 2, 2841, CURDATE() - INTERVAL 200 DAY, '02', '0', 1, 0, 1, 'N', CURDATE() - INTERVAL 200 DAY, '01', 'N', 85, '85');
+UPDATE jw_Student_Course SET IsClose = 'N' WHERE StuCourseID = 1;
+
+-- The textbooks: C001's material and book, and the product that the university supplies for it in
+-- the first term of the plan (the ownership 2024春季教材)
+INSERT INTO bk_PublishHouse (PublishHouseID, Name) VALUES (1, '演示出版社');
+INSERT INTO bk_TeachMaterial (MaterialID, Name, IsClose) VALUES (1, '计算机应用基础教程', '0');
+INSERT INTO bk_BookInfo (BookID, Name, Author, ISBN, UnitPrice, PublishHouseID) VALUES
+  (1, '计算机应用基础教程', '王编者', '978-7-00-000001-1', 35, 1);
+INSERT INTO bk_Material_Book (MaterialID, BookID, UnitPrice) VALUES (1, 1, 35);
+INSERT INTO JW_Course_Material (UpbuildCourseID, MaterialID, Recommend) VALUES (1, 1, '必读');
+INSERT INTO scm_Material_Ownership (MaterialOwnershipID, MaterialOwnershipName) VALUES (1, '2024春季教材');
+INSERT INTO scm_Product (ProductID, ProductCode, ProductName, Author, SalePrice) VALUES (1, 'B001', '计算机应用基础教程', '王编者', 35);
+INSERT INTO scm_MaterialTerm (RecruitBatchID, LevelID, SpecialityID, Term, MaterialOwnerShipID) VALUES (1, 1, 1, 1, 1);
+INSERT INTO jw_Course_Product_History (UpbuildCourseID, MaterialOwnerShipID, ProductID) VALUES (1, 1, 1);
+INSERT INTO jw_Course_Product (UpbuildCourseID, ProductID) VALUES (1, 1);
+
+-- The course exams of recruit batch 1 at the centre's site (room 101), booked by the students
+-- themselves; an exam costs 50 once a course's free exam is used, and the student paid 200 of
+-- exam fees: the batch 2401 of last term, where he took C001 (seat 08; 80 usual, 45 in the exam,
+-- 55 in all, published and open to a re-check until 10 days on), and the batch 2402 open to
+-- bookings from 5 days ago to 15 days on, with C001's subject
+INSERT INTO kw_CourseExam_ExamName (CourseExamNameID, Name) VALUES (1, '课程考试');
+INSERT INTO kw_CourseExam_Batch (BatchID, BatchCode, BatchName, UniversityCode, CourseExamNameID, IsDisplay, BookingExamType,
+    MaxBookingNo, BookingBTime, BookingETime, ExamBeginTime, ExamEndTime) VALUES
+  (1, '2401', '上学期课程考试', '10999', 1, '1', '1', 3, CURDATE() - INTERVAL 100 DAY, CURDATE() - INTERVAL 80 DAY,
+   CURDATE() - INTERVAL 70 DAY, CURDATE() - INTERVAL 68 DAY),
+  (2, '2402', '本学期课程考试', '10999', 1, '1', '1', 3, CURDATE() - INTERVAL 5 DAY, CURDATE() + INTERVAL 15 DAY,
+   CURDATE() + INTERVAL 30 DAY, CURDATE() + INTERVAL 32 DAY);
+INSERT INTO KW_ExamBatch_RecruitBatch (BatchID, RecruitBatchID) VALUES (1, 1), (2, 1);
+INSERT INTO kw_CourseExam_Plan (PlanID, BatchID) VALUES (1, 1), (2, 2);
+INSERT INTO kw_CourseExam_Subject (SubjectID, BatchID, UpbuildCourseID, ExamType, ExamCheckBeginTime, ExamCheckEndTime, GradeIssueFlag) VALUES
+  (1, 1, 1, '01', CURDATE() - INTERVAL 5 DAY, CURDATE() + INTERVAL 10 DAY, 1),
+  (2, 2, 1, '01', NULL, NULL, 0);
+INSERT INTO kw_CourseExam_Site (SiteID, SiteName, GrantLcenter, SiteAddress, Principal, ContactPhone) VALUES
+  (1, '演示考点', '1099901', '演示路1号', '王老师', '010-55500101');
+INSERT INTO kw_CourseExamBatch_Site (BatchID, SiteID) VALUES (1, 1), (2, 1);
+INSERT INTO kw_CourseExam_Room (ExamRoomID, SiteID, SceneID, RoomCode) VALUES (1, 1, NULL, '101');
+INSERT INTO kw_Lcenter_BookingMode (LcenterCode, SubjectID, BookingMode) VALUES ('1099901', 1, '0'), ('1099901', 2, '0');
+INSERT INTO kw_Examination_Notice (BatchID, ExamNotice) VALUES (2, '请携带身份证和准考证提前15分钟进入考场。');
+INSERT INTO fy_CExam_Standard (UniversityCode, ExamFee) VALUES ('10999', 50);
+INSERT INTO fy_StuAccount_CExam (AccountID, StudentCode, Pay, Remark) VALUES (1, '109991001', 200, '缴考试费');
+INSERT INTO kw_Stu_BookingExam (BookingExamID, SubjectID, StuCourseID, StudentCode, SiteID, AddType, ConfirmExamNo, BookingMan,
+    BookingManType, BookingDate) VALUES (1, 1, 1, '109991001', 1, '0', '109991001', '李同学', '0', CURDATE() - INTERVAL 90 DAY);
+INSERT INTO kw_CourseExam_RoomPlan_d (BookingExamID, ExamRoomID, SeatNo) VALUES (1, 1, '08');
+INSERT INTO jw_Student_AllExamGrade (ID, StuCourseID, SubjectID, PeaceTimeGrade, ExamGrade, ShowPeaceTimeGrade, ShowExamGrade,
+    ShowTotalGrade, PeacetimeScale, ExamScale, ExamRoomRemark) VALUES (1, 1, 1, 80, 45, '80', '45', '55', 0.3, 0.7, '0');
+UPDATE jw_Student_Course SET BookingExamNo = 1, ExamGradeID = 1, PeaceTimeGrade = 80 WHERE StuCourseID = 1;
+
+-- The teacher teaches C001 (at 10999)
+INSERT INTO jw_Teacher_Course (TeacherID, UpbuildCourseID) VALUES (2, 1);
+INSERT INTO jw_University_Course (UniversityCode, UpbuildCourseID) VALUES ('10999', 1), ('10999', 2841), ('10999', 3);
+
+-- The entrance test of recruit batch 1 (语文 and 数学 on paper, for level 1 and speciality 1), where
+-- the student sat in room 201 and scored 78 and 82; his admission 20 days before the batch began
+INSERT INTO kw_Matriculation_Batch (MatricBatchID, BatchCode, BatchName, RecruitBatchID) VALUES (1, '2403R', '2024年春季入学测试', 1);
+INSERT INTO kw_Matriculation_Subject (SubjectID, RecruitBatchID, SubjectName, ExamType) VALUES (1, 1, '语文', 0), (2, 1, '数学', 0);
+INSERT INTO kw_Matriculation_Speciality (SubjectID, LevelID, SpecialityID) VALUES (1, 1, 1), (2, 1, 1);
+INSERT INTO KW_MatriculationSubject_Scene (SubjectID, SceneID, ExamBeginTime, ExamEndTime) VALUES
+  (1, 1, TIMESTAMP'2024-02-03 09:00:00', TIMESTAMP'2024-02-03 11:00:00'),
+  (2, 2, TIMESTAMP'2024-02-03 14:00:00', TIMESTAMP'2024-02-03 16:00:00');
+INSERT INTO ZS_Matriculation_StudentList (MatricBatchID, StudentCode, ExamGrade) VALUES (1, '109991001', 160);
+INSERT INTO kw_Matriculation_Arrange (MatricBatchID, StudentCode, SubjectID, SceneID, SiteAddress, RoomCode, SeatNo) VALUES
+  (1, '109991001', 1, 1, '演示路1号', '201', '12'), (1, '109991001', 2, 2, '演示路1号', '201', '12');
+INSERT INTO jw_Student_MatriculationGrade (StudentCode, MatricBatchID, SubjectID, UnitGrade) VALUES
+  ('109991001', 1, 1, 78), ('109991001', 1, 2, 82);
+INSERT INTO zs_Matriculate_Student (StudentCode, AuditDate) VALUES ('109991001', DATE'2024-02-10');
+
+-- The public file of 10999 and the period of the plans
+INSERT INTO jw_FtpResource (ResourceID, UniversityCode, ResourceName, FtpDate, Affix, Content) VALUES
+  (1, '10999', '2024年春季学期校历', CURDATE() - INTERVAL 3 DAY, 'calendar.doc', '本学期的教学安排');
+INSERT INTO jw_Tplan_OwnerShip (OwnerShipID, JwOwnershipName, StartTime, EndTime) VALUES
+  (1, '2024年春季', CURDATE() - INTERVAL 60 DAY, CURDATE() + INTERVAL 120 DAY);
+
+-- A notice of the university 10999 and one of the learning centre 1099901 to all their students
+INSERT INTO MessageInfo (MessageID, Title, Content, IssueDate, StartDate, EndDate, SendType, SendCode) VALUES
+  (1, '本学期考试预约通知', '本学期课程考试的预约已经开始，请在预约期内完成考试预约。', CURDATE() - INTERVAL 2 DAY,
+   CURDATE() - INTERVAL 2 DAY, CURDATE() + INTERVAL 30 DAY, 2, '10999'),
+  (2, '学习中心上机安排', '每周六上午学习中心机房开放，欢迎同学们前来上机。', CURDATE() - INTERVAL 1 DAY,
+   CURDATE() - INTERVAL 1 DAY, CURDATE() + INTERVAL 30 DAY, 3, '1099901');
+INSERT INTO MessageSend (MessageID, ReceiverType, ReceiverID, StudentSign) VALUES (1, '7', NULL, 1), (2, '7', NULL, 2);
+INSERT INTO MessageStudent (StudentSign, StuCondition, StuConditionCode) VALUES
+  (1, 1, '10999'), (1, 2, '0'), (1, 3, '0'), (1, 4, '0'), (1, 5, '0'),
+  (2, 1, '10999'), (2, 2, '0'), (2, 3, '0'), (2, 4, '0'), (2, 5, '1099901');
+
+-- The assistance of C001 at 10999, which the centre 1099901 took on
+INSERT INTO jw_Assist (AssistID, AssistName, AssistDescript, IsDisplayStudent) VALUES
+  (1, '计算机应用基础课程辅导', '每周三晚上在线辅导，解答课程学习中的问题。', 1);
+INSERT INTO jw_Assist_University (AssistID, UniversityCode) VALUES (1, '10999');
+INSERT INTO jw_Assist_Upbuildcou (AssistID, UpbuildCourseID) VALUES (1, 1);
+INSERT INTO jw_Assist_Apply (AssistApplyID, AssistID, UniversityCode, LcenterCode, IsDisplayStudent) VALUES (1, 1, '10999', '1099901', 1);
+
+-- The open courses: C001 in the open class 计算机基础 and in the centre's own class 信息技术 (of
+-- the column 专业课程)
+INSERT INTO JW_CourseClass (ClassCode, ClassName, ClassType, IsLcenterView, ClassOrderNo) VALUES
+  ('GK01', '计算机基础', 1, 1, 1), ('ZX01', '信息技术', 2, 1, 1);
+INSERT INTO JW_LcenterCourseClass (LcenterCode, ClassCode, OrderBy) VALUES ('1099901', 'ZX01', 1);
+INSERT INTO jw_Column (ColumnCode, ColumnName) VALUES ('LM01', '专业课程');
+INSERT INTO jw_ColumnCourseClass (ColumnCode, ClassCode) VALUES ('LM01', 'ZX01');
+INSERT INTO JW_OpenCourse (UpbuildCourseID, CourseClassCode, Status) VALUES (1, 'GK01', 1), (1, 'ZX01', 1);
+
+-- The unified exam of 计算机应用基础, which C001 takes, its reasons of exemption (a certificate of a
+-- province, or a degree), and the exemption batch of 10999 and recruit batch 1, open from 10 days
+-- ago to 20 days on
+INSERT INTO jw_UnionExam_Subject (UnionExamSubjectID, UnionExamSubjectName) VALUES (1, '计算机应用基础');
+UPDATE jw_Course SET IsUnitExam = '1', UnionExamSubjectID = 1 WHERE CourseID = 1;
+INSERT INTO jw_UnitExamVoidReason (UnitExamVoidReasonID, UnitExamVoidReasonCode, UnitExamVoidReasonName, Status, IsNeedProvince, CreateMan) VALUES
+  (1, '01', '已取得全国计算机等级考试一级及以上证书', '1', '1', 'admin'), (2, '02', '已具有大学专科以上学历', '1', '0', 'admin');
+INSERT INTO Jw_UnoinExamSubject_Reason (UnionExamSubjectID, UnitExamVoidReasonID) VALUES (1, 1), (1, 2);
+INSERT INTO jw_UnitExamVoidReason_Course (UnitExamVoidReasonID, CourseID) VALUES (1, 1), (2, 1);
+INSERT INTO jw_UnitExamVoidBatch (BatchID, BatchCode, BatchName) VALUES (1, '2024U', '2024年统考免考');
+INSERT INTO jw_UnitExamVoidBatch_Uni (BatchID, UniversityCode, ApplyBeginTime, ApplyEndTime) VALUES
+  (1, '10999', CURDATE() - INTERVAL 10 DAY, CURDATE() + INTERVAL 20 DAY);
+INSERT INTO jw_UnitExamVoidBatch_Rec (BatchID, RecruitBatchID) VALUES (1, 1);
+INSERT INTO jc_SuperAdmin (LoginName, Name) VALUES ('admin', '管理员');

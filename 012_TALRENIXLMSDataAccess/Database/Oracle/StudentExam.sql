@@ -86,7 +86,7 @@ CREATE TABLE kw_Stu_BookingExam (
     IP VARCHAR2(50),
     Status CHAR(1) DEFAULT '1'
 );
-CREATE SEQUENCE kw_Stu_BookingExam_Seq;
+CREATE SEQUENCE kw_Stu_BookingExam_Seq START WITH 1000;
 -- the fee of one exam of a university's students, once the free exams of a course
 -- (jw_TPlan_CourseInfo.FirstFreeExamNo) are used
 CREATE TABLE fy_CExam_Standard (UniversityCode VARCHAR2(20) PRIMARY KEY, ExamFee NUMBER);
