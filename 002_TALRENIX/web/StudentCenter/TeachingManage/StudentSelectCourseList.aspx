@@ -63,10 +63,7 @@
             <Columns>
                 <asp:TemplateField>
                     <HeaderTemplate><asp:CheckBox ID="ChkAll" runat="server" /></HeaderTemplate>
-                    <ItemTemplate>
-                        <asp:CheckBox ID="chkOption" runat="server" />
-                        <asp:LinkButton ID="btnCancelSelectCourse" runat="server" Text="退选" CommandName="退选课" CommandArgument='<%# Container.DataItemIndex %>' />
-                    </ItemTemplate>
+                    <ItemTemplate><asp:CheckBox ID="chkOption" runat="server" /></ItemTemplate>
                 </asp:TemplateField>
                 <asp:TemplateField HeaderText="序号"><ItemTemplate><%# Container.DataItemIndex + 1 %></ItemTemplate></asp:TemplateField>
                 <asp:BoundField DataField="UpbuildCourseName" HeaderText="课程名称" />
@@ -80,6 +77,11 @@
                 <asp:BoundField DataField="CourseStatus" HeaderText="课程状态" />
                 <asp:BoundField DataField="StuCourseID" />
                 <asp:BoundField DataField="IsChooseDate" />
+                <asp:TemplateField HeaderText="操作">
+                    <ItemTemplate>
+                        <asp:LinkButton ID="btnCancelSelectCourse" runat="server" Text="退选" CommandName="退选课" CommandArgument='<%# Container.DataItemIndex %>' />
+                    </ItemTemplate>
+                </asp:TemplateField>
             </Columns>
         </asp:GridView>
         <asp:Button ID="btnCancelCourse" runat="server" Text="退选选中的课程" OnClick="btnCancelCourse_Click" />
