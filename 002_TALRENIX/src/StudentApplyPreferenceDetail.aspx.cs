@@ -24,7 +24,11 @@ public partial class StudentCenter_TeachingManage_StudentApplyPreferenceDetail :
         get { return (string)ViewState["LoginName"]; }
         set { ViewState["LoginName"] = value; }
     }
-    protected string strPreferenceType = "";
+    protected string strPreferenceType
+    {
+        get { return (string)ViewState["PreferenceType"]; }
+        set { ViewState["PreferenceType"] = value; }
+    }
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!Page.IsPostBack)
