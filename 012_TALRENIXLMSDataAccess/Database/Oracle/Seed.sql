@@ -144,18 +144,20 @@ INSERT INTO jw_Student_Course (StuCourseID, StudentCode, TeachPlanID, CourseID, 
 UPDATE jw_Student_Course SET IsClose = 'N' WHERE StuCourseID = 1;
 
 -- The textbooks: C001's material and book, and the product that the university supplies for it in
--- the first term of the plan (the ownership 2024春季教材)
+-- the first term of the plan (the ownership 2024春季), which his centre ordered for him and he has
+-- not paid for yet
 INSERT INTO bk_PublishHouse (PublishHouseID, Name) VALUES (1, '演示出版社');
 INSERT INTO bk_TeachMaterial (MaterialID, Name, IsClose) VALUES (1, '计算机应用基础教程', '0');
 INSERT INTO bk_BookInfo (BookID, Name, Author, ISBN, UnitPrice, PublishHouseID) VALUES
   (1, '计算机应用基础教程', '王编者', '978-7-00-000001-1', 35, 1);
 INSERT INTO bk_Material_Book (MaterialID, BookID, UnitPrice) VALUES (1, 1, 35);
 INSERT INTO JW_Course_Material (UpbuildCourseID, MaterialID, Recommend) VALUES (1, 1, '必读');
-INSERT INTO scm_Material_Ownership (MaterialOwnershipID, MaterialOwnershipName) VALUES (1, '2024春季教材');
+INSERT INTO scm_Material_Ownership (MaterialOwnershipID, MaterialOwnershipName) VALUES (1, '2024春');
 INSERT INTO scm_Product (ProductID, ProductCode, ProductName, Author, SalePrice) VALUES (1, 'B001', '计算机应用基础教程', '王编者', 35);
 INSERT INTO scm_MaterialTerm (RecruitBatchID, LevelID, SpecialityID, Term, MaterialOwnerShipID) VALUES (1, 1, 1, 1, 1);
 INSERT INTO jw_Course_Product_History (UpbuildCourseID, MaterialOwnerShipID, ProductID) VALUES (1, 1, 1);
 INSERT INTO jw_Course_Product (UpbuildCourseID, ProductID) VALUES (1, 1);
+INSERT INTO scm_RequirePlanProduct (RequireID, StudentCode, MaterialOwnershipID, ProductID, Qty, RetailFlag) VALUES (1, '109991001', 1, 1, 1, '0');
 
 -- The course exams of recruit batch 1 at the centre's site (room 101), booked by the students
 -- themselves; an exam costs 50 once a course's free exam is used, and the student paid 200 of
