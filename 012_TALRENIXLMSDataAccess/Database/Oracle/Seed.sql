@@ -161,8 +161,8 @@ INSERT INTO scm_RequirePlanProduct (RequireID, StudentCode, MaterialOwnershipID,
 
 -- The course exams of recruit batch 1 at the centre's site (room 101), booked by the students
 -- themselves; an exam costs 50 once a course's free exam is used, and the student paid 200 of
--- exam fees: the batch 2401 of last term, where he took C001 (seat 08; 80 usual, 45 in the exam,
--- 55 in all, published and open to a re-check until 10 days on), and the batch 2402 open to
+-- exam fees: the batch 2401 of last term, where he took C002 (seat 08; 90 usual, 82 in the exam,
+-- 85 in all, published and open to a re-check until 10 days on), and the batch 2402 open to
 -- bookings from 5 days ago to 15 days on, with C001's subject
 INSERT INTO kw_CourseExam_ExamName (CourseExamNameID, Name) VALUES (1, '课程考试');
 INSERT INTO kw_CourseExam_Batch (BatchID, BatchCode, BatchName, UniversityCode, CourseExamNameID, IsDisplay, BookingExamType,
@@ -174,7 +174,7 @@ INSERT INTO kw_CourseExam_Batch (BatchID, BatchCode, BatchName, UniversityCode, 
 INSERT INTO KW_ExamBatch_RecruitBatch (BatchID, RecruitBatchID) VALUES (1, 1), (2, 1);
 INSERT INTO kw_CourseExam_Plan (PlanID, BatchID) VALUES (1, 1), (2, 2);
 INSERT INTO kw_CourseExam_Subject (SubjectID, BatchID, UpbuildCourseID, ExamType, ExamCheckBeginTime, ExamCheckEndTime, GradeIssueFlag) VALUES
-  (1, 1, 1, '01', CURDATE() - INTERVAL 5 DAY, CURDATE() + INTERVAL 10 DAY, 1),
+  (1, 1, 2841, '01', CURDATE() - INTERVAL 5 DAY, CURDATE() + INTERVAL 10 DAY, 1),
   (2, 2, 1, '01', NULL, NULL, 0);
 INSERT INTO kw_CourseExam_Site (SiteID, SiteName, GrantLcenter, SiteAddress, Principal, ContactPhone) VALUES
   (1, '演示考点', '1099901', '演示路1号', '王老师', '010-55500101');
@@ -185,11 +185,11 @@ INSERT INTO kw_Examination_Notice (BatchID, ExamNotice) VALUES (2, '请携带身
 INSERT INTO fy_CExam_Standard (UniversityCode, ExamFee) VALUES ('10999', 50);
 INSERT INTO fy_StuAccount_CExam (AccountID, StudentCode, Pay, Remark) VALUES (1, '109991001', 200, '缴考试费');
 INSERT INTO kw_Stu_BookingExam (BookingExamID, SubjectID, StuCourseID, StudentCode, SiteID, AddType, ConfirmExamNo, BookingMan,
-    BookingManType, BookingDate) VALUES (1, 1, 1, '109991001', 1, '0', '109991001', '李同学', '0', CURDATE() - INTERVAL 90 DAY);
+    BookingManType, BookingDate) VALUES (1, 1, 2, '109991001', 1, '0', '109991001', '李同学', '0', CURDATE() - INTERVAL 90 DAY);
 INSERT INTO kw_CourseExam_RoomPlan_d (BookingExamID, ExamRoomID, SeatNo) VALUES (1, 1, '08');
 INSERT INTO jw_Student_AllExamGrade (ID, StuCourseID, SubjectID, PeaceTimeGrade, ExamGrade, ShowPeaceTimeGrade, ShowExamGrade,
-    ShowTotalGrade, PeacetimeScale, ExamScale, ExamRoomRemark) VALUES (1, 1, 1, 80, 45, '80', '45', '55', 0.3, 0.7, '0');
-UPDATE jw_Student_Course SET BookingExamNo = 1, ExamGradeID = 1, PeaceTimeGrade = 80 WHERE StuCourseID = 1;
+    ShowTotalGrade, PeacetimeScale, ExamScale, ExamRoomRemark) VALUES (1, 2, 1, 90, 82, '90', '82', '85', 0.3, 0.7, '0');
+UPDATE jw_Student_Course SET ExamGradeID = 1, PeaceTimeGrade = 90 WHERE StuCourseID = 2;
 
 -- The teacher teaches C001 (at 10999)
 INSERT INTO jw_Teacher_Course (TeacherID, UpbuildCourseID) VALUES (2, 1);
