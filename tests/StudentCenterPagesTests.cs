@@ -56,8 +56,9 @@ namespace TALRENIX.Tests
             { "StudentCenter/Survey/SurveyResult.aspx", "sn=109991001&testId=1&reportUrl=http://127.0.0.1/report.aspx?id=1$sn=109991001" },
             { "StudentCenter/Survey/SurveyJumper.aspx", "id=1" },
             { "StudentCenter/TeachingManage/StudentApplyAvoidCourse.aspx", "ApplyType=1&CourseID=1&UpbuildCourseID=1&TeachPlanID=1&UpbuildCourseName=%E8%AE%A1%E7%AE%97%E6%9C%BA%E5%BA%94%E7%94%A8%E5%9F%BA%E7%A1%80" },
-            { "StudentCenter/TeachingManage/StudentApplyExamGradeCheckDetail.aspx", "From=1" },
+            { "StudentCenter/TeachingManage/StudentApplyExamGradeCheckDetail.aspx", "From=1&StuCourseID=1&SubjectID=1&ExamBatchCode=2401&UpbuildCourseName=%E8%AE%A1%E7%AE%97%E6%9C%BA%E5%BA%94%E7%94%A8%E5%9F%BA%E7%A1%80&ShowExamGrade=45" },
             { "StudentCenter/TeachingQuery/StudentResultInfoA.aspx", "CourseID=1&StuCourseID=1" },
+            { "StudentCenter/Assist/AddStudentOpinion.aspx", "assistid=1&assistapplyid=1" },
             { "StudentCenter/TeachingManage/StudentApplyPreferenceDetail.aspx", "PreferenceType=1&PreferenceTypeName=%E5%AD%A6%E5%88%86%E4%BC%98%E6%83%A0" },
             { "StudentCenter/Thesis/Download.aspx", "str=thesis/excellent1.doc&excellentthesisid=1" },
             { "StudentCenter/Thesis/Message.aspx", "topicid=1&ren=student&state=reply&command=update&submit=true" },
@@ -71,22 +72,11 @@ namespace TALRENIX.Tests
         // the views that read the parts of the academic-affairs database still missing, and fail there alone
         static readonly string[] OracleViews =
         {
-            "StudentCenter/Assist/AddStudentOpinion.aspx", "StudentCenter/Controls/StudentFamily.ascx", "StudentCenter/Controls/StudentResume.ascx",
-            "StudentCenter/CourseWare/OpenCourseList.aspx", "StudentCenter/E_Learning_Hub/RightFrame.aspx",
+            "StudentCenter/Controls/StudentFamily.ascx", "StudentCenter/Controls/StudentResume.ascx",
             "StudentCenter/GraduateManage/StudentApplyDegree.aspx", "StudentCenter/GraduateManage/StudentApplyGraduate.aspx",
-            "StudentCenter/Notice/LcenterNotice.aspx", "StudentCenter/Notice/UniversityNotice.aspx",
-            "StudentCenter/TeachingManage/StudentExamBookingList.aspx", "StudentCenter/TeachingManage/StudentSelectCourseList.aspx",
-            "StudentCenter/TeachingQuery/StudentPlanInfo.aspx", "StudentCenter/TeachingQuery/StudentPublicInfo.aspx",
-            "StudentCenter/TeachingQuery/StudentRecruitInfo.aspx", "StudentCenter/TeachingQuery/StudentResultInfo.aspx",
-            "StudentCenter/TeachingQuery/StudentResultInfoA.aspx", "StudentCenter/TeachingQuery/StudentSelectCourseInfo.aspx",
-            "StudentCenter/TeachingQuery/StudentStudyPlanInfo.aspx", "StudentCenter/TeachingQuery/StudentTextBookInfo.aspx",
             "StudentCenter/Thesis/Download.aspx", "StudentCenter/Thesis/InstallComposeFlow.aspx", "StudentCenter/Thesis/SubmitThesis.aspx",
             "StudentCenter/Thesis/ThemeResourceAdd.aspx", "StudentCenter/Thesis/ThemeTutorialdatum.aspx", "StudentCenter/Thesis/ThesisComment.aspx",
-            "StudentCenter/Thesis/index.aspx", "StudentCenter/UnitExamExemption/UnitExamExemptionApply.aspx",
-            "StudentCenter/kjbCourseWare/ReightFrameLearn.aspx", "StudentCenter/kjbCourseWare/RightFrame.aspx",
-            "StudentCenter/p_learning/CourseClassList.aspx", "StudentCenter/p_learning/CourseClassListAll.aspx",
-            "StudentCenter/p_learning/CourseClassListByColumn.aspx", "StudentCenter/p_learning/OpenCourseList.aspx",
-            "StudentCenter/p_learning/RightFrame.aspx"
+            "StudentCenter/Thesis/index.aspx"
         };
 
         [Fact]

@@ -115,9 +115,6 @@ namespace TALRENIX.Tests
         // the views that read the parts of the academic-affairs database still missing, and fail there alone
         static readonly string[] OracleViews =
         {
-            "TeacherCenter/OfflineHw/HwChooseExamBatch.aspx", "TeacherCenter/OnLineJob/BatchCourseExercise/ChooseExamBatch.aspx",
-            "TeacherCenter/StudentExam/ExamBatchList.aspx", "TeacherCenter/StudentExam/StudentBookingInfo.aspx",
-            "TeacherCenter/StudentExam/StudentExamInfo.aspx", "TeacherCenter/TeacherInfoEdit.aspx", "TeacherCenter/Teacherinfo/TeacherInfoEdit.aspx",
             "TeacherCenter/Thesis/AuditCustomTheme.aspx", "TeacherCenter/Thesis/Message.aspx",
             "TeacherCenter/Thesis/ThemeTutorialdatumAdd.aspx", "TeacherCenter/Thesis/ThesisTacheGradeAdd.aspx",
             "TeacherCenter/Thesis/downstudent.aspx", "TeacherCenter/Thesis/index.aspx"
