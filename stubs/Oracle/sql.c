@@ -321,6 +321,7 @@ static char *rewrite(const char *s, size_t n, Names names, void *context)
             for (r = p + 1; r < n && isspace((unsigned char)s[r]); r++);
             for (q = r; q < n && (isdigit((unsigned char)s[q]) || s[q] == '.'); q++);
             if (q == r || (q < n && ident((unsigned char)s[q]))) q = column_at(s, r, n);
+            if (q - r == 8 && !strncasecmp(s + r, "INTERVAL", 8)) q = r;
             if (q > r && s[p] == '-' && is_date_at(s, r, q, names, context)) {
                 puts_(&out, "TIMESTAMPDIFF(SECOND, ");
                 put(&out, s + r, q - r);
