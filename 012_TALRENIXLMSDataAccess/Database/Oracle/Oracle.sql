@@ -530,6 +530,7 @@ CREATE TABLE ec_ProductMainType (
     ProductMainTypeID NUMBER(10) PRIMARY KEY,
     ProductMainTypeCode VARCHAR2(50),
     ProductMainTypeName VARCHAR2(100) NOT NULL,
+    UniversityCode VARCHAR2(20),
     ParentProductMainTypeID NUMBER(10) DEFAULT 0,
     SameLevelNo NUMBER(10),
     State NUMBER(1) DEFAULT 1,

@@ -95,9 +95,11 @@ UPDATE jc_UniversityState SET Description = '已修过同等课程且成绩合�
 INSERT INTO jc_UniversityState (UniversityCode, States, StStates) VALUES ('10999', '14', '1');
 UPDATE zs_RecruitPlan SET PreferenceRequiredCredit = 60, PreferenceCredit = 10, PreferenceTuition = 80 WHERE RecruitPlanID = 1;
 
--- The dictionaries of the selection, the exams, the assistance, the unified exam exemption and
--- the teacher's record; the study ways of a chosen course (02 substituted)
+-- The dictionaries of the selection, the exams, the validity periods of a course, the assistance,
+-- the unified exam exemption and the teacher's record; the study ways of a chosen course (02
+-- substituted)
 INSERT INTO dic_Exam_Type (ExamType, Name) VALUES ('01', '闭卷'), ('02', '开卷'), ('03', '机考');
+INSERT INTO dic_ValidPeriodType (ValidPeriodTypeCode, ValidPeriodTypeName) VALUES ('01', '天'), ('02', '月'), ('03', '年');
 UPDATE dic_StudyCourseType SET Name = '代修' WHERE StudyCouType = '02';
 INSERT INTO dic_StudyCourseType (StudyCouType, Name) VALUES
   ('03', '代修待审核'), ('04', '免修'), ('05', '免修待审核'), ('06', '自由选课'), ('07', '补修');

@@ -150,15 +150,16 @@ SELECT a.BookingExamID, a.StudentCode, b.UpbuildCourseID, b.BatchID, a.SubjectID
 FROM kw_Stu_BookingExam a JOIN kw_CourseExam_Subject b ON a.SubjectID = b.SubjectID WHERE a.Status = '1';
 
 DELIMITER //
--- the fee of the next exam of a chosen course: none while its free exams last, else the
--- university's fee of an exam
+-- the fee of the next exam of a chosen course: none while its free exams last, else the fee of an
+-- exam of the student's university (his recruit batch's)
 CREATE FUNCTION FUN_ExamFee(p_StudentCode VARCHAR2, p_UpbuildCourseID NUMBER, p_StuCourseID NUMBER) RETURN NUMBER AS
     v_Fee NUMBER;
 BEGIN
     SELECT MAX(CASE WHEN a.BookingExamNo < NVL(c.FirstFreeExamNo, 0) THEN 0 ELSE NVL(f.ExamFee, 0) END) INTO v_Fee
     FROM jw_Student_Course a JOIN Student s ON a.StudentCode = s.StudentCode
+    JOIN zs_Recruit_Batch r ON s.RecruitBatchID = r.RecruitBatchID
     LEFT JOIN jw_TPlan_CourseInfo c ON a.TeachPlanID = c.TeachPlanID AND a.CourseID = c.CourseID
-    LEFT JOIN fy_CExam_Standard f ON f.UniversityCode = s.UniversityCode
+    LEFT JOIN fy_CExam_Standard f ON f.UniversityCode = r.UniversityCode
     WHERE a.StuCourseID = p_StuCourseID AND a.StudentCode = p_StudentCode AND a.UpbuildCourseID = p_UpbuildCourseID;
     RETURN NVL(v_Fee, 0);
 END;

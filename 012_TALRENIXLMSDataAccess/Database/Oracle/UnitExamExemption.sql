@@ -84,9 +84,10 @@ CREATE PACKAGE BODY pkg_jw_UnitExamVoid_Student AS
     END;
 
     -- the students of the codes given (commas between them), or of the selection that the other
-    -- values make, apply for each unified exam subject of p_subjects, with the reason and the
-    -- province (0 none) at the same place of p_unitexamvoidreasonids and p_provinceCodes, for the
-    -- course of their teaching plan that takes the subject; each refusal goes with its reason into
+    -- values make (his university and plan those of his recruit batch, level and speciality), apply
+    -- for each unified exam subject of p_subjects, with the reason and the province (0 none) at the
+    -- same place of p_unitexamvoidreasonids and p_provinceCodes, for the course of the teaching plan
+    -- that takes the subject; each refusal goes with its reason into
     -- UnitExamVoid_Refused, which is handed back as p_Result
     PROCEDURE UnitExamVoid_Student_apply(p_BatchID NUMBER, p_StudentCodes VARCHAR2, p_universitycode VARCHAR2,
         p_lcentercode VARCHAR2, p_lcentername VARCHAR2, p_recruitbatchid VARCHAR2, p_entrancetype VARCHAR2,
@@ -104,10 +105,13 @@ CREATE PACKAGE BODY pkg_jw_UnitExamVoid_Student AS
     BEGIN
         CREATE TEMPORARY TABLE IF NOT EXISTS UnitExamVoid_Refused (StudentCode VARCHAR2(20), RealName VARCHAR2(50), Info VARCHAR2(200));
         DELETE FROM UnitExamVoid_Refused;
-        FOR s IN (SELECT a.StudentCode, a.UniversityCode, a.RecruitBatchID, a.TeachPlanID, b.RealName FROM Student a
+        FOR s IN (SELECT a.StudentCode, r.UniversityCode, a.RecruitBatchID, t.TeachPlanID, b.RealName FROM Student a
                   JOIN StudentBaseInfo b ON a.OpenStuNo = b.OpenStuNo
+                  JOIN zs_Recruit_Batch r ON a.RecruitBatchID = r.RecruitBatchID
+                  LEFT JOIN jw_TeachPlan_Info t ON t.RecruitBatchID = a.RecruitBatchID AND t.LevelID = a.LevelID
+                      AND t.SpecialityID = a.SpecialityID
                   WHERE INSTR(',' || p_StudentCodes || ',', ',' || a.StudentCode || ',') > 0
-                     OR (p_StudentCodes IS NULL AND a.UniversityCode = p_universitycode
+                     OR (p_StudentCodes IS NULL AND r.UniversityCode = p_universitycode
                          AND (p_lcentercode IS NULL OR a.LCenterCode = p_lcentercode)
                          AND (p_recruitbatchid IS NULL OR a.RecruitBatchID = p_recruitbatchid)
                          AND (p_levelid IS NULL OR a.LevelID = p_levelid)
