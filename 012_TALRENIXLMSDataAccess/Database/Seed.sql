@@ -700,11 +700,3 @@ INSERT INTO tb_e_Query (QueryID, QueryName, Header, Status, BeginTime, EndTime, 
   (2821, '课程满意度调查', '请对本课程的教学作出评价', 1, CURDATE() - INTERVAL 7 DAY, CURDATE() + INTERVAL 30 DAY, 0, 1, NOW(), 'teacher', 0);
 INSERT INTO tb_r_QueryPublishObject (ResourceCode, QueryID, ResourceTypeCode, CreateTime) VALUES
   ('1', 2821, 'R2', NOW());
--- The teacher centre's thesis function: his thesis pages (TeacherCenter/Thesis/index.aspx, the
--- tutorial materials, the drafts handed in) for the administrator's and the teacher's roles
-INSERT INTO Site_Function (FunctionID, FunctionGroupID, FunctionName, Description, Status, OrderNo, FunctionType) VALUES
-  (16, 4, '毕业论文', '论文指导', 1, 4, 1);
-INSERT INTO Site_PageUrl (PageID, FunctionID, PageURL, IsMainPage, HelpID, Description, Status) VALUES
-  (36, 16, '/TeacherCenter/Thesis/index.aspx', 1, NULL, '毕业论文', 1);
-INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, CreateTime) VALUES
-  (1, 4, 16, 'admin', NOW()), (2, 4, 16, 'admin', NOW());
