@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -24,7 +26,12 @@ namespace TALRENIX.Tests
         public void OnlineHomeworkForm_ShowsItsLabelsAndItsSaveButton_AndSavingFromItSetsAHomework()
         {
             CookieContainer teacher = site.SignIn("teacher");
-            const string path = "TeacherCenter/OnLineJob/Exercise/ExerciseInfoAdd.aspx?CourseID=1";
+            // the form is the one that the homework list's 添加作业 opens, its address spelled as the
+            // file is (the host tells the case of a path apart)
+            const string list = "TeacherCenter/OnLineJob/ExerciseList.aspx?CourseID=1";
+            Match add = Regex.Match(site.Page(list, teacher), "<a id=\"btn_Add\" href=\"([^\"]*)\">添加作业</a>");
+            string path = new Uri(new Uri(site.BaseUrl + list), WebUtility.HtmlDecode(add.Groups[1].Value)).PathAndQuery.Substring(1);
+            Assert.True(File.Exists(Path.Combine(SiteFixture.WebRoot, path.Split('?')[0])), path);
             string form = site.Page(path, teacher);
 
             const string P = "ExerciseInfoEdit1$";

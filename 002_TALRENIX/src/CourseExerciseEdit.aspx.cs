@@ -44,7 +44,7 @@ public partial class TeacherCenter_OnLineJob_CourseExercise_CourseExerciseEdit :
         Online_e_Exercise exercise = ExerciseLogic.GetById(ccModel.ExerciseID);
         if (exercise.CourseID == ccModel.CourseID)
         {
-            Response.Redirect(string.Format("~/TeacherCenter/OnlineJob/Exercise/ExerciseInfoEdit.aspx?ExerciseID={0}", ccModel.ExerciseID));
+            Response.Redirect(string.Format("~/TeacherCenter/OnLineJob/Exercise/ExerciseInfoEdit.aspx?ExerciseID={0}", ccModel.ExerciseID));
         }
 
         CourseExerciseEdit1.CourseExercise = ccModel;

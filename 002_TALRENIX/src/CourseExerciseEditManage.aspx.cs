@@ -36,7 +36,7 @@ public partial class TeacherCenter_OnLineJob_CourseExercise_CourseExerciseEditMa
                 exercise = ExerciseLogic.GetById(ccModel.ExerciseID);
                 if (exercise.CourseID == ccModel.CourseID)
                 {
-                    Response.Redirect(string.Format("~/TeacherCenter/OnlineJob/Exercise/ExerciseInfoEditManage.aspx?ExerciseID={0}", ccModel.ExerciseID));
+                    Response.Redirect(string.Format("~/TeacherCenter/OnLineJob/Exercise/ExerciseInfoEditManage.aspx?ExerciseID={0}", ccModel.ExerciseID));
                 }
 
                 CourseExerciseEdit1.CourseExercise = ccModel;

@@ -86,7 +86,7 @@ public partial class TeacherCenter_OnLineJob_Controls_CourseExerciseInfo : Syste
         {
             if (Operation != 3 && Operation != 5)
             {
-                Response.Redirect(string.Format("~/TeacherCenter/OnlineJob/Exercise/ExerciseInfoView.aspx?ExerciseID={0}", courseExercise.ExerciseID));
+                Response.Redirect(string.Format("~/TeacherCenter/OnLineJob/Exercise/ExerciseInfoView.aspx?ExerciseID={0}", courseExercise.ExerciseID));
             }
         }
 

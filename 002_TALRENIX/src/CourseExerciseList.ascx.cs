@@ -64,7 +64,7 @@ public partial class TeacherCenter_OnLineJob_Controls_CourseExerciseList : Syste
         if (cyriFenControlTeacher.IndexOf(string.Format(",{0},", WebSession.Teacher.TeacherID)) >= 0)
         {
             option.Visible = false;
-            btn_Add.NavigateUrl = string.Format("~/TeacherCenter/OnlineJob/Exercise/ExerciseInfoAdd.aspx?CourseID={0}", CourseID.ToString());
+            btn_Add.NavigateUrl = string.Format("~/TeacherCenter/OnLineJob/Exercise/ExerciseInfoAdd.aspx?CourseID={0}", CourseID.ToString());
         }        
     }
 
@@ -97,7 +97,7 @@ public partial class TeacherCenter_OnLineJob_Controls_CourseExerciseList : Syste
 
     protected void lbtn_HomeWork_Command(object sender, CommandEventArgs e)
     {
-        Response.Redirect("~/TeacherCenter/OnlineJob/StudentHomework/StudentList.aspx?CourseExerciseID=" + e.CommandArgument);
+        Response.Redirect("~/TeacherCenter/OnLineJob/StudentHomeWork/StudentList.aspx?CourseExerciseID=" + e.CommandArgument);
     }
 
     protected void btn_State_OnCommand(object sender, CommandEventArgs e)

@@ -84,7 +84,7 @@ public partial class TeacherCenter_OnLineJob_ExerciseList : System.Web.UI.Page
 
             this.PageSet1.QueryChange();           
         }
-        this.btn_Add.NavigateUrl = string.Format("~/TeacherCenter/OnlineJob/Exercise/ExerciseInfoAdd.aspx?CourseID={0}", this.ddl_CourseName.SelectedValue);
+        this.btn_Add.NavigateUrl = string.Format("~/TeacherCenter/OnLineJob/Exercise/ExerciseInfoAdd.aspx?CourseID={0}", this.ddl_CourseName.SelectedValue);
     }
 
     private System.Collections.IList getDataSource(int pageIndex, int pageSize, out int totalRecords)
@@ -138,7 +138,7 @@ public partial class TeacherCenter_OnLineJob_ExerciseList : System.Web.UI.Page
         this.ddl_CourseName.DataValueField = "CourseID";
         this.ddl_CourseName.DataTextField = "CourseName";
         this.ddl_CourseName.DataBind();
-        this.btn_Add.NavigateUrl = string.Format("~/TeacherCenter/OnlineJob/Exercise/ExerciseInfoAdd.aspx?CourseID={0}", this.ddl_CourseName.SelectedValue);
+        this.btn_Add.NavigateUrl = string.Format("~/TeacherCenter/OnLineJob/Exercise/ExerciseInfoAdd.aspx?CourseID={0}", this.ddl_CourseName.SelectedValue);
     }
 
     protected void Query_Click(object sender, EventArgs e)
