@@ -301,7 +301,7 @@ public partial class Address_AddRight : System.Web.UI.Page
                     AddressLogic.Address_Contact_Remove(Convert.ToInt32(hid.Value));
                 }
             }
-            JsUtility.MessageBoxAndReloadTop("删除联系人成功", "AddIndex.aspx", this.Page);
+            JsUtility.MessageBoxAndReloadTop("删除联系人成功", "addindex.aspx", this.Page);
         }
         else
         {

@@ -162,14 +162,14 @@ public partial class Address_CategoryInfo : System.Web.UI.Page
     {
         if (e.Exception == null && bTrueRalse)
         {
-            JsUtility.MessageBoxAndReloadTop("修改联系组成功", "AddIndex.aspx", this.Page);
+            JsUtility.MessageBoxAndReloadTop("修改联系组成功", "addindex.aspx", this.Page);
         }
     }
     protected void CateGoryFormView_ItemInserted(object sender, FormViewInsertedEventArgs e)
     {
         if (e.Exception == null && bTrueRalse)
         {
-            JsUtility.MessageBoxAndReloadTop("添加联系组成功", "AddIndex.aspx", this.Page);
+            JsUtility.MessageBoxAndReloadTop("添加联系组成功", "addindex.aspx", this.Page);
         }
     }
 }
