@@ -54,7 +54,7 @@ public partial class Calendar_Controls_CalendarMonthWindow : System.Web.UI.UserC
 		}
 		else
 		{
-			url = string.Format("{0}/Calendar/calendarindex.aspx", WebUtility.AppPath);
+			url = string.Format("{0}/Calendar/CalendarIndex.aspx", WebUtility.AppPath);
 		}
 		url = string.Format("{0}/Calendar/CalendarShow.aspx", WebUtility.AppPath);//跳转一天全部显示
 

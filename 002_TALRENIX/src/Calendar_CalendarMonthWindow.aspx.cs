@@ -49,7 +49,7 @@ public partial class Calendar_CalendarMonthWindow : BasePage
         }
         else
         {
-            f = "calendarindex.aspx";
+            f = "CalendarIndex.aspx";
         }
         string targetAttribute = HttpUtility.HtmlAttributeEncode(currentTarget);
         string[] weekdates = new string[42];
