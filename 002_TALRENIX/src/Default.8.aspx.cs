@@ -25,6 +25,6 @@ public partial class Admin_Inquiry_Default : TALRENIX.LMS.WebBase.BasePage
         this.Tb_e_QueryManager1.QueryManagerPath = "~/Admin/Inquiry";
         this.Tb_e_QueryManager1.PublishDispatcherPath = "~/Admin/Inquiry/Tb_r_QueryPublishObject";
         this.Tb_e_QueryManager1.ResourceType = Request.QueryString["ResourceType"];
-        this.Tb_e_QueryManager1.InquiryPreViewUrl = "~/Admin/Inquiry/interface.aspx?url=~/Inquiry/view.aspx";
+        this.Tb_e_QueryManager1.InquiryPreViewUrl = "~/Admin/Inquiry/InterFace.aspx?url=~/Inquiry/View.aspx";
     }
 }

@@ -109,7 +109,7 @@ public partial class TeacherCenter_Inquiry_Controls_QueryPublishObject_R2 : Syst
         {
             if (ViewState["ReturnUrl"] == null)
             {
-                ViewState["ReturnUrl"] = "~/TeacherCenter/Inquiry/tb_e_query/default.aspx";
+                ViewState["ReturnUrl"] = "~/TeacherCenter/Inquiry/Tb_e_Query/Default.aspx";
             }
             return ViewState["ReturnUrl"].ToString();
         }

@@ -31,7 +31,7 @@ public partial class TeacherCenter_Inquiry_Controls_QueryPublishObject_Rx : Syst
         get
         {
             if (this.ViewState["ReturnUrl"] == null)
-                this.ViewState["ReturnUrl"] = "~/Admin/Inquiry/default.aspx";
+                this.ViewState["ReturnUrl"] = "~/Admin/Inquiry/Default.aspx";
             return this.ViewState["ReturnUrl"].ToString();
         }
         set

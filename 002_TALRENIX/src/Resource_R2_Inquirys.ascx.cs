@@ -21,7 +21,7 @@ public partial class TeacherCenter_Inquiry_Controls_Resource_R2_Inquirys : Syste
         get
         {
             if (this.ViewState["ReturnUrl"] == null)
-                this.ViewState["ReturnUrl"] = "~/TeacherCenter/Inquiry/resources/R2.aspx";
+                this.ViewState["ReturnUrl"] = "~/TeacherCenter/Inquiry/Resources/R2.aspx";
             return this.ViewState["ReturnUrl"].ToString();
         }
         set

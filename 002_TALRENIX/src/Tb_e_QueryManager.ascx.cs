@@ -46,7 +46,7 @@ public class Inquiry_Controls_Tb_e_QueryManager : System.Web.UI.UserControl
         {
             if (this.ViewState["ReturnUrl"] == null)
             {
-                this.ViewState["ReturnUrl"] = "~/TeacherCenter/Inquiry/tb_e_query/default.aspx";
+                this.ViewState["ReturnUrl"] = "~/TeacherCenter/Inquiry/Tb_e_Query/Default.aspx";
             }
             return this.ViewState["ReturnUrl"].ToString();
         }
@@ -98,7 +98,7 @@ public class Inquiry_Controls_Tb_e_QueryManager : System.Web.UI.UserControl
         {
             if (this.ViewState["InquiryPreViewUrl"] == null)
             {
-                this.ViewState["InquiryPreViewUrl"] = "~/Inquiry/view.aspx";
+                this.ViewState["InquiryPreViewUrl"] = "~/Inquiry/View.aspx";
             }
             return (string)this.ViewState["InquiryPreViewUrl"];
         }
