@@ -68,7 +68,7 @@ public partial class TeacherCenter_ArticlePublish_Article : System.Web.UI.Page
             }
             else
             {
-                Response.Redirect(TALRENIX.LMS.WebBase.WebUtility.AppPath + "/login.aspx");
+                Response.Redirect(TALRENIX.LMS.WebBase.WebUtility.AppPath + "/Login.aspx");
             }
             //当前课程的编号
             if (Request.QueryString["CourseID"] != null)
@@ -80,7 +80,7 @@ public partial class TeacherCenter_ArticlePublish_Article : System.Web.UI.Page
                     // 当课程ID不为0的时候，判断一下是否是本人的课程，防止非法用户
                     if (tcLogic.IsValidCourse(WebSession.Teacher.TeacherID, iCourseID) == 0)
                     {
-                        Response.Redirect(TALRENIX.LMS.WebBase.WebUtility.AppPath + "/login.aspx");
+                        Response.Redirect(TALRENIX.LMS.WebBase.WebUtility.AppPath + "/Login.aspx");
                     }
                 }
             }
