@@ -31,7 +31,7 @@ public partial class Admin_User_Function_Default :TALRENIX.LMS.WebBase.BasePage
             {
                 if (String.IsNullOrEmpty( (string)value))
                 {
-                    Response.Redirect(String.Format("default.aspx?roleid={0}", TALRENIX.LMS.WebBase.WebSession.Administrator.MapRole.RoleID));
+                    Response.Redirect(String.Format("Default.aspx?roleid={0}", TALRENIX.LMS.WebBase.WebSession.Administrator.MapRole.RoleID));
                 }
             }) };
             return parameters;
@@ -125,7 +125,7 @@ public partial class Admin_User_Function_Default :TALRENIX.LMS.WebBase.BasePage
     {
         if (string.IsNullOrEmpty((string)value))
         {
-            Response.Redirect(string.Format("default.aspx?roleid={0}", TALRENIX.LMS.WebBase.WebSession.Administrator.MapRole.RoleID));
+            Response.Redirect(string.Format("Default.aspx?roleid={0}", TALRENIX.LMS.WebBase.WebSession.Administrator.MapRole.RoleID));
         }
     }
 

@@ -127,7 +127,7 @@ public partial class Admin_Site_UserRole_View : TALRENIX.LMS.WebBase.BasePage
                 }
                 break;
         }
-         Response.Redirect("~/Admin/User/default.aspx");
+         Response.Redirect("~/Admin/User/Default.aspx");
     }
     #endregion
 

@@ -41,7 +41,7 @@ namespace TALRENIX.LMS.WebBase
         /// </summary>
         public static void AdminLogin()
         {
-            HttpContext.Current.Response.Redirect("~/Admin/Login.aspx");
+            HttpContext.Current.Response.Redirect("~/Admin/login.aspx");
         }
 
         /// <summary>

@@ -52,7 +52,7 @@
                 <asp:BoundField DataField="Path" HeaderText="路径" />
                 <asp:TemplateField HeaderText="访问"><ItemTemplate><asp:Label ID="lblIsPublic" runat="server" /></ItemTemplate></asp:TemplateField>
                 <asp:TemplateField HeaderText="状态"><ItemTemplate><asp:Label ID="lblStatus" runat="server" /></ItemTemplate></asp:TemplateField>
-                <asp:HyperLinkField Text="控件类型策略" DataNavigateUrlFields="PathId" DataNavigateUrlFormatString="View.aspx?ownerid={0}" />
+                <asp:HyperLinkField Text="控件类型策略" DataNavigateUrlFields="PathId" DataNavigateUrlFormatString="view.aspx?ownerid={0}" />
             </Columns>
         </asp:GridView>
         <uc1:PageSet ID="PageSet2" runat="server" />
