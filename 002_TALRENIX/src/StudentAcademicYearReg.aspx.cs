@@ -106,7 +106,7 @@ public partial class StudentCenter_TeachingManage_StudentAcademicYearReg : Syste
             else if (htReturn["ReturnValue"].ToString() == "1")
             {
                 btnSave.Enabled = false;
-                JsUtility.MessageBoxAndReloadTop("注册成功", "../index.aspx", this.Page);
+                JsUtility.MessageBoxAndReloadTop("注册成功", "../Index.aspx", this.Page);
             }
         }
     }

@@ -42,10 +42,10 @@ public partial class StudentCenter_Controls_StudentSchoolList : System.Web.UI.Us
         // The user context is rebuilt for the newly selected university, so pages reached after
         // the redirect act for that school.
         UserContext.SetCurrentUserContext(new UserContext(WebSession.User, e1));
-        string homePath = "index.aspx";
+        string homePath = "Index.aspx";
 
         // Study type "01" goes to the student centre and "02" to the vocation or VE centre; any
-        // other value keeps "index.aspx".
+        // other value keeps "Index.aspx".
         switch (WebSession.StudentSchoolInfomation.StudyType)
         {
             case "01":
