@@ -59,19 +59,20 @@ namespace TALRENIX.Tests
         }
 
         [Fact]
-        public void TeacherTopFrame_ShowsItsCalendarAndAddressBook_LinkingWhereItsCodeSays()
+        public void TeacherTopFrame_ShowsItsCalendarAndAddressBook_OpeningThemInTheMainFrame()
         {
             var teacher = new CookieContainer();
             Assert.Contains("window.top.location = '/TeacherCenter/Index.aspx'", site.SignIn(teacher, "teacher", "123456"));
             Assert.Contains("src=\"Top.aspx\"", site.Page("TeacherCenter/Index.aspx", teacher));
             string top = site.Page("TeacherCenter/Top.aspx", teacher);
 
-            // 日程 opens the calendar of today
-            Match calendar = Regex.Match(top, "<a id=\"hlCalendar\" href=\"\\.\\./(Calendar/CalendarIndex\\.aspx\\?currentDate=[^\"]+)\">日程</a>");
-            Assert.True(calendar.Success, "the top frame shows no 日程");
+            // 日程 opens the calendar of today, and 通讯录 the address book's entry page (the one that
+            // its code reloads to), both in the home page's main frame, not in the top frame
+            Match calendar = Regex.Match(top, "<a id=\"hlCalendar\" href=\"\\.\\./(Calendar/CalendarIndex\\.aspx\\?currentDate=[^\"]+)\" target=\"mainFrame\">日程</a>");
+            Assert.True(calendar.Success, "the top frame shows no 日程 for the main frame");
             Assert.Contains("src=\"CalendarTop.aspx\"", site.Page(WebUtility.HtmlDecode(calendar.Groups[1].Value), teacher));
-            // 通讯录: its code gives the link no address, so it has none
-            Assert.Contains("<a id=\"hlAddress\">通讯录</a>", top);
+            Assert.Contains("<a id=\"hlAddress\" href=\"../Address/addindex.aspx\" target=\"mainFrame\">通讯录</a>", top);
+            Assert.Contains("<frame name=\"leftFrame\" src=\"AddLeft.aspx\" />", site.Page("Address/addindex.aspx", teacher));
         }
     }
 }
