@@ -54,6 +54,18 @@ namespace TALRENIX.Tests
             return Open(new Uri(address, WebUtility.HtmlDecode(found.Groups[1].Value)).PathAndQuery, cookies, out link);
         }
 
+        // the course's offline homework, which the classroom of the home page's course links in its
+        // 离线作业 tab
+        string OfflineHomework(string user, CookieContainer cookies, out Uri page)
+        {
+            Uri index, main, classroom;
+            string courses = Frame(Home(user, cookies, out index), index, "mainFrame", cookies, out main);
+            string room = Follow(courses, main, "计算机应用基础", cookies, out classroom);
+            string tab = Regex.Match(room, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">离线作业</a>").Groups[1].Value;
+            room = site.Post(classroom.PathAndQuery.Substring(1), cookies, room, "__EVENTTARGET", tab);
+            return Follow(room, classroom, "本课程的离线作业", cookies, out page);
+        }
+
         [Fact]
         public void Teacher_HomePageShowsHisMenuAndCourse_WhoseLinksOpenTheClassroomAndTheArea()
         {
@@ -76,6 +88,13 @@ namespace TALRENIX.Tests
             Assert.Equal("/TeacherCenter/ClassRoom.aspx?CourseID=1", page.PathAndQuery);
             Assert.Contains("<option selected=\"selected\" value=\"1\">计算机应用基础</option>", classroom);
             Assert.Contains(">课程资料</a>", classroom);
+
+            // the offline homework of his course, from his classroom: the menu has no entry for a
+            // page of one course
+            Assert.DoesNotContain(">离线作业</a>", menu);
+            string homework = OfflineHomework("teacher", new CookieContainer(), out page);
+            Assert.Equal("/TeacherCenter/OfflineHw/HwList.aspx?CourseId=1", page.PathAndQuery);
+            Assert.Contains("<a href='/TeacherCenter/OfflineHw/Detail.aspx?Op=add&CourseID=1'>布置离线作业</a>", homework);
         }
 
         [Fact]
@@ -121,16 +140,11 @@ namespace TALRENIX.Tests
         [Fact]
         public void Admin_PageOfTheTeacherCentresMaster_ShowsItsHeaderWithTheForumAndTheDigitalLibrary()
         {
-            // admin, a teacher with the administrator's role, signs in at the site; his menu's offline
-            // homework entry names its page without the course that the page requires (HwList.aspx
-            // parses CourseId), so the course is the one step not taken from a link
-            var cookies = new CookieContainer();
-            Uri index, left, page;
-            string home = Home("admin", cookies, out index);
-            string menu = Frame(home, index, "leftFrame", cookies, out left);
-            string href = Regex.Match(menu, "<a href=\"([^\"]*)\" target=\"mainFrame\"[^>]*>离线作业</a>").Groups[1].Value;
-            Assert.Equal("/TeacherCenter/OfflineHw/HwList.aspx", href);
-            string homework = Open(href + "?CourseId=1", cookies, out page);
+            // admin, a teacher with the administrator's role, signs in at the site and opens his
+            // course's offline homework from its classroom
+            Uri page;
+            string homework = OfflineHomework("admin", new CookieContainer(), out page);
+            Assert.Equal("/TeacherCenter/OfflineHw/HwList.aspx?CourseId=1", page.PathAndQuery);
 
             Assert.Contains("<a href=\"/BBS/JumpToBBS.aspx?cmd=forum&amp;parm=1\" target=\"_blank\">课程论坛</a>", homework);
             string library = string.Format(ConfigurationManager.AppSettings["DigitalLibrary"], "admin", "");

@@ -63,7 +63,9 @@ INSERT INTO StudentCourse (StudentCode, StudentID, CourseID, StatusCode, Score, 
 -- the root group "00", each level two more characters of code, as the role pages build the tree), the
 -- administration's pages (the administration's master lets an administrator open only the pages of
 -- his role's functions) and the teacher centre's functions; the administrator's role has them all,
--- the teacher's role those of the teacher centre
+-- the teacher's role those of the teacher centre. A page of one course (the offline homework's list,
+-- HwList.aspx, reads its CourseId) is no entry of the tool bar (IsMainPage 0): the teacher reaches it
+-- from his course's classroom; its function still grants it
 INSERT INTO Site_FunctionType (TypeID, TypeName, OrderNO, Status) VALUES
   (1, '业务功能区', 1, 1),
   (2, '课程情况查询', 2, 1),
@@ -125,7 +127,7 @@ INSERT INTO Site_PageUrl (PageID, FunctionID, PageURL, IsMainPage, HelpID, Descr
   (31, 11, '/Admin/OnlineJob/ManageOnlineJob.aspx', 1, NULL, '草稿作业管理', 1),
   (32, 12, '/TeacherCenter/StudentInfo/StudentList.aspx', 1, NULL, '学生信息', 1),
   (33, 13, '/TeacherCenter/TeacherQuery/CourseInfo/CourseInfo.aspx', 1, NULL, '课程信息', 1),
-  (34, 14, '/TeacherCenter/OfflineHw/HwList.aspx', 1, NULL, '离线作业', 1),
+  (34, 14, '/TeacherCenter/OfflineHw/HwList.aspx', 0, NULL, '离线作业', 1),
   (35, 15, '/TeacherCenter/TeacherInfo/changePassword.aspx', 1, NULL, '修改密码', 1);
 INSERT INTO Site_RoleFunction (RoleID, FunctionGroupID, FunctionID, Creator, CreateTime)
   SELECT 1, F.FunctionGroupID, F.FunctionID, 'admin', NOW() FROM Site_Function F ORDER BY F.FunctionID;

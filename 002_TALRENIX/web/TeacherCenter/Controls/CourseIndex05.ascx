@@ -14,5 +14,7 @@
     <asp:View ID="ViewOnlineJob" runat="server">
         <uc1:ExerciseInfoEdit ID="TeacherExercise1" runat="server" />
     </asp:View>
-    <asp:View ID="ViewOfflineJob" runat="server"></asp:View>
+    <asp:View ID="ViewOfflineJob" runat="server">
+        <a href="<%= ResolveUrl("~/TeacherCenter/OfflineHw/HwList.aspx?CourseId=" + ddlCourse.SelectedValue) %>">本课程的离线作业</a>
+    </asp:View>
 </asp:MultiView>
