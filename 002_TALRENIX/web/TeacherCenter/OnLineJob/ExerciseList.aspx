@@ -25,6 +25,12 @@
                 <asp:BoundField HeaderText="创建人" DataField="CreateName" />
                 <asp:BoundField HeaderText="创建时间" DataField="CreateTime" />
                 <asp:BoundField HeaderText="策略课程编号" DataField="RuleCourseID" />
+                <asp:TemplateField>
+                    <ItemTemplate>
+                        <asp:LinkButton ID="lbtn_ExerciseCourseChoose" runat="server" Text="选择课程" CommandArgument='<%# Eval("ExerciseID") %>' OnCommand="lbtn_ExerciseCourseChoose_Command" />
+                        <asp:Button ID="btn_State" runat="server" Text="启用/关闭" CommandArgument='<%# Eval("CourseExerciseID") %>' CommandName='<%# Eval("State") %>' OnCommand="btn_State_OnCommand" />
+                    </ItemTemplate>
+                </asp:TemplateField>
             </Columns>
         </asp:GridView>
         <uc1:PageSet ID="PageSet1" runat="server" />
@@ -33,8 +39,6 @@
         <asp:HyperLink ID="btn_Add" runat="server" Text="添加作业" />
         组卷方式：<asp:DropDownList ID="ddl_PaperMode" runat="server" />
         作业类型：<asp:DropDownList ID="ddl_ExerciseType" runat="server" />
-        <asp:LinkButton ID="lbtn_ExerciseCourseChoose" runat="server" Text="选择课程" OnCommand="lbtn_ExerciseCourseChoose_Command" />
-        <asp:Button ID="btn_State" runat="server" Text="启用/关闭" OnCommand="btn_State_OnCommand" />
     </form>
 </body>
 </html>

@@ -8,7 +8,7 @@
                 <asp:HyperLink ID="lbtn_Edit" runat="server" Text="编辑" />
                 <asp:HyperLink ID="lbtn_Delete" runat="server" Text="删除" />
                 <asp:HyperLink ID="lbtn_HomeWork" runat="server" Text="作业批改" />
-                <asp:LinkButton ID="btn_State" runat="server" Text="发布" OnCommand="btn_State_OnCommand" />
+                <asp:LinkButton ID="btn_State" runat="server" Text="发布" CommandArgument='<%# Eval("CourseExerciseID") %>' CommandName='<%# Eval("State") %>' OnCommand="btn_State_OnCommand" />
             </ItemTemplate>
         </asp:TemplateField>
     </Columns>
@@ -17,10 +17,6 @@
 <asp:Label ID="LabNo" runat="server" />
 <asp:Label ID="LabExerciseName" runat="server" />
 <asp:HyperLink ID="lbtn_ExerciseTestpaperList" runat="server" Text="试卷列表" />
-<asp:LinkButton ID="btn_State" runat="server" Text="发布" />
 <asp:HyperLink ID="lbtn_View" runat="server" Text="查看" />
-<asp:HyperLink ID="lbtn_HomeWork" runat="server" Text="作业批改" />
-<asp:HyperLink ID="lbtn_Edit" runat="server" Text="编辑" />
-<asp:HyperLink ID="lbtn_Delete" runat="server" Text="删除" />
 <div id="option" runat="server"></div>
 <asp:HyperLink ID="btn_Add" runat="server" Text="添加作业" />

@@ -7,6 +7,11 @@
             </ItemTemplate>
         </asp:TemplateField>
         <asp:BoundField HeaderText="课程" DataField="CourseName" />
+        <asp:TemplateField>
+            <ItemTemplate>
+                <asp:Button ID="btn_State" runat="server" Text="启用/关闭" CommandArgument='<%# Eval("CourseExerciseID") %>' CommandName='<%# Eval("State") %>' OnCommand="btn_State_OnCommand" />
+            </ItemTemplate>
+        </asp:TemplateField>
     </Columns>
 </asp:GridView>
 <asp:GridView ID="GridViewListOthers" runat="server" AutoGenerateColumns="false">
@@ -21,4 +26,3 @@
     </Columns>
 </asp:GridView>
 全选<asp:CheckBox ID="ChkAll" runat="server" OnCheckedChanged="ChkAll_CheckedChanged" AutoPostBack="true" />
-<asp:Button ID="btn_State" runat="server" Text="启用/关闭" OnCommand="btn_State_OnCommand" />
