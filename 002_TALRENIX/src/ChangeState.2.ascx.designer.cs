@@ -6,7 +6,7 @@ public partial class TeacherCenter_OnLineJob_Controls_ChangeState
     protected global::System.Web.UI.WebControls.Button btnChange;
     protected global::System.Web.UI.WebControls.GridView GridViewList;
     protected global::System.Web.UI.WebControls.DropDownList ddlUniversity;
-    protected global::System.Web.UI.WebControls.CheckBox CheckBoxsController1;
+    protected global::TALRENIX.LMS.Controls.Public.CheckBoxsController CheckBoxsController1;
     protected global::System.Web.UI.WebControls.TextBox txtModDate;
     protected global::System.Web.UI.WebControls.Button btnDeadLine;
     protected global::System.Web.UI.WebControls.Button btnModBeginTime;

@@ -1,4 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_OnLineJob_Controls_ChangeState" %>
+<%@ Register TagPrefix="lms" Namespace="TALRENIX.LMS.Controls.Public" Assembly="TALRENIX.LMS.Controls" %>
 开始时间：<asp:TextBox ID="txtBeginDate" runat="server" />
 至 <asp:TextBox ID="txtEndDate" runat="server" />
 截止时间改为：<asp:TextBox ID="txtModEndDate" runat="server" />
@@ -16,7 +17,7 @@
     </Columns>
 </asp:GridView>
 院校：<asp:DropDownList ID="ddlUniversity" runat="server" />
-全选<asp:CheckBox ID="CheckBoxsController1" runat="server" />
+<lms:CheckBoxsController ID="CheckBoxsController1" runat="server" />
 开始时间改为：<asp:TextBox ID="txtModDate" runat="server" />
 <asp:Button ID="btnDeadLine" runat="server" Text="批量修改截止时间" OnClick="btnDeadLine_Click" />
 <asp:Button ID="btnModBeginTime" runat="server" Text="批量修改开始时间" OnClick="btnModBeginTime_Click" />
