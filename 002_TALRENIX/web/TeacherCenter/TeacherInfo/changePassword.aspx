@@ -7,8 +7,8 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        原密码：<asp:TextBox ID="TextBoxOriginalPassword" runat="server" />
-        新密码：<asp:TextBox ID="TextBoxPassword" runat="server" />
+        原密码：<asp:TextBox ID="TextBoxOriginalPassword" runat="server" TextMode="Password" />
+        新密码：<asp:TextBox ID="TextBoxPassword" runat="server" TextMode="Password" />
         <asp:Button ID="ButtonChange" runat="server" Text="修改" OnClick="ButtonChange_Click" />
     </form>
 </body>
