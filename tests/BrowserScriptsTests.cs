@@ -36,6 +36,8 @@ namespace TALRENIX.Tests
                 browser.Type("#txtUserName", "student");
                 browser.Type("#txtPassword", "123456");
                 browser.Click("#lbtnLogin");
+                // the sign-in has landed when its answer has sent the window to his home page
+                for (DateTime until = DateTime.Now.AddSeconds(30); browser.Url().EndsWith("/Login.aspx") && DateTime.Now < until; Thread.Sleep(200)) { }
                 return browser;
             }
             catch
