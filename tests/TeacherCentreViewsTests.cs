@@ -105,6 +105,7 @@ namespace TALRENIX.Tests
                 browser.Type("#txtUserName", "teacher");
                 browser.Type("#txtPassword", "123456");
                 browser.Click("#lbtnLogin");
+                for (DateTime until = DateTime.Now.AddSeconds(30); browser.Url().EndsWith("/Login.aspx") && DateTime.Now < until; Thread.Sleep(200)) { }
                 browser.Open(site.BaseUrl + "TeacherCenter/OnLineJob/CourseExercise/CourseExerciseChangeState.aspx");
                 browser.Click("#ChangeState1_btnQuery");
                 for (DateTime until = DateTime.Now.AddSeconds(30); !browser.Source().Contains(name); Thread.Sleep(200))
