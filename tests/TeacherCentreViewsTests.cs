@@ -73,20 +73,17 @@ namespace TALRENIX.Tests
             Homework(name);
             const string list = "TeacherCenter/OnLineJob/CourseExercise/CourseExerciseList.aspx?CourseID=1";
 
-            // the teacher's role (02) does not manage the course's homework: its 编辑 has no address
-            Assert.Contains("class=\"aspNetDisabled\">编辑</a>", DbHomeworkTests.Row(site.Page(list, site.SignIn("teacher")), name));
-
-            // admin's (01) does: 作业批改 opens the homework's students, and 编辑 sends him to the
-            // homework's edit page, spelled as its file is
-            CookieContainer admin = site.SignIn("admin");
-            string row = DbHomeworkTests.Row(site.Page(list, admin), name);
+            // the teacher's role (03) manages the course's homework: 作业批改 opens the homework's
+            // students, and 编辑 sends him to the homework's edit page, spelled as its file is
+            CookieContainer teacher = site.SignIn("teacher");
+            string row = DbHomeworkTests.Row(site.Page(list, teacher), name);
             Match students = Regex.Match(row, "href=\"(\\.\\./StudentHomeWork/StudentList\\.aspx\\?CourseExerciseID=\\d+)\">作业批改</a>");
             Assert.True(students.Success, row);
             string address = new Uri(new Uri(site.BaseUrl + list), students.Groups[1].Value).PathAndQuery.Substring(1);
-            Assert.Contains("action=\"" + address.Substring(address.LastIndexOf('/') + 1) + "\"", site.Page(address, admin));
+            Assert.Contains("action=\"" + address.Substring(address.LastIndexOf('/') + 1) + "\"", site.Page(address, teacher));
 
             string edit = Regex.Match(row, "href=\"([^\"]*)\">编辑</a>").Groups[1].Value;
-            using (HttpWebResponse answer = SiteFixture.GetNoRedirect(new Uri(new Uri(site.BaseUrl + list), edit).ToString(), admin))
+            using (HttpWebResponse answer = SiteFixture.GetNoRedirect(new Uri(new Uri(site.BaseUrl + list), edit).ToString(), teacher))
                 edit = new Uri(new Uri(site.BaseUrl), answer.Headers["Location"]).AbsolutePath;
             Assert.EndsWith("/ExerciseInfoEdit.aspx", edit);
             Assert.True(File.Exists(SiteFixture.WebRoot + edit), edit);

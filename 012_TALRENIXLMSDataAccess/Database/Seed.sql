@@ -24,13 +24,14 @@ INSERT INTO tb_e_LCenter (LcenterCode, LcenterName, UniversityCode) VALUES
 -- 02 the teacher, 17 the student (StudentBaseInfo.StudentRoleCode)
 INSERT INTO Site_Role (RoleID, RoleName, ParentID, RoleCode, RoleMapCode, State, Description, Creator, CreateTime, Modifier, ModifyTime, OrderNo) VALUES
   (1, '系统管理员', 0, '01', '01', 1, '管理全平台', 'admin', NOW(), 'admin', NOW(), 1),
-  (2, '教师', 0, '02', '02', 1, '任课教师', 'admin', NOW(), 'admin', NOW(), 2),
+  (2, '教师', 0, '03', '03', 1, '任课教师', 'admin', NOW(), 'admin', NOW(), 2),
   (3, '学生', 0, '17', '17', 1, '学历学生', 'admin', NOW(), 'admin', NOW(), 3);
 INSERT INTO Site_Role_Environment (RoleEnvironmentID, RoleID, EnvironmentID, Creator, CreateTime) VALUES
   (1, 1, 1, 'admin', NOW());
 
 -- The accounts: admin (a teacher with the administrator's role 01, and the administrator of the
--- administration, Admin/login.aspx), teacher (role 02, teaches course 1), student (studies at
+-- administration, Admin/login.aspx), teacher (role 03, the teacher of a course, whose homework the
+-- code lets the roles 01 and 03 set, edit and mark; teaches course 1), student (studies at
 -- 10999 and takes course 1)
 INSERT INTO tb_e_UserInfo (UserID, LoginName, UserPassword, IsValid, UserType, RealName, MobilePhone, Email, QQ, Sex) VALUES
   (1, 'admin', 'FEA1709237F11D5D', 1, 'Teacher', '管理员', NULL, 'admin@localhost', NULL, '男'),
@@ -38,7 +39,7 @@ INSERT INTO tb_e_UserInfo (UserID, LoginName, UserPassword, IsValid, UserType, R
   (3, 'student', 'FEA1709237F11D5D', 1, 'Student', '李同学', NULL, 'student@localhost', NULL, '男');
 INSERT INTO tb_e_TeacherBaseInfo (TeacherID, UserRoleCode) VALUES
   (1, '01'),
-  (2, '02');
+  (2, '03');
 INSERT INTO tb_r_UniversityTeacher (TeacherID, UniversityCode) VALUES
   (1, '10999'),
   (2, '10999');
@@ -503,7 +504,7 @@ INSERT INTO ReportResourceList (SourceId, SourceGroup, SourceName, Description, 
   ('5a7c0b1e-0101-4000-8000-000000000101', 'ReportServer', '课程点击统计', '各课程课件的点击次数', '/LMS/CourseClick', 1, 1, '5a7c0b1e-0001-4000-8000-000000000001'),
   ('5a7c0b1e-0102-4000-8000-000000000102', 'ReportServer', '作业提交统计', '各课程作业的提交人数', '/LMS/HomeworkSubmit', 2, 1, '5a7c0b1e-0001-4000-8000-000000000001'),
   ('5a7c0b1e-0201-4000-8000-000000000201', 'ReportServer', '学生登录统计', '学生每天的登录人数', '/LMS/StudentLogin', 1, 1, '5a7c0b1e-0002-4000-8000-000000000002');
-INSERT INTO ReportForUserRoles (SourceID, UserRoleCode) VALUES ('5a7c0b1e-0101-4000-8000-000000000101', '02');
+INSERT INTO ReportForUserRoles (SourceID, UserRoleCode) VALUES ('5a7c0b1e-0101-4000-8000-000000000101', '03');
 
 -- CourseWare, ExResource, Scorm, Stepss
 -- The terminals that play video advertisements and the play points where one is set (the video
