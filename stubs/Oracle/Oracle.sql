@@ -16,4 +16,21 @@ BEGIN
     RETURN CAST(TRIM(p_Text) AS DOUBLE);
 END;
 //
+-- TRANSLATE(text, from, to): each character of from becomes the one at its place in to, or goes
+-- when to is shorter; NULL for an empty result, as Oracle's empty text is
+CREATE FUNCTION TRANSLATE(p_Text VARCHAR2, p_From VARCHAR2, p_To VARCHAR2) RETURN VARCHAR2 AS
+    v_Result VARCHAR2(4000) := '';
+    v_At NUMBER;
+BEGIN
+    FOR i IN 1 .. NVL(CHAR_LENGTH(p_Text), 0) LOOP
+        v_At := INSTR(p_From, SUBSTR(p_Text, i, 1));
+        IF v_At = 0 THEN
+            v_Result := v_Result || SUBSTR(p_Text, i, 1);
+        ELSIF v_At <= CHAR_LENGTH(p_To) THEN
+            v_Result := v_Result || SUBSTR(p_To, v_At, 1);
+        END IF;
+    END LOOP;
+    RETURN CASE WHEN p_From IS NULL OR p_To IS NULL OR v_Result = '' THEN NULL ELSE v_Result END;
+END;
+//
 DELIMITER ;

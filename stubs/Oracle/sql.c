@@ -6,6 +6,8 @@
  *       (Oracle's outer join: the tables marked (+) join the others to the left, on the
  *       conditions that mark them; the other tables stay joined, their conditions in WHERE)
  *   TO_DATE(...) + n, TO_DATE(...) - n         -> TO_DATE(...) + INTERVAL n DAY  (days, as in Oracle)
+ *   TO_CHAR(x) (one argument: a number too)    -> CAST(x AS CHAR)
+ *   --comment (MariaDB's wants a space after --) -> dropped
  *   PKG.FN (a package's function named without parentheses)  -> PKG.FN()
  */
 #include <ctype.h>
@@ -274,6 +276,11 @@ static char *rewrite(const char *s, size_t n, Packages is_package, void *context
     puts_(&out, "");
     while (i < n) {
         size_t e = next(s, i, n, &word);
+        if (s[i] == '-' && e - i >= 2 && s[i + 1] == '-') {
+            puts_(&out, " ");
+            i = e;
+            continue;
+        }
         /* PKG.FN, not followed by "(": a call of the package's function */
         if (word && e + 1 < n && s[e] == '.' && ident((unsigned char)s[e + 1]) && !(i > 0 && s[i - 1] == '.')) {
             size_t f = e + 1, g;
@@ -315,6 +322,19 @@ static char *rewrite(const char *s, size_t n, Packages is_package, void *context
         size_t start = j;
         while (start > 0 && ident((unsigned char)out.s[start - 1])) start--;
         i = e;
+        /* TO_CHAR(x), which MariaDB takes of a date or text only */
+        if (j - start == 7 && !strncasecmp(out.s + start, "TO_CHAR", 7) && !(start > 0 && out.s[start - 1] == '.')) {
+            char **args;
+            int nargs = split(out.s, w + 1, out.n - 1, 1, &args);
+            if (nargs == 1) {
+                out.n = start;
+                puts_(&out, "CAST(");
+                puts_(&out, args[0]);
+                puts_(&out, " AS CHAR)");
+            }
+            for (int k = 0; k < nargs; k++) free(args[k]);
+            free(args);
+        }
         if (j - start == 7 && !strncasecmp(out.s + start, "TO_DATE", 7) && !(start > 0 && out.s[start - 1] == '.')) {
             size_t p = i;
             while (p < n && isspace((unsigned char)s[p])) p++;
