@@ -113,7 +113,9 @@ CREATE TABLE jw_TeachPlan_Info (
     SpecialityID NUMBER(10) NOT NULL,
     OnceMostCou NUMBER(10),
     SumCreditHour NUMBER,
-    Remark VARCHAR2(500)
+    Remark VARCHAR2(500),
+    GraduateHighLim NUMBER,
+    GraduateLowLim NUMBER
 );
 CREATE TABLE jw_TeachPlan_CourseType (
     TeachPlanID NUMBER(10) NOT NULL,
@@ -204,17 +206,18 @@ CREATE TABLE StudentBaseInfo (
 );
 CREATE SEQUENCE StudentBaseInfo_Seq START WITH 1000;
 -- StudentStyle: the study state (dic_StudentStyle); StudentType: the record's state; StudyMode 1
--- by academic year, 2 by credit; StudyType 01 degree, 02 vocational
+-- by academic year, 2 by credit; StudyType 01 degree, 02 vocational; DegreeAudit 'Y' once he has
+-- his degree; IsStudy 'Y' while he studies; WorkStatus and EducationType from his sign-up. His
+-- university is his recruit batch's, his teaching plan the one of his recruit batch, level and
+-- speciality
 CREATE TABLE Student (
     StudentCode VARCHAR2(20) PRIMARY KEY,
     OpenStuNo VARCHAR2(20) NOT NULL,
-    UniversityCode VARCHAR2(20),
     LCenterCode VARCHAR2(20),
     RecruitBatchID NUMBER(10),
     StatusBatchID NUMBER(10),
     LevelID NUMBER(10),
     SpecialityID NUMBER(10),
-    TeachPlanID NUMBER(10),
     StudentStyle VARCHAR2(4),
     StudentType VARCHAR2(4),
     StudyMode VARCHAR2(4),
@@ -232,6 +235,10 @@ CREATE TABLE Student (
     StudySpeciality VARCHAR2(100),
     IsAccordRecruit CHAR(1),
     IsAdmitDegree CHAR(1),
+    DegreeAudit CHAR(1) DEFAULT 'N',
+    IsStudy CHAR(1) DEFAULT 'Y',
+    WorkStatus VARCHAR2(50),
+    EducationType VARCHAR2(50),
     CreateDate DATE DEFAULT SYSDATE
 );
 -- the fee per credit (by credit) and the fees of each term (by academic year)
@@ -308,21 +315,31 @@ CREATE TABLE jw_StuStatus_Change (
     Status CHAR(1) DEFAULT '0'
 );
 CREATE SEQUENCE jw_StuStatus_Change_Seq;
--- the students who wait to graduate
+-- the students who wait to graduate, in a graduation batch: AuditStatus 0 in the pre-audit, 1
+-- graduated, 2 refused; StuApplyStatus his application (1 to graduate, 2 to graduate with the
+-- degree, 3 later); StuAuditStatus his check of his record (1 right, 2 to be corrected, with
+-- WaitCorrectInfo); IsPassGraduate '1' when he meets the graduation conditions
 CREATE TABLE jw_Graduate_Student (
     StudentCode VARCHAR2(20) NOT NULL,
     GraduateBatchID NUMBER(10),
     LCenterCode VARCHAR2(20),
     LevelID NUMBER(10),
     SpecialityID NUMBER(10),
+    AuditStatus CHAR(1) DEFAULT '0',
+    StuApplyStatus CHAR(1),
+    StuAuditStatus CHAR(1),
+    WaitCorrectInfo VARCHAR2(1000),
+    IsPassGraduate CHAR(1) DEFAULT '0',
     CreateDate DATE DEFAULT SYSDATE
 );
--- the files that a student uploaded (FileType zp photo, xl certificate, qt other, ...)
+-- the files that a student uploaded (FileType zp photo, xl certificate, qt other, ...), Url their
+-- place on the sign-up's file service
 CREATE TABLE jw_FileUpload (
     FileID NUMBER(10) PRIMARY KEY,
     StudentCode VARCHAR2(20) NOT NULL,
     FileType VARCHAR2(20) NOT NULL,
     FileName VARCHAR2(200) NOT NULL,
+    Url VARCHAR2(500),
     UploadDate DATE DEFAULT SYSDATE
 );
 -- the platform's and the passport's accounts, whose names a new account must not take
@@ -442,18 +459,21 @@ CREATE TABLE MessageUserVisit (
 -- The views: a student's record with its names, and a plan's courses with theirs
 CREATE VIEW StudentInfo_v AS
 SELECT a.StudentCode, a.OpenStuNo, b.UserID, b.LoginName, b.RealName, b.Sex, b.BirthDate, b.CertificateType,
-       b.CertificateNo, a.UniversityCode, c.Name UniversityName, a.LCenterCode, d.Name LCenterName,
+       b.CertificateNo, e.UniversityCode, c.Name UniversityName, a.LCenterCode, d.Name LCenterName,
        a.RecruitBatchID, e.BatchCode RecruitBatchCode, a.StatusBatchID, f.BatchCode StuStatusBatchCode,
        a.LevelID, g.Name LevelName, a.SpecialityID, a.SpecialityID CurrentSpecialityID,
-       h.Name CurrentSpecialityName, a.TeachPlanID, a.UniversityStuNo, t.FactTuition, a.EntranceType,
+       h.Name CurrentSpecialityName, a.UniversityStuNo, t.FactTuition, a.EntranceType,
        a.StudentType, a.StudentStyle, a.StudyMode, a.StudyType, a.AvoidExamReason, a.StudentSource,
        a.MaxDegree, a.GraduateSchool, a.GraduateSpeciality, a.GraduateDate, a.PreGraduateCardNo,
-       a.StudySchool, a.StudySpeciality, a.IsAccordRecruit, a.IsAdmitDegree
+       a.StudySchool, a.StudySpeciality, a.IsAccordRecruit, a.IsAdmitDegree, a.DegreeAudit, p.Name Politics,
+       n.Name Nation, b.Company, b.OfficePhone, b.PostAddress, b.PostCode
 FROM Student a
 JOIN StudentBaseInfo b ON a.OpenStuNo = b.OpenStuNo
-LEFT JOIN jc_University c ON a.UniversityCode = c.UniversityCode
-LEFT JOIN jc_LCenter d ON a.LCenterCode = d.LCenterCode
+LEFT JOIN dic_Politics p ON b.Politics = p.PoliticsCode
+LEFT JOIN dic_Nation n ON b.Nation = n.NationCode
 LEFT JOIN zs_Recruit_Batch e ON a.RecruitBatchID = e.RecruitBatchID
+LEFT JOIN jc_University c ON e.UniversityCode = c.UniversityCode
+LEFT JOIN jc_LCenter d ON a.LCenterCode = d.LCenterCode
 LEFT JOIN zs_StuStatus_Batch f ON a.StatusBatchID = f.StatusBatchID
 LEFT JOIN jw_Level g ON a.LevelID = g.LevelID
 LEFT JOIN jw_Speciality h ON a.SpecialityID = h.SpecialityID

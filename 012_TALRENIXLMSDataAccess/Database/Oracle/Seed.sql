@@ -59,9 +59,9 @@ INSERT INTO StudentBaseInfo (UserID, OpenStuNo, LoginName, Password, RealName, S
     CertificateNo, MobilePhone, Email) VALUES
   (3, '110101199001011234', 'student', 'FEA1709237F11D5D', '李同学', '1', DATE'1990-01-01', '01', '03', '身份证',
    '110101199001011234', '13800000003', 'student@localhost');
-INSERT INTO Student (StudentCode, OpenStuNo, UniversityCode, LCenterCode, RecruitBatchID, StatusBatchID, LevelID, SpecialityID,
-    TeachPlanID, StudentStyle, StudentType, StudyMode, StudyType, UniversityStuNo, EntranceType) VALUES
-  ('109991001', '110101199001011234', '10999', '1099901', 1, 1, 1, 1, 1, '01', '01', '1', '01', '2024001', '免试入学');
+INSERT INTO Student (StudentCode, OpenStuNo, LCenterCode, RecruitBatchID, StatusBatchID, LevelID, SpecialityID,
+    StudentStyle, StudentType, StudyMode, StudyType, UniversityStuNo, EntranceType) VALUES
+  ('109991001', '110101199001011234', '1099901', 1, 1, 1, 1, '01', '01', '1', '01', '2024001', '免试入学');
 INSERT INTO zs_Student_Tuition (StudentCode, FactTuition) VALUES ('109991001', 100);
 INSERT INTO zs_Student_TermTuition (StudentCode, Term, FactTuition) VALUES ('109991001', 1, 2400);
 INSERT INTO fy_StuAccount_Tuition (AccountID, StudentCode, Pay, Subtract, Remark) VALUES
@@ -82,3 +82,32 @@ INSERT INTO dem_Batch (BatchID, UniversityCode, BatchCode, BatchName, Status, Al
 INSERT INTO dem_DegreeCondition (TeachPlanID, StatusBatchID, DegreeCourseMinMark, DegreeCourseAvgMark, DegreeEnglishMark,
     ThesisMark, DissertationMark, MarkupExamCredit, Other) VALUES
   (1, 1, 60, 70, 60, 70, 70, 10, '无违纪处分');
+
+-- The graduation batch 1 of 10999 (2024BY), whose students apply and check their record now and
+-- hand in their photo, and whose learning centre audits them; the students enter its pre-audit
+-- from the academic affairs' administration
+INSERT INTO jw_Graduate_Batch (GraduateBatchID, UniversityCode, BatchCode, BatchName, Status, StartDate, EndDate,
+    ApplyStartDate, ApplyEndDate, StuApplyStatus, StuApplyStartDate, StuApplyEndDate, IsToIssueStu, StuAuditStartDate,
+    StuAuditEndDate, IsToIssueLC, LCAuditStartDate, LCAuditEndDate, CardIssueDate, CardDistributionDate) VALUES
+  (1, '10999', '2024BY', '2024年毕业批次', '1', CURDATE() - INTERVAL 30 DAY, CURDATE() + INTERVAL 120 DAY,
+   CURDATE() - INTERVAL 30 DAY, CURDATE() + INTERVAL 60 DAY, '1', CURDATE() - INTERVAL 30 DAY, CURDATE() + INTERVAL 60 DAY,
+   '1', CURDATE() - INTERVAL 30 DAY, CURDATE() + INTERVAL 60 DAY, '1', CURDATE() + INTERVAL 61 DAY, CURDATE() + INTERVAL 90 DAY,
+   CURDATE() + INTERVAL 100 DAY, CURDATE() + INTERVAL 120 DAY);
+INSERT INTO jw_Graduate_AuditDic (GraduateBatchID, AuditTypeCode) VALUES (1, '01');
+INSERT INTO jw_Graduate_BatchItem (GraduateBatchID, ItemCode, IsOpen) VALUES (1, '01', '1');
+
+-- The conditions of graduation and degree, the marks of the teaching plan 1 (80 credits; the
+-- required courses' lowest grade 60 and average 70, as the degree conditions of its status batch),
+-- its years of study, how 10999 audits graduation, and its degree batch 1 (2024XW) of the
+-- students' own applications, open now
+INSERT INTO dic_DegreeCondition (ConditionCode, Name, ConditionType, SortSerialNumber, Attribute) VALUES
+  ('01', '毕业条件：最低总学分', '2', 1, '4'), ('19', '必修课程最低成绩', '3', 1, '4'), ('20', '必修课程平均成绩', '3', 2, '4');
+INSERT INTO jw_Tplan_DegreeInfo (TeachPlanID, ConditionCode, Mark) VALUES (1, '01', 80), (1, '19', 60), (1, '20', 70);
+UPDATE jw_TeachPlan_Info SET GraduateLowLim = 2.5, GraduateHighLim = 8 WHERE TeachPlanID = 1;
+INSERT INTO uni_CourseRule_NLearn (UniversityCode, GraduateAudit, CreditAudit) VALUES ('10999', 1, 1);
+INSERT INTO jw_Degree_Batch (DegreeBatchID, UniversityCode, BatchCode, BatchName, Status, StartDate, EndDate, ApplyStartDate,
+    ApplyEndDate) VALUES
+  (1, '10999', '2024XW', '2024年学位申请', '1', CURDATE() - INTERVAL 30 DAY, CURDATE() + INTERVAL 120 DAY,
+   CURDATE() - INTERVAL 30 DAY, CURDATE() + INTERVAL 60 DAY);
+INSERT INTO dic_StudentCardType (CardTypeCode, Name) VALUES (2, '毕业证书'), (3, '学位证书'), (4, '结业证书'), (5, '学籍档案');
+
