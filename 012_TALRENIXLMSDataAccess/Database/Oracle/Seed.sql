@@ -111,3 +111,13 @@ INSERT INTO jw_Degree_Batch (DegreeBatchID, UniversityCode, BatchCode, BatchName
    CURDATE() - INTERVAL 30 DAY, CURDATE() + INTERVAL 60 DAY);
 INSERT INTO dic_StudentCardType (CardTypeCode, Name) VALUES (2, '毕业证书'), (3, '学位证书'), (4, '结业证书'), (5, '学籍档案');
 
+-- The course shop's product 1 of C001 (计算机应用基础), sold by 10999 at 400 (40 points), which
+-- gives 12 months of study
+INSERT INTO dic_ProductPriceType (ProductPriceTypeCode, ProductPriceTypeName) VALUES ('01', '会员价'), ('02', '积分价');
+INSERT INTO ec_Product (ProductID, ProductName, Status, MarketPrice, Introduction, TeacherName, SpeakerTeacher, Source, Period) VALUES
+  (1, '计算机应用基础', 1, 500, '计算机基础知识与常用软件', '张老师', '张老师', '演示大学', 60);
+INSERT INTO ec_Product_Course (ProductID, UpbuildCourseID) VALUES (1, 1);
+INSERT INTO ec_Product_Price (ProductPriceID, ProductID, PriceWayCode, ProductPriceTypeCode, Price, OpenPoint) VALUES
+  (1, 1, '01', '01', 400, 40);
+INSERT INTO ec_Product_University (ProductID, UniversityCode) VALUES (1, '10999');
+UPDATE jw_UpbuildCourse SET ValidPeriod = 12, ValidPeriodTypeCode = '02' WHERE UpbuildCourseID = 1;
