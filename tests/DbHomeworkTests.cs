@@ -114,26 +114,6 @@ namespace TALRENIX.Tests
             Assert.Contains("<td>" + name + "</td><td>5</td>", Row(page, name));
         }
 
-        // The page's post-back with a file, as a browser sends a form of enctype multipart/form-data.
-        string Upload(string page, CookieContainer cookies, string form, string field, string fileName, string content)
-        {
-            string boundary = "----i24" + DateTime.Now.Ticks.ToString("x");
-            var body = new StringBuilder();
-            foreach (string pair in form.Split('&'))
-            {
-                string[] kv = pair.Split('=');
-                body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + Uri.UnescapeDataString(kv[0]) + "\"\r\n\r\n" + Uri.UnescapeDataString(kv[1]) + "\r\n");
-            }
-            body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n" + content + "\r\n--" + boundary + "--\r\n");
-            var request = (HttpWebRequest)WebRequest.Create(site.BaseUrl + page);
-            request.CookieContainer = cookies;
-            request.Method = "POST";
-            request.ContentType = "multipart/form-data; boundary=" + boundary;
-            byte[] bytes = Encoding.UTF8.GetBytes(body.ToString());
-            using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
-            return SiteFixture.Text((HttpWebResponse)request.GetResponse());
-        }
-
         [Fact]
         public void OfflineHomework_SetByTheTeacher_IsUploadedByTheStudent_AndTheTeachersMarkShowsToTheStudent()
         {
@@ -151,7 +131,7 @@ namespace TALRENIX.Tests
             Assert.Contains(">上交</a>", Row(site.Page("StudentCenter/OfflineHw/HwList.aspx?CourseId=1", student), name));
             string submit = "StudentCenter/OfflineHw/HwSubmit.aspx?JobID=" + job + "&StudentCode=109991001", answer = SiteFixture.Unique("my answer");
             page = site.Page(submit, student);
-            Assert.Contains("提交作业成功", Upload(submit, student, SiteFixture.Form(page, "__EVENTTARGET", "DetailsViewTb_r_StudentJobRecord$ctl01", "__EVENTARGUMENT", ""),
+            Assert.Contains("提交作业成功", site.Upload(submit, student, SiteFixture.Form(page, "__EVENTTARGET", "DetailsViewTb_r_StudentJobRecord$ctl01", "__EVENTARGUMENT", ""),
                 "DetailsViewTb_r_StudentJobRecord$FileUploadUploadFileName", "answer.doc", answer));
 
             // the teacher finds the upload among the course's students and marks it
@@ -176,7 +156,7 @@ namespace TALRENIX.Tests
             string name = SiteFixture.Unique("离线作业"), add = "TeacherCenter/OfflineHw/Detail.aspx?Op=add&CourseID=1";
             const string detail = "ctl00$ContentPlaceHolder1$DetailsViewTb_e_OffLineJob$";
             CookieContainer teacher = site.SignIn("teacher");
-            Assert.Contains("增加离线作业成功", Upload(add, teacher, SiteFixture.Form(site.Page(add, teacher), detail + "TextBoxJobName", name,
+            Assert.Contains("增加离线作业成功", site.Upload(add, teacher, SiteFixture.Form(site.Page(add, teacher), detail + "TextBoxJobName", name,
                 detail + "TextBoxJobDescription", "读第一章", detail + "TextBoxBeginDate", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"),
                 detail + "TextBoxEndDate", DateTime.Now.AddDays(7).ToString("yyyy-MM-dd HH:mm:ss"), detail + "CheckBoxStatus", "on", detail + "ButtonInsertOk", "布置"),
                 detail + "FileUploadJobFileName", SiteFixture.Unique("task") + ".txt", "the chapter's questions"));

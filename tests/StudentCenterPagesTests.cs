@@ -71,9 +71,8 @@ namespace TALRENIX.Tests
         // the views that read the parts of the academic-affairs database still missing, and fail there alone
         static readonly string[] OracleViews =
         {
-            "StudentCenter/Assist/AddStudentOpinion.aspx", "StudentCenter/Controls/StudentFamily.ascx", "StudentCenter/Controls/StudentResume.ascx",
+            "StudentCenter/Assist/AddStudentOpinion.aspx",
             "StudentCenter/CourseWare/OpenCourseList.aspx", "StudentCenter/E_Learning_Hub/RightFrame.aspx",
-            "StudentCenter/GraduateManage/StudentApplyDegree.aspx", "StudentCenter/GraduateManage/StudentApplyGraduate.aspx",
             "StudentCenter/Notice/LcenterNotice.aspx", "StudentCenter/Notice/UniversityNotice.aspx",
             "StudentCenter/TeachingManage/StudentExamBookingList.aspx", "StudentCenter/TeachingManage/StudentSelectCourseList.aspx",
             "StudentCenter/TeachingQuery/StudentPlanInfo.aspx", "StudentCenter/TeachingQuery/StudentPublicInfo.aspx",

@@ -225,6 +225,28 @@ namespace TALRENIX.Tests
         }
 
         /// <summary>
+        /// The page's post-back with a file, as a browser sends a form of enctype multipart/form-data.
+        /// </summary>
+        public string Upload(string page, CookieContainer cookies, string form, string field, string fileName, string content)
+        {
+            string boundary = "----i24" + DateTime.Now.Ticks.ToString("x");
+            var body = new System.Text.StringBuilder();
+            foreach (string pair in form.Split('&'))
+            {
+                string[] kv = pair.Split('=');
+                body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + Uri.UnescapeDataString(kv[0]) + "\"\r\n\r\n" + Uri.UnescapeDataString(kv[1]) + "\r\n");
+            }
+            body.Append("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n" + content + "\r\n--" + boundary + "--\r\n");
+            var request = (HttpWebRequest)WebRequest.Create(BaseUrl + page);
+            request.CookieContainer = cookies;
+            request.Method = "POST";
+            request.ContentType = "multipart/form-data; boundary=" + boundary;
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(body.ToString());
+            using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
+            return Text((HttpWebResponse)request.GetResponse());
+        }
+
+        /// <summary>
         /// The administrator signs in at Admin/login.aspx with the digits that its validation
         /// picture shows, read as a person reads them: each place takes the digit whose drawing
         /// (ValidatePic's font and brush) differs least from the picture.
