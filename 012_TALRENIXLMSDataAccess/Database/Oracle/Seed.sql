@@ -96,14 +96,15 @@ INSERT INTO jw_Graduate_Batch (GraduateBatchID, UniversityCode, BatchCode, Batch
 INSERT INTO jw_Graduate_AuditDic (GraduateBatchID, AuditTypeCode) VALUES (1, '01');
 INSERT INTO jw_Graduate_BatchItem (GraduateBatchID, ItemCode, IsOpen) VALUES (1, '01', '1');
 
--- The conditions of graduation and degree, the marks of the teaching plan 1 (80 credits; the
+-- The conditions of graduation and degree, the degree conditions of the teaching plan 1 (the
 -- required courses' lowest grade 60 and average 70, as the degree conditions of its status batch),
--- its years of study, how 10999 audits graduation, and its degree batch 1 (2024XW) of the
--- students' own applications, open now
+-- how 10999 audits graduation, and its degree batch 1 (2024XW) of the students' own applications,
+-- open now
 INSERT INTO dic_DegreeCondition (ConditionCode, Name, ConditionType, SortSerialNumber, Attribute) VALUES
-  ('01', '毕业条件：最低总学分', '2', 1, '4'), ('19', '必修课程最低成绩', '3', 1, '4'), ('20', '必修课程平均成绩', '3', 2, '4');
-INSERT INTO jw_Tplan_DegreeInfo (TeachPlanID, ConditionCode, Mark) VALUES (1, '01', 80), (1, '19', 60), (1, '20', 70);
-UPDATE jw_TeachPlan_Info SET GraduateLowLim = 2.5, GraduateHighLim = 8 WHERE TeachPlanID = 1;
+  (9, '毕业条件：最低总学分', '2', 1, '4'), (10, '毕业条件：必修课学分', '2', 2, '4'), (13, '毕业条件：选修课学分', '2', 3, '4'),
+  (40, '毕业条件：专业限选课学分', '2', 4, '4'), (41, '毕业条件：公共限选课学分', '2', 5, '4'),
+  (19, '必修课程最低成绩', '3', 1, '4'), (20, '必修课程平均成绩', '3', 2, '4');
+INSERT INTO jw_Tplan_DegreeInfo (TeachPlanID, ConditionCode, Mark) VALUES (1, 19, 60), (1, 20, 70);
 INSERT INTO uni_CourseRule_NLearn (UniversityCode, GraduateAudit, CreditAudit) VALUES ('10999', 1, 1);
 INSERT INTO jw_Degree_Batch (DegreeBatchID, UniversityCode, BatchCode, BatchName, Status, StartDate, EndDate, ApplyStartDate,
     ApplyEndDate) VALUES

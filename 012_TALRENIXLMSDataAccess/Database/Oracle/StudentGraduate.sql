@@ -260,11 +260,12 @@ CREATE TABLE Student_Resume (
 );
 CREATE SEQUENCE Student_Resume_Seq;
 
--- the conditions of graduation (ConditionType 2, 0 those of the estimate) and of a degree (3), of
--- which a teaching plan sets its marks (jw_Tplan_DegreeInfo); Attribute 4: at least the mark, 5: at
--- most
+-- the conditions of graduation (ConditionType 2, 0 those of the estimate: 9 the credits, 10 the
+-- required courses', 13 the elective courses', ...) and of a degree (3: 19 the required courses'
+-- lowest grade, 20 their average, ...), of which a teaching plan sets its marks
+-- (jw_Tplan_DegreeInfo); Attribute 4: at least the mark, 5: at most
 CREATE TABLE dic_DegreeCondition (
-    ConditionCode VARCHAR2(4) PRIMARY KEY,
+    ConditionCode NUMBER(4) PRIMARY KEY,
     Name VARCHAR2(100) NOT NULL,
     ConditionType CHAR(1) NOT NULL,
     SortSerialNumber NUMBER(4),
