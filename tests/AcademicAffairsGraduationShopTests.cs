@@ -80,20 +80,27 @@ namespace TALRENIX.Tests
             });
         }
 
-        // the page's own refusal: the seeded student studies C001 still, so he has no grade of the
-        // required courses, which the degree conditions of his plan ask
+        // the page's own refusal: the plan asks 90 of the required courses' lowest grade, and his
+        // passed C002 has 85
         [Fact]
         public void DegreeConditionNotMet_ShowsThePagesMessage_AndKeepsTheApplicationClosed()
         {
-            string page = site.Page(Degree, site.SignIn("student"));
-            Assert.Matches("<td>必修课程最低成绩</td><td>60</td><td>0</td><td>\\s*<span[^>]*>成绩不符合学位要求！</span>", page);
-            Assert.Matches("<input type=\"submit\" name=\"[^\"]*btnSave\" value=\"提交申请\"[^>]*disabled", page);
+            site.AcademicSql("UPDATE jw_Tplan_DegreeInfo SET Mark = 90 WHERE TeachPlanID = 1 AND ConditionCode = 19");
+            try
+            {
+                string page = site.Page(Degree, site.SignIn("student"));
+                Assert.Matches("<td>必修课程最低成绩</td><td>90</td><td>85</td><td>\\s*<span[^>]*>成绩不符合学位要求！</span>", page);
+                Assert.Matches("<input type=\"submit\" name=\"[^\"]*btnSave\" value=\"提交申请\"[^>]*disabled", page);
+            }
+            finally
+            {
+                site.AcademicSql("UPDATE jw_Tplan_DegreeInfo SET Mark = 60 WHERE TeachPlanID = 1 AND ConditionCode = 19");
+            }
         }
 
         [Fact]
-        public void Student_AppliesForTheDegreeWithHisMaterial_OnceHePassedHisCourses_AndIsListedAsApplied()
+        public void Student_AppliesForTheDegreeWithHisMaterial_AndIsListedAsApplied()
         {
-            site.AcademicSql("UPDATE jw_Student_Course SET CourseStat = '02', FinalGrade = 85 WHERE StudentCode = '109991001'");
             try
             {
                 CookieContainer cookies = site.SignIn("student");
@@ -106,7 +113,7 @@ namespace TALRENIX.Tests
             }
             finally
             {
-                site.AcademicSql("UPDATE jw_Student_Course SET CourseStat = '01', FinalGrade = NULL WHERE StudentCode = '109991001'; DELETE FROM jw_Degree_Apply WHERE StudentCode = '109991001'");
+                site.AcademicSql("DELETE FROM jw_Degree_Apply WHERE StudentCode = '109991001'");
             }
         }
 

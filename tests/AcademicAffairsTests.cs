@@ -123,7 +123,7 @@ namespace TALRENIX.Tests
         public void DegreeApplication_RefusedForAGradeBelowTheCondition_ListsTheReason()
         {
             const string view = "StudentCenter/GraduateManage/StudentDegreeConditionAndApply.aspx";
-            site.AcademicSql("UPDATE jw_Student_Course SET FinalGrade = 50 WHERE StudentCode = '109991001'");
+            site.AcademicSql("UPDATE jw_Student_Course SET FinalGrade = 50 WHERE StuCourseID = 1");
             try
             {
                 CookieContainer cookies = site.SignIn("student");
@@ -136,7 +136,7 @@ namespace TALRENIX.Tests
             }
             finally
             {
-                site.AcademicSql("UPDATE jw_Student_Course SET FinalGrade = NULL WHERE StudentCode = '109991001'; DELETE FROM dem_Apply WHERE StudentCode = '109991001'");
+                site.AcademicSql("UPDATE jw_Student_Course SET FinalGrade = NULL WHERE StuCourseID = 1; DELETE FROM dem_Apply WHERE StudentCode = '109991001'");
             }
         }
     }
