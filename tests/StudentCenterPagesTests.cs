@@ -72,8 +72,6 @@ namespace TALRENIX.Tests
         // the views that read the parts of the academic-affairs database still missing, and fail there alone
         static readonly string[] OracleViews =
         {
-            "StudentCenter/Controls/StudentFamily.ascx", "StudentCenter/Controls/StudentResume.ascx",
-            "StudentCenter/GraduateManage/StudentApplyDegree.aspx", "StudentCenter/GraduateManage/StudentApplyGraduate.aspx",
         };
 
         [Fact]
