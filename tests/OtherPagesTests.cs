@@ -102,9 +102,6 @@ namespace TALRENIX.Tests
             { "UserRequestLogEnd.aspx", "RequestPageID=e2800000-0000-4000-8000-0000000000ff" },
         };
 
-        // the views that read the parts of the academic-affairs database still missing
-        static readonly string[] OracleViews = { };
-
         // the courseware partner's return page, whose job is to show the partner's error: every flag
         // ends in an exception with its message, which the error page shows
         static readonly Dictionary<string, string> ErrorViews = new Dictionary<string, string>
@@ -172,7 +169,6 @@ namespace TALRENIX.Tests
             {
                 foreach (string host in hosts.Values) File.Delete(Path.Combine(web, host));
             }
-            errors.RemoveAll(e => OracleViews.Contains(e.Substring(0, e.IndexOf(':'))) && (e.Contains("OracleClient") || e.Contains("OracleException") || e.Contains("oci")));
             foreach (var view in ErrorViews.Where(v => views.Contains(v.Key)))
                 Assert.Contains(view.Value, Request(view.Key + "?" + Queries[view.Key], cookies).Item2);
             errors.RemoveAll(e => ErrorViews.ContainsKey(e.Substring(0, e.IndexOf(':'))));

@@ -11,8 +11,7 @@ namespace TALRENIX.Tests
     /// Every job is reached from the home page: teacher, student and the administrator sign in and
     /// follow only the links that the pages show (the frames, the menus' and the tool bars' links,
     /// the addresses in their scripts) from the page that the sign-in sends them to; the entry pages
-    /// of their centre's areas are among the pages reached, and each opens with no server error (the
-    /// academic-affairs database's pages with none but Oracle's).
+    /// of their centre's areas are among the pages reached, and each opens with no server error.
     /// </summary>
     [Collection("Site")]
     public class ReachedFromHomeTests
@@ -156,7 +155,7 @@ namespace TALRENIX.Tests
                 string error;
                 if (!reached.TryGetValue(entry, out error))
                     yield return entry + ": not reached";
-                else if (error != null && !error.Contains("ORA-"))
+                else if (error != null)
                     yield return entry + ": " + error;
             }
         }

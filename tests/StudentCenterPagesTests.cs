@@ -69,18 +69,11 @@ namespace TALRENIX.Tests
             { "StudentCenter/Thesis/ThesisComment.aspx", "writebatchid=1&writetacheid=1&tachename=%E5%BC%80%E9%A2%98" },
         };
 
-        // the views that read the parts of the academic-affairs database still missing, and fail there alone
-        static readonly string[] OracleViews =
-        {
-        };
-
         [Fact]
         public void EveryStudentCentreView_OpensSignedInAsStudent()
         {
             List<string> views = SiteFixture.Views("StudentCenter");
             List<string> errors = site.ServerErrors(site.SignIn("student"), views, Queries);
-            errors.RemoveAll(e => OracleViews.Any(v => e.StartsWith(v + ": "))
-                && (e.Contains("libclntsh") || e.Contains("OracleClient") || e.Contains("OracleException")));
             Assert.True(views.Count > 100, "only " + views.Count + " views");
             Assert.True(errors.Count == 0, string.Join("\n", errors));
         }

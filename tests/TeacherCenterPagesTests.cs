@@ -112,11 +112,6 @@ namespace TALRENIX.Tests
             { "TeacherCenter/behavior/StudentCoursePointsDetail.aspx", "CourseID=1&StudentCode=109991001&PointsRuleID=1" },
         };
 
-        // the views that read the parts of the academic-affairs database still missing, and fail there alone
-        static readonly string[] OracleViews =
-        {
-        };
-
         // the online homework pages of the roles 01 and 03
         static readonly string[] AdminViews =
         {
@@ -131,8 +126,6 @@ namespace TALRENIX.Tests
         {
             List<string> views = SiteFixture.Views("TeacherCenter").Except(AdminViews).Where(v => v != AdministratorView).ToList();
             List<string> errors = site.ServerErrors(site.SignIn("teacher"), views, Queries);
-            errors.RemoveAll(e => OracleViews.Any(v => e.StartsWith(v + ": "))
-                && (e.Contains("libclntsh") || e.Contains("OracleClient") || e.Contains("OracleException")));
             Assert.True(views.Count > 100, "only " + views.Count + " views");
             Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
