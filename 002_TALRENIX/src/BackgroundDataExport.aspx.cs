@@ -125,7 +125,7 @@ public partial class Admin_StaDataExport_BackgroundDataExport : System.Web.UI.Pa
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
         InsertJobTask();
-        ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('任务已提交！')", true);
+        ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('任务已提交！');", true);
     }
 
     private void InsertJobTask()

@@ -167,7 +167,7 @@ public partial class Admin_StaDataExport_OfflineJobSubmit : System.Web.UI.Page
         SubmitTaskList1.Refresh();
 
         // Registered through ScriptManager so the alert also runs after a partial AJAX postback.
-        ScriptManager.RegisterStartupScript(this.btnExport, this.GetType(), "jump", "alert('任务已提交！')", true);
+        ScriptManager.RegisterStartupScript(this.btnExport, this.GetType(), "jump", "alert('任务已提交！');", true);
     }
 
     protected void btnExportDetail_Click(object sender, EventArgs e)
@@ -197,7 +197,7 @@ public partial class Admin_StaDataExport_OfflineJobSubmit : System.Web.UI.Page
         InsertJobTask(strCurrentScript, strCondition);
         SubmitTaskList1.Refresh();
 
-        ScriptManager.RegisterStartupScript(this.btnExportDetail, this.GetType(), "jump", "alert('任务已提交！')", true);
+        ScriptManager.RegisterStartupScript(this.btnExportDetail, this.GetType(), "jump", "alert('任务已提交！');", true);
     }
 
     private void CombineCondition(ref string strCurrentScript, ref string strCondition)

@@ -14,6 +14,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <p>分组：<asp:DropDownList ID="ddlGroup" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlGroup_SelectedIndexChanged" /></p>
         <asp:GridView ID="gvw_Template" runat="server" AutoGenerateColumns="false" DataKeyNames="Example,DataSource" OnRowDataBound="gvw_Template_RowDataBound">
             <Columns>

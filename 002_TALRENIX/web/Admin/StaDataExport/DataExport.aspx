@@ -11,6 +11,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <h3><asp:Label ID="LabelTitle" runat="server" /></h3>
         <uc1:UniversityList ID="UniversityList1" runat="server" />
         <asp:CustomValidator ID="CustomValidator1" runat="server" Text="请选择院校！" OnServerValidate="CustomValidator1_ServerValidate" />

@@ -8,6 +8,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <h3><asp:Label ID="LabelTitle" runat="server" /></h3>
         <table>
             <tr><td>院校</td><td><asp:DropDownList ID="ddlUniversity" runat="server" /></td></tr>
