@@ -1,6 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_OnlineJob_ManageOnlineJob" MasterPageFile="~/Admin/MasterPages/MPageDefault.master" Title="草稿作业管理" %>
 <%@ Register Src="~/Ascx/PageSet.ascx" TagName="PageSet" TagPrefix="uc1" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <asp:ScriptManager ID="ScriptManager1" runat="server" />
     <p>
         学号：<asp:TextBox ID="txtStudentcode" runat="server" />
         登录名：<asp:TextBox ID="txtLoginName" runat="server" />

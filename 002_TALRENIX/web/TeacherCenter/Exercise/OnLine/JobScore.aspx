@@ -1,6 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_Exercise_OnLine_JobScore" MasterPageFile="~/MasterPages/MPageTeacherCenter.master" %>
 <%@ Register Src="~/Ascx/PageSet.ascx" TagPrefix="uc" TagName="PageSet" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+    <asp:ScriptManager ID="ScriptManager1" runat="server" />
     <p>学生编号：<asp:TextBox ID="txtStudentcode" runat="server" /> 登录名：<asp:TextBox ID="txtLoginName" runat="server" />
     课程：<asp:TextBox ID="txtCoursename" runat="server" /> 作业：<asp:TextBox ID="txtExerciseName" runat="server" />
     <asp:Button ID="btnQuery" runat="server" Text="查询" OnClick="btnQuery_Click" /></p>
