@@ -937,7 +937,7 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
         int nNums = Convert.ToInt32(lblStuSelectedMax.Text);
         if (strThemeid == null || strThemeid == "")
         {
-            ScriptManager.RegisterStartupScript(txtCustomThesisTheme, GetType(), "jump", "alert('注意：请选择论题方向！')", true);
+            ScriptManager.RegisterStartupScript(txtCustomThesisTheme, GetType(), "jump", "alert('注意：请选择论题方向！');", true);
             lblPrompt.Text = "注意：请选择论题方向！";
             return;
         }
@@ -945,7 +945,7 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
         // be added.
         if((showCustomThesisTheme.Visible) && ( txtCustomThesisTheme.Text.Trim()=="" ))
         {
-            ScriptManager.RegisterStartupScript(txtCustomThesisTheme, GetType(), "jump", "alert('注意：自拟题目必须填写，请填写后再提交选题！')", true);
+            ScriptManager.RegisterStartupScript(txtCustomThesisTheme, GetType(), "jump", "alert('注意：自拟题目必须填写，请填写后再提交选题！');", true);
             lblPrompt.Text = "注意：自拟题目必须填写，请填写后再提交选题！";
             return;
         }
@@ -979,7 +979,7 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
                     GridView2.DataSource = m_StudentApplyInfo.CanSelectTheme(TempTableTopics.Rows[0]);
                     GridView2.DataBind();
                     ddlWritebatch.Enabled = false;
-                    ScriptManager.RegisterStartupScript(btnSave, GetType(), "jump", "alert('选题成功！')", true);
+                    ScriptManager.RegisterStartupScript(btnSave, GetType(), "jump", "alert('选题成功！');", true);
                 }
                 else
                 {
@@ -1005,7 +1005,7 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
                     GridView2.DataBind();
                     #endregion
                     ddlWritebatch.Enabled = false;
-                    ScriptManager.RegisterStartupScript(btnSave, GetType(), "jump", "alert('选题成功！')", true);
+                    ScriptManager.RegisterStartupScript(btnSave, GetType(), "jump", "alert('选题成功！');", true);
                 }
                 else
                 {
@@ -1020,7 +1020,7 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
         else
         {
             lblPrompt.Text = "注意：超过选题志愿数！";
-            ScriptManager.RegisterStartupScript(btnSave, GetType(), "jump", "alert('注意：超过选题志愿数！')", true);
+            ScriptManager.RegisterStartupScript(btnSave, GetType(), "jump", "alert('注意：超过选题志愿数！');", true);
             return;
         }
 
@@ -1160,20 +1160,20 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
                     lblPrompt.Text = "注意：选题已经发布，不能修改自拟题目！";
                     btnSave.Enabled = false;
                     txtCustomTitle.Enabled = false;
-                    ScriptManager.RegisterStartupScript(txtCustomTitle, GetType(), "jump", "alert('注意：选题已经发布，不能修改自拟题目！')", true);
+                    ScriptManager.RegisterStartupScript(txtCustomTitle, GetType(), "jump", "alert('注意：选题已经发布，不能修改自拟题目！');", true);
                     return;
                 }
 
                 var customtitle = txtCustomTitle.Text.Trim();
                 if (customtitle == "")
                 {
-                    ScriptManager.RegisterStartupScript(txtCustomTitle, GetType(), "jump", "alert('注意：自拟题目必须填写！')", true);
+                    ScriptManager.RegisterStartupScript(txtCustomTitle, GetType(), "jump", "alert('注意：自拟题目必须填写！');", true);
                     return;
                 }
                 else
                     if (txtCustomTitle.Text.Trim() == oldCustomtitle.Text.Trim())
                     {
-                        ScriptManager.RegisterStartupScript(txtCustomTitle, GetType(), "jump", "alert('自拟论题修改方法：先在原自拟论题基础上修改，然后点击“修改自拟题目”即可修改成功。')", true);
+                        ScriptManager.RegisterStartupScript(txtCustomTitle, GetType(), "jump", "alert('自拟论题修改方法：先在原自拟论题基础上修改，然后点击“修改自拟题目”即可修改成功。');", true);
                         return;
                     }
                     else
@@ -1184,12 +1184,12 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
                         htb.Add("CustomTitle", customtitle);
                         if (!m_StudentApplyInfo.ModifyCustomTitle(htb))
                         {
-                            ScriptManager.RegisterStartupScript(txtCustomTitle, GetType(), "jump", "alert('注意：自拟题目修改失败！')", true);
+                            ScriptManager.RegisterStartupScript(txtCustomTitle, GetType(), "jump", "alert('注意：自拟题目修改失败！');", true);
                             return;
                         }
                         else
                         {
-                            ScriptManager.RegisterStartupScript(txtCustomTitle, GetType(), "jump", "alert('自拟题目修改成功！')", true);
+                            ScriptManager.RegisterStartupScript(txtCustomTitle, GetType(), "jump", "alert('自拟题目修改成功！');", true);
                         }
                         Response.Redirect(Request.RawUrl);
                     }
@@ -1280,7 +1280,7 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
             Label tempID = (Label)gridrow.FindControl("themeid1");
             if (strThemeid == tempID.Text)
             {
-                ScriptManager.RegisterStartupScript(chk, GetType(), "jump", "alert('注意：该选题已经选过！')", true);
+                ScriptManager.RegisterStartupScript(chk, GetType(), "jump", "alert('注意：该选题已经选过！');", true);
                 lblPrompt.Text = "注意：该选题已经选过！";
                 btnSave.Enabled = false;
                 chk.Checked = false;
@@ -1305,7 +1305,7 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
             //判断是否选题和申请的志愿太大不允许
             if (Convert.ToInt32(lblStuSelectedMax.Text) < GridView1.Rows.Count + 1)
             {
-                ScriptManager.RegisterStartupScript(chk, GetType(), "jump", "alert('注意：超过选题志愿数！')", true);
+                ScriptManager.RegisterStartupScript(chk, GetType(), "jump", "alert('注意：超过选题志愿数！');", true);
                 lblPrompt.Text = "注意：超过选题志愿数！";
                 btnSave.Enabled = false;
                 chk.Checked = false;
@@ -1313,7 +1313,7 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
             }
             if (n <= 0)
             {
-                ScriptManager.RegisterStartupScript(chk, GetType(), "jump", "alert('注意：《" + courseName + "》可选人数已满！')", true);
+                ScriptManager.RegisterStartupScript(chk, GetType(), "jump", "alert('注意：《" + courseName + "》可选人数已满！');", true);
                 lblPrompt.Text = "注意：《" + courseName + "》可选人数已满！";
                 btnSave.Enabled = false;
                 chk.Checked = false;
@@ -1321,7 +1321,7 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
             }
             if (nn <= 0)
             {
-                ScriptManager.RegisterStartupScript(chk, GetType(), "jump", "alert('注意：本学习中心《" + courseName + "》可选人数已满！')", true);
+                ScriptManager.RegisterStartupScript(chk, GetType(), "jump", "alert('注意：本学习中心《" + courseName + "》可选人数已满！');", true);
                 lblPrompt.Text = "注意：本学习中心《" + courseName + "》可选人数已满！";
                 btnSave.Enabled = false;
                 chk.Checked = false;
@@ -1345,7 +1345,7 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
 
         if (!chkSelectTheme.Checked)
         {
-            ScriptManager.RegisterStartupScript(txtCustomThesisTheme, GetType(), "jump", "alert('注意：请选择论题方向！')", true);
+            ScriptManager.RegisterStartupScript(txtCustomThesisTheme, GetType(), "jump", "alert('注意：请选择论题方向！');", true);
             lblPrompt.Text = "注意：请选择论题方向！";
             return;
         }
@@ -1369,7 +1369,7 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
             Label tempID = (Label)gridrow.FindControl("themeid1");
             if (strThemeid == tempID.Text)
             {
-                ScriptManager.RegisterStartupScript(chkSelectTheme, GetType(), "jump", "alert('注意：该选题已经选过！')", true);
+                ScriptManager.RegisterStartupScript(chkSelectTheme, GetType(), "jump", "alert('注意：该选题已经选过！');", true);
                 lblPrompt.Text = "注意：该选题已经选过！";
                 btnSave.Enabled = false;
                 chkSelectTheme.Checked = false;
@@ -1393,7 +1393,7 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
             //判断是否选题和申请的志愿太大不允许
             if (Convert.ToInt32(lblStuSelectedMax.Text) < GridView1.Rows.Count + 1)
             {
-                ScriptManager.RegisterStartupScript(chkSelectTheme, GetType(), "jump", "alert('注意：超过选题志愿数！')", true);
+                ScriptManager.RegisterStartupScript(chkSelectTheme, GetType(), "jump", "alert('注意：超过选题志愿数！');", true);
                 lblPrompt.Text = "注意：超过选题志愿数！";
                 btnSave.Enabled = false;
                 chkSelectTheme.Checked = false;
@@ -1401,7 +1401,7 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
             }
             if (n <= 0)
             {
-                ScriptManager.RegisterStartupScript(chkSelectTheme, GetType(), "jump", "alert('注意：《" + courseName + "》可选人数已满！')", true);
+                ScriptManager.RegisterStartupScript(chkSelectTheme, GetType(), "jump", "alert('注意：《" + courseName + "》可选人数已满！');", true);
                 lblPrompt.Text = "注意：《" + courseName + "》可选人数已满！";
                 btnSave.Enabled = false;
                 chkSelectTheme.Checked = false;
@@ -1409,7 +1409,7 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
             }
             if (nn <= 0)
             {
-                ScriptManager.RegisterStartupScript(chkSelectTheme, GetType(), "jump", "alert('注意：本学习中心《" + courseName + "》可选人数已满！')", true);
+                ScriptManager.RegisterStartupScript(chkSelectTheme, GetType(), "jump", "alert('注意：本学习中心《" + courseName + "》可选人数已满！');", true);
                 lblPrompt.Text = "注意：本学习中心《" + courseName + "》可选人数已满！";
                 btnSave.Enabled = false;
                 chkSelectTheme.Checked = false;

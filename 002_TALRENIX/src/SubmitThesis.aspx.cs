@@ -81,7 +81,7 @@ public partial class StudentCenter_Thesis_SubmitThesis : BasePage
                     btnSubmit.Enabled = false;
             }
 
-            ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('请您独立完成毕业论文。任何时间高校一旦发现学生稿件抄袭、雷同，您的论文最终成绩都会评定为不及格，并将影响您正常毕业！\\n\\n请您慎重提交稿件，检查是否是目前最新稿件。一旦老师批阅，就会减少一次上传稿件的机会。上传稿件后请再下载查看，以保证稿件上传正确并能正常浏览。')", true);
+            ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('请您独立完成毕业论文。任何时间高校一旦发现学生稿件抄袭、雷同，您的论文最终成绩都会评定为不及格，并将影响您正常毕业！\\n\\n请您慎重提交稿件，检查是否是目前最新稿件。一旦老师批阅，就会减少一次上传稿件的机会。上传稿件后请再下载查看，以保证稿件上传正确并能正常浏览。');", true);
         }
 
         Hashtable htTmp = new Hashtable();
@@ -131,7 +131,7 @@ public partial class StudentCenter_Thesis_SubmitThesis : BasePage
             if (m_TeacherLogic.ConfirmIsSubmit(htTmp,"student"))
             {
                 lblAlert.Text = "注意：你的稿件已经定稿，无须再提交电子稿！";
-                ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：你的稿件已经定稿，无须再提交电子稿！')", true);
+                ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：你的稿件已经定稿，无须再提交电子稿！');", true);
                 btnSubmit.Enabled = false;
                 return;
             }
@@ -142,7 +142,7 @@ public partial class StudentCenter_Thesis_SubmitThesis : BasePage
     protected void btnSubmit_Click(object sender, EventArgs e) {
         if (m_StudentApplyInfo.isNotExistUnderLineWriteList(strStudentCode, strWriteBatch))
         {
-            ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：您只能在线下进行论文写作！')", true);
+            ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：您只能在线下进行论文写作！');", true);
             return;
         }
 
@@ -152,7 +152,7 @@ public partial class StudentCenter_Thesis_SubmitThesis : BasePage
                 int rowIndex = gr.RowIndex;
                 int SubmitNum = GridView1.Rows[rowIndex].Cells[7].Text.Trim() == "&nbsp;" ? 0 : int.Parse(GridView1.Rows[rowIndex].Cells[7].Text.Trim().ToString());
                 if (int.Parse(GridView1.Rows[rowIndex].Cells[6].Text) <= SubmitNum) {
-                    ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：已超过可评阅次数，不能再提交稿件！！')", true);
+                    ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：已超过可评阅次数，不能再提交稿件！！');", true);
                     return;
                 }
             }
@@ -160,14 +160,14 @@ public partial class StudentCenter_Thesis_SubmitThesis : BasePage
 
         if (bIsAtlastTache && txtThesisTheme.Text == "")
         {
-            ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：请把您的论文题目粘贴至此，否则不能上传稿件！')", true);
+            ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：请把您的论文题目粘贴至此，否则不能上传稿件！');", true);
             return;
        }
 
         string strThemeID = Temp.Rows[0]["themeid"].ToString();
         if (txtAddFile.FileBytes.Length > 1048576 * 10)
         {
-            ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：稿件大小不能大于10M！')", true);
+            ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：稿件大小不能大于10M！');", true);
             return;
         }
         if (this.txtAddFile.PostedFile.ContentLength != 0) {
@@ -226,12 +226,12 @@ public partial class StudentCenter_Thesis_SubmitThesis : BasePage
                     BasePage.MessgeBox(sAlertMessage, Page);
                     break;
                 default:
-                    ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：请输入zip、rar或doc文件！')", true);
+                    ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：请输入zip、rar或doc文件！');", true);
                     return;
             }
         }
         else {
-            ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：请选择要提交的稿件！')", true);
+            ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：请选择要提交的稿件！');", true);
             return;
         }
     }

@@ -800,7 +800,7 @@ public class StudentCenter_Thesis_ThesisCompose : System.Web.UI.UserControl
     {
         if (txtModify.Text == "" || txtModify.Text == "&nbsp;")
         {
-            ScriptManager.RegisterStartupScript(btnSave, GetType(), "jump", "alert('注意：自拟题目必须填写，请填写！')", true);
+            ScriptManager.RegisterStartupScript(btnSave, GetType(), "jump", "alert('注意：自拟题目必须填写，请填写！');", true);
             return;
         }
         Hashtable ht = new Hashtable();
@@ -809,7 +809,7 @@ public class StudentCenter_Thesis_ThesisCompose : System.Web.UI.UserControl
         ht.Add("CustomTitle", txtModify.Text);
         if (m_StudentApplyInfo.ModifyCustomTitle(ht))
         {
-            ScriptManager.RegisterStartupScript(btnSave, GetType(), "jump", "alert('自拟题目保存成功！')", true);
+            ScriptManager.RegisterStartupScript(btnSave, GetType(), "jump", "alert('自拟题目保存成功！');", true);
             return;
         }
     }
@@ -817,7 +817,7 @@ public class StudentCenter_Thesis_ThesisCompose : System.Web.UI.UserControl
     {
         if (txtModify.Text == "" || txtModify.Text == "&nbsp;")
         {
-            ScriptManager.RegisterStartupScript(btnModify, GetType(), "jump", "alert('注意：自拟题目必须填写，请填写！')", true);
+            ScriptManager.RegisterStartupScript(btnModify, GetType(), "jump", "alert('注意：自拟题目必须填写，请填写！');", true);
             return;
         }
         Hashtable ht = new Hashtable();
@@ -826,7 +826,7 @@ public class StudentCenter_Thesis_ThesisCompose : System.Web.UI.UserControl
         ht.Add("CustomTitle", txtModify.Text);
         if (m_StudentApplyInfo.ModifyCustomTitle(ht))
         {
-            ScriptManager.RegisterStartupScript(btnModify, GetType(), "jump", "alert('自拟题目修改成功！')", true);
+            ScriptManager.RegisterStartupScript(btnModify, GetType(), "jump", "alert('自拟题目修改成功！');", true);
             return;
         }
 

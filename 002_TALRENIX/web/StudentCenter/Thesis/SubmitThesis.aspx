@@ -7,6 +7,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <table>
             <tr><th>论题方向：</th><td><asp:Label ID="lblTitle" runat="server" /></td></tr>
             <tr><th>指导教师：</th><td><asp:Label ID="lblTrueName" runat="server" /></td></tr>

@@ -15,6 +15,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <asp:LinkButton ID="LinkButton1" runat="server" Text="论文申请与选题" OnClick="LinkButton1_Click" />
         <asp:LinkButton ID="LinkButton3" runat="server" Text="论文写作" OnClick="LinkButton3_Click" />
         <asp:LinkButton ID="LinkButton4" runat="server" Text="历史成绩" OnClick="LinkButton4_Click" />
