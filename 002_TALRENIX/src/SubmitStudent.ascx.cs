@@ -78,14 +78,14 @@ public partial class TeacherCenter_Thesis_SubmitStudent : System.Web.UI.UserCont
             UniversityCodeList.DataBind();
             if (UniversityCodeList.SelectedValue == "")
             {
-                ScriptManager.RegisterStartupScript(this.dropWriteBatchid, this.GetType(), "jump", "alert('注意：您不是论文指导教师或者是没有分配院校，没有此权限')", true);
+                ScriptManager.RegisterStartupScript(this.dropWriteBatchid, this.GetType(), "jump", "alert('注意：您不是论文指导教师或者是没有分配院校，没有此权限');", true);
                 return;
             }
             strUniversityCode = UniversityCodeList.SelectedValue;
             SetBatchDropDownList(dropWriteBatchid, true);
             if (dropWriteBatchid.SelectedValue == "")
             {
-                ScriptManager.RegisterStartupScript(this.dropWriteBatchid, this.GetType(), "jump", "alert('注意：当前院校没有论文写作批次')", true);
+                ScriptManager.RegisterStartupScript(this.dropWriteBatchid, this.GetType(), "jump", "alert('注意：当前院校没有论文写作批次');", true);
                 return;
             }
             dropWriteBatchid_SelectedIndexChanged(sender, e);
@@ -289,7 +289,7 @@ public partial class TeacherCenter_Thesis_SubmitStudent : System.Web.UI.UserCont
         SetBatchDropDownList(dropWriteBatchid, true);
         if (dropWriteBatchid.SelectedValue == "")
         {
-            ScriptManager.RegisterStartupScript(this.dropWriteBatchid, this.GetType(), "jump", "alert('注意：当前院校没有论文写作批次')", true);
+            ScriptManager.RegisterStartupScript(this.dropWriteBatchid, this.GetType(), "jump", "alert('注意：当前院校没有论文写作批次');", true);
             return;
         }
         dropWriteBatchid_SelectedIndexChanged(sender, e);
