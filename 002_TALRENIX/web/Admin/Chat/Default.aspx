@@ -8,6 +8,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <a href="ChatPlanAdd.aspx">新增答疑计划</a>
         <div>
             标题 <asp:TextBox ID="txtTitle" runat="server" />

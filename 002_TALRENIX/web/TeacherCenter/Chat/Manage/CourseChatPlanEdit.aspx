@@ -8,6 +8,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager1" runat="server" />
         <uc1:ChatPlanEdit ID="CourseChatPlanEdit1" runat="server" />
     </form>
 </body>
