@@ -593,8 +593,8 @@ INSERT INTO CMS_Post (PostID, PostConent, Creator, CreateTime, PostTitle, BeginT
 INSERT INTO CMS_PostCatalog (PostID, CatalogID, PostOrder, Creator, CreateTime) VALUES (2861, 2, 0, 'admin', NOW());
 -- A chat plan of course 1 that the administrator set, a video advertisement, a question of
 -- courseware 1 and an extended resource, which their pages edit
-INSERT INTO tb_e_ChatPlan (ChatPlanID, ChatTitle, ChatDescription, IsBooking, Status, BeginTime, ChatSpan, PreMinutes, ChatTypeCode, ChatRoomCode, CourseID, CreateMan, CreateTime) VALUES
-  (2861, '期末答疑', '期末复习的问题', 1, 0, NOW() + INTERVAL 7 DAY, 60, 10, '1', '01', 1, 'admin', NOW());
+INSERT INTO tb_e_ChatPlan (ChatPlanID, ChatTitle, ChatDescription, IsBooking, Status, BeginTime, ChatSpan, PreMinutes, ChatTypeCode, ChatRoomCode, CourseID, CreateMan, CreateTime, SendTime) VALUES
+  (2861, '期末答疑', '期末复习的问题', 1, 0, NOW() + INTERVAL 7 DAY, 60, 10, '1', '01', 1, 'admin', NOW(), NOW());
 INSERT INTO rs_e_VideoAds (VideoAdsID, VideoAdsTile, VideoAdsContent, AdsLink, VideoAdsType, Status, remark, Creator, CreateTime) VALUES
   (2861, '招生简章', '欢迎报考演示大学', 'http://127.0.0.1:8080/', 1, 1, NULL, 1, NOW());
 INSERT INTO rs_e_Question (QuestionID, CourseWareID, QuestionName, QuestionType, QuestionScore, OptionItem, Answer, CreateUser, CreateTime) VALUES
@@ -663,8 +663,8 @@ INSERT INTO online_r_Homework (HomeworkId, CourseExerciseID, ExerciseTestpaperID
   ('e2800000-0000-4000-8000-000000000010', 2801, 2801, '109991001', @view_answer, 4, 5, 0, NOW() - INTERVAL 1 DAY, NOW() - INTERVAL 1 DAY, NOW() - INTERVAL 1 DAY, 'teacher', 'student', '李同学', NOW() - INTERVAL 1 DAY);
 -- A chat of course 1 going on now in a room of its own, hosted by teacher and booked by student
 INSERT INTO tb_e_ChatRoom (ChatRoomCode, ChatRoomName, Capacity, Status) VALUES ('28', '答疑室二', 50, 1);
-INSERT INTO tb_e_ChatPlan (ChatPlanID, ChatTitle, ChatDescription, IsBooking, Status, BeginTime, ChatSpan, PreMinutes, ChatTypeCode, ChatRoomCode, CourseID, CreateMan, CreateTime) VALUES
-  (2801, '第一章答疑', '第一章的问题', 1, 1, NOW() - INTERVAL 5 MINUTE, 1440, 10, '1', '28', 1, 'teacher', NOW());
+INSERT INTO tb_e_ChatPlan (ChatPlanID, ChatTitle, ChatDescription, IsBooking, Status, BeginTime, ChatSpan, PreMinutes, ChatTypeCode, ChatRoomCode, CourseID, CreateMan, CreateTime, SendTime) VALUES
+  (2801, '第一章答疑', '第一章的问题', 1, 1, NOW() - INTERVAL 5 MINUTE, 1440, 10, '1', '28', 1, 'teacher', NOW(), NOW());
 INSERT INTO tb_r_ChatBooking (ChatPlanID, UserID, CreateTime, UserType, PowerForBooking, IsEnter) VALUES
   (2801, 2, NOW(), 'admin', 1, 0),
   (2801, 3, NOW(), 'Student', 0, 0);
