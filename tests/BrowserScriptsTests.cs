@@ -14,7 +14,8 @@ namespace TALRENIX.Tests
     /// <summary>
     /// Issue 36: the pages' own scripts, run as a browser runs them (Debian's chromium, headless,
     /// driven by chromedriver), as the student: the test paper's scripts answer an online homework
-    /// and an exercise, and the inquiry's result button opens the inquiry's result.
+    /// and an exercise, the inquiry's result button opens the inquiry's result, and the thesis
+    /// draft's page shows the alerts that it registers through ScriptManager.
     /// </summary>
     [Collection("Site")]
     public class BrowserScriptsTests
@@ -101,6 +102,28 @@ namespace TALRENIX.Tests
                 browser.Click("input[value=查看结果]");
                 Assert.EndsWith("/Inquiry/StatResult.aspx?QueryID=2801&ResourceType=R2&ResourceCode=1", browser.Url());
                 Assert.Contains("你对本课程满意吗", browser.Source());
+            }
+        }
+
+        [Fact]
+        public void ThesisDraft_OpenedFromTheThesisPage_ShowsItsNotice_AndRefusesASubmitWithoutAFile()
+        {
+            // the page's alerts, registered through ScriptManager, run before the script that its
+            // ScriptManager writes after them in the same block
+            using (Browser browser = Student())
+            {
+                browser.Open(site.BaseUrl + "StudentCenter/Thesis/index.aspx");
+                Func<string> alert = () =>
+                {
+                    string text = null;
+                    for (DateTime until = DateTime.Now.AddSeconds(30); text == null && DateTime.Now < until; Thread.Sleep(200))
+                        text = browser.Alert();
+                    return text;
+                };
+                browser.Click("a[href^=SubmitThesis]");
+                Assert.StartsWith("请您独立完成毕业论文。", alert());
+                browser.Click("input[value=提交稿件]");
+                Assert.Equal("注意：请选择要提交的稿件！", alert());
             }
         }
     }
