@@ -138,7 +138,7 @@ namespace TALRENIX.Tests
             page = site.Post(roots, teacher, page, "GridView1$ctl02$ImageButton2.x", "4", "GridView1$ctl02$ImageButton2.y", "4");
             Assert.Matches("<td>1</td><td><a [^>]*>学习情况统计</a>.*<td>2</td><td><a [^>]*>教学情况统计</a>", Regex.Replace(page, "\\s+", " "));
 
-            const string grant = "TeacherCenter/LMSReports/Admin/ReportAddForUserRole.aspx?RoleID=02";
+            const string grant = "TeacherCenter/LMSReports/Admin/ReportAddForUserRole.aspx?RoleID=03";
             page = site.Page(grant, teacher);
             string report = Regex.Match(page, "name=\"([^\"]*CheckBox2)\" />(?:<label[^>]*>)作业提交统计<").Groups[1].Value;
             Assert.NotEqual("", report);
