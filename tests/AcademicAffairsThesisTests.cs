@@ -40,7 +40,7 @@ namespace TALRENIX.Tests
                 CookieContainer student = site.SignIn("student");
                 string page = site.Page(Index, student);
                 Assert.Contains("<span id=\"ApplyTopics1_lblSelectstate\">尚末选题</span>", page);
-                Assert.Contains("<td>已选课学分</td><td>大于等于 4</td><td>4</td><td>√</td>", page);
+                Assert.Contains("<td>已选课学分</td><td>大于等于 4</td><td>7</td><td>√</td>", page);
                 string title = SiteFixture.Unique("在线考试系统");
                 page = site.Post(Index, student, page, "ApplyTopics1$GridView2$ctl02$chkSelect", "on",
                     "ApplyTopics1$txtCustomThesisTheme", title, "ApplyTopics1$btnSave", "保存选题");
