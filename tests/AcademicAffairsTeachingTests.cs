@@ -315,7 +315,7 @@ namespace TALRENIX.Tests
         [Fact]
         public void Teacher_SavesHisRecord_AndItShowsChanged()
         {
-            const string view = "TeacherCenter/TeacherInfoEdit.aspx";
+            const string view = "TeacherCenter/Teacherinfo/TeacherInfoEdit.aspx";
             CookieContainer cookies = site.SignIn("teacher");
             try
             {

@@ -45,8 +45,8 @@ namespace TALRENIX.Tests
         [Fact]
         public void Play_ChoosesThePlayerByTheFileExtension()
         {
-            string windowsMedia = Page(site.BaseUrl + "StudentCenter/p_learning_play.aspx?url=lesson.WMV");
-            string realMedia = Page(site.BaseUrl + "StudentCenter/p_learning_play.aspx?url=lesson.rm");
+            string windowsMedia = Page(site.BaseUrl + "CourseWare/play.aspx?url=lesson.WMV");
+            string realMedia = Page(site.BaseUrl + "CourseWare/play.aspx?url=lesson.rm");
             Assert.Contains("callplay('lesson.WMV','0');", windowsMedia);
             Assert.Contains("callplay('lesson.rm','1');", realMedia);
         }

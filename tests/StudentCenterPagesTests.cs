@@ -41,7 +41,6 @@ namespace TALRENIX.Tests
             { "StudentCenter/p_learning/OpenCourseList.aspx", "CourseClassCode=01&CourseClassName=%E4%B8%93%E9%A2%98" },
             { "StudentCenter/p_learning/OpenCourseWareListPLearning.aspx", "CourseID=1&CourseClassName=%E4%B8%93%E9%A2%98" },
             { "StudentCenter/p_learning/CourseClassListByColumn.aspx", "ColumnCode=01" },
-            { "StudentCenter/p_learning_play.aspx", "url=/CourseWare/1/intro.wmv" },
             { "StudentCenter/GraduateManage/ErrorMessage.aspx", "ERROR_MESSAGE=%E6%B2%A1%E6%9C%89%E6%95%B0%E6%8D%AE" },
             { "StudentCenter/Tip.aspx", "ERROR_MESSAGE=%E6%B2%A1%E6%9C%89%E6%95%B0%E6%8D%AE" },
             { "StudentCenter/OfflineHw/HwList.aspx", "CourseId=1" },

@@ -52,7 +52,7 @@ namespace TALRENIX.Tests
             CookieContainer teacher = site.SignIn("teacher");
 
             // 启用/关闭 of its row in the course's homework list opens it
-            const string list = "TeacherCenter/OnLineJob/ExerciseList.aspx?CourseID=1";
+            const string list = "TeacherCenter/OnLineJob/Exercise/ExerciseList.aspx?CourseID=1";
             string page = site.Page(list, teacher);
             Assert.Contains("alert(\"已启用\")", site.Post(list, teacher, page, Button(DbHomeworkTests.Row(page, name), "启用/关闭"), "启用/关闭"));
 
@@ -61,7 +61,7 @@ namespace TALRENIX.Tests
             string choose = Regex.Match(DbHomeworkTests.Row(page, name), "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">选择课程</a>").Groups[1].Value;
             using (HttpWebResponse answer = SiteFixture.GetNoRedirect(site.BaseUrl + list, teacher, SiteFixture.Form(page, "__EVENTTARGET", choose)))
                 choose = new Uri(new Uri(site.BaseUrl + list), answer.Headers["Location"]).PathAndQuery.Substring(1);
-            Assert.Equal("TeacherCenter/OnLineJob/ExerciseCourseChoose.aspx?ExerciseID=" + exercise.ExerciseId + "&BackUrl=ExerciseList", choose);
+            Assert.Equal("TeacherCenter/OnLineJob/Exercise/ExerciseCourseChoose.aspx?ExerciseID=" + exercise.ExerciseId + "&BackUrl=ExerciseList", choose);
             page = site.Page(choose, teacher);
             Assert.Contains("alert(\"已关闭\")", site.Post(choose, teacher, page, Button(DbHomeworkTests.Row(page, "计算机应用基础"), "启用/关闭"), "启用/关闭"));
         }

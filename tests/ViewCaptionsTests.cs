@@ -28,7 +28,7 @@ namespace TALRENIX.Tests
             CookieContainer teacher = site.SignIn("teacher");
             // the form is the one that the homework list's 添加作业 opens, its address spelled as the
             // file is (the host tells the case of a path apart)
-            const string list = "TeacherCenter/OnLineJob/ExerciseList.aspx?CourseID=1";
+            const string list = "TeacherCenter/OnLineJob/Exercise/ExerciseList.aspx?CourseID=1";
             Match add = Regex.Match(site.Page(list, teacher), "<a id=\"btn_Add\" href=\"([^\"]*)\">添加作业</a>");
             string path = new Uri(new Uri(site.BaseUrl + list), WebUtility.HtmlDecode(add.Groups[1].Value)).PathAndQuery.Substring(1);
             Assert.True(File.Exists(Path.Combine(SiteFixture.WebRoot, path.Split('?')[0])), path);
@@ -55,7 +55,7 @@ namespace TALRENIX.Tests
                     fields.AddRange(new[] { Regex.Match(box.Value, "name=\"([^\"]+)\"").Groups[1].Value, value.Success ? value.Groups[1].Value : "on" });
                 }
             Assert.Contains("alert('作业试卷创建成功。')", site.Post(path, teacher, form, fields.ToArray()));
-            Assert.Contains("<td>" + name + "</td>", site.Page("TeacherCenter/OnLineJob/ExerciseList.aspx?CourseID=1", teacher));
+            Assert.Contains("<td>" + name + "</td>", site.Page("TeacherCenter/OnLineJob/Exercise/ExerciseList.aspx?CourseID=1", teacher));
         }
 
         [Fact]

@@ -9,13 +9,13 @@
     <form id="form1" runat="server">
         <asp:FormView ID="FormView1" runat="server" DefaultMode="Edit" OnItemUpdating="FormView1_ItemUpdating">
             <ItemTemplate>
-                <asp:TextBox ID="company" runat="server" />
-                <asp:TextBox ID="officephone" runat="server" />
-                <asp:TextBox ID="homeaddress" runat="server" />
-                <asp:TextBox ID="homephone" runat="server" />
-                <asp:TextBox ID="mobilephone" runat="server" />
-                <asp:TextBox ID="email" runat="server" />
-                <asp:TextBox ID="postcode" runat="server" />
+                工作单位：<asp:TextBox ID="company" runat="server" />
+                办公电话：<asp:TextBox ID="officephone" runat="server" />
+                家庭住址：<asp:TextBox ID="homeaddress" runat="server" />
+                家庭电话：<asp:TextBox ID="homephone" runat="server" />
+                手机：<asp:TextBox ID="mobilephone" runat="server" />
+                电子邮件：<asp:TextBox ID="email" runat="server" />
+                邮政编码：<asp:TextBox ID="postcode" runat="server" />
             </ItemTemplate>
             <EditItemTemplate>
                 工作单位：<asp:TextBox ID="company" runat="server" Text='<%# Bind("company") %>' />
