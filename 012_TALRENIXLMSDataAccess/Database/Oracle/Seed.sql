@@ -351,3 +351,10 @@ INSERT INTO lw_ThemeWrite_Topic (TopicID, WriteBatchID, StudentCode, StudentTopi
   (1, 1, '109991001', '老师您好，开题报告要写哪些内容？', CURDATE() - INTERVAL 5 DAY, 1, 2, 'student', '0');
 INSERT INTO lw_TutorialDatum (TutorialDatumID, TeacherID, ThemeID, DatumTitle, DatumContent, SavePath, CreateDate) VALUES
   (1, 2, 1, '开题报告写作指导', '开题报告的内容和格式', 'ThesisTutorialDatum/1/2/guide.doc', CURDATE() - INTERVAL 10 DAY);
+
+-- The fee subjects of the student's accounts (1 tuition, 2 textbooks, 3 exams, 4 the entrance test,
+-- 5 and on other fees), and what the subtraction of his tuition was for: his choice of C001
+INSERT INTO fy_Subject (SubjectID, Code, Name) VALUES
+  (1, '1', '学费'), (2, '2', '教材费'), (3, '3', '考试费'), (4, '4', '入学考试费'), (5, '5', '杂费');
+UPDATE fy_StuAccount_Tuition SET RecordID = 1 WHERE AccountID = 2;
+INSERT INTO fy_Subtract_Detail (RecordID, ProjectID, ProjectName) VALUES (1, 1, '计算机应用基础');
