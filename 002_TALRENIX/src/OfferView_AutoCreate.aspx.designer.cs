@@ -1,0 +1,4 @@
+public partial class StudentCenter_TeachingQuery_OfferView_AutoCreate
+{
+    protected global::System.Web.UI.WebControls.FormView FormViewOffer;
+}
