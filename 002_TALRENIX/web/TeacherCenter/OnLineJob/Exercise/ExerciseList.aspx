@@ -39,6 +39,7 @@
         <asp:HyperLink ID="btn_Add" runat="server" Text="添加作业" />
         组卷方式：<asp:DropDownList ID="ddl_PaperMode" runat="server" />
         作业类型：<asp:DropDownList ID="ddl_ExerciseType" runat="server" />
+        <asp:Button ID="btn_Query" runat="server" Text="查询" OnClick="Query_Click" />
     </form>
 </body>
 </html>
