@@ -4,6 +4,7 @@
 <head runat="server">
     <meta charset="utf-8" />
     <title>选择老师</title>
+    <script src="../../JScript/JSFunction.js"></script>
 </head>
 <body>
     <form id="form1" runat="server">
@@ -19,6 +20,7 @@
                 <asp:BoundField DataField="RealName" HeaderText="姓名" />
             </Columns>
         </asp:GridView>
+        <input type="button" value="确定" onclick="ReturnTeachers();" />
     </form>
 </body>
 </html>
