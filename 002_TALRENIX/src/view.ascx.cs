@@ -45,11 +45,15 @@ public class Inquiry_Controls_view : System.Web.UI.UserControl
         {
             if (this.ViewState["UserName"] == null)
             {
-                this.ViewState["UserName"] = WebSession.User.LoginName;//使用登录名作为填写人的标识
+                this.ViewState["UserName"] = WebSession.User.LoginName;//使用登录名作为填写人的标识，学员用学籍编号（同保存答卷时）
 
                 if (IsInquiryUnknow)
                 {
                     this.ViewState["UserName"] = "匿名："+WebSession.User.LoginName.Substring(WebSession.User.LoginName.IndexOf(":")+1);
+                }
+                else if (WebSession.User is TALRENIX.LMS.BusinessEntities.User.StudentBaseInfo)
+                {
+                    this.ViewState["UserName"] = WebSession.StudentSchoolInfomation.StudentCode;
                 }
 
             }

@@ -688,7 +688,7 @@ INSERT INTO tb_e_Option (OptionID, TitleID, OptionName) VALUES (2801, 2801, '满
 INSERT INTO tb_r_QueryPublishObject (QueryPublishID, ResourceCode, QueryID, ResourceTypeCode, CreateTime) VALUES (2801, '1', 2801, 'R2', NOW());
 INSERT INTO tb_r_QueryArea (ID, AreaType, AreaCode, QueryID) VALUES (2801, 'all', '*', 2801);
 INSERT INTO tb_r_UserResourceQueryResult (BatchID, UserName, UserType, QueryID, ResourceTypeCode, ResourceCode, CreateTime) VALUES
-  (2801, 'student', 'Student', 2801, 'R2', '1', NOW());
+  (2801, '109991001', 'Student', 2801, 'R2', '1', NOW());
 INSERT INTO tb_r_QueryResult (QueryResultID, BatchID, OptionID, HeadID) VALUES (2801, 2801, 2801, 0);
 -- views of TeacherCenter
 -- The student's second try at the online homework 2801 (answer A to its question), handed in and
