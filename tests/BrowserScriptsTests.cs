@@ -132,7 +132,7 @@ namespace TALRENIX.Tests
     /// Debian's chromium, headless in a new empty profile, driven through chromedriver's WebDriver
     /// protocol: it opens pages, types, clicks and OKs the pages' dialogs.
     /// </summary>
-    sealed class Browser : IDisposable
+    sealed partial class Browser : IDisposable
     {
         static readonly JavaScriptSerializer json = new JavaScriptSerializer();
         readonly string profile = Path.Combine(Path.GetTempPath(), "browser-" + Guid.NewGuid().ToString("N"));
