@@ -47,6 +47,7 @@ namespace TALRENIX.Tests
             { "Admin/Inquiry/QueryArea/R4_Area.aspx", "QueryID=2861" },
             { "Admin/Inquiry/Resources/Rx_Inquirys.aspx", "ResourceCode=23859035-dd61-4c02-ab27-59190abbc524&ResourceType=R1" },
             { "Admin/Inquiry/Tb_r_QueryPublishObject/Dispatcher.aspx", "ResourceType=R1&QueryID=2861&Op=modify&RetType=1" },
+            { "Admin/Inquiry/Tb_r_QueryPublishObject/Controlers/Rx.aspx", "ResourceType=R1&QueryID=2861&Op=modify&RetType=1" },
             { "Admin/Inquiry/manager.aspx", "QueryID=2861&ReturnUrl=~/Admin/Inquiry/Default.aspx?ResourceType=R1" },
             { "Admin/Interactive/GroupType/Detail.aspx", "Op=edit&ID=2861" },
             { "Admin/Interactive/InteractiveTemplate/Detail.aspx", "Op=edit&ID=2861" },

@@ -8,8 +8,7 @@ namespace TALRENIX.Tests
     /// Every view of the teacher centre opens signed in as the account that it is for, with the
     /// query string that the site's links and redirects give it: the teacher's views as teacher;
     /// the online homework pages that only the roles 01 and 03 may manage as admin (a teacher of the
-    /// role 01), and the publication of a questionnaire of another resource than a course, which
-    /// reads the administration's session, as the administrator admin.
+    /// role 01).
     /// </summary>
     [Collection("Site")]
     public class TeacherCenterPagesTests
@@ -54,7 +53,6 @@ namespace TALRENIX.Tests
             { "TeacherCenter/Inquiry/Tb_r_QueryPublishObject/Dispatcher.aspx", "ResourceType=R2&QueryID=2821&Op=view&RetType=1" },
             { "TeacherCenter/Inquiry/Tb_r_QueryPublishObject/Controlers/R2.aspx", "ResourceType=R2&QueryID=2821&Op=view&RetType=1" },
             { "TeacherCenter/Inquiry/Tb_r_QueryPublishObject/Controlers/R2_searchresult.aspx", "QueryID=2821&ResourceType=R2&ResourceCode=1" },
-            { "TeacherCenter/Inquiry/Tb_r_QueryPublishObject/Controlers/Rx.aspx", "ResourceType=R1&QueryID=2861&Op=view&RetType=1" },
             { "TeacherCenter/LMSReports/Admin/ReportAddForUserRole.aspx", "RoleID=02" },
             { "TeacherCenter/LMSReports/Admin/ReportListByID.aspx", "RootID=5a7c0b1e-0001-4000-8000-000000000001" },
             { "TeacherCenter/LMSReports/Admin/Reportbanner.aspx", "ReportPath=%2FLMS%2FCourseClick" },
@@ -117,12 +115,10 @@ namespace TALRENIX.Tests
             "TeacherCenter/OnLineJob/Exercise/ExerciseInfoEdit.aspx", "TeacherCenter/OnLineJob/ExerciseInfoDelete.aspx"
         };
 
-        const string AdministratorView = "TeacherCenter/Inquiry/Tb_r_QueryPublishObject/Controlers/Rx.aspx";
-
         [Fact]
         public void EveryTeacherCentreView_OpensSignedInAsTeacher()
         {
-            List<string> views = SiteFixture.Views("TeacherCenter").Except(AdminViews).Where(v => v != AdministratorView).ToList();
+            List<string> views = SiteFixture.Views("TeacherCenter").Except(AdminViews).ToList();
             List<string> errors = site.ServerErrors(site.SignIn("teacher"), views, Queries);
             Assert.True(views.Count > 100, "only " + views.Count + " views");
             Assert.True(errors.Count == 0, string.Join("\n", errors));
@@ -132,7 +128,6 @@ namespace TALRENIX.Tests
         public void TheAdministratorsTeacherCentreViews_OpenSignedInAsAdmin()
         {
             List<string> errors = site.ServerErrors(site.SignIn("admin"), AdminViews, Queries);
-            errors.AddRange(site.ServerErrors(site.SignInAdministrator(), new[] { AdministratorView }, Queries));
             Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
     }
