@@ -83,7 +83,8 @@ public partial class Admin_Dictionray_Controls_WebLogDictionary : System.Web.UI.
     {
         if (GridViewList.Rows.Count > 0)
         {
-            DetailsView1.PageIndex = 0;
+            // Mono binds the list again after a row is chosen: the details stay on the chosen row
+            DetailsView1.PageIndex = GridViewList.SelectedRow == null ? 0 : GridViewList.SelectedRow.DataItemIndex;
         }
         else
         {
