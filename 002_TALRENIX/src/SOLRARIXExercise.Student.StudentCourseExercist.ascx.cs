@@ -83,7 +83,7 @@ public partial class SOLRARIXExercise_Student_StudentCourseExercist : System.Web
             {
                 HyperLink hl_ViewHomeworkHistory = (HyperLink)e.Row.FindControl("hl_ViewHomeworkHistory");
                 hl_ViewHomeworkHistory.Enabled = true;
-                hl_ViewHomeworkHistory.NavigateUrl = string.Format("HomeworkHistoryList.aspx?ExerciseID={0}", record.ExerciseId.ToString());
+                hl_ViewHomeworkHistory.NavigateUrl = string.Format("~/Student/HomeworkHistoryList.aspx?ExerciseID={0}", record.ExerciseId.ToString());
             }
 
             HyperLink hl_DoHomework = (HyperLink)e.Row.FindControl("hl_DoHomework");

@@ -60,7 +60,7 @@ public partial class SOLRARIXExercise_Student_StudentExercistList : System.Web.U
             {
                 HyperLink hl_ViewHomeworkHistory = (HyperLink)e.Row.FindControl("hl_ViewHomeworkHistory");
                 hl_ViewHomeworkHistory.Enabled = true;
-                hl_ViewHomeworkHistory.NavigateUrl = string.Format("HomeworkHistoryList.aspx?ExerciseID={0}", record.ExerciseId.ToString());
+                hl_ViewHomeworkHistory.NavigateUrl = string.Format("~/Student/HomeworkHistoryList.aspx?ExerciseID={0}", record.ExerciseId.ToString());
             }
 
             //添加时间判定

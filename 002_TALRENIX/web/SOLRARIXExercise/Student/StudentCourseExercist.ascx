@@ -25,7 +25,7 @@
         </asp:TemplateField>
         <asp:TemplateField>
             <ItemTemplate>
-                <asp:HyperLink ID="hl_DoHomework" runat="server" Text="做作业" NavigateUrl='<%# "Homework.aspx?ExerciseID=" + Eval("ExerciseId") %>' />
+                <asp:HyperLink ID="hl_DoHomework" runat="server" Text="做作业" NavigateUrl='<%# "~/Student/Homework.aspx?ExerciseID=" + Eval("ExerciseId") %>' />
                 <asp:HyperLink ID="hl_ViewHomeworkHistory" runat="server" Text="作业历史" Enabled="false" />
             </ItemTemplate>
         </asp:TemplateField>
