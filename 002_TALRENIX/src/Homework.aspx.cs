@@ -95,12 +95,14 @@ public partial class Student_Homework : System.Web.UI.Page
             // The operation kept in ViewState decides whether this submit inserts a new record or
             // updates an existing one.
             logic.Submit((HomeworkOperationEnum)this.ViewState["HomeworkOperation"], homework);
-            WebUtil.ShowMessagePage("提交成功！");
         }
         catch (Exception ex)
         {
             JsUtility.MessageBox(ex.Message, this.Page);
+            return;
         }
+        // outside the try: the transfer ends the request by a thread abort, which Mono lets the catch show as an error
+        WebUtil.ShowMessagePage("提交成功！");
     }
 
     /// <summary>
