@@ -351,3 +351,11 @@ INSERT INTO lw_ThemeWrite_Topic (TopicID, WriteBatchID, StudentCode, StudentTopi
   (1, 1, '109991001', '老师您好，开题报告要写哪些内容？', CURDATE() - INTERVAL 5 DAY, 1, 2, 'student', '0');
 INSERT INTO lw_TutorialDatum (TutorialDatumID, TeacherID, ThemeID, DatumTitle, DatumContent, SavePath, CreateDate) VALUES
   (1, 2, 1, '开题报告写作指导', '开题报告的内容和格式', 'ThesisTutorialDatum/1/2/guide.doc', CURDATE() - INTERVAL 10 DAY);
+
+-- The student's draft of 开题报告 (stage 1 of batch 1), handed in 2 days ago and waiting for 张老师's
+-- reading (its file under Lms/Thesis)
+INSERT INTO lw_Student_ThemeWrite (StudentThemeWriteID, WriteBatchID, WriteTacheID, StudentCode, StudentSubmitSavePath, SubmitNum,
+    FinallySubmitTime, GradeRecType, OperateRole, OperateMan) VALUES
+  (1, 1, 1, '109991001', 'StudentThesisDirectory/10999/1/1/kaiti.doc', 1, CURDATE() - INTERVAL 2 DAY, '02', '1', 'student');
+INSERT INTO lw_Student_TacheRemark (StudentThemeWriteID, ReadWriteNum, SubmitNum, FinallySubmitTime, IsTeacherRead) VALUES
+  (1, 1, 1, CURDATE() - INTERVAL 2 DAY, 'N');

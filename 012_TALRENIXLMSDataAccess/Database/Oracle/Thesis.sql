@@ -202,7 +202,7 @@ CREATE TABLE lw_Student_ThemeWrite (
     OperateMan VARCHAR2(50),
     OperateDate DATE DEFAULT SYSDATE
 );
-CREATE SEQUENCE lw_Student_ThemeWrite_Seq;
+CREATE SEQUENCE lw_Student_ThemeWrite_Seq START WITH 1000;
 CREATE TABLE lw_Student_TacheRemark (
     StudentThemeWriteID NUMBER(10) NOT NULL,
     ReadWriteNum NUMBER(4) NOT NULL,
