@@ -1,6 +1,9 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="TeacherCenter_Thesis_index" %>
 <%@ Register Src="~/TeacherCenter/Thesis/SubmitStudent.ascx" TagName="SubmitStudent" TagPrefix="uc1" %>
 <%@ Register Src="~/TeacherCenter/Thesis/ThemeTutorialdatum.ascx" TagName="ThemeTutorialdatum" TagPrefix="uc1" %>
+<%@ Register Src="~/TeacherCenter/Thesis/ThesisRead.ascx" TagName="ThesisRead" TagPrefix="uc1" %>
+<%@ Register Src="~/TeacherCenter/Thesis/TeacherTopic.ascx" TagName="TeacherTopic" TagPrefix="uc1" %>
+<%@ Register Src="~/TeacherCenter/Thesis/CustomTheme.ascx" TagName="CustomTheme" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
@@ -18,13 +21,16 @@
                 <uc1:ThemeTutorialdatum ID="ThemeTutorialdatum1" runat="server" />
             </asp:View>
             <asp:View ID="View2" runat="server">
+                <uc1:ThesisRead ID="ThesisRead1" runat="server" />
             </asp:View>
             <asp:View ID="View3" runat="server">
                 <uc1:SubmitStudent ID="SubmitStudent1" runat="server" />
             </asp:View>
             <asp:View ID="View4" runat="server">
+                <uc1:TeacherTopic ID="TeacherTopic1" runat="server" />
             </asp:View>
             <asp:View ID="View5" runat="server">
+                <uc1:CustomTheme ID="CustomTheme1" runat="server" />
             </asp:View>
         </asp:MultiView>
         <asp:LinkButton ID="LinkButton1" runat="server" Text="论题指导资料" OnClick="LinkButton1_Click" />
