@@ -104,6 +104,8 @@ namespace TALRENIX.Tests
             { "TeacherCenter/TeacherQuery/CourseInfo/SlaveCourseInfo.aspx", "CourseID=1" },
             { "TeacherCenter/Thesis/AuditCustomTheme.aspx", "writebatchid=1&studentcode=109991001&realname=x&themename=x&themeid=1&writetacheid=1&UniversityCode=10999" },
             { "TeacherCenter/Thesis/Message.aspx", "topicid=1&ren=teacher&state=reply&command=update&submit=true" },
+            { "TeacherCenter/Thesis/ThesisCoachView.aspx", "writebatchid=1&writetacheid=1&studentcode=109991001" },
+            { "TeacherCenter/Thesis/ThesisTacheGrade.aspx", "writebatchid=1&writetacheid=1&themeid=1&universitycode=10999" },
             { "TeacherCenter/Thesis/ThesisTacheGradeAdd.aspx", "writebatchid=1&writetacheid=1&themeid=1&studentcode=109991001&UniversityCode=10999&bname=x" },
             { "TeacherCenter/Thesis/downstudent.aspx", "writebatchid=1&themeid=1&lcentercode=1099901&teacherid=2&specialityid=1&realname=&l_sFileName=students" },
             { "TeacherCenter/Thesis/index.aspx", "id=4&writebatchid=1" },
