@@ -358,3 +358,11 @@ INSERT INTO fy_Subject (SubjectID, Code, Name) VALUES
   (1, '1', '学费'), (2, '2', '教材费'), (3, '3', '考试费'), (4, '4', '入学考试费'), (5, '5', '杂费');
 UPDATE fy_StuAccount_Tuition SET RecordID = 1 WHERE AccountID = 2;
 INSERT INTO fy_Subtract_Detail (RecordID, ProjectID, ProjectName) VALUES (1, 1, '计算机应用基础');
+
+-- The student's draft of 开题报告 (stage 1 of batch 1), handed in 2 days ago and waiting for 张老师's
+-- reading (its file under Lms/Thesis)
+INSERT INTO lw_Student_ThemeWrite (StudentThemeWriteID, WriteBatchID, WriteTacheID, StudentCode, StudentSubmitSavePath, SubmitNum,
+    FinallySubmitTime, GradeRecType, OperateRole, OperateMan) VALUES
+  (1, 1, 1, '109991001', 'StudentThesisDirectory/10999/1/1/kaiti.doc', 1, CURDATE() - INTERVAL 2 DAY, '02', '1', 'student');
+INSERT INTO lw_Student_TacheRemark (StudentThemeWriteID, ReadWriteNum, SubmitNum, FinallySubmitTime, IsTeacherRead) VALUES
+  (1, 1, 1, CURDATE() - INTERVAL 2 DAY, 'N');
