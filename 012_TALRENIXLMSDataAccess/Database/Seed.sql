@@ -530,6 +530,12 @@ INSERT INTO rs_r_CoursewarePromulgate (CourseID, CoursewareID, PromulgatorID, Pr
 INSERT INTO ex_b_ResourceType (ResTypeCode, ResTypeName) VALUES ('01', '音频');
 INSERT INTO ex_b_ResourceFrom (ResFromCode, ResFromName) VALUES ('01', '自制');
 INSERT INTO ex_b_ResourceFormat (ResFormatCode, ResFormatName) VALUES ('01', 'MP3');
+-- A type, a source, a format and a category of the coursewares, which the courseware registration
+-- offers (their dictionary pages add more)
+INSERT INTO rs_e_CwType (TypeCode, TypeName) VALUES ('01', '网页课件');
+INSERT INTO rs_e_CwFrom (FromCode, FromName) VALUES ('01', '自制');
+INSERT INTO rs_e_CwFormat (FormatCode, FormatName) VALUES ('01', 'HTML');
+INSERT INTO rs_e_CwCategory (CategoryCode, CategoryName) VALUES ('01', '讲授');
 
 -- Logging, Address: the log's function type of the sign-ins and its operation types (the log
 -- pages list the operations of a function type, and open only when there is one), and course 1
