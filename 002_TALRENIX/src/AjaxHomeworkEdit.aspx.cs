@@ -55,6 +55,7 @@ public partial class Teacher_HomeworkManage_AjaxHomeworkEdit : System.Web.UI.Pag
                     setControlStateForEdit();
                     break;
                 default:
+                    checkPrivilageByExerciseId(exerciseID);
                     setControlValueByExercise(exerciseID);
                     setControlStateForView();
                     break;
