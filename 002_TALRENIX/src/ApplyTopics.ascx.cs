@@ -954,6 +954,8 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
         // The theme id is re-derived from whichever checkbox is ticked in GridView2, rather than
         // relying only on the value kept in ViewState.
         chkSelected();
+        if (lblPrompt.Text != "")
+            return;
 
         #endregion
 
@@ -1502,5 +1504,6 @@ public class StudentCenter_Thesis_ApplyTopics : System.Web.UI.UserControl
         // The grid is rebound from the table kept in ViewState, so paging needs no new query.
         GridView2.DataSource = GridView2Table;
         GridView2.DataBind();
+        SelectThemePageVilidate(TempTable);
     }
 }
