@@ -91,6 +91,12 @@ public partial class TeacherCenter_ArticlePublish_Article : System.Web.UI.Page
             if (Request.QueryString["ArticleID"] != null)
             {
                 iArticleID = int.Parse(Request.QueryString["ArticleID"]);
+                // 判断一下是否是本人发布的资讯，防止非法用户
+                Tb_e_Info ownInfo = new Tb_e_InfoLogic().GetById(iArticleID);
+                if (ownInfo == null || ownInfo.CreateMan != WebSession.User.LoginName)
+                {
+                    Response.Redirect(TALRENIX.LMS.WebBase.WebUtility.AppPath + "/Login.aspx");
+                }
                 initPageValue(iArticleID);
             }
             else
