@@ -152,7 +152,7 @@ public class TeacherCenter_OfflineJob_Controls_BatchListAll : System.Web.UI.User
         else
         {
             ////非认购信息就不添加到字符中，且并重新把选中列表字符串中相关字符串删除。
-            BatchNameChooseListString = BatchNameChooseListString.Replace(userSelect, "");
+            BatchNameChooseListString = (BatchNameChooseListString + ",").Replace(userSelect + ",", ",").TrimEnd(',');
         }
     }
 
