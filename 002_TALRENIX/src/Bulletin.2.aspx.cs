@@ -79,7 +79,7 @@ public partial class TeacherCenter_TeacherQuery_Bulletin_Bulletin : System.Web.U
         lblCreateTime.Text = objTb_e_Info.CreateTime.ToString("yyyy年MM月dd日 HH:mm");
         lblOriginal.Text = objTb_e_Info.Original;
         lblAuthor.Text = objTb_e_Info.Author;
-        lblMainHead.Text = objTb_e_Info.MainHead;
+        lblMainHead.Text = HttpUtility.HtmlEncode(objTb_e_Info.MainHead);
 
         lblSubHead.Text = objTb_e_Info.SubHead;
 
@@ -104,8 +104,11 @@ public partial class TeacherCenter_TeacherQuery_Bulletin_Bulletin : System.Web.U
             InfoLevel.DataValueField = "LevelCode";
             InfoLevel.DataBind();
 
-            ListItem li = InfoLevel.Items[(InfoLevel.Items.Count) / 2];
-            li.Selected = true;
+            if (InfoLevel.Items.Count > 0)
+            {
+                ListItem li = InfoLevel.Items[(InfoLevel.Items.Count) / 2];
+                li.Selected = true;
+            }
             PComment.Visible = true;
         }
         else
@@ -136,6 +139,7 @@ public partial class TeacherCenter_TeacherQuery_Bulletin_Bulletin : System.Web.U
         }
         catch (Exception)
         {
+            throw;
         }
     }
     #endregion
