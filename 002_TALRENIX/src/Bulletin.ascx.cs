@@ -87,7 +87,7 @@ public partial class StudentCenter_CourseBulletin_Bulletin_ascx : System.Web.UI.
         {
             lblOriginal.Text = string.Format("&nbsp;出处：{0}", entityInfo.Original);
         }
-        lblMainHead.Text = entityInfo.MainHead;
+        lblMainHead.Text = HttpUtility.HtmlEncode(entityInfo.MainHead);
         if (!String.IsNullOrEmpty(entityInfo.SubHead))
         {
             lblSubHead.Text = string.Format("<li class=\"infoSubTit\">{0}</li>", entityInfo.SubHead);
@@ -111,8 +111,11 @@ public partial class StudentCenter_CourseBulletin_Bulletin_ascx : System.Web.UI.
             InfoLevel.DataValueField = "LevelCode";
             InfoLevel.DataBind();
 
-            ListItem item = InfoLevel.Items[(InfoLevel.Items.Count) / 2];
-            item.Selected = true;
+            if (InfoLevel.Items.Count > 0)
+            {
+                ListItem item = InfoLevel.Items[(InfoLevel.Items.Count) / 2];
+                item.Selected = true;
+            }
 
             PComment.Visible = true;
         }
@@ -146,6 +149,7 @@ public partial class StudentCenter_CourseBulletin_Bulletin_ascx : System.Web.UI.
         }
         catch (Exception)
         {
+            throw;
         }
     }
 }
