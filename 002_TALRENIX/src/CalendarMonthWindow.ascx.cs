@@ -38,8 +38,8 @@ public partial class Calendar_Controls_CalendarMonthWindow : System.Web.UI.UserC
 			{
 				currentTarget = "mainFrame";
 			}
-			Session["CalendarCurrentDate"] = currentDate;
 			currentDate = Convert.ToDateTime(currentDate).ToString("yyyy-MM-dd");
+			Session["CalendarCurrentDate"] = currentDate;
 			BindMonth(currentDate, currentTarget);
 		}
 	}
@@ -151,6 +151,7 @@ public partial class Calendar_Controls_CalendarMonthWindow : System.Web.UI.UserC
 		strWeek.Append("	<tbody>");
 
 		// 输出 月历 表格的具体日期数据
+		currentTarget = Server.HtmlEncode(currentTarget);
 		for (int i = 1; i <= Coulms; i++)
 		{
 			strWeek.Append("<tr   valign=\"top\">");
