@@ -54,7 +54,7 @@ public partial class Calendar_CalendarShow : BasePage
 
         foreach (DataGridItem item in dgAllDay.Items)
         {
-            item.Cells[0].Text = "<A style='CURSOR: hand'  onclick=\"javascript:openWindowReload('CalendarWindow.aspx?WorkStyle=edit&key=" + dgAllDay.DataKeys[item.ItemIndex].ToString() + "', 'toolbar=no,menubar=no,status=yes,resizable=no,width=720,height=450');\" >" + item.Cells[0].Text + "</A>";
+            item.Cells[0].Text = "<A style='CURSOR: hand'  onclick=\"javascript:openWindowReload('CalendarWindow.aspx?WorkStyle=edit&key=" + dgAllDay.DataKeys[item.ItemIndex].ToString() + "', 'toolbar=no,menubar=no,status=yes,resizable=no,width=720,height=450');\" >" + HttpUtility.HtmlEncode(item.Cells[0].Text) + "</A>";
         }
         DataTable dt1 = bll.GetCalendarsByUserID(ht1).Tables[0];
         int colum = 0;
@@ -83,7 +83,7 @@ public partial class Calendar_CalendarShow : BasePage
             string keyid = dr["keyid"].ToString();
             for (int i = 0; i < (endrow - beginrow); i++)
             {
-                this.dgCalendar.Items[beginrow + i - 1].Cells[colum].Text = dr["title"].ToString();
+                this.dgCalendar.Items[beginrow + i - 1].Cells[colum].Text = HttpUtility.HtmlEncode(dr["title"].ToString());
             }
             DataGridRowSpanValueNotNull(dgCalendar, colum);
             string str = dgCalendar.Items[beginrow - 1].Cells[colum].Text;
