@@ -25,8 +25,8 @@ public partial class Calendar_CalendarWeek : BasePage
             {
                 currentDate = (Session["CalendarCurrentDate"] == null ? DateTime.Today.ToShortDateString() : Session["CalendarCurrentDate"].ToString());
             }
-            Session["CalendarCurrentDate"] = currentDate;
             currentDate = Convert.ToDateTime(currentDate).ToString("yyyy-MM-dd");
+            Session["CalendarCurrentDate"] = currentDate;
             ShowCalendarType(currentDate);
         }
     }
@@ -35,7 +35,7 @@ public partial class Calendar_CalendarWeek : BasePage
     #region 当前日程信息显示
     private void ShowCalendarType(string currentDate)
     {
-        switch (DateTime.Today.DayOfWeek.ToString().ToLower())
+        switch (Convert.ToDateTime(currentDate).DayOfWeek.ToString().ToLower())
         {
             case "monday":
                 BindWeek(0, currentDate);
@@ -83,13 +83,13 @@ public partial class Calendar_CalendarWeek : BasePage
                 if (dr["IsAllDay"].ToString() == "1")
                 {
                     sb.Append("\t<tr  id=\"" + dr["calendarid"].ToString() + "\"  height=\"18\" onclick='onfocusit();' height=\"100%\">");
-                    sb.Append("\t\t<td style='CURSOR: hand'   ondblClick=\"javascript:openWindowReload('CalendarWindow.aspx?WorkStyle=edit&key=" + dr["calendarid"].ToString() + "', 'toolbar=no,menubar=no,status=yes,resizable=no,width=720,height=450');\"  style=\"padding-left:5px\"><li>&nbsp;" + dr["Title"].ToString() + "</li></td>");
+                    sb.Append("\t\t<td style='CURSOR: hand'   ondblClick=\"javascript:openWindowReload('CalendarWindow.aspx?WorkStyle=edit&key=" + dr["calendarid"].ToString() + "', 'toolbar=no,menubar=no,status=yes,resizable=no,width=720,height=450');\"  style=\"padding-left:5px\"><li>&nbsp;" + HttpUtility.HtmlEncode(dr["Title"].ToString()) + "</li></td>");
                     sb.Append("\t</tr>");
                 }
                 else
                 {
                     sb.Append("\t<tr id=\"" + dr["calendarid"].ToString() + "\"  height=\"18\" onclick='onfocusit();' height=\"100%\">");
-                    sb.Append("\t\t<td style='CURSOR: hand'  ondblClick=\"javascript:openWindowReload('CalendarWindow.aspx?WorkStyle=edit&key=" + dr["calendarid"].ToString() + "', 'toolbar=no,menubar=no,status=yes,resizable=no,width=720,height=450');\" style=\"padding-left:5px\"><li>" + dr["BeginTime"].ToString() + "&nbsp;" + dr["EndTime"].ToString() + "&nbsp;&nbsp;" + dr["Title"].ToString() + "</li></td>");
+                    sb.Append("\t\t<td style='CURSOR: hand'  ondblClick=\"javascript:openWindowReload('CalendarWindow.aspx?WorkStyle=edit&key=" + dr["calendarid"].ToString() + "', 'toolbar=no,menubar=no,status=yes,resizable=no,width=720,height=450');\" style=\"padding-left:5px\"><li>" + dr["BeginTime"].ToString() + "&nbsp;" + dr["EndTime"].ToString() + "&nbsp;&nbsp;" + HttpUtility.HtmlEncode(dr["Title"].ToString()) + "</li></td>");
                     sb.Append("\t</tr>");
                 }
             }
