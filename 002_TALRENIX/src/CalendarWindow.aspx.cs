@@ -66,7 +66,7 @@ public partial class Calendar_CalendarWindow : BasePage
             case "edit":
                 CalendarLogic bll = new CalendarLogic();
                 DataTable dt = bll.GetCalendarByCalendarID(Convert.ToInt32(lblKey.Text)).Tables[0];
-                if (dt.Rows.Count > 0)
+                if (dt.Rows.Count > 0 && dt.Rows[0]["UserID"].ToString() == WebSession.User.UserID.ToString())
                 {
                     txtTitle.Text = dt.Rows[0]["Title"].ToString();
                     txtBeginDate.Text = Convert.ToDateTime(dt.Rows[0]["BeginDate"]).ToString("yyyy-MM-dd");
