@@ -25,8 +25,8 @@ public partial class Calendar_CalendarMonth : BasePage
             {
                 currentDate = Session["CalendarCurrentDate"] == null ? System.DateTime.Today.ToShortDateString() : Session["CalendarCurrentDate"].ToString();
             }
-            Session["CalendarCurrentDate"] = currentDate;
             currentDate = Convert.ToDateTime(currentDate).ToString("yyyy-MM-dd");
+            Session["CalendarCurrentDate"] = currentDate;
             BindMonth(currentDate);
         }
     }
@@ -164,7 +164,7 @@ public partial class Calendar_CalendarMonth : BasePage
                         strWeek.Append("\t<tr id=\"" + dr["calendarid"].ToString() + "\" height=\"18\" onclick='onfocusit();' height=\"100%\">");
                         string labelstr = "";
                         labelstr = TALRENIX.LMS.WebBase.BasePage.MutiSubString(dr["Title"].ToString(), 10);
-                        strWeek.Append("\t\t<td title=" + dr["Title"].ToString() + " style='CURSOR: hand'  ondblClick=\"javascript:openWindowReload('CalendarWindow.aspx?WorkStyle=edit&key=" + dr["calendarid"].ToString() + "', 'toolbar=no,menubar=no,status=yes,resizable=no,width=720,height=450');\"  style=\"padding-left:5px\">" + labelstr + "</td>");
+                        strWeek.Append("\t\t<td title=\"" + HttpUtility.HtmlEncode(dr["Title"].ToString()) + "\" style='CURSOR: hand'  ondblClick=\"javascript:openWindowReload('CalendarWindow.aspx?WorkStyle=edit&key=" + dr["calendarid"].ToString() + "', 'toolbar=no,menubar=no,status=yes,resizable=no,width=720,height=450');\"  style=\"padding-left:5px\">" + HttpUtility.HtmlEncode(labelstr) + "</td>");
                         strWeek.Append("\t</tr>");
                     }
                     strWeek.Append("</table>");
