@@ -35,8 +35,9 @@ public partial class Calendar_CalendarMonthWindow : BasePage
             {
                 currentTarget = "fraWork";
             }
+            DateTime parsedDate = Convert.ToDateTime(currentDate);
             Session["CalendarCurrentDate"] = currentDate;
-            currentDate = Convert.ToDateTime(currentDate).ToString("yyyy-MM-dd");
+            currentDate = parsedDate.ToString("yyyy-MM-dd");
             BindMonth(currentDate, currentTarget);
         }
     }
