@@ -67,7 +67,7 @@ public class Admin_Controls_CatalogTree : System.Web.UI.UserControl
 
     private void doLoadTree(TreeNode treeNode, Node node)
     {
-        if (IsIncludeRoleID && Int32.Parse(Request.QueryString["catalogid"]) == node.NodeID)
+        if (IsIncludeRoleID && Request.QueryString["catalogid"] != null && Int32.Parse(Request.QueryString["catalogid"]) == node.NodeID)
         {
             treeNode.Selected = true;
         }
