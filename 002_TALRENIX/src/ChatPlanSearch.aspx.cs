@@ -77,7 +77,8 @@ public partial class ChatPlanSearch : BasePage
         }
         else
         {
-            beginDate = System.Convert.ToDateTime(BeginDate.Text);
+            if (!DateTime.TryParse(BeginDate.Text, out beginDate))
+                beginDate = System.DateTime.Now;
         }
         if (EndDate.Text == "")
         {
@@ -85,7 +86,8 @@ public partial class ChatPlanSearch : BasePage
         }
         else
         {
-            endDate = System.Convert.ToDateTime(EndDate.Text);
+            if (!DateTime.TryParse(EndDate.Text, out endDate))
+                endDate = System.DateTime.Now.AddDays(1);
         }
         criteriaString.Append(string.Format("and ({0}=-1 or Status={0})", Status));
         criteriaString.Append(string.Format(" and ({0}=-1 or ChatTypeCode='{0}')", chatTypeCode));
