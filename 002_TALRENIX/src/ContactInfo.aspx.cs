@@ -101,6 +101,16 @@ public partial class Address_ContactInfo : System.Web.UI.Page
         return CategoryID;
     }
 
+    private int Find_CategoryID(string name)
+    {
+        foreach (Address_CateGory ac in AddressLogic.Address_Category_GetByUserID(Convert.ToInt32(ViewState["UserID"])))
+        {
+            if (ac.CateGoryName == name)
+                return ac.CateGoryID;
+        }
+        return 0;
+    }
+
     protected void Create_CategoryContact(int contactid)
     {
         rp_category = (DataList)(ContactFormView.FindControl("CateGoryRepeater"));
@@ -303,9 +313,10 @@ public partial class Address_ContactInfo : System.Web.UI.Page
                 {
                     bTrueRalse = false;
                     BasePage.MessgeBox("已存在相同组名的联系组", this.Page);
-                    return;
+                    categoryid = Find_CategoryID(tb_category.Text.Trim());
                 }
-                AddressLogic.Address_Category_Contact_Create(categoryid, contactid);
+                if (categoryid != 0)
+                    AddressLogic.Address_Category_Contact_Create(categoryid, contactid);
             }
             for (int i = 0; i < rp_category.Items.Count; i++)
             {   // 生成选中的关系
@@ -332,9 +343,10 @@ public partial class Address_ContactInfo : System.Web.UI.Page
             {
                 bTrueRalse = false;
                 BasePage.MessgeBox("已存在相同组名的联系组", this.Page);
-                return;
+                categoryid = Find_CategoryID(tb_category.Text.Trim());
             }
-            AddressLogic.Address_Category_Contact_Create(categoryid, contactid);
+            if (categoryid != 0)
+                AddressLogic.Address_Category_Contact_Create(categoryid, contactid);
         }
         // 编辑的时候，要删除联系人的关系
         for (int i = 0; i < rp_category.Items.Count; i++)
