@@ -60,8 +60,8 @@ public partial class Chat_Controls_CourseChatPlanView : System.Web.UI.UserContro
         Tb_e_ChatRoom entity = chatRoomLogic.GetById(ChatPlanEntity.ChatRoomCode);
         lblChatRoom.Text = entity.ChatRoomName;
         lblMaxNum.Text = entity.Capacity.ToString();
-        lblChatTitle.Text = ChatPlanEntity.ChatTitle;
-        lblChatDescription.Text = ChatPlanEntity.ChatDescription.Replace("\r\n", "<br/>");
+        lblChatTitle.Text = HttpUtility.HtmlEncode(ChatPlanEntity.ChatTitle);
+        lblChatDescription.Text = HttpUtility.HtmlEncode(ChatPlanEntity.ChatDescription).Replace("\r\n", "<br/>");
         if (ChatPlanEntity.IsRecording == 1)
         {
             lblRadioIsRecording.Text = "是";
