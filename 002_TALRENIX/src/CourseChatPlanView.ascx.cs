@@ -43,8 +43,8 @@ public partial class Admin_Chat_Controls_CourseChatPlanView : System.Web.UI.User
         Tb_e_ChatRoom chatRoom = chatRoomLogic.GetById(ChatPlanEntity.ChatRoomCode);
         lblChatRoom.Text = chatRoom.ChatRoomName;
         lblMaxNum.Text =chatRoom.Capacity.ToString();
-        lblChatTitle.Text = ChatPlanEntity.ChatTitle;
-        lblChatDescription.Text = ChatPlanEntity.ChatDescription.Replace("\r\n","<br/>");
+        lblChatTitle.Text = Server.HtmlEncode(ChatPlanEntity.ChatTitle);
+        lblChatDescription.Text = Server.HtmlEncode(ChatPlanEntity.ChatDescription).Replace("\r\n","<br/>");
         if (ChatPlanEntity.IsRecording == 1)
         {
             lblRadioIsRecording.Text = "是";
