@@ -35,7 +35,7 @@ public partial class StudentCenter_p_learning_Control_CourseClass : System.Web.U
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        LiteralClass.Text = string.Format("<a href=\"OpenCourseList.aspx?CourseClassCode={1}&CourseClassName={0}\" target=\"mainFrame\">专题：{2}</a>", Server.UrlEncode(_ClassName), _ClassCode, _ClassName);
+        LiteralClass.Text = string.Format("<a href=\"OpenCourseList.aspx?CourseClassCode={1}&CourseClassName={0}\" target=\"mainFrame\">专题：{2}</a>", Server.UrlEncode(_ClassName), _ClassCode, Server.HtmlEncode(_ClassName));
 
         LiteralMore.Text = "";
 
