@@ -134,7 +134,7 @@ public partial class TeacherCenter_OnLineJob_Controls_CourseExerciseEdit : Syste
             errorMessage += "作业结束时间不能为空。\\r\\n";
         }
 
-       if (rblIsShowAnswer.SelectedValue == "1" && ViewState["PaperBuildingMode"].ToString() == "2" && AnswerConditionString().IndexOf("1") == -1)
+       if (rblIsShowAnswer.SelectedValue == "1" && ViewState["PaperBuildingMode"].ToString() == "2" && !chkUntilPass.Checked && !chkUntilMaxTry.Checked && !chkUntilDate.Checked)
         {
             errorMessage += "显示答案条件必须有一项。\\r\\n";
         }
