@@ -54,7 +54,7 @@ public partial class TeacherCenter_Controls_CourseIndex05 : System.Web.UI.UserCo
             btnLoadCourse.Attributes.Add("style", "display:none;");
             btnOK.Attributes.Add("onclick", string.Format("SelectCourseID({0})", ddlCourse.ClientID));
 
-            TeacherExercise1.CourseID = Convert.ToInt32(iCourseID);
+            TeacherExercise1.CourseID = ddlCourse.SelectedItem != null ? Convert.ToInt32(ddlCourse.SelectedValue) : iCourseID;
 
             switch (TALRENIX.LMS.WebBase.WebSession.Teacher.UserRoleCode)
             {
