@@ -67,8 +67,8 @@ public partial class TeacherCenter_TeacherQuery_CourseInfo_CourseInfo : System.W
             CourseID.DataTextField = "CourseName";
             CourseID.DataBind();
         }
-        // The placeholder has an empty value, so querying before a course is picked makes
-        // Convert.ToInt32 throw.
+        // The placeholder has an empty value, so querying before a course is picked returns
+        // no rows.
         CourseID.Items.Insert(0, new ListItem("请选择", ""));
     }
     /// <summary>
@@ -82,6 +82,11 @@ public partial class TeacherCenter_TeacherQuery_CourseInfo_CourseInfo : System.W
 
     private System.Collections.IList QueryData(int pageIndex, int pageSize, out int totalRecords)
     {
+        if (CourseID.SelectedValue == "")
+        {
+            totalRecords = 0;
+            return new ArrayList();
+        }
         int iCourseID = Convert.ToInt32(CourseID.SelectedValue);
 
         // The linked-course control is refreshed with the chosen course and campus before the
