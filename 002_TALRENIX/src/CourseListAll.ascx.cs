@@ -122,7 +122,7 @@ public class TeacherCenter_OfflineJob_Controls_CourseListAll : System.Web.UI.Use
         else
         {
             ////非认购信息就不添加到字符中，且并重新把选中列表字符串中相关字符串删除。
-            CourseChooseListString = CourseChooseListString.Replace(userSelect, "");
+            CourseChooseListString = (CourseChooseListString + ",").Replace(userSelect + ",", ",").TrimEnd(',');
         }
     }
     /// <summary>
