@@ -73,6 +73,7 @@ public partial class TeacherCenter_OnLineJob_Controls_CourseRule : System.Web.UI
                     if (rbl_Rule.Items[i].Value == RuleID)
                     {
                         rbl_Rule.Items[i].Selected = true;
+                        RuleValue = RuleID;
                     }
                     else
                     {
