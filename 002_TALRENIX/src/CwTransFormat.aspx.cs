@@ -17,7 +17,7 @@ public partial class Admin_CoursewareManager_Dictionary_CwTransFormat : System.W
     {
         //动态提供字典表格中“字典表名”、“字典名称”、“字典代码”、“字典表名”的名称
         DictionaryEntity dict = new DictionaryEntity();
-        dict.TableEnglishName = "rs_e_CwBrowser";
+        dict.TableEnglishName = "rs_e_CwTransFormat";
         dict.TableChinaName = "转码格式信息";
         dict.ColumnCodeText = "转码格式代码";
         dict.ColumnNameText = "转码格式名称";
