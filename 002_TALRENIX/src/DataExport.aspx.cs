@@ -12,7 +12,7 @@ using TALRENIX.LMS.WebBase;
 
 public partial class Admin_StaDataExport_DataExport : System.Web.UI.Page
 {
-    private static FunctionElement function;
+    private FunctionElement function;
     
     private string strTaskName 
     {
@@ -79,6 +79,12 @@ public partial class Admin_StaDataExport_DataExport : System.Web.UI.Page
         string strCurrentScript=strScript;          //初始化为预定义的脚本
         string strCondition = string.Empty;
 
+        if (function == null)
+        {
+            TasksConfig tasksConfig = (TasksConfig)System.Configuration.ConfigurationManager.GetSection("JobTask");
+            function = tasksConfig.JobTasks.getFunctionElement((string)this.ViewState["FunId"]);
+        }
+
         for (int i = 0; i < function.Controls.Count; i++)
         {
             string controlID = function.Controls[i].CtrlID;
@@ -140,6 +146,7 @@ public partial class Admin_StaDataExport_DataExport : System.Web.UI.Page
     private void InitPage()
     {
         string funID = Request.QueryString["FunId"];
+        this.ViewState["FunId"] = funID;
         string controlID = string.Empty;
 
         TasksConfig tasksConfig = (TasksConfig)System.Configuration.ConfigurationManager.GetSection("JobTask");
