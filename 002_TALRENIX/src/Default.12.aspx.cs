@@ -258,6 +258,7 @@ public class Admin_Role_Catalog_Default : TALRENIX.LMS.WebBase.BasePage {
             lsMember.Nodes.Add(node);
             doLoadTree(node, catalog);
             doloadFunction(node);
+            btnSave.Enabled = true;
         } else {
             TALRENIX.LMS.BusinessEntities.Security.Role by = new TALRENIX.LMS.BusinessEntities.Security.Role();
             by.RoleID = RoleTree1.ParentRoleID;
