@@ -36,6 +36,7 @@ public partial class Admin_Role_FunctionGroup_Default : BasePage
             this.lsMember.Nodes.Add(treeNode);
             doLoadTree(treeNode, root.ChildNodes[0]);
             doloadFunction(lsMember.Nodes[0]);
+            btnSave.Enabled = true;
             return;
         }
         else
