@@ -18,7 +18,7 @@ public partial class Admin_User_Function_Default :TALRENIX.LMS.WebBase.BasePage
     #region Field
     //角色管理逻辑层 
     private static RoleLogic roleLogic = new RoleLogic();
-    private static UserFunctionRelationLogic userFunctionRelationLogic = new UserFunctionRelationLogic((IReportPk)null);
+    private UserFunctionRelationLogic userFunctionRelationLogic = new UserFunctionRelationLogic((IReportPk)null);
     private RoleUserRelationLogic roleUserRelationLogic = new RoleUserRelationLogic((IReportPk)null);
     private int m_RoleID;
     #endregion
@@ -84,6 +84,10 @@ public partial class Admin_User_Function_Default :TALRENIX.LMS.WebBase.BasePage
                 m_RoleID = Convert.ToInt32(PageRequestArgs[0].ParameterValue.ToString());
             }
 
+        }
+        else
+        {
+            m_RoleID = (roleID == 0) ? 1 : roleID;
         }
 
         LoadMemberTree();
