@@ -242,13 +242,33 @@ public partial class Admin_CoursewareManager_Scorm_Default : System.Web.UI.Page
         }
         if (!ValidateFile(xmlPath, xsdPath, namespaceUrl, xsdPath1, namespaceUrl1))
         {
-            // Each message ends in a literal "\n" escape, and single quotes are escaped so the
-            // text stays inside the JavaScript string literal.
-            Page.RegisterStartupScript("msg", "<script>alert('" + sb.ToString().Replace("'", "\\'") + "');</script>");
+            // Each message ends in a literal "\n" escape, and the text is JavaScript-encoded so it
+            // stays inside the JavaScript string literal.
+            Page.RegisterStartupScript("msg", "<script>alert('" + HttpUtility.JavaScriptStringEncode(sb.ToString().Replace("\\n", "\n")) + "');</script>");
             return;
         }
 
         DataSet ds = readXML(xmlPath);
+        // Checked before the existing records are deleted, so an unusable manifest leaves them intact.
+        bool isVisible;
+        bool itemsValid = ds.Tables.Count >= 2 && ds.Tables[0].Columns.Contains("是否可见");
+        if (itemsValid)
+        {
+            foreach (DataRow dr in ds.Tables[0].Rows)
+            {
+                string visibleText = Convert.ToString(dr["是否可见"]);
+                if (visibleText != "" && !bool.TryParse(visibleText, out isVisible))
+                {
+                    itemsValid = false;
+                    break;
+                }
+            }
+        }
+        if (!itemsValid)
+        {
+            Page.RegisterStartupScript("msg", "<script>alert('这不是一个合乎规范的数据文件');</script>");
+            return;
+        }
 
         Rs_e_CoursewareLogic courware = new Rs_e_CoursewareLogic();
         //先删除已导入的章节和资源记录
@@ -304,18 +324,18 @@ public partial class Admin_CoursewareManager_Scorm_Default : System.Web.UI.Page
             //将XML读取器移动到内容
             reader.MoveToContent();
             //循环读取
-            while (reader.Read())
+            do
             {
-                //如果当前节点的NodeType为XmlNodeType.Document
+                //如果当前节点为根元素
                 //并且该节点的NamespaceURI值与指定的命名空间地址不匹配（不等于）
-                if (reader.NodeType == XmlNodeType.Document && reader.NamespaceURI != namespaceUrl)
+                if (reader.NodeType == XmlNodeType.Element && reader.Depth == 0 && reader.NamespaceURI != namespaceUrl)
                 {
                     // The "\n" is a literal escape that is rendered as a line break inside the
                     // alert.
                     sb.AppendFormat("{0}\\n", "这不是一个合乎规范的数据文件");
                     break;
                 }
-            }
+            } while (reader.Read());
         }
         catch (XmlException err)
         {
