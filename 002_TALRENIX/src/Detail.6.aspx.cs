@@ -284,7 +284,7 @@ public partial class TeacherCenter_OfflineHw_Detail : TALRENIX.LMS.WebBase.BaseP
                         Directory.CreateDirectory(filePath);
                     }
 
-                    if (!replaceFile)
+                    if (!replaceFile || fileName != new Tb_e_OffLineJobLogic().GetById((int)this.DetailsViewTb_e_OffLineJob.DataKey["JobID"]).JobFileName)
                     {
                         if (File.Exists(fileVirtualName))
                         {
