@@ -209,7 +209,7 @@ public partial class Editor_Editor : System.Web.UI.UserControl
 
     private void setText(string text)
     {
-        this.Page.RegisterStartupScript(string.Format("Editor", this.ClientID), string.Format(@"<script language='javascript'>var SrcPath='{0}'; initText(""{1}"");</script><Script Src='{0}/Script/editor.js'></Script>", BasePath, text.Replace("\r\n", "\\r\\n").Replace("\"", "\\\"")));
+        this.Page.RegisterStartupScript(string.Format("Editor", this.ClientID), string.Format(@"<script language='javascript'>var SrcPath='{0}'; initText(""{1}"");</script><Script Src='{0}/Script/editor.js'></Script>", BasePath, text.Replace("\\", "\\\\").Replace("\r\n", "\\r\\n").Replace("\"", "\\\"").Replace("</", "<\\/")));
 
     }
 
