@@ -132,7 +132,9 @@ public class TeacherCenter_OfflineHw_Controls_ExamBatchChoosed : System.Web.UI.U
         else
         {
             ////非认购信息就不添加到字符中，且并重新把选中列表字符串中相关字符串删除。
-            BatchIDChooseListString = BatchIDChooseListString.Replace(userSelect, "");
+            string list = BatchIDChooseListString + ",";
+            list = list.Replace(userSelect + ",", ",");
+            BatchIDChooseListString = list.Substring(0, list.Length - 1);
         }
     }
     /// <summary>
