@@ -131,7 +131,7 @@ public class TeacherCenter_OfflineHw_Controls_ExamBatchListAll : System.Web.UI.U
         else
         {
             ////非认购信息就不添加到字符中，且并重新把选中列表字符串中相关字符串删除。
-            BatchIDChooseListString = BatchIDChooseListString.Replace(userSelect, "");
+            BatchIDChooseListString = (BatchIDChooseListString + ",").Replace(userSelect + ",", ",").TrimEnd(',');
         }
     }
     /// <summary>
