@@ -88,11 +88,17 @@ public partial class StudentCenter_Behavior_Mall_ExchangeResource : System.Web.U
 
     private void ShowData()
     {
-        ResourseForExchange1.ExPointsFrom = string.IsNullOrEmpty(txtPointsFrom.Text) ? -1 : Convert.ToInt32(txtPointsFrom.Text.Trim());
-        ResourseForExchange1.ExPointsTo = string.IsNullOrEmpty(txtPointsTo.Text) ? -1 : Convert.ToInt32(txtPointsTo.Text.Trim());
+        ResourseForExchange1.ExPointsFrom = string.IsNullOrEmpty(txtPointsFrom.Text) ? -1 : ParsePoints(txtPointsFrom.Text);
+        ResourseForExchange1.ExPointsTo = string.IsNullOrEmpty(txtPointsTo.Text) ? -1 : ParsePoints(txtPointsTo.Text);
         ResourseForExchange1.ResTypeCode = ddlResourceType.SelectedValue;
         ResourseForExchange1.ResourceName = txtResourceName.Text.Trim();
         ResourseForExchange1.SortExpression = GetSortExpression();
         ResourseForExchange1.Refresh();
+    }
+
+    private static int ParsePoints(string text)
+    {
+        int value;
+        return int.TryParse(text.Trim(), out value) ? value : -1;
     }
 }
