@@ -323,9 +323,8 @@ public class TeacherCenter_OnLineJob_Controls_ExerciseInfoEdit : System.Web.UI.U
         // the conditions, so the check applies only to fixed papers.
         if (rblIsShowAnswer.SelectedValue == "1" && rblPaperBuildMode.SelectedValue == "2")//固定试卷，显示答案必须做以下选择
         {
-            // Any "1" in the string counts, including a digit inside the date part. For example
-            // "0,0,2021-01-01" passes this check because the date contains a 1.
-            if (AnswerConditionString().IndexOf("1") == -1)
+            // Any ticked condition counts, including the date condition on its own.
+            if (!chkUntilPass.Checked && !chkUntilMaxTry.Checked && !chkUntilDate.Checked)
             {
                 sRet += "固定试卷显示答案条件必须有一项。\\r\\n";
             }
