@@ -43,11 +43,11 @@ public partial class Admin_Chat_FindTeacher : System.Web.UI.Page
             LiteralControl ctl=null;
             if (IsRadioSelectMode)
             {
-                ctl = new LiteralControl(string.Format("<input type='radio' name='user' userid='{0}' loginname='{1}' />", dv["TeacherID"], dv["LoginName"]));
+                ctl = new LiteralControl(string.Format("<input type='radio' name='user' userid='{0}' loginname='{1}' />", dv["TeacherID"], HttpUtility.HtmlEncode(Convert.ToString(dv["LoginName"]))));
             }
             else
             {
-                ctl = new LiteralControl(string.Format("<input type='checkbox' userid='{0}' loginname='{1}' />", dv["TeacherID"], dv["LoginName"]));
+                ctl = new LiteralControl(string.Format("<input type='checkbox' userid='{0}' loginname='{1}' />", dv["TeacherID"], HttpUtility.HtmlEncode(Convert.ToString(dv["LoginName"]))));
             }
 
             e.Row.Cells[0].Controls.Add(ctl);
