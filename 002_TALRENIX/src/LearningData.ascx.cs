@@ -32,7 +32,7 @@ public partial class StudentCenter_LearningData_LearningData : System.Web.UI.Use
                 if (dv.Count > 0)
                 {
                     stbCon.AppendFormat(@"<li><div style='float:left;border:'>【<a href='LearningData/LearningDataAllList.aspx?CourseID={1}&ArticleType={6}' target='_blank'>{5}</a>】<a  href='LearningData/LearningData.aspx?SendObjectID={0}&CourseID={1}' target='_blank' title='{2}'><font color='{3}'>{4}</font></a></div><div style='float:right;'><a href='LearningData/LearningDataAllList.aspx?CourseID={1}&ArticleType={6}' target='_blank'>更多...</a><img src='../App_Themes/ThemeDefault/Images/Icos/more.gif' width='13' height='14' /></div></li>", 
-                        dv[0]["SendObjectID"], CourseID, dv[0]["MainHead"], (int)dv[0]["InfoLevel"] == 2 ? "red" : "black", getTitle(dv[0]["MainHead"].ToString()), titlea[i], i);
+                        dv[0]["SendObjectID"], CourseID, HttpUtility.HtmlEncode(dv[0]["MainHead"].ToString()).Replace("'", "&#39;"), (int)dv[0]["InfoLevel"] == 2 ? "red" : "black", HttpUtility.HtmlEncode(getTitle(dv[0]["MainHead"].ToString())), titlea[i], i);
                 }
                 else
                 {
