@@ -95,7 +95,7 @@ public class Admin_OnlineJob_ManageOnlineJob : System.Web.UI.Page
             string specName = specLogic.GetNameById(int.Parse(dt.Rows[0]["SpecialityID"].ToString()));
 
             this.gw_StudentExercise.Caption = string.Format("<font size=2 color=red><b>姓名：</b>{0} <b>学生用户名：</b>{1} <b>入学批次：</b>{2} <b> 专业：</b>{3} <b>层次：</b>{4} <b>学习中心：</b>{5}</font>",
-                realName, loginName, batchName, specName, levelName, centerName);
+                HttpUtility.HtmlEncode(realName), HttpUtility.HtmlEncode(loginName), batchName, specName, levelName, centerName);
         }
         else {
             this.gw_StudentExercise.Caption = "";
