@@ -158,9 +158,11 @@ public partial class TeacherCenter_Inquiry_Controls_Manager : System.Web.UI.User
                  LastSelectTreeNodeValue = null;
 
              // The tree must be built first, because Tree.SelectedValue comes from the node marked
-             // Selected while rendering. If no node matches, SelectedValue is empty and obj[1]
-             // below throws.
+             // Selected while rendering. If no node matches, the questionnaire root node is
+             // selected.
              TreeRender();
+             if (Tree.SelectedNode == null)
+                 Tree.Nodes[0].Selected = true;
              //加载默认控制器
              Tree_SelectedNodeChanged(new object(), new System.EventArgs());
          }
