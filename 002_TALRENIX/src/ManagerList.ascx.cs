@@ -384,6 +384,8 @@ public partial class Admin_CMS_ManagerList : System.Web.UI.UserControl
                 {
 
                     case "Submit":
+                        if (post.Status >= 3)
+                            break;
                         // Submit moves a post to status 1, which puts it in the auditor's range.
                         post.Status = 1;
                         logic.Save(post);
@@ -392,6 +394,8 @@ public partial class Admin_CMS_ManagerList : System.Web.UI.UserControl
                         logic.Remove(id);
                         break;
                     case "Audit":
+                        if (post.Status < 1 || post.Status > 4)
+                            break;
                         post.Auditor = TALRENIX.LMS.WebBase.WebSession.Administrator.LoginName;
                         post.AuditorName = TALRENIX.LMS.WebBase.WebSession.Administrator.RealName;
                         // Approval sets status 3, which enables publishing; rejection below sets
@@ -401,6 +405,8 @@ public partial class Admin_CMS_ManagerList : System.Web.UI.UserControl
                         logic.PostAudit(post);
                         break;
                     case "CancelAudit":
+                        if (post.Status < 1 || post.Status > 4)
+                            break;
                         post.Auditor = TALRENIX.LMS.WebBase.WebSession.Administrator.LoginName;
                         post.AuditorName = TALRENIX.LMS.WebBase.WebSession.Administrator.RealName;
                         post.Status = 2;
@@ -408,6 +414,8 @@ public partial class Admin_CMS_ManagerList : System.Web.UI.UserControl
                         logic.PostAudit(post);
                         break;
                     case "Publish":
+                        if (post.Status < 3)
+                            break;
                         post.Publisher = TALRENIX.LMS.WebBase.WebSession.Administrator.LoginName;
                         post.PublisherName = TALRENIX.LMS.WebBase.WebSession.Administrator.RealName;
                         // Publishing sets status 5; cancelling sets 4, which can still be
@@ -417,6 +425,8 @@ public partial class Admin_CMS_ManagerList : System.Web.UI.UserControl
                         logic.PostPublish(post);
                         break;
                     case "CancelPublish":
+                        if (post.Status < 3)
+                            break;
                         post.Publisher = TALRENIX.LMS.WebBase.WebSession.Administrator.LoginName;
                         post.PublisherName = TALRENIX.LMS.WebBase.WebSession.Administrator.RealName;
                         post.Status = 4;
