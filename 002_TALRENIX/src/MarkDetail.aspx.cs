@@ -27,7 +27,7 @@ public partial class TeacherCenter_OfflineHw_MarkDetail : BasePage
     protected void Page_Load(object sender, EventArgs e)
     {
 
-        if (!IsPostBack)
+        // Emitted on every request so the onchange handler also works when the form is shown again.
         {
             String strScript = string.Empty;
             String strGrade = string.Empty;
@@ -65,8 +65,8 @@ public partial class TeacherCenter_OfflineHw_MarkDetail : BasePage
     {
         // The DetailsView must list JobID and UploadFileName in DataKeyNames, or these casts fail.
         int jobID = (int)DetailsViewTb_r_StudentJobRecord.DataKey["JobID"];
-        // The marking attachment is saved under the student's upload file name, so one job's
-        // answer and marking file share a name in different folders.
+        // The marking attachment is saved under the student's upload file name with the marking
+        // file's own extension, so one job's answer and marking file share a base name in different folders.
         string homeFileName = (string)DetailsViewTb_r_StudentJobRecord.DataKey["UploadFileName"];
 
         // The upload runs before the data source update; only a failed upload sets e.Cancel and
@@ -75,7 +75,7 @@ public partial class TeacherCenter_OfflineHw_MarkDetail : BasePage
         if (status == UploadHomeworkStatus.Success)
         {
             // 保存文件名
-            ViewState["MarkFileName"] = homeFileName;
+            ViewState["MarkFileName"] = Path.ChangeExtension(homeFileName, Path.GetExtension(((FileUpload)DetailsViewTb_r_StudentJobRecord.FindControl("FileUploadMarkFileName")).FileName).ToLower());
         }
         else if (status == UploadHomeworkStatus.NoFile)
         {
@@ -192,7 +192,7 @@ public partial class TeacherCenter_OfflineHw_MarkDetail : BasePage
                     {
                         Directory.CreateDirectory(savePath);
                     }
-                    savePath = Path.Combine(savePath, fileName);
+                    savePath = Path.Combine(savePath, Path.ChangeExtension(fileName, fileExt));
                     // SaveAs overwrites an existing file of the same name, so re-marking replaces
                     // the earlier attachment.
                     fuMarkAttachment.PostedFile.SaveAs(savePath);
