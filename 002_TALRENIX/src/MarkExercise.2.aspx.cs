@@ -140,7 +140,7 @@ public partial class TeacherCenter_OnLineJob_StudentHomeWork_MarkExercise : Syst
         Homework.MarkTime = DateTime.Now;
 
         string message = string.Format("{0}学生本次在线作业的成绩为{1}分。是否确认提交?", Homework.CreatorName, Homework.SubjectiveScore + Homework.ObjectiveScore);
-        this.Page.ClientScript.RegisterStartupScript(this.GetType(), "showMessage1", string.Format("<script languge='javascript'>ConfirmSubmit('{0}')</script>", message));
+        this.Page.ClientScript.RegisterStartupScript(this.GetType(), "showMessage1", string.Format("<script languge='javascript'>ConfirmSubmit('{0}')</script>", HttpUtility.JavaScriptStringEncode(message)));
     }
 
     protected void btn_Sub_Hide_Click(object sender, EventArgs e)
