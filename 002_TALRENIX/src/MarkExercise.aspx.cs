@@ -125,6 +125,10 @@ public partial class Teacher_MarkExercise : System.Web.UI.Page
         if (!IsPostBack & uc_testPaper.HasSubjectiveQuestion)
         {
             Homework hw = (Homework)ViewState["Homework"];
+            if (hw.State == HomeworkState.MarkFinished)
+            {
+                return;
+            }
             hw.State = HomeworkState.MarkThenSave;
             hw.MarkerId = (string)ViewState["MarkerLoginName"];
 
