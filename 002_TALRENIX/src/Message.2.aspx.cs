@@ -27,7 +27,7 @@ public partial class SOLRARIXExercise_Message : System.Web.UI.Page
             {
                 url = WebUtil.AppPath + url.Substring(1);
             }
-            btnReturn.OnClientClick = "document.URL='" + url + "'; return false";
+            btnReturn.OnClientClick = "window.location.href='" + url + "'; return false";
         }
     }
 
