@@ -83,13 +83,13 @@ public partial class CourseWare_OpenCoursewareNew : System.Web.UI.Page
                 string[] sites = ConfigurationManager.AppSettings["CoursewareLocationString"].ToString().Split('|');
 
 
-                bool t = true;
+                bool t = false;
 
                 for (int i = 0; i < sites.Length; i++)
                 {
 
-                    if (strServerUrl.IndexOf(sites[i].ToString()) == -1)
-                        t = false;
+                    if (strServerUrl.IndexOf(sites[i].ToString()) != -1)
+                        t = true;
 
                 }
                 if (t && strServerUrl.IndexOf("?") == -1)
