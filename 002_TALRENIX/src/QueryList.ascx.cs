@@ -59,7 +59,7 @@ public partial class StudentCenter_Controls_Inquiry_QueryList : System.Web.UI.Us
             {
                 return string.Format("\r\n<li><a href=\"{0}\" target=\"_blank\" title=\"{2}\">{1}</a></li>",
                       HttpUtility.HtmlAttributeEncode(string.Format(ViewURLFormat.Replace("~", WebUtility.AppPath), item.QueryID, HttpUtility.UrlEncode(ResourceType), HttpUtility.UrlEncode(ResourceCode))),
-                     BasePage.MutiSubString(item.QueryName, 40), item.QueryName);
+                     HttpUtility.HtmlEncode(BasePage.MutiSubString(item.QueryName, 40)), HttpUtility.HtmlAttributeEncode(item.QueryName));
             };
             this.ltHtml.Text = dl.GetHtml();
         }
