@@ -388,7 +388,7 @@ public partial class TeacherCenter_Inquiry_Controls_QueryPublishObject_R2 : Syst
     {
         Tb_r_QueryPublishObject entity = null;
         Tb_r_QueryPublishObjectLogic logic = new Tb_r_QueryPublishObjectLogic();
-        int query_ID = Convert.ToInt32(queryID);
+        int query_ID = Convert.ToInt32(queryID == "0" ? ddlQueryList.SelectedValue : queryID);
         logic.Remove(query_ID, ResourceType);
         foreach (object course1 in DesCourses)
         {
@@ -435,6 +435,11 @@ public partial class TeacherCenter_Inquiry_Controls_QueryPublishObject_R2 : Syst
     protected void ddlQueryList_SelectedIndexChanged(object sender, EventArgs e)
     {
         queryID = ddlQueryList.SelectedValue;
+        if (string.IsNullOrEmpty(queryID))
+        {
+            DesCourses = new ArrayList();
+            return;
+        }
         LoadHistoryCourseList();
     }
     protected void gw_SendObject_RowCommand(object sender, GridViewCommandEventArgs e)
