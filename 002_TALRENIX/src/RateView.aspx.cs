@@ -166,11 +166,11 @@ public partial class TeacherCenter_Pts_RateView : System.Web.UI.Page
     }
 
     /// <summary>
-    /// This passes UserID, while the other queries on this page use Teacher.TeacherID.
+    /// This passes Teacher.TeacherID, like the other queries on this page.
     /// </summary>
     protected void ObjectDataSourcePtsDetail_Selecting(object sender, ObjectDataSourceSelectingEventArgs e)
     {
-        e.InputParameters["teacherId"] = WebSession.User.UserID;
+        e.InputParameters["teacherId"] = WebSession.Teacher.TeacherID;
     }
 
     protected string GetToolTipText(string rateOlHw, string rateOffHw, string ratePointScore, 
