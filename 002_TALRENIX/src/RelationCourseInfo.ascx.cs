@@ -63,9 +63,8 @@ public partial class TeacherCenter_Controls_RelationCourseInfo : System.Web.UI.U
         int iCount = GetSlaveCourseCount();
         if (iCount > 0)
         {
-            // UniversityName and CourseName are placed into the HTML as they are, without
-            // encoding.
-            Literal1.Text = "<font size=2 color=red>您负责的" + UniversityName + " " + CourseName + "为主课程，有" + iCount.ToString() + "门从课程</font>";
+            // UniversityName and CourseName are HTML-encoded before being placed into the HTML.
+            Literal1.Text = "<font size=2 color=red>您负责的" + HttpUtility.HtmlEncode(UniversityName) + " " + HttpUtility.HtmlEncode(CourseName) + "为主课程，有" + iCount.ToString() + "门从课程</font>";
             lbViewSlaveCourse.Visible = true;
         }
         else
