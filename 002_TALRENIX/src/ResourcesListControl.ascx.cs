@@ -119,14 +119,15 @@ public partial class Admin_ResourceManage_Controls_ResourceListControl : System.
                 lbDelete.OnClientClick = "javascript:return confirm('你确定要删除吗');";
             }
             // In the row being edited, the name is split at its last '.': the extension goes into
-            // a separate label, so renaming changes only the base name. A name with no '.' makes
-            // Substring throw.
+            // a separate label, so renaming changes only the base name. A name with no '.' has an
+            // empty extension.
             if (e.Row.RowIndex == ((GridView)sender).EditIndex)
             {
                 TextBox txtFilename = (TextBox)e.Row.FindControl("txtFilename");
                 Label lbExtension = (Label)e.Row.FindControl("lbExtension");
-                lbExtension.Text = txtFilename.Text.Substring(txtFilename.Text.LastIndexOf('.'));
-                txtFilename.Text = txtFilename.Text.Substring(0, txtFilename.Text.LastIndexOf('.'));
+                int dotIndex = txtFilename.Text.LastIndexOf('.');
+                lbExtension.Text = dotIndex >= 0 ? txtFilename.Text.Substring(dotIndex) : "";
+                txtFilename.Text = dotIndex >= 0 ? txtFilename.Text.Substring(0, dotIndex) : txtFilename.Text;
             }
         }
     }
@@ -146,9 +147,9 @@ public partial class Admin_ResourceManage_Controls_ResourceListControl : System.
     {
         GridView grid = (GridView)sender;
         string fileName = null;
-        // Row states are flags, so a state such as Alternate|Edit matches no case. fileName then
-        // stays null and the IsPlainFileName check below lets it through.
-        switch (grid.Rows[e.RowIndex].RowState)
+        // Row states are flags, so only the Edit flag is tested; a state such as Alternate|Edit
+        // is treated as an edit row.
+        switch (grid.Rows[e.RowIndex].RowState & DataControlRowState.Edit)
         {
             case DataControlRowState.Normal:
             case DataControlRowState.Alternate:
@@ -161,7 +162,7 @@ public partial class Admin_ResourceManage_Controls_ResourceListControl : System.
                 fileName = ((HiddenField)grid.Rows[e.RowIndex].FindControl("lbFileNameComparison")).Value;
                 break;
         }
-        if (fileName != null && !IsPlainFileName(fileName))
+        if (!IsPlainFileName(fileName))
         {
             return;
         }
