@@ -53,7 +53,7 @@ public partial class StudentCenter_p_learning_RightFrame : System.Web.UI.Page
         sbOpencourse.Append(string.Format("<table cellspacing=\"0\" cellpadding=\"0\" class=\"{0}\" align=\"center\">",strStyle));
         sbOpencourse.Append("<thead>");
         sbOpencourse.Append("<tr>");
-        sbOpencourse.Append(string.Format("<th colspan=\"2\" align=\"left\">&nbsp;&nbsp;<a href=\"OpenCourseList.aspx?CourseClassCode={1}&CourseClassName={0}\" target=\"mainFrame\">专题：{2}</a></th>",Server.UrlEncode(strClassName),strClassCode,strClassName));
+        sbOpencourse.Append(string.Format("<th colspan=\"2\" align=\"left\">&nbsp;&nbsp;<a href=\"OpenCourseList.aspx?CourseClassCode={1}&CourseClassName={0}\" target=\"mainFrame\">专题：{2}</a></th>",Server.UrlEncode(strClassName),strClassCode,Server.HtmlEncode(strClassName)));
         sbOpencourse.Append("</tr>");
         sbOpencourse.Append("</thead>");
         sbOpencourse.Append("<tbody>");
@@ -94,8 +94,8 @@ public partial class StudentCenter_p_learning_RightFrame : System.Web.UI.Page
     private void ShowOpenCourse(StringBuilder sbOpencourse, string strCourseID, string strCourseName, string strUniversityName, string strRemark, string strClassName)
     {
         sbOpencourse.Append("<tr>");
-        sbOpencourse.Append(string.Format("<td><a href=\"OpenCourseWareListPLearning.aspx?CourseID={1}&CourseClassName={2}\" target=\"mainFrame\">{0}</a></td>", strCourseName, strCourseID,Server.UrlEncode(strClassName)));
-        sbOpencourse.Append(string.Format("<td>{0}</td>", strRemark));
+        sbOpencourse.Append(string.Format("<td><a href=\"OpenCourseWareListPLearning.aspx?CourseID={1}&CourseClassName={2}\" target=\"mainFrame\">{0}</a></td>", Server.HtmlEncode(strCourseName), strCourseID,Server.UrlEncode(strClassName)));
+        sbOpencourse.Append(string.Format("<td>{0}</td>", Server.HtmlEncode(strRemark)));
         sbOpencourse.Append("</tr>");
     }
 }
