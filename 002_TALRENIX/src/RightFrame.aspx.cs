@@ -67,7 +67,7 @@ public partial class StudentCenter_E_Learning_Hub_RightFrame  : System.Web.UI.Pa
         sbOpencourse.Append(string.Format("<table cellspacing=\"0\" cellpadding=\"0\" class=\"{0}\">", strStyle));
         sbOpencourse.Append("<thead>");
         sbOpencourse.Append("<tr>");
-        sbOpencourse.Append(string.Format("<th colspan=\"2\"><a href=\"..\\CourseWare/OpenCourseList.aspx?CourseClassCode={1}&CourseClassName={0}\" target=\"mainFrame\">{0}</a></th>", strClassName, strClassCode));
+        sbOpencourse.Append(string.Format("<th colspan=\"2\"><a href=\"..\\CourseWare/OpenCourseList.aspx?CourseClassCode={1}&CourseClassName={0}\" target=\"mainFrame\">{2}</a></th>", HttpUtility.UrlEncode(strClassName), HttpUtility.UrlEncode(strClassCode), HttpUtility.HtmlEncode(strClassName)));
         sbOpencourse.Append("</tr>");
         sbOpencourse.Append("</thead>");
         sbOpencourse.Append("<tbody>");
@@ -112,7 +112,7 @@ public partial class StudentCenter_E_Learning_Hub_RightFrame  : System.Web.UI.Pa
         sbOpencourse.Append("</tbody>");
         sbOpencourse.Append("<tfoot>");
         sbOpencourse.Append("<tr>");
-        sbOpencourse.Append(string.Format("<td colspan=\"2\"><a href=\"..\\CourseWare/OpenCourseList.aspx?CourseClassCode={0}&CourseClassName={1}\" target=\"mainFrame\">更多...</a></td>", strClassCode, strClassName));
+        sbOpencourse.Append(string.Format("<td colspan=\"2\"><a href=\"..\\CourseWare/OpenCourseList.aspx?CourseClassCode={0}&CourseClassName={1}\" target=\"mainFrame\">更多...</a></td>", HttpUtility.UrlEncode(strClassCode), HttpUtility.UrlEncode(strClassName)));
         sbOpencourse.Append("</tr>");
         sbOpencourse.Append("</tfoot>");
         sbOpencourse.Append("</table>");
@@ -126,8 +126,8 @@ public partial class StudentCenter_E_Learning_Hub_RightFrame  : System.Web.UI.Pa
     {
 
         sbOpencourse.Append("<tr>");
-        sbOpencourse.Append(string.Format("<th><a href=\"..\\CourseWare/OpenCourseWareList.aspx?CourseID={1}\" target=\"mainFrame\">{0}</a></th>", strCourseName, strCourseID));
-        sbOpencourse.Append(string.Format("<td>{0}</td>", strUniversityName));
+        sbOpencourse.Append(string.Format("<th><a href=\"..\\CourseWare/OpenCourseWareList.aspx?CourseID={1}\" target=\"mainFrame\">{0}</a></th>", HttpUtility.HtmlEncode(strCourseName), HttpUtility.UrlEncode(strCourseID)));
+        sbOpencourse.Append(string.Format("<td>{0}</td>", HttpUtility.HtmlEncode(strUniversityName)));
         sbOpencourse.Append("</tr>");
     }
     #endregion
