@@ -149,7 +149,7 @@ public partial class Teacher_Rules : System.Web.UI.Page
     /// <param name="ruleID"></param>
     private DataSet getPapers(Guid ruleID)
     {
-        SOLRARIX.SOLRARIXExerciseBusinessEntities.SOLRARIXExercise.Exercise exercise = (SOLRARIX.SOLRARIXExerciseBusinessEntities.SOLRARIXExercise.Exercise)Session["Exercise"];
+        SOLRARIX.SOLRARIXExerciseBusinessEntities.SOLRARIXExercise.Exercise exercise = new ExerciseLogic().GetById(new Guid(Request.QueryString["ExerciseID"]));
 
         //根据业务规则，在每门课下面有一套对应的题目类型，课程中心里面定义有哪些类型，其他表（如Exercise）中必须完全包含这些类型，不能多，不能少。
         //因此取高校课程id所对应的题目类型。
@@ -201,15 +201,13 @@ public partial class Teacher_Rules : System.Web.UI.Page
 
     private void AddPapers()
     {
-        //添加试卷时，先将原来的属于该作业的试卷全部删除。
+        //添加试卷时，将原来的属于该作业的试卷全部删除。
+        checkPrivilage();
         int mode;
         string exerciseID = ((object)Request.QueryString["ExerciseID"]).ToString();
         TestPaperLogic testPaperLogic = new TestPaperLogic();
         List<TestPaper> testPapers = testPaperLogic
             .GetPaperListByExerciseID(new Guid(exerciseID), out mode);
-        if (mode != 0) {
-            testPaperLogic.Remove(testPapers);
-        }
 
         //先取得所有将要生成的试卷，这个xml中的试卷已经可以保证是满足随机条件的了。
         DataSet ds = getPapers(new Guid(getRuleGuid()));
@@ -242,6 +240,9 @@ public partial class Teacher_Rules : System.Web.UI.Page
             testPaperList.Add(tp);
         }
 
+        if (mode != 0) {
+            testPaperLogic.Remove(testPapers);
+        }
         testPaperLogic.Add(testPaperList);
 
         WebUtil.ShowMessagePage("操作成功！", ViewState["BackUrl"].ToString());
