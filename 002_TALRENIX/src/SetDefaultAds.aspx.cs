@@ -37,7 +37,7 @@ public partial class Admin_CoursewareManager_VideoAds_SetDefaultAds : System.Web
     }
     protected void Repeater1_ItemDataBound(object sender, RepeaterItemEventArgs e)
     {
-        if (e.Item.ItemType == ListItemType.Item)
+        if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
         {
             // Pre-selects the radio option whose value equals the label text. The first match
             // wins, and if nothing matches, no option is selected.
