@@ -156,7 +156,7 @@ public partial class TeacherCenter_TeacherQuery_CourseInfo_SlaveCourseInfo : Sys
             gw_Course.DataSource = dt;
             gw_Course.DataBind();
             //添加底部行自动生成信息
-            if (dt.Rows.Count > 0)
+            if (dt.Rows.Count > 0 && gw_Course.BottomPagerRow != null)
             {
                 TableCell tcCont = new TableCell();
                 tcCont.ColumnSpan = 4;
