@@ -490,14 +490,14 @@ public partial class StudentCenter_TeachingManage_StudentApplyStudyStatusChange 
                     else
                     {
                         htSearch.Add("StudyMode", "");
-                        // In this branch the list binds its value to "LCenterCode", not to
-                        // "LevelID", and the current level is not removed.
+                        // In this branch the list binds its value to "LevelID", and the current
+                        // level is not removed.
                         datatable = studentStudyStatusLogic.GetTrunLevelByStudyMode(htSearch);//StudentStudyStatusLogic里如果StudyMode为空将返回本学习中心下所有的层次
                         if (datatable != null)
                         {
                             ddlOperateTarget.DataSource = datatable.DefaultView;
                             ddlOperateTarget.DataTextField = "Name";
-                            ddlOperateTarget.DataValueField = "LCenterCode";
+                            ddlOperateTarget.DataValueField = "LevelID";
                             ddlOperateTarget.DataBind();
                         }
                     }
@@ -536,14 +536,14 @@ public partial class StudentCenter_TeachingManage_StudentApplyStudyStatusChange 
                     else
                     {
                         htSearch.Add("StudyMode", "");
-                        // Here too the value field is "LCenterCode", and the current major stays
+                        // Here the value field is "SpecialityID", and the current major stays
                         // in the list.
                         datatable = studentStudyStatusLogic.GetTrunSpecialityByStudyMode(htSearch);//StudentStudyStatusLogic里如果StudyMode为空将返回本学习中心下所有的专业
                         if (datatable != null)
                         {
                             ddlOperateTarget.DataSource = datatable.DefaultView;
                             ddlOperateTarget.DataTextField = "Name";
-                            ddlOperateTarget.DataValueField = "LCenterCode";
+                            ddlOperateTarget.DataValueField = "SpecialityID";
                             ddlOperateTarget.DataBind();
                         }
                     }
