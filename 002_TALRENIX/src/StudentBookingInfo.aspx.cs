@@ -45,8 +45,12 @@ public partial class TeacherCenter_StudentExam_StudentBookingInfo : System.Web.U
     protected void btnQuery_Click(object sender, EventArgs e)
     {
         int BatchID = Convert.ToInt32(this.lblBatchID.Text);
-        // SelectedValue is empty when the course list has no items, and Convert.ToInt32 then
-        // throws.
+        // SelectedValue is empty when the course list has no items, so there is nothing to
+        // query.
+        if (string.IsNullOrEmpty(this.CourseID.SelectedValue))
+        {
+            return;
+        }
         int CourseID = Convert.ToInt32(this.CourseID.SelectedValue);
         GridViewDisplay(BatchID, CourseID);
     }
