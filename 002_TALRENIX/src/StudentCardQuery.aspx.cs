@@ -66,6 +66,7 @@ public partial class StudentCenter_GraduateManage_StudentCardQuery : System.Web.
                     // The photo URL is built from the stored file name under the student photo
                     // folder.
                     imgElePhoto1.ImageUrl = "/UploadFile/StudentPhoto/" + dRow["Photo"].ToString();
+                    imgElePhoto1.Visible = true;
                 }
                 else
                 {
@@ -85,6 +86,7 @@ public partial class StudentCenter_GraduateManage_StudentCardQuery : System.Web.
                 if (dRow["Photo"].ToString() != "")
                 {
                     imgElePhoto2.ImageUrl = "/UploadFile/StudentPhoto/" + dRow["Photo"].ToString();
+                    imgElePhoto2.Visible = true;
                 }
                 else
                 {
