@@ -90,7 +90,7 @@ public partial class StudentCenter_OnLineJob_Control_StudentCourseExercise : Sys
         if (stu.UniversityCode == "10613")
         {
             string[] RALTATRACourseList = ConfigurationManager.AppSettings["RALTATRACourseList"].ToString().Split(',');
-            if (RALTATRACourseList.Length - 1 > 0)
+            if (RALTATRACourseList.Length > 1 || RALTATRACourseList[0] != "")
             {
                 for (int i = 0; i < RALTATRACourseList.Length; i++)
                 {
