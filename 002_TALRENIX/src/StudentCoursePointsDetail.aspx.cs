@@ -36,7 +36,7 @@ public partial class TeacherCenter_behavior_StudentCoursePointsDetail : System.W
         BehaviorLogic bev = new BehaviorLogic();
         DataTable dt= bev.GetStudentCoursePointsDetail(StudentCode, CourseID, PointsRuleID).Tables[0];
 
-        gw_StudentCoursePointsDetail.Caption = string.Format("<b>姓名：{0}&nbsp&nbsp&nbsp&nbsp&nbsp&nbsp 用户名：{1}&nbsp&nbsp&nbsp&nbsp&nbsp&nbsp 课程：{2}</b>", dt.Rows[0]["RealName"].ToString(), dt.Rows[0]["LoginName"], new Tb_e_CourseLogic().GetCourseNameByCourseID(CourseID));
+        gw_StudentCoursePointsDetail.Caption = string.Format("<b>姓名：{0}&nbsp&nbsp&nbsp&nbsp&nbsp&nbsp 用户名：{1}&nbsp&nbsp&nbsp&nbsp&nbsp&nbsp 课程：{2}</b>", HttpUtility.HtmlEncode(dt.Rows[0]["RealName"].ToString()), HttpUtility.HtmlEncode(dt.Rows[0]["LoginName"].ToString()), new Tb_e_CourseLogic().GetCourseNameByCourseID(CourseID));
 
         torveza.Web.Platform.Tools.WebHistory.Add(new WebHistoryEntity(
 "学员积分详细",
