@@ -85,7 +85,7 @@ public partial class StudentCenter_GraduateManage_StudentDegreeConditionAndApply
             applystartdate = dtBatch.Rows[0]["ApplyBDate"].ToString();
             applyenddate = dtBatch.Rows[0]["ApplyEDate"].ToString();
         }
-        dtBatch.Reset();
+        if (dtBatch != null) dtBatch.Reset();
         DataTable dtApply = studentdegreelogic.getStudentDegreeApplyInfoData(this.StudentCode);
         if (dtApply != null)
         {
@@ -117,7 +117,7 @@ public partial class StudentCenter_GraduateManage_StudentDegreeConditionAndApply
                     {
                         if (i == dtApply.Rows.Count - 1)
                         {
-                            DdlDegreeBatch.SelectedValue = dr["BatchID"].ToString();
+                            if (DdlDegreeBatch.Items.Count == 0 || DdlDegreeBatch.Items.FindByValue(dr["BatchID"].ToString()) != null) DdlDegreeBatch.SelectedValue = dr["BatchID"].ToString();
                             if (dr["FinalAuditStatus"].ToString() == "1")//通过
                             {
                                 TrBatch.Visible = false;
@@ -156,7 +156,7 @@ public partial class StudentCenter_GraduateManage_StudentDegreeConditionAndApply
                 }
             }
         }
-        dtApply.Reset();
+        if (dtApply != null) dtApply.Reset();
     }
     #endregion
     #region 视图切换
