@@ -206,6 +206,7 @@ public class StudentCenter_TeachingManage_StudentExamBookingList :System.Web.UI.
                 ddlExamScene.DataTextField = "SceneDate";
                 ddlExamScene.DataValueField = "SceneID";
                 ddlExamScene.DataBind();
+                ddlExamScene.Enabled = true;
                 #endregion
             }
             else//不区分场次时，考试场次下拉不可用
