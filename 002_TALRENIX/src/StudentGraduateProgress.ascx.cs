@@ -72,6 +72,7 @@ public class StudentCenter_Controls_StudentGraduateProgress : System.Web.UI.User
             ProcessHistory.Visible = false;
         }
         // Argument "0" differs from the "2" used by the current-process control.
+        lblConditionDetail.Text = string.Empty;
         dtgrastustatus = StudentGraduatelogic.GetStudentGraduateConditionData(StudentCode, "0");
         if (dtgrastustatus.Rows.Count > 0)
         {
