@@ -272,7 +272,7 @@ public class TeacherCenter_Exercise_StudentHomework: System.Web.UI.Page
         }
         else
         {
-            EndTime = Convert.ToDateTime(EndDate.Text);
+            EndTime = Convert.ToDateTime(EndDate.Text).Date.AddDays(1);
         }
         //记录查询条件
         Hashtable _ht = new Hashtable()
