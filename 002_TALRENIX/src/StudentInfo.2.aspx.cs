@@ -34,7 +34,7 @@ public partial class TeacherCenter_StudentInfo_StudentInfo : BasePage
                         sb.Append(dt.Columns[i].Caption).Append("：");
                         sb.Append("</th>");
                         sb.Append("<td>");
-                        sb.Append(dt.Rows[0][i].ToString());
+                        sb.Append(HttpUtility.HtmlEncode(dt.Rows[0][i].ToString()));
                         sb.Append("</td>");
                         sb.Append("</tr>");
                     }
