@@ -20,7 +20,7 @@ public partial class StudentCenter_StudentInfo_StudentInfo : System.Web.UI.Page
         if (!IsPostBack)
         {
             String StudentCode = Request.QueryString["StudentCode"];
-            if (string.IsNullOrEmpty(StudentCode))
+            if (string.IsNullOrEmpty(StudentCode) || StudentCode != WebSession.StudentSchoolInfomation.StudentCode)
             {
                 StudentCode = WebSession.StudentSchoolInfomation.StudentCode;
             }
