@@ -197,8 +197,9 @@ public class StudentCenter_Controls_StudentSchoolInfo : System.Web.UI.UserContro
     {
         lblRealName.Text = dRow["realname"].ToString();
         lblSex.Text = dRow["sex"].ToString();
-        // Throws if the birth date is empty or unparsable.
-        lblBirthDate.Text = Convert.ToDateTime(dRow["birthdate"].ToString()).ToString("yyyy-MM-dd");
+        // An empty birth date is shown blank; throws if the birth date is unparsable.
+        string strBirthDate = dRow["birthdate"].ToString();
+        lblBirthDate.Text = strBirthDate == "" ? "" : Convert.ToDateTime(strBirthDate).ToString("yyyy-MM-dd");
         lblPolitics.Text = dRow["politics"].ToString();
         lblNational.Text = dRow["nation"].ToString();
         initRadioSelectByText(ddlPolitics.Items, dRow["politics"].ToString());
