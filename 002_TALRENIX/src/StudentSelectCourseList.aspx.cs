@@ -400,7 +400,7 @@ public class StudentCenter_TeachingManage_StudentSelectCourseList : System.Web.U
                 e.Row.Cells[11].Visible = false;
                 e.Row.Cells[12].Visible = false;
                 e.Row.Cells[8].Visible = false;  //参考教材
-                e.Row.Cells[0].Visible = false;  //checkbox headtext
+                e.Row.Cells[0].Visible = true;  //checkbox headtext
                 chk = (CheckBox)e.Row.Cells[0].FindControl("ChkAll");
                 chk.InputAttributes["Onclick"] = "SelectAll(this)";//全选checkbox
                 break;
@@ -416,7 +416,7 @@ public class StudentCenter_TeachingManage_StudentSelectCourseList : System.Web.U
                 e.Row.Cells[8].Visible = false;
                 e.Row.Cells[11].Visible = false;
                 e.Row.Cells[12].Visible = false;
-                e.Row.Cells[0].Visible = false;
+                e.Row.Cells[0].Visible = true;
                 // Any booking count other than "0" marks the course as booked and disables its
                 // checkbox, so a batch withdraw skips it.
                 if (e.Row.Cells[7].Text != "0")
