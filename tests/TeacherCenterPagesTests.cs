@@ -105,7 +105,7 @@ namespace TALRENIX.Tests
             { "TeacherCenter/Thesis/ThesisCoachView.aspx", "writebatchid=1&writetacheid=1&studentcode=109991001" },
             { "TeacherCenter/Thesis/ThesisTacheGrade.aspx", "writebatchid=1&writetacheid=1&themeid=1&universitycode=10999" },
             { "TeacherCenter/Thesis/ThesisTacheGradeAdd.aspx", "writebatchid=1&writetacheid=1&themeid=1&studentcode=109991001&UniversityCode=10999&bname=x" },
-            { "TeacherCenter/Thesis/downstudent.aspx", "writebatchid=1&themeid=1&lcentercode=1099901&teacherid=2&specialityid=1&realname=&l_sFileName=students" },
+            { "TeacherCenter/Thesis/downstudent.aspx", "writebatchid=1&themeid=1&lcentercode=1099901&teacherid=2&levelid=*&specialityid=1&realname=&l_sFileName=students" },
             { "TeacherCenter/Thesis/index.aspx", "id=4&writebatchid=1" },
             { "TeacherCenter/behavior/StudentCoursePointsDetail.aspx", "CourseID=1&StudentCode=109991001&PointsRuleID=1" },
         };

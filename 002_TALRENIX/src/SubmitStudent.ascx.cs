@@ -234,6 +234,7 @@ public partial class TeacherCenter_Thesis_SubmitStudent : System.Web.UI.UserCont
                                                 + "&themeid=" + Server.UrlEncode(l_sThemeID) 
                                                 + "&lcentercode=" + Server.UrlEncode(l_sLCenterCode) 
                                                 + "&teacherid=" + Server.UrlEncode(l_sTeacherID) 
+                                                + "&levelid=" + Server.UrlEncode(dropLevelid.SelectedValue) 
                                                 + "&specialityid=" + Server.UrlEncode(l_sSpecialityID) 
                                                 + "&realname=" + Server.UrlEncode(l_sRealName) 
                                                 + "&l_sFileName=" + Server.UrlEncode(l_sFileName) 

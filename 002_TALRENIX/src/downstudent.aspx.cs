@@ -19,6 +19,7 @@ public partial class TeacherCenter_Thesis_downstudent : System.Web.UI.Page
     string themeid;
     string lcentercode;
     string teacherid;
+    string levelid;
     string specialityid;
     string realname;
     string l_sFileName;
@@ -31,6 +32,7 @@ public partial class TeacherCenter_Thesis_downstudent : System.Web.UI.Page
             themeid = Request.QueryString["themeid"].ToString();
             lcentercode = Request.QueryString["lcentercode"].ToString();
             teacherid = Request.QueryString["teacherid"].ToString();
+            levelid = Request.QueryString["levelid"].ToString();
             specialityid = Request.QueryString["specialityid"].ToString();
             realname = Request.QueryString["realname"].ToString();
             l_sFileName = Request.QueryString["l_sFileName"].ToString();
@@ -40,6 +42,7 @@ public partial class TeacherCenter_Thesis_downstudent : System.Web.UI.Page
             l_htSubmitStudent_Imp.Add("themeid", themeid);
             l_htSubmitStudent_Imp.Add("lcentercode", lcentercode);
             l_htSubmitStudent_Imp.Add("teacherid", teacherid);
+            l_htSubmitStudent_Imp.Add("levelid", levelid);
             l_htSubmitStudent_Imp.Add("specialityid", specialityid);
             l_htSubmitStudent_Imp.Add("realname", realname);
             //定义FILE
