@@ -164,6 +164,11 @@ public partial class StudentCenter_Thesis_SubmitThesis : BasePage
             return;
        }
 
+        if (Temp == null || Temp.Rows.Count == 0)
+        {
+            ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：未找到您的论文题目信息，不能提交稿件！')", true);
+            return;
+        }
         string strThemeID = Temp.Rows[0]["themeid"].ToString();
         if (txtAddFile.FileBytes.Length > 1048576 * 10)
         {
@@ -171,6 +176,11 @@ public partial class StudentCenter_Thesis_SubmitThesis : BasePage
             return;
         }
         if (this.txtAddFile.PostedFile.ContentLength != 0) {
+            if (!IsSafePathSegment(strWriteBatch) || !IsSafePathSegment(strWriteTacheID))
+            {
+                ScriptManager.RegisterStartupScript(btnSubmit, GetType(), "jump", "alert('注意：提交参数无效，不能上传稿件！')", true);
+                return;
+            }
             string sDirectory = "StudentThesisDirectory\\" + ViewState["UniversityCode"].ToString() + "\\" + ViewState["WriteBatch"].ToString() + "\\" + strWriteTacheID + "\\";
             string sExtentFileName = FileUtility.GetFileExtension(txtAddFile.PostedFile.FileName);
             string fileName = Temp.Rows[0]["studentcode"].ToString() +"_"+ strThemeID;
@@ -236,6 +246,11 @@ public partial class StudentCenter_Thesis_SubmitThesis : BasePage
         }
     }
 
+
+    private static bool IsSafePathSegment(string sValue)
+    {
+        return !string.IsNullOrEmpty(sValue) && sValue != "." && sValue != ".." && sValue.IndexOfAny(Path.GetInvalidFileNameChars()) < 0 && sValue.IndexOf('\\') < 0;
+    }
 
     protected void GridView1_RowDataBound(object sender, GridViewRowEventArgs e) {
     }
