@@ -36,7 +36,7 @@ public partial class StudentCenter_Survey_SurveyResult : BasePage
         string strTotalScore = "";
         string strReportUrl = Request.QueryString["reportUrl"]; // 测试报告链接
 
-        BLL.InsertStudentSurveyTestRecord(strsn, strLearningStyle, strTestId, strTotalScore, strReportUrl.Replace('$','&'));
+        BLL.InsertStudentSurveyTestRecord(strsn, strLearningStyle, strTestId, strTotalScore, (strReportUrl ?? "").Replace('$','&'));
         BasePage.MessgeBox("评测结果保存成功！", true, this.Page);
     }
 }
