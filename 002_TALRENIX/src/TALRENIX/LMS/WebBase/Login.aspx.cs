@@ -77,7 +77,12 @@ namespace TALRENIX.LMS.WebBase
 
 		protected void lbtnLogin_Click(object sender, EventArgs e)
 		{
-		    Login(txtUserName.Text.Trim(), CrypProvider.Encryptor(txtPassword.Text.Trim()));
+		    string password = txtPassword.Text.Trim();
+		    if (Request.Cookies["Password"] == null || password != Request.Cookies["Password"].Value)
+		    {
+		        password = CrypProvider.Encryptor(password);
+		    }
+		    Login(txtUserName.Text.Trim(), password);
 		}
 
 	    private void Login(string userName, string password)
@@ -102,6 +107,7 @@ namespace TALRENIX.LMS.WebBase
                 {
                     Response.Cookies["LoginName"].Value = userName;
                     Response.Cookies["Password"].Value = password;
+                    Response.Cookies["Password"].HttpOnly = true;
                 }
                 else//清空cookie
                 {
