@@ -221,11 +221,10 @@ public class Inquiry_Controls_Tb_e_TitleManager : System.Web.UI.UserControl
                 DisplaySwitch("divDetail", true);
                 TitleID = Convert.ToInt32(e.CommandArgument);
                 TitleType = TitleLogic.GetById(TitleID).TitleTypeID;
-                // Here the data is bound before the mode is set, unlike the view and modify cases.
-                DetailsViewTb_e_Title.DataBind();
-
+                // The mode is set before the data is bound, as in the view and modify cases.
                 DetailsViewTb_e_Title.DefaultMode = DetailsViewMode.ReadOnly;
                 DetailsViewTb_e_Title.HeaderText = string.Format("删除{0}题目", GetCurrentTitleTypeName(TitleType));
+                DetailsViewTb_e_Title.DataBind();
 
                 Button insertBtn_12 = (Button)DetailsViewTb_e_Title.FindControl("ImageButtonInsertOk");
                 if (insertBtn_12 != null)
@@ -490,6 +489,11 @@ public class Inquiry_Controls_Tb_e_TitleManager : System.Web.UI.UserControl
     {
         Tb_e_Title title = (e.InputParameters[0] as Tb_e_Title);
         title.ColumnID = ColumnID;
+        Inquiry_Controls_Tb_e_OptionManager optionManager = (Inquiry_Controls_Tb_e_OptionManager)this.DetailsViewTb_e_Title.FindControl("OptionManager");
+        if (optionManager != null && optionManager.CurrentOptions.TitleType == 2)
+        {
+            title.ScopeType = optionManager.CurrentOptions.ExpandParm;
+        }
     }
 
     private void DisplaySwitch(string divName, bool state)
