@@ -67,11 +67,14 @@ public class TeacherCenter_Exercise_TeacherMarkList: System.Web.UI.Page
         if (!IsPostBack)
         {
             InitUniversity();
-            // With no universities bound, the course list is never built, so ddlCourse stays
-            // empty.
+            // With no universities bound, the course list holds only the all-courses item.
             if (ddlUniversity.Items.Count > 0)
             {
                 InitCourse();
+            }
+            else
+            {
+                ddlCourse.Items.Insert(0, new ListItem("全部", "0"));
             }
         }
         // Set on every request; readonly only affects the browser, so the posted text is still
