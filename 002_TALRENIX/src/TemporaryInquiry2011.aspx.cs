@@ -16,6 +16,7 @@ public partial class Inquiry_TemporaryInquiry2011 : System.Web.UI.Page
             for (int i = 0; i < strAnswer.Length; i++)
             {
                 string[] _strAnswer = strAnswer[i].ToString().Split(',');
+                if (_strAnswer.Length < 3) continue;
                 string _Question = _strAnswer[0];
                 string _Answer = _strAnswer[1];
                 string _Model = _strAnswer[2];
