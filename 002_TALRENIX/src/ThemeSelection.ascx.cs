@@ -332,6 +332,7 @@ public partial class StudentCenter_Thesis_ThemeSelection : System.Web.UI.UserCon
         theGrid.PageIndex = newPageIndex;
         GridView2.DataSource = (DataTable)ViewState["GridView2Table"];
         GridView2.DataBind();
+        PageViladate();
     }
     protected void chkSelect_CheckedChanged(object sender, EventArgs e)
     {
