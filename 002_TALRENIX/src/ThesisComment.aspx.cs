@@ -113,7 +113,7 @@ public partial class StudentCenter_Thesis_ThesisComment : TALRENIX.LMS.WebBase.B
             htmlBody = "";
             if (l_drWriteTache["teacherreadsavepath"].ToString() != "")
             {
-                sDownload = "<a href='Download.aspx?str=" + l_drWriteTache["teacherreadsavepath"].ToString() + "&studentcode=" + strStudentCode + "' target='_blank'>点击下载</a>";
+                sDownload = "<a href='" + HttpUtility.HtmlEncode("Download.aspx?str=" + HttpUtility.UrlEncode(l_drWriteTache["teacherreadsavepath"].ToString()) + "&studentcode=" + HttpUtility.UrlEncode(strStudentCode)) + "' target='_blank'>点击下载</a>";
                 htmlBody += "<Table class=\"fourColTab\"><tr><td colspan='3' style='color:Red;text-align:center;'>评阅稿件</td></tr><tr><td colspan='3' style='text-align:center;'><asp:Label ID=\"lbl\" runat=\"server\">老师在评阅时给你提供了稿件修改建议，请 " + sDownload + "</asp:Label></td></tr></Table><br/>";
             }
             string teacherRemark = HttpUtility.HtmlEncode(l_drWriteTache["teacherremark"].ToString()); ;
