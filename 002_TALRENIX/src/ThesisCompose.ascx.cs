@@ -594,7 +594,7 @@ public class StudentCenter_Thesis_ThesisCompose : System.Web.UI.UserControl
             TimeSpan tsTimeStu = DateTime.Parse(e.Row.Cells[3].Text).Date - DateTime.Today.Date;
             e.Row.Cells[4].Text = (tsTimeStu.Days < 0) ? "0" : tsTimeStu.Days.ToString();
 
-            e.Row.Cells[11].Text = e.Row.Cells[9].Text != "&nbsp;" ? "<a href='Download.aspx?str=" + e.Row.Cells[9].Text + "&studentcode=" + strStudentCode + "' target='_blank'>查看稿件</a>" : "";
+            e.Row.Cells[11].Text = e.Row.Cells[9].Text != "&nbsp;" ? "<a href='" + System.Web.HttpUtility.HtmlEncode("Download.aspx?str=" + System.Web.HttpUtility.UrlEncode(e.Row.Cells[9].Text) + "&studentcode=" + System.Web.HttpUtility.UrlEncode(strStudentCode)) + "' target='_blank'>查看稿件</a>" : "";
             if (e.Row.Cells[8].Text == "&nbsp;")
             {
                 e.Row.Cells[10].Text = "";
@@ -721,7 +721,7 @@ public class StudentCenter_Thesis_ThesisCompose : System.Web.UI.UserControl
             if (strTeacherReply.Length > 10)
             {
                 string sendStr = strTeacherReply.Replace("<br>", "") + " ";
-                sendStr = sendStr.Substring(0, 10);
+                sendStr = sendStr.Substring(0, Math.Min(10, sendStr.Length));
                 string strLink = BasePage.SetViewMessage("topicid=" + topicid + "&ren=student&writebatchid=" + sWriteBatch + "&studentcode=" + TempTable.Rows[0]["studentcode"].ToString()
                     , "详细", "select", false);
                 e.Row.Cells[2].Text = sendStr + "... " + strLink;
@@ -737,7 +737,7 @@ public class StudentCenter_Thesis_ThesisCompose : System.Web.UI.UserControl
                     strLink = BasePage.SetViewMessage("topicid=" + topicid + "&ren=teacher&writebatchid=" + sWriteBatch +
                         "&studentcode=" + TempTable.Rows[0]["studentcode"].ToString()
                         , "详细", "select", false);
-                    sendStr = sendStr.Substring(0, 10) + "... ";
+                    sendStr = sendStr.Substring(0, Math.Min(10, sendStr.Length)) + "... ";
                 }
                 string imgStr = string.Format("<img src= \"{0}/App_Themes/ThemeDefault/images/tIcos/newimg.gif\">", WebUtility.AppPath);
                 if (isNew)
