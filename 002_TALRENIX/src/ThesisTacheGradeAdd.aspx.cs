@@ -75,16 +75,16 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
         {
             strTeacherID = WebSession.Teacher.TeacherID;
             strUniversityCode = Request.QueryString["UniversityCode"].ToString();
-            lblWriteBatch.Text = Page.Server.UrlDecode(Request.QueryString["bname"].ToString());
+            lblWriteBatch.Text = Page.Server.HtmlEncode(Page.Server.UrlDecode(Request.QueryString["bname"].ToString()));
             isAtlastTache = m_TeacherLogic.IsAtlastTache(sWriteTacheID, sWriteBatchID);
             strGradeRecType = m_TeacherLogic.GetGraderecType(sWriteBatchID);
-            InitFormData();
             //根据是否启用自拟论文题目，控制页面元素
             DataTable dtbatch = m_TeacherLogic.GetThesisBatch(sWriteBatchID);
             string l_IsOpenCustomeTitle = dtbatch.Rows[0]["isOpenCustomTitle"].ToString();
             if (l_IsOpenCustomeTitle=="0")
             { showSelfThesisTheme.Visible = true; }
             else { showSelfThesisTheme.Visible = false; }
+            InitFormData();
             //确认稿件
             Hashtable hsConditions = new Hashtable();
             hsConditions.Add("WriteBatchID", sWriteBatchID);
@@ -168,7 +168,7 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
         {
             if (l_drWriteTache["teacherreadsavepath"].ToString() != "")
             {
-                lastMarkType = "<a href=" + WebUtility.thesisFileUpLoadUrl + l_drWriteTache["teacherreadsavepath"].ToString() + ">&nbsp;&nbsp;下载&nbsp;&nbsp;</a>";
+                lastMarkType = "<a href='" + HttpUtility.HtmlEncode(WebUtility.thesisFileUpLoadUrl + l_drWriteTache["teacherreadsavepath"].ToString()) + "'>&nbsp;&nbsp;下载&nbsp;&nbsp;</a>";
             }
             string teacherremark = l_drWriteTache["teacherremark"].ToString();
             endCommentTable = "<Table class=\"twoColTab\"><tr><td colspan='3'  style='color:Red;text-align:center;'>第" + l_drWriteTache["READWRITENUM"].ToString() + "次评阅(" + tachename + ")</td></tr>"
@@ -332,7 +332,7 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
             {
                 if (dv[0]["studentsubmitsavepath"].ToString() != "")
                 {
-                    this.lblstudentsavepath.Text = "<a href='" + WebUtility.thesisFileUpLoadUrl + dv[0]["studentsubmitsavepath"] + "'>稿件</a>";
+                    this.lblstudentsavepath.Text = "<a href='" + HttpUtility.HtmlEncode(WebUtility.thesisFileUpLoadUrl + dv[0]["studentsubmitsavepath"]) + "'>稿件</a>";
                 }
                 else
                 {
@@ -341,7 +341,7 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
                         if (_iEndStudentDate <= 0)
                         {
                             goto_endStudentSubmitDateSubmit = true;
-                            this.lblstudentsavepath.Text = "<a href='" + WebUtility.thesisFileUpLoadUrl + dv[0]["studentlastsubmitsavepath"] + "'>稿件</a>";
+                            this.lblstudentsavepath.Text = "<a href='" + HttpUtility.HtmlEncode(WebUtility.thesisFileUpLoadUrl + dv[0]["studentlastsubmitsavepath"]) + "'>稿件</a>";
                         }
                     }
                     else
@@ -351,7 +351,7 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
                 }
                 if (dv[0]["teacherreadsavepath"].ToString() != "")
                 {
-                    this.lblteacherreadsavepath.Text = "<a href='" + WebUtility.thesisFileUpLoadUrl + dv[0]["teacherreadsavepath"] + "'>教师评阅稿件</a>";
+                    this.lblteacherreadsavepath.Text = "<a href='" + HttpUtility.HtmlEncode(WebUtility.thesisFileUpLoadUrl + dv[0]["teacherreadsavepath"]) + "'>教师评阅稿件</a>";
                 }
                 else
                 {
@@ -710,6 +710,12 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
             MessgeBox("请输入zip、rar或doc文件", Page);
             return false;
         }
+        if (!IsSafePathPart(sStudentCode) || !IsSafePathPart(sThemeID) || !IsSafePathPart(sWriteBatchID)
+            || !IsSafePathPart(sWriteTacheID) || !IsSafePathPart(ViewState["UniversityCode"].ToString()))
+        {
+            MessgeBox("稿件保存路径无效!", Page);
+            return false;
+        }
         string fileName = sStudentCode + "_" + sThemeID + fileExt;
         string _teacherUpLoadPath = "";
         if (WebUtility.thesisFileUpLoadPath != null)
@@ -733,6 +739,11 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
 
         this._teacherInputFile = "TeacherThesisDirectory//" + ViewState["UniversityCode"].ToString() + "//" + sWriteBatchID + "//" + sWriteTacheID + "//" + fileName;
         return true;
+    }
+    //判断路径片段是否合法
+    private static bool IsSafePathPart(string part)
+    {
+        return part != null && part.IndexOfAny(Path.GetInvalidFileNameChars()) < 0 && part.IndexOf('\\') < 0 && part != "." && part != "..";
     }
     //返回
     protected void btnBack_Click(object sender, EventArgs e)
