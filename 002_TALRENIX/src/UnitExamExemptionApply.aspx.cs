@@ -221,7 +221,7 @@ public partial class StudentCenter_UnitExamExemption_UnitExamExemptionApply : Sy
     public void BindDataList()
     {
         UnitExamExemption unitexamvoidDA = new UnitExamExemption();
-        DataTable dt = unitexamvoidDA.SelectApplyCourseData(this.universitycode, this.ViewState["batchid"].ToString(), this.studentcode);
+        DataTable dt = unitexamvoidDA.SelectApplyCourseData(this.universitycode, Convert.ToString(this.ViewState["batchid"]), this.studentcode);
         this.gdvApplySubject.DataSource = dt;
         this.gdvApplySubject.DataBind();
     }
