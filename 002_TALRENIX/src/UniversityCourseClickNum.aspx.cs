@@ -134,7 +134,7 @@ public partial class TeacherCenter_behavior_UniversityCourseClickNum : System.We
         }
         else
         {
-            EndDate = Convert.ToDateTime(this.EndDate.Text);
+            EndDate = Convert.ToDateTime(this.EndDate.Text).AddDays(1);
         }
         Hashtable ht = new Hashtable();
         ht.Add("UniversityCode", universitycode);
