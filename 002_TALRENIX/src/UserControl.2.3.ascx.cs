@@ -151,6 +151,10 @@ public partial class Admin_Site_Config_Paths_UserControl : System.Web.UI.UserCon
             if (dm.PathId == 0) { return; }
             try
             {
+                if (ddlSites.Items.FindByValue(dm.SiteID.ToString()) == null)
+                {
+                    ddlSites.Items.Add(new ListItem(dm.SiteID.ToString(), dm.SiteID.ToString()));
+                }
                 ddlSites.SelectedValue = dm.SiteID.ToString();
             }
             catch { }
