@@ -20,7 +20,7 @@ public partial class Admin_Site_UserRole_View : TALRENIX.LMS.WebBase.BasePage
     /// 该模块的业务逻辑层
     /// </summary>
     private static UserLogic Logic = new UserLogic();
-    private static UserFunctionRelationLogic UserFunctionRelation = new UserFunctionRelationLogic((IReportPk)null);
+    private UserFunctionRelationLogic UserFunctionRelation = new UserFunctionRelationLogic((IReportPk)null);
 
     protected override TALRENIX.LMS.WebBase.RequestParameter[] PageRequestArgs
     {
