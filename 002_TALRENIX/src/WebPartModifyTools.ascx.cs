@@ -100,7 +100,7 @@ public class Admin_Personalization_Controls_WebPartModifyTools : System.Web.UI.U
         //判断是否验证，没有的话则强制登陆，因为IsInRole里面判断了权限，需要验证身份
         if (Visible && !Request.IsAuthenticated)
         {
-            FormsAuthentication.SetAuthCookie("PersonalizationImpersonUser", true); //是伪造的用户，解决权限
+            FormsAuthentication.SetAuthCookie("PersonalizationImpersonUser", false); //是伪造的用户，解决权限
             Response.Redirect(Request.Url.ToString());
         }
 
@@ -148,7 +148,10 @@ public class Admin_Personalization_Controls_WebPartModifyTools : System.Web.UI.U
         {
             WebPartManager mgr = CurrentWebPartManager;
             DDListDataBinder();
+            string selectedType = ddl_ControlTypes.SelectedValue;
             DDLControlTypeBinder();
+            if (ddl_ControlTypes.Items.FindByValue(selectedType) != null)
+                ddl_ControlTypes.SelectedValue = selectedType;
 
             ddl_ControlTypes_SelectedIndexChanged(ddl_ControlTypes, new EventArgs());
         }
@@ -208,6 +211,8 @@ public class Admin_Personalization_Controls_WebPartModifyTools : System.Web.UI.U
     protected void ddl_ControlTypes_SelectedIndexChanged(object sender, EventArgs e)
     {
         DropDownList ddl = (DropDownList)sender;
+        if (string.IsNullOrEmpty(ddl.SelectedValue))
+            return;
         int typeid = Convert.ToInt32(ddl.SelectedValue);
         List<UserControlInfo> lst = null;
         UserControlsLogic logic = new UserControlsLogic();
