@@ -24,6 +24,8 @@ public class OpenTestPaper_Dialog_DialogFrame : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         string url = Request.QueryString["url"];
+        if (!IsLocalUrl(url))
+            return;
         string[] arrKeys = Request.QueryString.AllKeys;
         string queryString = "";
         foreach (string key in arrKeys)
@@ -36,5 +38,24 @@ public class OpenTestPaper_Dialog_DialogFrame : System.Web.UI.Page
             url += "?" + queryString.Substring(0, queryString.Length - 1);
         }
         Container.Attributes.Add("src", url);
+    }
+
+    private static bool IsLocalUrl(string url)
+    {
+        if (string.IsNullOrEmpty(url))
+            return false;
+        foreach (char c in url)
+        {
+            if (c < ' ')
+                return false;
+        }
+        string s = url.Trim().Replace('\\', '/');
+        if (s.StartsWith("//"))
+            return false;
+        int colon = s.IndexOf(':');
+        if (colon < 0)
+            return true;
+        int sep = s.IndexOfAny(new char[] { '/', '?', '#' });
+        return sep >= 0 && sep < colon;
     }
 }
