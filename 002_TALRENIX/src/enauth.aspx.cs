@@ -18,6 +18,11 @@ public partial class StudentCenter_CourseWare_enauth : System.Web.UI.Page
             {
                 user_name = Request.QueryString["user_name"];
             }
+            if (TALRENIX.LMS.WebBase.WebSession.User == null || !string.Equals(user_name, TALRENIX.LMS.WebBase.WebSession.User.LoginName, StringComparison.OrdinalIgnoreCase))
+            {
+                Response.StatusCode = 403;
+                return;
+            }
             if (Request.QueryString["course_code"] != null)
             {
                 course_code = Request.QueryString["course_code"];
