@@ -47,9 +47,9 @@ public partial class StudentCenter_Controls_jwMessage : System.Web.UI.UserContro
                 {
                     for (int i = 0; i < iMessageCount; i++)
                     {
-                        string strTitle = BasePage.MutiSubString(dtRead.Rows[i]["TITLE"].ToString(), 40);
+                        string strTitle = Server.HtmlEncode(BasePage.MutiSubString(dtRead.Rows[i]["TITLE"].ToString(), 40));
                         string strDate = Convert.ToDateTime(dtRead.Rows[i]["issuedate"]).ToString("yy-MM-dd");
-                        string _title = dtRead.Rows[i]["TITLE"].ToString();
+                        string _title = Server.HtmlEncode(dtRead.Rows[i]["TITLE"].ToString());
                         string _url = string.Format("{1}/StudentCenter/Notice/UniversityNotice.aspx?MessageID={0}", dtRead.Rows[i]["MessageID"], WebUtility.AppPath);
                         string _fontStyle = "";
                         string _isLook = "未读";
@@ -83,9 +83,9 @@ public partial class StudentCenter_Controls_jwMessage : System.Web.UI.UserContro
                 {
                     for (int i = 0; i < iMessageCount; i++)
                     {
-                        string strTitle = BasePage.MutiSubString(dtRead.Rows[i]["TITLE"].ToString(), 40);
+                        string strTitle = Server.HtmlEncode(BasePage.MutiSubString(dtRead.Rows[i]["TITLE"].ToString(), 40));
                         string strDate = Convert.ToDateTime(dtRead.Rows[i]["issuedate"]).ToString("yy-MM-dd");
-                        string _title = dtRead.Rows[i]["TITLE"].ToString();
+                        string _title = Server.HtmlEncode(dtRead.Rows[i]["TITLE"].ToString());
                         string _url = string.Format("{1}/StudentCenter/Notice/UniversityNotice.aspx?MessageID={0}", dtRead.Rows[i]["MessageID"], WebUtility.AppPath);
                         string _fontStyle = "";
                         string _messageType = dtRead.Rows[i]["MessageType"].ToString();
