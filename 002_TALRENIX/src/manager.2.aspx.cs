@@ -32,13 +32,23 @@ public class Inquiry_manager : System.Web.UI.Page
         return teacherCourseLogic.IsValidCourse(WebSession.Teacher.TeacherID, courseId) == 0 ? false : true;
     }
 
+    private static bool IsLocalUrl(string url)
+    {
+        if (string.IsNullOrEmpty(url)) return false;
+        string u = url.Trim();
+        Uri abs;
+        return u.Length > 0 && !u.StartsWith("//") && !u.StartsWith("/\\") && !u.StartsWith("\\")
+            && u.IndexOfAny(new char[] { '\t', '\r', '\n' }) < 0
+            && (u.StartsWith("/") || !Uri.TryCreate(u, UriKind.Absolute, out abs));
+    }
+
 
     protected override void OnLoad(EventArgs e)
     {
         base.OnLoad(e);
 
         //设置跳转登录后返回此页面
-        Manager1.RedirectUrl = string.IsNullOrEmpty(Request["ReturnUrl"]) ? "" : Request["ReturnUrl"].Replace('&', '|');
+        Manager1.RedirectUrl = !IsLocalUrl(Request["ReturnUrl"]) ? "" : Request["ReturnUrl"].Replace('&', '|');
         //设置权限检查规则
         Manager1.PowerRule = (obj, ex) =>
         {
