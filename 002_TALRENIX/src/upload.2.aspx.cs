@@ -75,7 +75,12 @@ public partial class Editor_upload : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        htEditorConfig = (Hashtable)Session["Editor.Config"];
+        htEditorConfig = Session["Editor.Config"] as Hashtable;
+        if (htEditorConfig == null)
+        {
+            OutScript("parent.UploadError('编辑器配置已失效，请刷新页面后重试！')");
+            return;
+        }
         String sType = "";
         sType = Request["Filetype"];
 
