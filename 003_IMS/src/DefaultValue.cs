@@ -32,8 +32,12 @@ namespace IMS
         public string toXML()
         {
             XmlDocument doc = new XmlDocument();
-            // Interpretation is never written, so it is lost on a round trip through toXML.
+            // Interpretation is written as an attribute when it has a value.
             XmlNode node = doc.CreateNode(XmlNodeType.Element, "defaultValue", null);
+            if (!string.IsNullOrEmpty(_strInterpretation))
+            {
+                ((XmlElement)node).SetAttribute("interpretation", _strInterpretation);
+            }
           
             string strXML = "";
             foreach (Value value in _Value)
