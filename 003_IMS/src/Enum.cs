@@ -80,10 +80,11 @@ namespace IMS
              string strValue = navigationMode.ToLower();
              switch (strValue)
              {
-                 // Only the exact spellings "liner" and "noliner" are recognised. Any other text
+                 // Only the spellings "liner", "noliner" and "nonlinear" are recognised. Any other text
                  // becomes Liner.
                  case "liner":
                      return NavigationMode.Liner;
+                 case "nonlinear":
                  case "noliner":
                      return NavigationMode.NoLiner;
                  default:
