@@ -451,6 +451,8 @@ namespace SOLRARIX.SOLRARIXExerciseBusinessEntities.SOLRARIXExercise {
                 case 0:
                     return false;
                 case 1:
+                    if (string.IsNullOrEmpty(showAnswerConditionField))
+                        return true;
                     string[] conditionItem = showAnswerConditionField.Split(',');
                     if (conditionItem[0] == "1")
                         if (userScore < passScoreField)
