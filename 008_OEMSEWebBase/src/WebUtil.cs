@@ -107,7 +107,7 @@ namespace OEMSEWebBase
             System.Web.HttpContext httpContext = HttpContext.Current;
 
             if (!(HttpContext.Current.User.Identity.IsAuthenticated))
-                httpContext.Response.Redirect("~/Login.aspx?ReturnURL=" + httpContext.Request.RawUrl, true);
+                httpContext.Response.Redirect("~/Login.aspx?ReturnURL=" + HttpUtility.UrlEncode(httpContext.Request.RawUrl), true);
         }
 
         /// <summary>
@@ -154,9 +154,9 @@ namespace OEMSEWebBase
             get
             {
                 // The setting is expected to start with '/', so "/app" plus "/Attachments" gives
-                // "/app/Attachments". At the site root ApplicationPath is "/", which yields
-                // "//Attachments". A missing key throws NullReferenceException.
-                return HttpContext.Current.Request.ApplicationPath + System.Configuration.ConfigurationManager.AppSettings["ReferenceAttachmentRoot"].ToString();
+                // "/app/Attachments". At the site root AppPath is "", which yields
+                // "/Attachments". A missing key throws NullReferenceException.
+                return AppPath + System.Configuration.ConfigurationManager.AppSettings["ReferenceAttachmentRoot"].ToString();
             }
         }
         /// <summary>
@@ -179,7 +179,7 @@ namespace OEMSEWebBase
         {
             get
             {
-                return HttpContext.Current.Request.ApplicationPath + System.Configuration.ConfigurationManager.AppSettings["HomeworkAttachmentRoot"].ToString();
+                return AppPath + System.Configuration.ConfigurationManager.AppSettings["HomeworkAttachmentRoot"].ToString();
             }
         }
         /// <summary>
@@ -207,7 +207,7 @@ namespace OEMSEWebBase
         {
             get
             {
-                return HttpContext.Current.Request.ApplicationPath + System.Configuration.ConfigurationManager.AppSettings["ItemDBRefRoot"].ToString();
+                return AppPath + System.Configuration.ConfigurationManager.AppSettings["ItemDBRefRoot"].ToString();
             }
         }
         public static string ItemDBRefPhysicalPath
@@ -225,7 +225,7 @@ namespace OEMSEWebBase
         {
             get
             {
-                return HttpContext.Current.Request.ApplicationPath + System.Configuration.ConfigurationManager.AppSettings["BbsPostAttachmentPath"].ToString();
+                return AppPath + System.Configuration.ConfigurationManager.AppSettings["BbsPostAttachmentPath"].ToString();
             }
         }
 
