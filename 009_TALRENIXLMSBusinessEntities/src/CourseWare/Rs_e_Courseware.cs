@@ -51,13 +51,13 @@ namespace TALRENIX.LMS.BusinessEntities.CourseWare
 		    this.transCodeStateField = transCodeState;
             this.transCodeDescField = transCodeDesc;
             this.courseWareUrlField = coursewareUrl;
-            this.encodetypeField = "";
-            this.watermarkField = 0;
-           this.encodescreenwidthField = 0;
-            this.encodestreamField = 0;
-            this.playtimeField = 0;
-            this.pilotLengthField = 0;
-            this.passScoreField = 0;
+            this.encodetypeField = encodetype;
+            this.watermarkField = watermark;
+           this.encodescreenwidthField = encodescreenwidth;
+            this.encodestreamField = encodestream;
+            this.playtimeField = playtime;
+            this.pilotLengthField = pilotLength;
+            this.passScoreField = passScore;
         }
 
 		#endregion
