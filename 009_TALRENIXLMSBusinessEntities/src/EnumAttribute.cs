@@ -43,6 +43,14 @@ namespace TALRENIX.LMS.BusinessEntities
 
         private static readonly object _EnumDictionaryLock = new object();
 
+        private static bool ContainsEnumKey(string key)
+        {
+            lock (_EnumDictionaryLock)
+            {
+                return _EnumDictionary.ContainsKey(key);
+            }
+        }
+
         /// <summary>
         /// 获取枚举类型中所有的字段
         /// </summary>
@@ -52,7 +60,7 @@ namespace TALRENIX.LMS.BusinessEntities
 
             // The list is built outside the lock. Two threads may both build one, but only the
             // first one added is kept and returned.
-            if (!_EnumDictionary.ContainsKey(key))
+            if (!ContainsEnumKey(key))
             {
                 List<EnumAttribute> entityList = new List<EnumAttribute>();
 
@@ -84,7 +92,7 @@ namespace TALRENIX.LMS.BusinessEntities
 
                 object objLock = _EnumDictionaryLock;
 
-                if (!_EnumDictionary.ContainsKey(key))
+                if (!ContainsEnumKey(key))
                 {
                     lock (objLock)
                     {
@@ -98,7 +106,10 @@ namespace TALRENIX.LMS.BusinessEntities
                 }
             }
 
-            return _EnumDictionary[key];
+            lock (_EnumDictionaryLock)
+            {
+                return _EnumDictionary[key];
+            }
         }
 
         #endregion
