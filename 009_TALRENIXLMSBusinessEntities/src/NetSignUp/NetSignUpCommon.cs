@@ -423,7 +423,7 @@ namespace TALRENIX.LMS.BusinessEntities.NetSignUp
             // IsReceiveMail and SignupSource go in as boxed ints, matching the "int" entries in
             // GetUserInfoFieldType.
             hashtable.Add("isreceivemail", userInfo.IsReceiveMail);
-            hashtable.Add("signupsourceid", userInfo.RegisterID);
+            hashtable.Add("signupsourceid", userInfo.SignupSourceId);
             hashtable.Add("signupsource", userInfo.SignupSource);
             hashtable.Add("pager", userInfo.Mobile);
             hashtable.Add("education", userInfo.Education);
