@@ -370,9 +370,9 @@ namespace TALRENIX.LMS.BusinessLogic.CMS
             foreach (System.IO.FileInfo fileInfo in arrFileInfo)
             {
                 totalRecords++;
-                if (pageIndex == 1 && totalRecords > pageSize)
+                if (totalRecords <= (pageIndex - 1) * pageSize || totalRecords > pageIndex * pageSize)
                 {
-                    break;
+                    continue;
                 }
                 DataRow drX = dataTable.NewRow();
                 drX["ID"] = totalRecords;
