@@ -101,7 +101,7 @@ namespace TALRENIX.LMS.BusinessLogic.Chat
             {
                 sb.AppendFormat("{0},", Convert.ToInt32(c));
             }
-            return sb.ToString(0, sb.Length - 1);
+            return sb.Length == 0 ? "" : sb.ToString(0, sb.Length - 1);
         }
     }
 }
