@@ -80,7 +80,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseBBS
         {
             string condition = string.Empty;
             key = key.Trim().Replace("，", ",");
-            string[] key_array = key.Split(new char[]{','});
+            string[] key_array = key.Split(new char[]{','}, StringSplitOptions.RemoveEmptyEntries);
 
             if (key_array.Length > 0) // 只有有查询关键词的时候才进行条件的链接
             {
@@ -92,7 +92,8 @@ namespace TALRENIX.LMS.BusinessLogic.CourseBBS
                         condition += string.Format(" and ([title] like '%{0}%' or [message] like '%{0}%')", key_array[i].ToString().Replace("'", "''"));
                 }
             }
-            d_CourseBBS.DeleteBatchCourseBBSAll(condition);
+            if (condition.Length > 0)
+                d_CourseBBS.DeleteBatchCourseBBSAll(condition);
         }
 
         /// <summary>
@@ -112,7 +113,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseBBS
         {
             string condition = string.Empty;
             key = key.Trim().Replace("，", ",");
-            string[] key_array = key.Split(new char[]{','});
+            string[] key_array = key.Split(new char[]{','}, StringSplitOptions.RemoveEmptyEntries);
 
             if (key_array.Length > 0) // 只有有查询关键词的时候才进行条件的链接
             {
@@ -124,7 +125,8 @@ namespace TALRENIX.LMS.BusinessLogic.CourseBBS
                         condition += string.Format(" and ([title] like '%{0}%')", key_array[i].ToString().Replace("'", "''"));
                 }
             }
-            d_CourseBBS.DeleteBatchTopicsAll(condition);
+            if (condition.Length > 0)
+                d_CourseBBS.DeleteBatchTopicsAll(condition);
         }
 
     }
