@@ -587,6 +587,8 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
             TALRENIX.LMS.DataAccess.Excel.ExcelDataAccess excelDal = new DataAccess.Excel.ExcelDataAccess();
 
             System.Data.OleDb.OleDbDataReader reader = excelDal.ReadExcelData(filepath, sheetname);
+            using (reader)
+            {
 
             int batchID = 0;
 
@@ -613,6 +615,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
             }
 
             return dtCheckResult;
+            }
         }
 
         /// <summary>
