@@ -160,6 +160,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         public DataTable GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria, out int totalRecords)
         {
             DataTable datatable = rs_e_QuestionDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
+            this.totalRecords = totalRecords;
             return datatable;
         }
 
