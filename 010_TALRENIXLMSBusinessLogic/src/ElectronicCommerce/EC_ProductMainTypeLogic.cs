@@ -40,11 +40,11 @@ namespace TALRENIX.LMS.BusinessLogic.ElectronicCommerce
 
         public DataTable GetMainTypeList(string universityCode, string TerminalTypeCode, string type)
         {
-            DataTable dtResult = cacheHelper.GetCacheItem<DataTable>(BizCacheItemEnum.ELN_Product_MainType, universityCode.ToLower() + type);
+            DataTable dtResult = cacheHelper.GetCacheItem<DataTable>(BizCacheItemEnum.ELN_Product_MainType, universityCode.ToLower() + "_" + TerminalTypeCode + "_" + type);
             if (dtResult == null)
             {
                 dtResult = dal.GetMainTypeList(universityCode, TerminalTypeCode, type);
-                cacheHelper.AddCacheItem<DataTable>(BizCacheItemEnum.ELN_Product_MainType, universityCode.ToLower() + type, dtResult);
+                cacheHelper.AddCacheItem<DataTable>(BizCacheItemEnum.ELN_Product_MainType, universityCode.ToLower() + "_" + TerminalTypeCode + "_" + type, dtResult);
             }
             return dtResult;
         }
@@ -113,7 +113,7 @@ namespace TALRENIX.LMS.BusinessLogic.ElectronicCommerce
 
         public DataTable GetSubTypeList(int parentTypeID, string TerminalType, string type)
         {
-            string key = parentTypeID.ToString() + type;
+            string key = parentTypeID.ToString() + "_" + type + (TerminalType == null ? "" : "|" + TerminalType);
             DataTable dtResult = cacheHelper.GetCacheItem<DataTable>(BizCacheItemEnum.ELN_Product_SecondType, key);
             if (dtResult == null)
             {
