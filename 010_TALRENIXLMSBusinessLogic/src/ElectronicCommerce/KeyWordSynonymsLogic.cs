@@ -65,9 +65,9 @@ namespace TALRENIX.LMS.BusinessLogic.ElectronicCommerce
         /// <returns></returns>
         public DataTable ECGetAllUnionKeyWordAndSynonyms(string universityCode, string userInputKeyWord)
         {
-            // Same key format and cache item type as GetAllUnionKeyWordAndSynonyms, so the two
-            // methods read and overwrite each other's entries for the same inputs.
-            string cacheKey = string.Format("{0}_{1}", universityCode, userInputKeyWord).ToLower();
+            // Same cache item type as GetAllUnionKeyWordAndSynonyms, but the key carries its own
+            // prefix so the two methods keep separate entries for the same inputs.
+            string cacheKey = string.Format("ec:{0}_{1}", universityCode, userInputKeyWord).ToLower();
             DataTable ds = cacheHelper.GetCacheItem<DataTable>(BizCacheItemEnum.ELN_Product_KeyWord, cacheKey);
             if (ds == null)
             {
