@@ -83,10 +83,10 @@ namespace TALRENIX.LMS.BusinessLogic.ElectronicCommerce
         /// </summary>
         public DataTable getClickProductlist(string universityCode, int top, string TerminalType, bool isChangeImageUrl)
         {
-            // With no terminal type the per-terminal course filter is skipped. An empty filter is
-            // sent as "0", so the query never gets an empty list.
+            // With no terminal type the per-terminal course filter is skipped. With one, an empty
+            // filter is sent as "0".
             string courseListbyTerminal = string.IsNullOrEmpty(TerminalType) ? "" : lmsUserRequestLoglogic.GetCourseListbyTerminal(universityCode, TerminalType);
-            DataTable dt = sqlProductDa.getClickProductlist(universityCode, top, string.IsNullOrEmpty(courseListbyTerminal) ? "0" : courseListbyTerminal);
+            DataTable dt = sqlProductDa.getClickProductlist(universityCode, top, string.IsNullOrEmpty(TerminalType) ? "" : (string.IsNullOrEmpty(courseListbyTerminal) ? "0" : courseListbyTerminal));
             DataTable tablce = GetProductListByCourseList(dt, TerminalType, false);
             return isChangeImageUrl ? ChangeImageURLToHttpURL(tablce) : tablce;
         }
