@@ -180,14 +180,14 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
                     // A ResultID of 0 marks a new result that still needs to be added.
                     if (ResultID == 0)
                     {
-                        addItemIDs += "," + ItemID.ToString();
-                        addScores += "," + Score.ToString();
+                        addItemIDs += (addItemIDs.Length > 0 ? "," : "") + ItemID.ToString();
+                        addScores += (addScores.Length > 0 ? "," : "") + Score.ToString();
                     }
                     else
                     {
                         // Update fragments are joined with "_". The example above yields " Score =
                         // 3 where ResultID=12 ".
-                        saveResultIDs += "_" + string.Format(" Score = {0} where ResultID={1} ", Score.ToString(), ResultID.ToString());
+                        saveResultIDs += (saveResultIDs.Length > 0 ? "_" : "") + string.Format(" Score = {0} where ResultID={1} ", Score.ToString(), ResultID.ToString());
                     }
                 }
                 else
@@ -203,13 +203,13 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
                     }
                 }
             }
-            // The add lists are passed on only when no entry carried a nonzero ResultID. Otherwise
-            // only the update fragments go to SaveList.
-            if (string.IsNullOrEmpty(saveResultIDs))
+            // The add lists go to AddList when any entry is new or no entry is an update, and the
+            // update fragments go to SaveList when any entry carried a nonzero ResultID.
+            if (!string.IsNullOrEmpty(addItemIDs) || string.IsNullOrEmpty(saveResultIDs))
             {
                 evaluation_e_ResultDal.AddList(StudentCode, UniversityCode, CourseID, CoursewareID, PlateID, addItemIDs, addScores, Remark);
             }
-            else
+            if (!string.IsNullOrEmpty(saveResultIDs))
             {
                 evaluation_e_ResultDal.SaveList(saveResultIDs,ResultSubID, Remark);
             }
