@@ -134,7 +134,7 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
         {
             string groupId = new Tb_r_QueryPublishObjectLogic().GetQueryIdByResourceAttribute(resourceType, resourceCode);
             if (string.IsNullOrEmpty(groupId)) return "#";
-            return string.Format(ViewURLFormat, ViewSavePath_Vir, groupId, resourceType, resourceCode);
+            return string.Format(ViewURLFormat, ApplicationPath, groupId, resourceType, resourceCode);
         }
 
 
