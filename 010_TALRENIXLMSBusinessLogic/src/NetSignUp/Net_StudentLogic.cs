@@ -282,18 +282,20 @@ namespace TALRENIX.LMS.BusinessLogic.NetSignUp
             bwupwrite.Close();
             fsupwrite.Close();
             #region 检查文件
-                // This check and the deadline check return without deleting the temporary file,
+                // This check and the deadline check delete the temporary file before returning,
                 // while CheckFile deletes it on its own failures.
                 if (!CheckFileExt(upLoadPath + fileName, out errorMsg))
                 {
                     resultInfo.Status = 0;
                     resultInfo.StatusNote = "文件必须是jpg格式";
+                    DelFile(upLoadPath + fileName, out errorMsg);
                     return resultInfo;
                 }
                 if (!AllowedUpload(upLoadPath + fileName, info, out errorMsg))
                 {
                     resultInfo.Status = 0;
                     resultInfo.StatusNote = errorMsg;
+                    DelFile(upLoadPath + fileName, out errorMsg);
                     return resultInfo;
                 }
                 if (!CheckFile(fileName, upLoadPath, fileType, out errorMsg))
