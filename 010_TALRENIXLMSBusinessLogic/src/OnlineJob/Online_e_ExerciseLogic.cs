@@ -30,17 +30,17 @@ namespace TALRENIX.LMS.BusinessLogic.OnlineJob
         }
 
         /// <summary>
-        /// Order matters here. The exercise row is added before the rule is checked. A failed check
-        /// therefore throws with that row already stored, and nothing in this method removes it.
+        /// Order matters here. The rule is checked before the exercise row is added, so a failed
+        /// check throws without storing that row.
         /// </summary>
         public void Add(Online_e_Exercise online_e_Exercise, string TeacherLoginname)
         {
             try
             {
                     string result = string.Empty;
-                    Add(online_e_Exercise);
                     if (ExerciseValidate(online_e_Exercise, TeacherLoginname, out result))
                     {
+                        Add(online_e_Exercise);
                         // Papers are generated only after the rule check passes. Save then stores
                         // the exercise again, because AddPapers may have changed its state.
                         AddPapers(online_e_Exercise, TeacherLoginname);
@@ -464,8 +464,8 @@ namespace TALRENIX.LMS.BusinessLogic.OnlineJob
 
         /// <summary>
         /// Replaces every test paper of the exercise with a freshly generated set. Existing papers
-        /// are removed before generation. If generation then throws, the exercise is left with no
-        /// papers.
+        /// are removed only after the new set has been generated and read, so a failed generation
+        /// leaves them in place.
         /// </summary>
         private void AddPapers(Online_e_Exercise online_e_Exercise, string LoginName)
         {
@@ -474,12 +474,8 @@ namespace TALRENIX.LMS.BusinessLogic.OnlineJob
             // A one-row page is read only to get totalRecords, which tells whether any papers
             // exist for this exercise.
             List<Online_e_TestPaper> tpList = tpLogic.GetPagedList(1, 1, online_e_Exercise.ExerciseId, out totalRecords);
-            if (0 != totalRecords)
-            {
-                tpLogic.Remove(online_e_Exercise.ExerciseId);
-            }
-
             DataSet ds = getPapers(online_e_Exercise, LoginName);
+            List<Online_e_TestPaper> newPapers = new List<Online_e_TestPaper>();
             // Only the first table of the returned DataSet is read. Each row becomes one paper
             // linked to this exercise.
             foreach (DataRow dr in ds.Tables[0].Rows)
@@ -498,6 +494,16 @@ namespace TALRENIX.LMS.BusinessLogic.OnlineJob
                 testPaper.CreateTime = DateTime.Now;
                 testPaper.Creator = online_e_Exercise.CreateName; //创建人姓名
 
+                newPapers.Add(testPaper);
+            }
+
+            if (0 != totalRecords)
+            {
+                tpLogic.Remove(online_e_Exercise.ExerciseId);
+            }
+
+            foreach (Online_e_TestPaper testPaper in newPapers)
+            {
                 tpLogic.Add(testPaper, online_e_Exercise.ExerciseId);
             }
         }
