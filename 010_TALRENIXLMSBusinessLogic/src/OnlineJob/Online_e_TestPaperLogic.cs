@@ -58,6 +58,7 @@ namespace TALRENIX.LMS.BusinessLogic.OnlineJob
             List<Online_e_TestPaper> online_e_TestPaperList = online_e_TestPaperDal.GetPagedList(startRowIndex, maximumRows,
                 ExerciseID, out totalRecords);
            
+            this.totalRecords = totalRecords;
             return online_e_TestPaperList ;
             
         }
