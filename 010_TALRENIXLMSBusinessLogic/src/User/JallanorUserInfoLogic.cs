@@ -99,6 +99,10 @@ namespace TALRENIX.LMS.BusinessLogic.User
                         }
                 }
             }
+            if (UserInfo.PassWord != password)
+            {
+                throw new Exception("登录失败，请重新登录或与管理员联系！");
+            }
 
             return UserInfo;
         }
