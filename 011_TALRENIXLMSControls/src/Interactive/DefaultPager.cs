@@ -54,7 +54,12 @@ namespace TALRENIX.LMS.Controls.Interactive
                 ((ImageButton)button).AlternateText = System.Web.HttpUtility.HtmlDecode(text);
             }
             // Buttons with no argument, such as the current page number, get no link.
-            if (!string.IsNullOrEmpty(pagerArgument)) ((WebControl)button).Attributes.Add(HtmlTextWriterAttribute.Href.ToString(), GetPagerPostBacklink(pagerArgument));
+            if (!string.IsNullOrEmpty(pagerArgument))
+            {
+                // Image inputs ignore href, so they post back from their click handler instead.
+                if (button is ImageButton) ((ImageButton)button).OnClientClick = GetPagerPostBacklink(pagerArgument) + "; return false;";
+                else ((WebControl)button).Attributes.Add(HtmlTextWriterAttribute.Href.ToString(), GetPagerPostBacklink(pagerArgument));
+            }
             return button;
         }
         private String GetPagerPostBacklink(string argument)
