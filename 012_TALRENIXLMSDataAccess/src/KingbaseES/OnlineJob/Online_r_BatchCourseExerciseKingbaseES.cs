@@ -60,10 +60,11 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
         parameters[5].Value = DBNull.Value; //甯﹀弬鏁版椂闂存湁闂
       }
 
-      OdbcSpace.OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, System.Data.CommandType.Text, strSql, parameters);
-      // Reads the generated key back from the first parameter and copies it onto the entity after
-      // the insert has run.
-      online_r_BatchCourseExercise.BatchCourseExerciseID = (int)parameters[0].Value;
+      OdbcSpace.OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, System.Data.CommandType.Text, strSql, new OdbcParameter[] { parameters[1], parameters[2], parameters[4] });
+      // Copies the generated key from the first parameter onto the entity after the insert has
+      // run, when the driver has filled it.
+      if (parameters[0].Value is int)
+        online_r_BatchCourseExercise.BatchCourseExerciseID = (int)parameters[0].Value;
 
     }
     /// <summary>
