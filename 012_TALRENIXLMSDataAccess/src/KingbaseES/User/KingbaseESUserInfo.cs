@@ -96,11 +96,16 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.User
                  new OdbcParameter("?",OdbcType.NVarChar,20),
                  new OdbcParameter("?",OdbcType.NVarChar,128),
                  new OdbcParameter("?",OdbcType.NVarChar,40),
-
+                 new OdbcParameter("?",OdbcType.Int),
                 new OdbcParameter("?",OdbcType.NVarChar,30)
             };
 
-       
+            parameters[0].Value = user.UserID;
+            parameters[1].Value = user.LoginName;
+            parameters[2].Value = user.UserPassword;
+            parameters[3].Value = user.Email;
+            parameters[4].Value = user.UserID;
+            parameters[5].Value = OpenStuNo;
             OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, CommandType.Text, sqlText, parameters);
         }
 
@@ -117,7 +122,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.User
             ordinal = reader.GetOrdinal("UserType");
             if (!reader.IsDBNull(ordinal))
             {
-                type = ((UserTypeEnum)(Enum.Parse(typeof(UserTypeEnum), reader.GetString(ordinal))));
+                type = ((UserTypeEnum)(Enum.Parse(typeof(UserTypeEnum), reader.GetString(ordinal), true)));
             }
 
             ordinal = reader.GetOrdinal("UserID");
