@@ -58,10 +58,12 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.User
                 parameters[3].Value = DBNull.Value;
             }
 
-            OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, CommandType.Text, sqlText, parameters);
+            OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, CommandType.Text, sqlText, new OdbcParameter[] { parameters[1], parameters[2], parameters[3] });
 
-            // The cast throws if the output value comes back as DBNull or as a non-int value.
-            tb_e_UserLog.LogID = (int)(parameters[0].Value);
+            // The output slot is not sent with the insert, so LogID is copied only when it holds an
+            // int.
+            if (parameters[0].Value is int)
+                tb_e_UserLog.LogID = (int)(parameters[0].Value);
 
         }
         #region getbyID 修改处-- mssql修改。
