@@ -116,8 +116,8 @@ namespace TALRENIX.LMS.DataAccess.Oracle.Course.VCCResource
         public DataTable GetVCCCourseByUserID(int userID)
         {
             // The image path is a fixed literal, so every row gets the same default image.
-            string strSql = "select a.COURSEID,a.CourseName,a.Price,a.CreateTime,count(a.CourseID) as CoursewareTotal,'ProductImageFile/vccdefault.gif' as ImageFilePath from JALLANOR_VccCourseInfo a \r\n" +
-                "Left join JALLANOR_VccCourseWare b on a.COURSEID = b.COURSEID and UserID = :v_UserID\r\n" +
+            string strSql = "select a.COURSEID,a.CourseName,a.Price,a.CreateTime,count(b.CourseID) as CoursewareTotal,'ProductImageFile/vccdefault.gif' as ImageFilePath from JALLANOR_VccCourseInfo a \r\n" +
+                "Left join JALLANOR_VccCourseWare b on a.COURSEID = b.COURSEID where a.UserID = :v_UserID\r\n" +
                 "group by a.COURSEID,a.CourseName,a.Price,a.CreateTime";
             OracleParameterCollection parameters = new OracleParameterCollection();
             parameters.Add("v_UserID", OracleType.Int32).Value = userID;
