@@ -330,7 +330,7 @@ where  rownum<=:v_top ",TerminalType);
             // The collection is created before the SQL is built because AddCourseIDParameters adds
             // the course ID parameters to it while the string is assembled.
             OracleParameterCollection parameters = new OracleParameterCollection();
-            strSQL = EC_ProductMainTypeDataAccess.SelectViewByTerminalTypeCode(@"select 
+            strSQL = EC_ProductMainTypeDataAccess.SelectViewByTerminalTypeCode(@"select * from (select 
     bb.PRODUCTPRICEID
    , a.PRODUCTID
    ,PRODUCTNAME
@@ -361,10 +361,11 @@ order by count(*) desc
 ) bb on a.PRODUCTID=bb.PRODUCTID
 inner join LMS_PRODUCTPRICE b on bb.PRODUCTPRICEID=b.PRODUCTPRICEID
 inner join ec_Product_University c on c.PRODUCTID=a.PRODUCTID
-where a.Status=1 and c.UniversityCode=:v_universityCode and rownum<=:v_top ", TerminalType)
+where a.Status=1 and c.UniversityCode=:v_universityCode ", TerminalType)
 
  + (
- string.IsNullOrEmpty(CourseIDs) ? "" : string.Format(" and UpbuildCourseID in({0}) ", AddCourseIDParameters(parameters, CourseIDs)));
+ string.IsNullOrEmpty(CourseIDs) ? "" : string.Format(" and UpbuildCourseID in({0}) ", AddCourseIDParameters(parameters, CourseIDs)))
+ + " order by bb.nums desc) result where rownum<=:v_top";
 
             /*添加参数*/
             parameters.Add(new OracleParameter("v_top", top));
@@ -410,6 +411,7 @@ where a.Status=1 and c.UniversityCode=:v_universityCode and rownum<=:v_top ", Te
             // child types, then the products linked to those child types. Distinct removes rows
             // repeated by these joins.
             strSQL = @"
+                select * from (
                 select distinct
                     bb.PRODUCTPRICEID
                    , a.PRODUCTID
@@ -431,6 +433,7 @@ where a.Status=1 and c.UniversityCode=:v_universityCode and rownum<=:v_top ", Te
                    ,Source
                    ,Score
                    ,Counts
+                   ,bb.nums
                 from LMS_PRODUCTCOURSE a
                 inner join 
                 (
@@ -446,7 +449,9 @@ where a.Status=1 and c.UniversityCode=:v_universityCode and rownum<=:v_top ", Te
                         select PRODUCTMAINTYPEID from EC_PRODUCTMAINTYPE
                         where ParentProductMainTypeID in (select PRODUCTMAINTYPEID from EC_CHANNEL_PRODUCTMAINTYPE where ChannelID =:v_ChannelID)
                     ) 
-                ) and rownum<=:v_top";
+                )
+                order by bb.nums desc
+                ) result where rownum<=:v_top";
 
             OracleParameterCollection parameters = new OracleParameterCollection();
             /*添加参数*/
@@ -588,7 +593,7 @@ and a.PRODUCTMAINTYPEID in (select ProductMainTypeID from EC_PRODUCTMAINTYPE whe
         {
             // The product must carry product type code '002'. Where a product has several main
             // types, the largest main type ID is taken, and at most 8 rows are returned.
-            strSQL = @"select b.productid,n.price,b.productname,f.productmaintypeid,r.FILEPATH,n.PRODUCTPRICEID from
+            strSQL = @"select * from (select b.productid,n.price,b.productname,f.productmaintypeid,r.FILEPATH,n.PRODUCTPRICEID from
  ec_Product_University a 
 inner join ec_Product b on a.productid=b.productid  
 inner join (select max(productmaintypeid)  as  productmaintypeid,productid From  ec_product_productmaintype group by productid) f on f.productid=a.productid
@@ -596,7 +601,7 @@ inner join ec_Product_Price n on n.PRODUCTID=b.PRODUCTID
 inner join ec_ProductImage r on r.PRODUCTID=n.PRODUCTID
 inner join ec_Product_ProductType c on c.productid=b.productid 
 inner join ec_ProductType d on c.producttypeid=d.producttypeid  and d.producttypecode='002'
-where  a.universitycode=:v_universitycodes and rownum   <=   8 order by c.OPERATEDATE desc";
+where  a.universitycode=:v_universitycodes order by c.OPERATEDATE desc) result where rownum   <=   8";
 
 
             OracleParameterCollection parameters = new OracleParameterCollection();
