@@ -82,9 +82,9 @@ namespace TALRENIX.LMS.DataAccess.Oracle
             // 设置获取最新记录条数
             if (RowNum>0)
             {
-                // The test is strictly less than, so RowNum 10 returns at most 9 rows and RowNum 1
-                // returns none; zero or negative means no limit.
-                strSql += " where  rownum < " + RowNum.ToString();
+                // The test is less than or equal, so RowNum 10 returns at most 10 rows and RowNum 1
+                // returns one; zero or negative means no limit.
+                strSql += " where  rownum <= " + RowNum.ToString();
             }
 
             var db = new OracleHelper(ConnectionString.OracleConn);
@@ -148,8 +148,8 @@ namespace TALRENIX.LMS.DataAccess.Oracle
             // 设置获取最新记录条数
             if (RowNum>0)
             {
-                // Strictly less than, so RowNum 10 yields at most 9 rows.
-                strSql += " where rownum < " + RowNum.ToString();
+                // Less than or equal, so RowNum 10 yields at most 10 rows.
+                strSql += " where rownum <= " + RowNum.ToString();
             }
 
             var db = new OracleHelper(ConnectionString.OracleConn);
