@@ -42,7 +42,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.NetSignUp
 
             errorMsg = paras["o_message"].Value.ToString();
             // A null output becomes 0, which this method reports as failure.
-            fileid = paras["o_fileid"].Value == null ? 0 : (int)paras["o_fileid"].Value;
+            fileid = (paras["o_fileid"].Value == null || paras["o_fileid"].Value == DBNull.Value) ? 0 : Convert.ToInt32(paras["o_fileid"].Value);
 
             if (fileid > 0)
                 result = true;
@@ -134,7 +134,7 @@ where lower(sbi.loginname)=:v_UserName
 
             errorMsg = paras["o_message"].Value.ToString();
             if (errorMsg == "")
-                net_OperateId = paras["o_net_operateid"].Value == null ? 0 : (int)paras["o_net_operateid"].Value;
+                net_OperateId = paras["o_net_operateid"].Value == null ? 0 : Convert.ToInt32(paras["o_net_operateid"].Value);
 
             if (net_OperateId > 0)
                 result = true;
