@@ -42,7 +42,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentCourse
             strSQL += "|| (Select 'htmlbr您所申请的学籍异动尚未批复，为了避免选课影响您的学籍异动批复，暂不能进行选课，如有疑问，请与星桥中心联系。htmlbr' From jw_StuStatus_Change Where StudentCode=a.StudentCode And Status='0' And RowNum<2 And ChangeType In ('09','15'))";
             // The htmlbr markers before and after these messages keep them apart from the other
             // joined messages.
-            strSQL += "|| (Select 'htmlbr您的学费优惠申请尚未批复，为了避免选课影响您的学费优惠申请批复，暂不能进行选课操作。如有疑问，请与星桥中心联系。htmlbr' From Jw_Student_PreferenceApply Where StudentCode=a.StudentCode And Status='0')";
+            strSQL += "|| (Select 'htmlbr您的学费优惠申请尚未批复，为了避免选课影响您的学费优惠申请批复，暂不能进行选课操作。如有疑问，请与星桥中心联系。htmlbr' From Jw_Student_PreferenceApply Where StudentCode=a.StudentCode And Status='0' And RowNum<2)";
             strSQL += " As Reason ";
             strSQL += " From Student a";
             // Returns one row for a known student and no rows for an unknown code, so callers must
