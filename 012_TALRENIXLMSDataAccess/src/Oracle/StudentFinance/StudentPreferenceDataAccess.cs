@@ -255,7 +255,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentFinance
             // fn_split turns the comma-separated login names into a table whose values are read
             // from COLUMN_VALUE. Binding the whole list as a single parameter keeps the names out
             // of the SQL text.
-            strSQL = "select OPENSTUNO, Studentbaseinfo.LoginName from Studentbaseinfo right join table(fn_split(:LoginNames,',')) LoginNames on "
+            strSQL = "select OPENSTUNO, LoginNames.COLUMN_VALUE LoginName from Studentbaseinfo right join table(fn_split(:LoginNames,',')) LoginNames on "
                 + " Studentbaseinfo.LoginName = LoginNames.COLUMN_VALUE";
 
             OracleParameterCollection para = new OracleParameterCollection();
@@ -390,11 +390,11 @@ where b.userID=:userID";
 
             if (ht["StartDate"] != null && ht["EndDate"] != null)
             {
-                // The dates are put into the SQL as yyyy-MM-dd literals, so both bounds fall at
-                // midnight. Spending later on the end date is therefore left out. The values must
+                // The dates are put into the SQL as yyyy-MM-dd literals, and the range runs up to
+                // the midnight after the end date, so the whole end date is included. The values must
                 // be DateTime, or the cast throws, and the filter applies only when both dates are
                 // given.
-                strSQL += string.Format(" AND a.CreateDate between to_date('{0}','yyyy-MM-dd') and to_date('{1}','yyyy-MM-dd')", ((DateTime)ht["StartDate"]).ToString("yyyy-MM-dd"), ((DateTime)ht["EndDate"]).ToString("yyyy-MM-dd"));
+                strSQL += string.Format(" AND a.CreateDate >= to_date('{0}','yyyy-MM-dd') and a.CreateDate < to_date('{1}','yyyy-MM-dd') + 1", ((DateTime)ht["StartDate"]).ToString("yyyy-MM-dd"), ((DateTime)ht["EndDate"]).ToString("yyyy-MM-dd"));
             }
             if (ht["AccountIDs"] != null)
             {
