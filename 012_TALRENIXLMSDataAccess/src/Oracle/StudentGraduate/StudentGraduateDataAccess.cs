@@ -281,7 +281,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentGraduate
                         + " from student stu "
                         + " left join jw_graduate_student gstu on stu.studentcode=gstu.studentcode "
                         + " left join jw_GraduateStuPaperStuff k on stu.studentcode = k.studentcode "
-                        + " left join jw_fileupload r on stu.studentcode=r.studentcode and r.filetype='byszp' "
+                        + " left join jw_fileupload r on stu.studentcode=r.studentcode and upper(r.filetype)='BYSZP' "
                         + " where stu.studentcode=:StudentCode order by gstu.createdate desc ";
             OracleParameterCollection l_colPara = new OracleParameterCollection();
             l_colPara.Add("StudentCode", OracleType.VarChar).Value = l_sStudentCode;
