@@ -59,15 +59,14 @@ namespace TALRENIX.LMS.DataAccess.Oracle.TeacherQuery
         public DataTable GetUniversityBulletinByTeacherID(int iTeacherID)
         {
             // This returns a single row holding the number of current bulletins with no visit row
-            // for the given login under role 2, using the same receiver and university filters as
+            // for this teacher's login under role 2, using the same receiver and university filters as
             // the list query.
             strSQL = "SELECT count(*) FROM MESSAGEINFO a,MESSAGESEND b where a.MESSAGEID=b.MESSAGEID and b.RECEIVERTYPE='6' and (b.RECEIVERID='0' or b.RECEIVERID= :TeacherID) and ";
             strSQL += "(sysdate between a.STARTDATE and a.ENDDATE) and a.sendtype=2 and a.sendcode in (select universitycode from jc_university_teacher where teacherid = :TeacherID) ";
-            strSQL += "and (select count(*) from MESSAGEUSERVISIT where loginname=:loginname and Rolesid=2 and messageid=a.MESSAGEID)=0";
+            strSQL += "and (select count(*) from MESSAGEUSERVISIT where loginname=(select loginname from jc_teacherinfo where teacherid=:TeacherID) and Rolesid=2 and messageid=a.MESSAGEID)=0";
 
             OracleParameterCollection param = new OracleParameterCollection();
             param.Add("TeacherID", OracleType.Int32).Value = iTeacherID;
-            param.Add("loginname", OracleType.VarChar).Value = iTeacherID.ToString();
 
             OracleHelper helper = new OracleHelper(ConnectionString.OracleConn);
             DataTable dt = helper.ExecuteDataTable(CommandType.Text, strSQL, param);
