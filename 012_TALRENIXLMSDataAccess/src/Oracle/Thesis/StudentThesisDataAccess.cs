@@ -1525,6 +1525,10 @@ namespace TALRENIX.LMS.DataAccess.Oracle.Thesis
                 {
                     strSQL = "update lw_themewrite_topic set teachertopic=:TopicText,teachertime=sysdate where topicid=:TopicId";
                 }
+                else
+                {
+                    return l_bRet;
+                }
             }
 
             OracleParameterCollection oOracleParameterCollection = new OracleParameterCollection();
