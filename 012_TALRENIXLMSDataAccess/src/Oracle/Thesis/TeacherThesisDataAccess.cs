@@ -1476,6 +1476,8 @@ namespace TALRENIX.LMS.DataAccess.Oracle.Thesis
                 }
             }
 
+            if (whereMsg == "")
+                whereMsg = " where 1=1";
             int wbid = Convert.ToInt32(last_sWriteBatchID);
             // For this university, from batch 941 onward, topics titled as not applying for a
             // degree are left out.
