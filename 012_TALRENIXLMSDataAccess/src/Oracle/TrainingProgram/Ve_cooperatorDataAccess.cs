@@ -72,9 +72,14 @@ namespace TALRENIX.LMS.DataAccess.Oracle.TrainingProgram
         {
 
             Ve_cooperator Ve_cooperator = null;
-            strSQL = @"select cooperatorcode,cooperatorname,cooperatorintro,linkman,email,phone,mobilephone,
-                            fax,postcode,address,operator,operatedate,universitycode 
-                        from ve_cooperator where lower(CooperatorCode) =:V_CooperatorCode";
+            strSQL = @"select e.cooperatorcode,e.cooperatorname,e.cooperatorintro,to_char(e.status) as status,e.linkman,e.email,e.phone,e.mobilephone,
+                            e.fax,e.postcode,e.address,e.operator,e.operatedate,e.universitycode,e.loginname,e.password,
+                            b.CONTENT2 as logo,c.CONTENT2 as bjImage,d.CONTENT as explain
+                        from ve_cooperator e
+                        left join ve_relation_info b on b.CODETYPE='3' and b.SHOWTYPE='01' and lower(e.COOPERATORCODE) = lower(b.Code)
+                        left join ve_relation_info c on c.CODETYPE='3' and c.SHOWTYPE='02' and lower(c.CODE) = lower(e.COOPERATORCODE)
+                        left join ve_relation_info d on d.CODETYPE='3' and d.SHOWTYPE='03' and lower(d.CODE) = lower(e.COOPERATORCODE)
+                        where lower(e.CooperatorCode) =:V_CooperatorCode";
             OracleParameterCollection parameters = new OracleParameterCollection();
             parameters.Add("V_CooperatorCode", OracleType.VarChar).Value = CooperatorCode;
             using (OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn))
