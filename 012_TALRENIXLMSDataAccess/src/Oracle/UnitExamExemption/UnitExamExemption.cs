@@ -167,7 +167,12 @@ SELECT a.courseid, a.NAME coursename,B.UNIONEXAMSUBJECTID,B.UNIONEXAMSUBJECTNAME
                     and studentcode = :studentcode )
        or exists  (select 1 from jw_unitexamvoid_student where batchid != :batchid and studentcode = :studentcode 
                   and (eauditstatus = '2' or paperauditstatus = '2' or finalauditstatus = '2' or uniauditstatus = '2')
-                  and UnionExamSubjectId=a.UnionExamSubjectID  and courseid = a.courseid))
+                  and UnionExamSubjectId=a.UnionExamSubjectID  and courseid = a.courseid
+                  and not exists (select 1 from jw_unitexamvoid_student 
+                                  where UnionExamSubjectId=a.UnionExamSubjectID 
+                                   and courseid = a.courseid
+                                   and batchid = :batchid 
+                                   and studentcode = :studentcode )))
  AND EXISTS (SELECT 1 FROM Jw_UnoinExamSubject_Reason  WHERE a.UnionExamSubjectId=UnionExamSubjectID)
  and exists(select 1 from student stu 
                 inner join  JW_TEACHPLAN_INFO tp on stu.recruitbatchid=tp.recruitbatchid  
