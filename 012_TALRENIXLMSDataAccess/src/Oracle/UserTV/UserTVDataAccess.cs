@@ -171,8 +171,8 @@ where TVID = (select tvID from JALLANOR_TVINFO where UserID=:v_UserID)";
             oracleParameters.Add("v_UserID", OracleType.VarChar).Value = UserID;
             using (OracleHelper o = new OracleHelper(ConnectionString.OracleConn))
             {
-                // Flag is true only when count(*) is 0, which means the user has no binding rows.
-                Flag = o.ExecuteScalar(CommandType.Text, sqlText, oracleParameters).ToString() == "0";
+                // Flag is true only when count(*) is not 0, which means the user has binding rows.
+                Flag = o.ExecuteScalar(CommandType.Text, sqlText, oracleParameters).ToString() != "0";
             }
             return Flag;
         }
