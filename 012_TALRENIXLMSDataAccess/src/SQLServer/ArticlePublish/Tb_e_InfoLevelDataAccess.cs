@@ -217,9 +217,9 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
 
             parameterValues[0].Value = startRowIndex;
             parameterValues[1].Value = maximumRows;
-            // A null sortExpression or criteria is sent as a null Value without DBNull conversion.
-            parameterValues[2].Value = sortExpression;
-            parameterValues[3].Value = criteria;
+            // A null sortExpression or criteria is sent as DBNull so the procedure receives SQL NULL.
+            parameterValues[2].Value = (object)sortExpression ?? DBNull.Value;
+            parameterValues[3].Value = (object)criteria ?? DBNull.Value;
 
 			// The reader must be disposed before the return value is read; output and return
 			// values arrive only once the reader is closed.
