@@ -106,10 +106,9 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CMS
          }
          commandParameters[8].Value = post.CatalogID;
          commandParameters[9].Value = post.DepartmentID;
-         // ImageUrl and Summary are assigned without the DBNull check, so a null here leaves the
-         // parameter without a value, unlike the string fields above.
-         commandParameters[10].Value = post.ImageUrl;
-         commandParameters[11].Value = post.Summary;
+         // ImageUrl and Summary map null to DBNull, like the string fields above.
+         commandParameters[10].Value = (object)post.ImageUrl ?? DBNull.Value;
+         commandParameters[11].Value = (object)post.Summary ?? DBNull.Value;
          commandParameters[12].Value = post.PostType;
          SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite,CommandType.StoredProcedure, spName, commandParameters);
 			// The cast succeeds only if the procedure assigned the output; if it leaves @PostID
@@ -226,8 +225,8 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CMS
          }
          commandParameters[8].Value = post.CatalogID;
          commandParameters[9].Value = post.DepartmentID;
-         commandParameters[10].Value = post.ImageUrl;
-         commandParameters[11].Value = post.Summary;
+         commandParameters[10].Value = (object)post.ImageUrl ?? DBNull.Value;
+         commandParameters[11].Value = (object)post.Summary ?? DBNull.Value;
          commandParameters[12].Value = post.PostType;
 
 			SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite,CommandType.StoredProcedure, spName, commandParameters);
@@ -343,11 +342,10 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CMS
 
 			commandParameters[0].Value = post.PostID;
 			commandParameters[1].Value = post.Status;
-			// Auditor, AuditorName and Remark are passed without a DBNull check; a null leaves the
-			// parameter without a value.
-			commandParameters[2].Value = post.Auditor;
-			commandParameters[3].Value = post.AuditorName;
-			commandParameters[4].Value = post.Remark;
+			// Auditor, AuditorName and Remark map null to DBNull.
+			commandParameters[2].Value = (object)post.Auditor ?? DBNull.Value;
+			commandParameters[3].Value = (object)post.AuditorName ?? DBNull.Value;
+			commandParameters[4].Value = (object)post.Remark ?? DBNull.Value;
 
 			SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite,CommandType.StoredProcedure, spName, commandParameters);
 
