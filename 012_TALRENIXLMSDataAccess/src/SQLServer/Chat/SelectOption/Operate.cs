@@ -128,7 +128,8 @@ where teacherID in
                SqlHelperParameterCache.CacheParameterSet(ConnectionString.LMSRead, sql, spParms);
            }
            spParms[0].Value = TeacherID;
-          return (int)SqlHelper.ExecuteScalar(ConnectionString.LMSRead, CommandType.Text, sql, spParms);
+          object userID = SqlHelper.ExecuteScalar(ConnectionString.LMSRead, CommandType.Text, sql, spParms);
+          return userID is int ? (int)userID : 0;
 
         
        } 
