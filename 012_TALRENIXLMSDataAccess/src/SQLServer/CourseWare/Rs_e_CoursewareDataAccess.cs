@@ -1178,7 +1178,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
 
         /// <summary>
         /// The procedure's first column of the first row is returned as text. A null scalar, which
-        /// happens when there are no rows, makes ToString throw NullReferenceException.
+        /// happens when there are no rows, comes back as an empty string.
         /// </summary>
         public string GetCourseWareCourseinfosByCourseIDs(string CourseIDs, string TerminalType)
         {
@@ -1197,7 +1197,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             spParameters[0].Value = CourseIDs;
             spParameters[1].Value = TerminalType;
 
-            return SqlHelper.ExecuteScalar(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).ToString();
+            return Convert.ToString(SqlHelper.ExecuteScalar(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters));
         }
 
         /// <summary>
