@@ -60,7 +60,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             string spName = "dbo.Pr_rs_r_CWTag_Delete";
 
             // This lookup and the cache call below use the LMSRead key, while the delete itself
-            // also executes against LMSRead.
+            // executes against LMSWrite.
             SqlParameter[] sqlParams = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSRead, spName);
             if (sqlParams == null)
             {
@@ -74,7 +74,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
 
             sqlParams[0].Value = cWTagID;
 
-            SqlHelper.ExecuteNonQuery(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, sqlParams);             
+            SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, sqlParams);             
         }
 
         /// <summary>
