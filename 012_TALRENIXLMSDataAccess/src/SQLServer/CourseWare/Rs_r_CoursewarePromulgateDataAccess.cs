@@ -85,9 +85,9 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
 				parameterValues[7].Value = DBNull.Value;
 			}
 
-			// IsPrePass is written on insert and update, but
-			// PopulateRs_r_CoursewarePromulgateFromDataReader never reads it back, so entities
-			// from GetById keep the type's default.
+			// IsPrePass is written on insert and update, and
+			// PopulateRs_r_CoursewarePromulgateFromDataReader reads it back for entities
+			// from GetById.
 			parameterValues[8].Value = rs_r_CoursewarePromulgate.IsPrePass;
 
 			SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, Spname, parameterValues);
@@ -500,6 +500,11 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
 			index = reader.GetOrdinal("Remark");
 			if (!reader.IsDBNull(index))	{
 			   rs_r_CoursewarePromulgate.Remark = reader.GetString(index);
+			}
+
+			index = reader.GetOrdinal("IsPrePass");
+			if (!reader.IsDBNull(index))	{
+			   rs_r_CoursewarePromulgate.IsPrePass = reader.GetInt32(index);
 			}
 
             return rs_r_CoursewarePromulgate;
