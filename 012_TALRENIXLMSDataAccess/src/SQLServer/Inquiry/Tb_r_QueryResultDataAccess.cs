@@ -151,9 +151,8 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Inquiry
 			parameterValues[1].Value=LoginName;
 			
 			SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite,CommandType.StoredProcedure,procName,parameterValues);
-			// A NULL output comes back as DBNull, and then this cast throws an
-			// InvalidCastException instead of returning null.
-			return (string)parameterValues[0].Value;
+			// A NULL output comes back as DBNull, and then null is returned.
+			return parameterValues[0].Value as string;
 
 		}
 
