@@ -51,7 +51,7 @@ public partial class TeacherCenter_OfflineJob_Controls_HwCourseList : System.Web
         }
         else
         {
-            CourseChooseListString = CourseChooseListString.Replace(userSelect, "");
+            CourseChooseListString = (CourseChooseListString + ",").Replace(userSelect + ",", ",").TrimEnd(',');
         }
     }
 
