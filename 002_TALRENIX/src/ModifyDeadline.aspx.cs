@@ -98,13 +98,13 @@ public partial class TeacherCenter_ArticlePublish_ModifyDeadline : System.Web.UI
         DateTime beginDate;
         if (txtBeginDate.Text == "")
             beginDate = Convert.ToDateTime("1900-01-01");
-        else
-            beginDate = Convert.ToDateTime(txtBeginDate.Text);
+        else if (!DateTime.TryParse(txtBeginDate.Text, out beginDate))
+            beginDate = Convert.ToDateTime("1900-01-01");
         DateTime endDate;
         if (txtEndDate.Text == "")
             endDate = DateTime.Today.AddDays(1);
-        else
-            endDate = Convert.ToDateTime(txtEndDate.Text);
+        else if (!DateTime.TryParse(txtEndDate.Text, out endDate))
+            endDate = DateTime.Today.AddDays(1);
         Hashtable ht = new Hashtable
         {
             {"ColumnCode",columnCode},
