@@ -407,7 +407,7 @@ namespace TALRENIX.Tests
             string page;
             using (var answer = (HttpWebResponse)request.GetResponse()) page = SiteFixture.Text(answer);
             Assert.Contains("<p>您没有权限访问该页面!</p>", page);
-            Assert.Contains("onclick=\"document.URL=&#39;" + site.BaseUrl + "Login.aspx&#39;; return false", page);
+            Assert.Contains("onclick=\"window.location.href=&#39;" + site.BaseUrl + "Login.aspx&#39;; return false", page);
         }
 
         [Fact]

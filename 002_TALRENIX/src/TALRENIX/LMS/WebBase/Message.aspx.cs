@@ -19,7 +19,7 @@ namespace TALRENIX.LMS.WebBase
 				{
 					transFerUrl = WebUtility.AppPath + transFerUrl.Substring(1);
 				}
-				ButtonReturnUrl.OnClientClick = "document.URL='" + transFerUrl + "'; return false";
+				ButtonReturnUrl.OnClientClick = "window.location.href='" + transFerUrl + "'; return false";
 				ButtonReturnUrl.Focus();
 			}
 		}
