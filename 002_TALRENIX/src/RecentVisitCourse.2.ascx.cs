@@ -39,7 +39,7 @@ public partial class StudentCenter_kjbCourseWare_Control_RecentVisitCourse : Sys
                 sbTestPaper.Append("<li><label>");
                 sbTestPaper.Append(string.Format("<a href=\"../CourseWare/OpenCourseWareList.aspx?CourseID={0}\" target=\"mainFrame\">{1}</a></label>{2}</li>",
                     dtRecentList.Rows[i]["CourseID"].ToString(),
-                    dtRecentList.Rows[i]["CourseName"].ToString(),
+                    HttpUtility.HtmlEncode(dtRecentList.Rows[i]["CourseName"].ToString()),
                     dtRecentList.Rows[i]["CreateTime"]));
             }
             LiStudentOpenCourse.Text = sbTestPaper.ToString();

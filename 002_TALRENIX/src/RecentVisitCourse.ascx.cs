@@ -35,7 +35,7 @@ public partial class StudentCenter_E_Learning_Hub_Control_RecentVisitCourse : Sy
             for (int i = 0; i < dtCourseClick.Rows.Count; i++)
             {
                 sbStuCourse.Append("<li><label>");
-                sbStuCourse.Append(string.Format("<a href=\"../CourseWare/OpenCourseWareList.aspx?CourseID={0}\" target=\"mainFrame\">{1}</a></label>{2}</li>", dtCourseClick.Rows[i]["CourseID"].ToString(), dtCourseClick.Rows[i]["CourseName"].ToString(), dtCourseClick.Rows[i]["CreateTime"]));
+                sbStuCourse.Append(string.Format("<a href=\"../CourseWare/OpenCourseWareList.aspx?CourseID={0}\" target=\"mainFrame\">{1}</a></label>{2}</li>", dtCourseClick.Rows[i]["CourseID"].ToString(), HttpUtility.HtmlEncode(dtCourseClick.Rows[i]["CourseName"].ToString()), dtCourseClick.Rows[i]["CreateTime"]));
 
 
             }

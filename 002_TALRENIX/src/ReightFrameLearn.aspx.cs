@@ -67,7 +67,7 @@ public partial class StudentCenter_kjbCourseWare_ReightFrameLearn : System.Web.U
         sbOpencourse.Append(string.Format("<table cellspacing=\"0\" cellpadding=\"0\" class=\"{0}\">", strStyle));
         sbOpencourse.Append("<thead>");
         sbOpencourse.Append("<tr>");
-        sbOpencourse.Append(string.Format("<th colspan=\"2\"><a href=\"..\\CourseWare/OpenCourseList.aspx?CourseClassCode={1}&CourseClassName={0}\" target=\"mainFrame\">{2}</a></th>", Server.UrlEncode(strClassName), strClassCode, strClassName));
+        sbOpencourse.Append(string.Format("<th colspan=\"2\"><a href=\"..\\CourseWare/OpenCourseList.aspx?CourseClassCode={1}&CourseClassName={0}\" target=\"mainFrame\">{2}</a></th>", Server.UrlEncode(strClassName), strClassCode, Server.HtmlEncode(strClassName)));
         sbOpencourse.Append("</tr>");
         sbOpencourse.Append("</thead>");
         sbOpencourse.Append("<tbody>");
@@ -107,8 +107,8 @@ public partial class StudentCenter_kjbCourseWare_ReightFrameLearn : System.Web.U
     private void ShowOpenCourse(StringBuilder sbOpencourse, string strCourseID, string strCourseName, string strUniversityName)
     {
         sbOpencourse.Append("<tr>");
-        sbOpencourse.Append(string.Format("<th><a href=\"..\\CourseWare/OpenCourseWareList.aspx?CourseID={1}\" target=\"mainFrame\">{0}</a></th>", strCourseName, strCourseID));
-        sbOpencourse.Append(string.Format("<td>{0}</td>", strUniversityName));
+        sbOpencourse.Append(string.Format("<th><a href=\"..\\CourseWare/OpenCourseWareList.aspx?CourseID={1}\" target=\"mainFrame\">{0}</a></th>", Server.HtmlEncode(strCourseName), Server.UrlEncode(strCourseID)));
+        sbOpencourse.Append(string.Format("<td>{0}</td>", Server.HtmlEncode(strUniversityName)));
         sbOpencourse.Append("</tr>");
     }
     #endregion 
