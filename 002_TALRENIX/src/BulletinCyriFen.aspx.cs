@@ -51,7 +51,7 @@ public partial class TeacherCenter_TeacherQuery_Bulletin_BulletinCyriFen : Syste
         lblCreateTime.Text = objTb_e_Info.CreateTime.ToString("yyyy年MM月dd日 HH:mm");
         lblOriginal.Text = objTb_e_Info.Original;
         lblAuthor.Text = objTb_e_Info.Author;
-        lblMainHead.Text = objTb_e_Info.MainHead;
+        lblMainHead.Text = HttpUtility.HtmlEncode(objTb_e_Info.MainHead);
 
         lblSubHead.Text = objTb_e_Info.SubHead;
 

@@ -2,7 +2,7 @@
 <asp:GridView ID="gw_Article" runat="server" AutoGenerateColumns="false" ShowHeader="false" EmptyDataText="暂无课程文章">
     <Columns>
         <asp:TemplateField>
-            <ItemTemplate><a href='<%# ResolveUrl("~/StudentCenter/CourseBulletin/Bulletin.aspx") + "?SendObjectID=" + Eval("SendObjectID") + "&CourseID=" + Server.UrlEncode(Request.QueryString["CourseID"]) %>' target="_blank"><%# Eval("MainHead") %></a></ItemTemplate>
+            <ItemTemplate><a href='<%# ResolveUrl("~/StudentCenter/CourseBulletin/Bulletin.aspx") + "?SendObjectID=" + Eval("SendObjectID") + "&CourseID=" + Server.UrlEncode(Request.QueryString["CourseID"]) %>' target="_blank"><%# Server.HtmlEncode(Convert.ToString(Eval("MainHead"))) %></a></ItemTemplate>
         </asp:TemplateField>
     </Columns>
 </asp:GridView>

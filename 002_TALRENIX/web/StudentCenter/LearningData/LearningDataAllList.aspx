@@ -10,7 +10,7 @@
         <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="false" ShowHeader="false">
             <Columns>
                 <asp:TemplateField>
-                    <ItemTemplate><a href='LearningData.aspx?SendObjectID=<%# Eval("SendObjectID") %>&amp;CourseID=<%# Server.UrlEncode(Request.QueryString["CourseID"]) %>' target="_blank"><%# Eval("MainHead") %></a></ItemTemplate>
+                    <ItemTemplate><a href='LearningData.aspx?SendObjectID=<%# Eval("SendObjectID") %>&amp;CourseID=<%# Server.UrlEncode(Request.QueryString["CourseID"]) %>' target="_blank"><%# Server.HtmlEncode(Convert.ToString(Eval("MainHead"))) %></a></ItemTemplate>
                 </asp:TemplateField>
             </Columns>
         </asp:GridView>

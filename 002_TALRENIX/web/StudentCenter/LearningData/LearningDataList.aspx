@@ -12,7 +12,7 @@
                 <asp:BoundField />
                 <asp:BoundField DataField="ArticleTypeName" />
                 <asp:TemplateField>
-                    <ItemTemplate><a href='LearningData.aspx?SendObjectID=<%# Eval("SendObjectID") %>&amp;CourseID=<%# Server.UrlEncode(Request.QueryString["CourseID"]) %>' target="_blank"><%# Eval("MainHead") %></a></ItemTemplate>
+                    <ItemTemplate><a href='LearningData.aspx?SendObjectID=<%# Eval("SendObjectID") %>&amp;CourseID=<%# Server.UrlEncode(Request.QueryString["CourseID"]) %>' target="_blank"><%# Server.HtmlEncode(Convert.ToString(Eval("MainHead"))) %></a></ItemTemplate>
                 </asp:TemplateField>
             </Columns>
         </asp:GridView>
