@@ -59,6 +59,7 @@ public class Inquiry_Controls_list : System.Web.UI.UserControl
             hLink.NavigateUrl = string.Format(ViewURLFormat, Quest.QueryID, HttpUtility.UrlEncode(ResourceType), HttpUtility.UrlEncode(ResourceCode)).Replace("~",
                                                                                                                 WebUtility
                                                                                                                     .AppPath);
+            hLink.Text = HttpUtility.HtmlEncode(Quest.QueryName);
         }
     }
 }
