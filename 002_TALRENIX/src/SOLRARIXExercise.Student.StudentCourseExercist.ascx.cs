@@ -53,7 +53,7 @@ public partial class SOLRARIXExercise_Student_StudentCourseExercist : System.Web
         {
             string[] arrCourseIDList = ConfigurationManager.AppSettings["RALTATRACourseList"].ToString().Split(',');
 
-            if (arrCourseIDList.Length - 1 > 0)
+            if (arrCourseIDList.Length > 1 || arrCourseIDList[0] != "")
             {
                 for (int i = 0; i < arrCourseIDList.Length; i++)
                 {
