@@ -114,7 +114,7 @@ public partial class TeacherCenter_behavior_StudentBBS : System.Web.UI.Page
            
         }else
         {
-            EndTime = Convert.ToDateTime(EndDate.Text);
+            EndTime = Convert.ToDateTime(EndDate.Text).AddDays(1);
         }
 
         Hashtable ht = new Hashtable();

@@ -114,7 +114,7 @@ public partial class TeacherCenter_behavior_StudentBBSDetail : System.Web.UI.Pag
            
         }else
         {
-            EndTime = Convert.ToDateTime(EndDate.Text);
+            EndTime = Convert.ToDateTime(EndDate.Text).AddDays(1);
         }
 
         Hashtable ht = new Hashtable();

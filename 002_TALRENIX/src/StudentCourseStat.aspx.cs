@@ -113,7 +113,7 @@ public partial class TeacherCenter_behavior_StudentCourseStat : System.Web.UI.Pa
            
         }else
         {
-            EndTime = Convert.ToDateTime(EndDate.Text);
+            EndTime = Convert.ToDateTime(EndDate.Text).AddDays(1);
         }
 
         Hashtable ht = new Hashtable();

@@ -245,7 +245,7 @@ public class TeacherCenter_Exercise_StudentHomeworkByLCenter : System.Web.UI.Pag
         }
         else
         {
-            EndTime = Convert.ToDateTime(EndDate.Text);
+            EndTime = Convert.ToDateTime(EndDate.Text).Date.AddDays(1);
         }
         //记录查询条件
         Hashtable _ht = new Hashtable()
