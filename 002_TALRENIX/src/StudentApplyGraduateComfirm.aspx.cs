@@ -31,8 +31,8 @@ public partial class StudentCenter_GraduateManage_StudentApplyGraduateComfirm : 
                         // markup.
                         lblComfimInfo.Text = "<table border=\"0\" cellpadding=\"2\" cellspacing=\"1\" style=\"width:380px;margin:10px auto;border:1px solid #CCC;border-collapse:collapse;\">";
                         lblComfimInfo.Text += string.Format("<tr class=\"list_a\"><th>姓    名：</th><td>{0}</td><th>性  别：</th><td>{1}</td><th>民族：</th><td>{2}</td></tr>", HttpUtility.HtmlEncode(dr["realname"].ToString()), HttpUtility.HtmlEncode(dr["sex"].ToString()), HttpUtility.HtmlEncode(dr["nation"].ToString()));
-                        // birthdate must parse as a date, or the page throws.
-                        lblComfimInfo.Text += string.Format("<tr class=\"list_b\" ><th>证件号码：</th><td colspan='3'>{0}</td><th>出生日期：</th><td>{1}</td></tr>", HttpUtility.HtmlEncode(dr["certificateno"].ToString()), Convert.ToDateTime(dr["birthdate"].ToString()).ToString("yyyy-MM-dd"));
+                        // An empty birthdate is shown blank; any other must parse as a date, or the page throws.
+                        lblComfimInfo.Text += string.Format("<tr class=\"list_b\" ><th>证件号码：</th><td colspan='3'>{0}</td><th>出生日期：</th><td>{1}</td></tr>", HttpUtility.HtmlEncode(dr["certificateno"].ToString()), dr["birthdate"].ToString() == "" ? "" : Convert.ToDateTime(dr["birthdate"].ToString()).ToString("yyyy-MM-dd"));
                         lblComfimInfo.Text += "</table>";
                     }
                 }
