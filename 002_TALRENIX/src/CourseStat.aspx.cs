@@ -51,6 +51,10 @@ public partial class TeacherCenter_Exercise_CourseStat : System.Web.UI.Page
             {
                 InitCourse();
             }
+            else
+            {
+                ddlCourse.Items.Insert(0, new ListItem("全部", "0"));
+            }
 
         }
 
