@@ -152,8 +152,10 @@ public partial class Admin_Site_Style_UserControl : System.Web.UI.UserControl, I
             if (model.StyleID == 0) { return; }
             try
             {
-                // Setting a SelectedValue that is not in the list throws, so the error is
-                // swallowed and the default site is kept.
+                if (ddlSites.Items.FindByValue(model.SiteID.ToString()) == null)
+                {
+                    ddlSites.Items.Add(new ListItem(model.SiteID.ToString(), model.SiteID.ToString()));
+                }
                 ddlSites.SelectedValue = model.SiteID.ToString();
             }
             catch { ;}

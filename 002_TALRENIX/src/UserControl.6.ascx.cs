@@ -171,9 +171,12 @@ public class Admin_Site_Template_UserControl : System.Web.UI.UserControl, IMuliV
             {
                 return;
             }
-			// Any error from setting the selection is swallowed, leaving the first site selected.
 			try
             {
+                if (ddlSites.Items.FindByValue(model.SiteID.ToString()) == null)
+                {
+                    ddlSites.Items.Add(new ListItem(model.SiteID.ToString(), model.SiteID.ToString()));
+                }
                 ddlSites.SelectedValue = model.SiteID.ToString();
             }
             catch
