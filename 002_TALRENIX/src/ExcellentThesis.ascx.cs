@@ -57,7 +57,7 @@ public partial class StudentCenter_Thesis_ExcellentThesis : System.Web.UI.UserCo
              
              if (lbl_savepath.Text != ""&&lbl_savepath.Text !="&nbsp;")
              {   
-                e.Row.Cells[6].Text = "<a href='Download.aspx?str=" + lbl_savepath.Text + "&excellentthesisid= " + lbl_excellentthesisid.Text + "' target='_blank'>下载</a>";
+                e.Row.Cells[6].Text = "<a href='" + HttpUtility.HtmlEncode("Download.aspx?str=" + HttpUtility.UrlEncode(lbl_savepath.Text) + "&excellentthesisid= " + lbl_excellentthesisid.Text) + "' target='_blank'>下载</a>";
              }
              else
              {

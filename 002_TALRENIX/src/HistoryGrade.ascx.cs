@@ -98,7 +98,7 @@ public partial class StudentCenter_Thesis_HistoryGrade : System.Web.UI.UserContr
             Label lbl_tacheindex = (Label)e.Row.FindControl("tacheindex");
             if (lbl_studentsubmitsavepath.Text != "")
             {
-                e.Row.Cells[8].Text = "<a href='Download.aspx?str=" + lbl_studentsubmitsavepath.Text + "&studentcode=" + strStudentCode + "' target='_blank'>查看稿件</a>";
+                e.Row.Cells[8].Text = "<a href='" + HttpUtility.HtmlEncode("Download.aspx?str=" + HttpUtility.UrlEncode(lbl_studentsubmitsavepath.Text) + "&studentcode=" + HttpUtility.UrlEncode(strStudentCode)) + "' target='_blank'>查看稿件</a>";
             }
             else
             {
