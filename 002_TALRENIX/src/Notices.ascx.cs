@@ -55,6 +55,6 @@ public partial class TeacherCenter_Controls_Notices : System.Web.UI.UserControl
     protected string getTitle(string MainHead)
     {
         // Titles are cut to 32 by MutiSubString.
-        return BasePage.MutiSubString(MainHead, 32);
+        return HttpUtility.HtmlEncode(BasePage.MutiSubString(MainHead, 32));
     }
 }

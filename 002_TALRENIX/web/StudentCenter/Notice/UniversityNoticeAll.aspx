@@ -18,7 +18,7 @@
             <Columns>
                 <asp:TemplateField HeaderText="标题">
                     <ItemTemplate>
-                        <asp:HyperLink ID="hlTitle" runat="server" Text='<%# Eval("TITLE") %>' NavigateUrl='<%# (ddlMessageType.SelectedValue == "1" ? "UniversityNotice.aspx" : "LcenterNotice.aspx") + "?MessageID=" + Eval("MESSAGEID") %>' />
+                        <asp:HyperLink ID="hlTitle" runat="server" Text='<%# Server.HtmlEncode(Convert.ToString(Eval("TITLE"))) %>' NavigateUrl='<%# (ddlMessageType.SelectedValue == "1" ? "UniversityNotice.aspx" : "LcenterNotice.aspx") + "?MessageID=" + Eval("MESSAGEID") %>' />
                         <%# IsShowImg(Eval("issuedate").ToString()) == 1 ? "新" : "" %>
                     </ItemTemplate>
                 </asp:TemplateField>
