@@ -116,6 +116,11 @@ public partial class Calendar_CalendarSearch : System.Web.UI.Page
         MyDataGrid.DataSource = bll.GetCalendarsSearch(ht).Tables[0].DefaultView;
         MyDataGrid.DataKeyField = "CalendarID";
         MyDataGrid.DataBind();
+        foreach (DataGridItem item in MyDataGrid.Items)
+        {
+            HyperLink link = (HyperLink)item.Cells[0].Controls[0];
+            link.Text = HttpUtility.HtmlEncode(link.Text);
+        }
 
     }
     #endregion
