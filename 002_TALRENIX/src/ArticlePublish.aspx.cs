@@ -10,6 +10,7 @@ using System.Web.UI.HtmlControls;
 using TALRENIX.LMS.BusinessLogic.TeacherCourse;
 using TALRENIX.LMS.BusinessLogic.Teaching;
 using TALRENIX.LMS.BusinessLogic.ArticlePublish;
+using TALRENIX.LMS.BusinessEntities.ArticlePublish;
 using TALRENIX.LMS.WebBase;
 
 public partial class TeacherCenter_ArticlePublish_ArticlePublish : BasePage
@@ -38,6 +39,12 @@ public partial class TeacherCenter_ArticlePublish_ArticlePublish : BasePage
         int teacherID = WebSession.Teacher.TeacherID;
 
         iArticleID = int.Parse(Request.QueryString["ArticleID"]);
+        // 判断一下是否是本人发布的资讯，防止非法用户
+        Tb_e_Info ownInfo = new Tb_e_InfoLogic().GetById(iArticleID);
+        if (ownInfo == null || ownInfo.CreateMan != WebSession.User.LoginName)
+        {
+            Response.Redirect(TALRENIX.LMS.WebBase.WebUtility.AppPath + "/Login.aspx");
+        }
         iIsOpen = int.Parse(Request.QueryString["IsOpen"]);
 
         UniversityLogic dsUni = new UniversityLogic();
