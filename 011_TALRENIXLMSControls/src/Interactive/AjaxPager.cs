@@ -562,7 +562,9 @@ namespace TALRENIX.LMS.Controls.Interactive
                 IButtonControl btn_Go = CreateIButtonControl(PagerSettings.ButtonGoImageUrl, PagerSettings.ButtonGoText, 0);
                 ((WebControl)btn_Go).ID = "btnGo";//处理显示.btnGo.会导致服务器检测无效的ID属性错误
                 ((WebControl)btn_Go).CssClass = "btnGo";   //es: AjaxPager btnGo
-                ((WebControl)btn_Go).Attributes.Add(HtmlTextWriterAttribute.Href.ToString().ToLower(), string.Format("javascript:Jumpto('{0}','{1}',{2},{3})", this.UniqueID, txtGo.ClientID, (string.IsNullOrEmpty(CallbackCompletedHander) ? "null" : CallbackCompletedHander), LoadingBlockVisible.ToString().ToLower()));
+                string goLink = string.Format("javascript:Jumpto('{0}','{1}',{2},{3})", this.UniqueID, txtGo.ClientID, (string.IsNullOrEmpty(CallbackCompletedHander) ? "null" : CallbackCompletedHander), LoadingBlockVisible.ToString().ToLower());
+                if (btn_Go is ImageButton) ((ImageButton)btn_Go).OnClientClick = goLink + "; return false;";
+                else ((WebControl)btn_Go).Attributes.Add(HtmlTextWriterAttribute.Href.ToString().ToLower(), goLink);
 
                 txtGo.RenderControl(writer);
                 writer.Write(' ');
@@ -601,7 +603,11 @@ namespace TALRENIX.LMS.Controls.Interactive
 
             // The button for the current page gets no href, so it renders without a link.
             if (pageGo != this.PageIndex)//当前页不生成跳转连接
-                ((WebControl)ibtn).Attributes.Add(HtmlTextWriterAttribute.Href.ToString().ToLower(), GetPagerCallbacklink(pageGo));
+            {
+                // Image inputs ignore href, so they run the link from their click handler instead.
+                if (ibtn is ImageButton) ((ImageButton)ibtn).OnClientClick = GetPagerCallbacklink(pageGo) + " return false;";
+                else ((WebControl)ibtn).Attributes.Add(HtmlTextWriterAttribute.Href.ToString().ToLower(), GetPagerCallbacklink(pageGo));
+            }
             return ibtn;
         }
 
