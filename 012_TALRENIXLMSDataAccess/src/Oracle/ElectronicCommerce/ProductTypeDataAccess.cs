@@ -50,7 +50,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.ElectronicCommerce
             // The base query is wrapped by SelectViewByTerminalTypeCode, which fills {0} with the
             // view for TerminalType. The joined subquery keeps only each product's highest
             // PRODUCTPRICEID, so every product appears once.
-            string sql = EC_ProductMainTypeDataAccess.SelectViewByTerminalTypeCode(@"select 
+            string sql = EC_ProductMainTypeDataAccess.SelectViewByTerminalTypeCode(@"select * from (select 
  b.PRODUCTPRICEID
    ,PRICEWAYCODE
    ,PRODUCTPRICETYPECODE
@@ -94,18 +94,16 @@ inner join
                 where cc.PRODUCTTYPECODE=:ProductTypeCode
  ) Temp on temp.PRODUCTID=a.PRODUCTID
 inner join ec_Product_University c on c.PRODUCTID=a.PRODUCTID
-where a.Status=1 and c.UniversityCode=:v_universityCode and rownum<=:v_top"
+where a.Status=1 and c.UniversityCode=:v_universityCode"
                 , TerminalType)
          + (string.IsNullOrEmpty(CourseIDs) ? "" : string.Format(" and UpbuildCourseId in({0}) ", courseIdParameters.ToString())) +
 
-                " order by DISPLAYORDER ";
+                " order by DISPLAYORDER) result where rownum<=:v_top";
 
             // The names here must match the :placeholders in the SQL text above.
             OracleParameterCollection paraSql = new OracleParameterCollection();
             paraSql.Add("ProductTypeCode", OracleType.VarChar).Value = ProductTypeCode;
             paraSql.Add("v_universityCode", OracleType.VarChar).Value = UniversityCode;
-            // rownum is applied before "order by DISPLAYORDER", so top limits which rows are taken
-            // first and then only those are sorted.
             paraSql.Add("v_top", OracleType.VarChar).Value = top;
             for (int i = 0; i < courseIdList.Count; i++)
             {
@@ -125,7 +123,7 @@ where a.Status=1 and c.UniversityCode=:v_universityCode and rownum<=:v_top"
             // Products whose main type is a child of a type linked to the channel. Every price row
             // is joined without picking one, so a product with several prices can appear more than
             // once.
-            string sql = @"select 
+            string sql = @"select * from (select 
                        d.PRODUCTPRICEID
                        ,PRICEWAYCODE
                        ,PRODUCTPRICETYPECODE
@@ -165,12 +163,11 @@ where a.Status=1 and c.UniversityCode=:v_universityCode and rownum<=:v_top"
                   )
                    c on a.productmaintypeid=c.productmaintypeid
                    inner join LMS_PRODUCTPRICE d on a.PRODUCTID=d.productid
-                   where rownum<=:v_top order by DISPLAYORDER";
+                   order by DISPLAYORDER) result where rownum<=:v_top";
 
             OracleParameterCollection paraSql = new OracleParameterCollection();
             paraSql.Add("ProductTypeCode", OracleType.VarChar).Value = ProductTypeCode;
             paraSql.Add("V_ChannelID", OracleType.Number).Value = channelID;
-            // As above, rownum takes the first top rows before the ORDER BY sorts them.
             paraSql.Add("v_top", OracleType.VarChar).Value = top;
 
             OracleHelper helper = new OracleHelper(ConnectionString.OracleConn);
