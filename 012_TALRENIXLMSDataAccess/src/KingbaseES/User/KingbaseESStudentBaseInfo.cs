@@ -172,7 +172,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.User
             if (!reader.IsDBNull(ordinal))
             {
                 // Enum.Parse throws if the stored text is not a UserTypeEnum name.
-                studentBaseInfo.UserType = (UserTypeEnum)(Enum.Parse(typeof(UserTypeEnum), reader.GetString(ordinal)));
+                studentBaseInfo.UserType = (UserTypeEnum)(Enum.Parse(typeof(UserTypeEnum), reader.GetString(ordinal), true));
             }
 
             ordinal = reader.GetOrdinal("RealName");
