@@ -89,6 +89,51 @@ namespace TALRENIX.Tests
             }
         }
 
+        // C003 chosen, then ticked in his in-study list and withdrawn with the button of the ticked courses
+        [Fact]
+        public void Student_WithdrawsTheTickedCourse_AndItLeavesHisRecord()
+        {
+            CookieContainer cookies = site.SignIn("student");
+            try
+            {
+                string page = site.Page(SelectCourseList, cookies);
+                Assert.Contains("alert(\"选课成功！\")", site.Post(SelectCourseList, cookies, page, "__EVENTTARGET", LinkInRow(page, "高等数学", "btnSelectCourse"), "txtStudyCouMode", "06"));
+
+                page = site.Page(SelectCourseList, cookies);
+                string tick = Regex.Match(page, "<tr[^>]*>(?:(?!</tr>).)*?name=\"([^\"]*GridViewStudyCourse[^\"]*chkOption)\"(?:(?!</tr>).)*?高等数学",
+                    RegexOptions.Singleline).Groups[1].Value;
+                Assert.NotEqual("", tick);
+                site.Post(SelectCourseList, cookies, page, tick, "on", "btnCancelCourse", "退选选中的课程", "txtStudyCouMode", "06");
+                Assert.DoesNotContain("高等数学", site.Page(SelectCourseInfo, cookies));
+            }
+            finally
+            {
+                site.AcademicSql("DELETE FROM jw_Student_Course WHERE StudentCode = '109991001' AND CourseID = 3");
+            }
+        }
+
+        // a credit and a tuition preference both waiting: the selection page sends him to the tip
+        // that his preference application waits
+        [Fact]
+        public void SelectionPage_WithTwoWaitingPreferenceApplications_SaysThatTheyWait()
+        {
+            CookieContainer cookies = site.SignIn("student");
+            try
+            {
+                foreach (string type in new[] { "1", "2" })
+                {
+                    string detail = site.Page(Manage + "StudentApplyPreferenceDetail.aspx?PreferenceType=" + type, cookies);
+                    Assert.Contains("alert(\"申请成功！\")", site.Post(Manage + "StudentApplyPreferenceDetail.aspx", cookies, detail,
+                        Name(detail, "txtApplyReason"), "家庭困难", Name(detail, "btnSave"), "提交申请"));
+                }
+                Assert.Contains("/StudentCenter/Tip.aspx?ERROR_MESSAGE=htmlbr您的学费优惠申请尚未批复", Redirect(SelectCourseList, cookies));
+            }
+            finally
+            {
+                site.AcademicSql("DELETE FROM Jw_Student_PreferenceApply");
+            }
+        }
+
         // the period's EndTime is its last day: open all of it (EndTime+1, a day), closed after it
         [Fact]
         public void SelectionPage_IsOpenOnThePeriodsLastDay_AndAfterItSaysThatSelectionIsClosed()

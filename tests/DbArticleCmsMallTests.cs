@@ -82,6 +82,30 @@ namespace TALRENIX.Tests
             Assert.Contains("<span id=\"Post1_PostConent\"><p>升级期间暂停服务</p></span>", shown);
         }
 
+        // submitted, audited and published with each list's batch button; ticked again among all
+        // the writer's posts for submission, it stays published
+        [Fact]
+        public void PublishedPost_TickedAmongAllPostsForSubmission_StaysPublished()
+        {
+            string title = "停机公告" + DateTime.Now.Ticks.ToString("x");
+            CookieContainer admin = site.SignInAdministrator();
+            const string p = "ctl00$ContentPlaceHolder1$", m = p + "Manager1$", edit = "Admin/CMS/Edit.aspx?CatalogID=2&PostID=0";
+            const string create = "Admin/CMS/CreateManager.aspx?CatalogID=2", publish = "Admin/CMS/PublisherPostlist.aspx?CatalogID=2";
+            site.Post(edit, admin, site.Page(edit, admin), p + "PostTitle", title, p + "txtSummary", "周日停机", p + "txtOrder", "5",
+                p + "ddlPostType", "1", p + "txtImageUrl", "", p + "BeginTime", DateTime.Today.ToString("yyyy-MM-dd"),
+                p + "EndTime", DateTime.Today.AddMonths(1).ToString("yyyy-MM-dd"), p + "Editor1", "<p>停机期间暂停服务</p>", p + "btnSave", "保存");
+            Func<string, string> box = list => Regex.Match(DbHomeworkTests.Row(list, title), "name=\"([^\"]*Checkbox1)\"").Groups[1].Value;
+            foreach (string[] step in new[] { new[] { create, "btnSubmit", "提交审核" }, new[] { "Admin/CMS/AuditorPostList.aspx?CatalogID=2", "btnAudit", "审核通过" }, new[] { publish, "btnPublish", "发布" } })
+            {
+                string list = site.Page(step[0], admin);
+                Assert.Contains("操作成功！", site.Post(step[0], admin, list, box(list), "on", m + step[1], step[2]));
+            }
+
+            string all = site.Post(create, admin, site.Page(create, admin), m + "Status", "-1", m + "btn_Search", "查询");
+            site.Post(create, admin, all, m + "Status", "-1", box(all), "on", m + "btnSubmit", "提交审核");
+            Assert.Contains(">" + title + "</a>", site.Post(publish, admin, site.Page(publish, admin), m + "Status", "5", m + "btn_Search", "查询"));
+        }
+
         [Fact]
         public void Student_ExchangesAResourceThatTheAdministratorPutsUp_AndItsPriceLeavesThePoints()
         {

@@ -169,12 +169,51 @@ namespace TALRENIX.Tests
             Assert.Equal("the chapter's questions", site.Page(download, student, SiteFixture.Form(page, "__EVENTTARGET", file, "__EVENTARGUMENT", "")));
         }
 
+        // two homework of the course set the same day: the second, edited with the first's file
+        // name, is refused it, and the first replaces its own file under that name
+        [Fact]
+        public void OfflineHomework_EditedWithTheFileNameOfAnotherHomework_KeepsItsFile_AndReplacesItsOwn()
+        {
+            string first = SiteFixture.Unique("离线作业"), second = SiteFixture.Unique("离线作业"), file = SiteFixture.Unique("task") + ".txt";
+            const string add = "TeacherCenter/OfflineHw/Detail.aspx?Op=add&CourseID=1", detail = "ctl00$ContentPlaceHolder1$DetailsViewTb_e_OffLineJob$";
+            string begin = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"), end = DateTime.Now.AddDays(7).ToString("yyyy-MM-dd HH:mm:ss");
+            CookieContainer teacher = site.SignIn("teacher");
+            Assert.Contains("增加离线作业成功", site.Upload(add, teacher, SiteFixture.Form(site.Page(add, teacher), detail + "TextBoxJobName", first,
+                detail + "TextBoxJobDescription", "读第一章", detail + "TextBoxBeginDate", begin, detail + "TextBoxEndDate", end,
+                detail + "CheckBoxStatus", "on", detail + "ButtonInsertOk", "布置"), detail + "FileUploadJobFileName", file, "the first questions"));
+            Assert.Contains("增加离线作业成功", site.Post(add, teacher, site.Page(add, teacher), detail + "TextBoxJobName", second,
+                detail + "TextBoxJobDescription", "读第二章", detail + "TextBoxBeginDate", begin, detail + "TextBoxEndDate", end,
+                detail + "CheckBoxStatus", "on", detail + "ButtonInsertOk", "布置"));
+            string list = site.Page("TeacherCenter/OfflineHw/HwList.aspx?CourseId=1", teacher);
+            Func<string, string, string> edit = (name, content) =>
+            {
+                string path = "TeacherCenter/OfflineHw/Detail.aspx?Op=edit&JobID=" + Regex.Match(Row(list, name), "Mark.aspx\\?JobID=(\\d+)").Groups[1].Value;
+                string page = site.Page(path, teacher);
+                return site.Upload(path, teacher, SiteFixture.Form(page, detail + "TextBoxJobName", name, detail + "TextBoxJobDescription", "读书",
+                    detail + "TextBoxBeginDate", begin, detail + "TextBoxEndDate", end, detail + "CheckBoxStatus", "on", detail + "ButtonUpdateOk", "修改"),
+                    detail + "FileUploadJobFileName", file, content);
+            };
+            Func<string> download = () =>
+            {
+                CookieContainer student = site.SignIn("student");
+                string path = "StudentCenter/OfflineHw/" + WebUtility.HtmlDecode(Regex.Match(Row(site.Page("StudentCenter/OfflineHw/HwList.aspx?CourseId=1", student), first),
+                    "href=\"(HwDownload.aspx\\?[^\"]*)\"").Groups[1].Value);
+                string page = site.Page(path, student);
+                return site.Page(path, student, SiteFixture.Form(page, "__EVENTTARGET", Regex.Match(page, "__doPostBack\\(&#39;([^&]*lbJobFileName)&#39;").Groups[1].Value, "__EVENTARGUMENT", ""));
+            };
+
+            Assert.Contains("同名文件已经存在", edit(second, "the second questions"));
+            Assert.Equal("the first questions", download());
+            Assert.Contains("修改离线作业成功", edit(first, "the new first questions"));
+            Assert.Equal("the new first questions", download());
+        }
+
         /// <summary>
         /// The teacher's exercise of the paper on course 1, stored as the item-bank pages store it
         /// and opened on the exercise list; gives the student's page of it (from the root) that the
         /// course's exercise list links.
         /// </summary>
-        internal static string OpenExercise(SiteFixture site, string name)
+        internal static string OpenExercise(SiteFixture site, string name, string paper = null)
         {
             Exercise exercise = new Exercise
             {
@@ -184,7 +223,7 @@ namespace TALRENIX.Tests
                 CreateTime = DateTime.Now, PaperNum = 1, PassScore = 60
             };
             DataAccessFactory.CreateExercise().Add(exercise);
-            DataAccessFactory.CreateTestPaper().Add(new List<ExerciseTestPaper> { new ExerciseTestPaper(Guid.NewGuid(), exercise.ExerciseId, name, 1, Paper(), 0, DateTime.Now, 2, DateTime.Now, "张老师") });
+            DataAccessFactory.CreateTestPaper().Add(new List<ExerciseTestPaper> { new ExerciseTestPaper(Guid.NewGuid(), exercise.ExerciseId, name, 1, paper ?? Paper(), 0, DateTime.Now, 2, DateTime.Now, "张老师") });
 
             // the teacher opens the exercise, closed when added, on the exercise list
             CookieContainer teacher = site.SignIn("teacher");
@@ -216,6 +255,30 @@ namespace TALRENIX.Tests
             string row = Row(site.Page("Student/ExerciseList.aspx?CourseID=1", student), name);
             Assert.Matches(">2</span>/<span[^>]*>3</span>\\s*</td><td>5<", row);
             Assert.Contains(">2/2</span>", Row(site.Page("SOLRARIXExercise/Teacher/Default.aspx", site.SignIn("teacher")), name));
+        }
+
+        // a homework of a question that the teacher marks: marked, it stays marked when he opens it again
+        [Fact]
+        public void Exercise_MarkedByTheTeacher_StaysMarked_WhenHeOpensItAgain()
+        {
+            QTM.TestPaper essay = new QTM.TestPaper("paper-2", "简答");
+            TestPaperSection section = new TestPaperSection { ID = "s1", Title = "第一部分", JudgementRuleContent = "" };
+            section.Question.Add(new ExtendedText("q1", "q1") { Content = "计算机由哪几部分组成", Score = "10" });
+            essay.TestPaperSection.Add(section);
+            string homework = OpenExercise(site, "练习" + DateTime.Now.Ticks.ToString("x"), essay.ToIMSXML());
+
+            CookieContainer student = site.SignIn("student");
+            TestPaperAnswer answer = new TestPaperAnswer("answer-1") { SubmitTime = DateTime.Now };
+            answer.QuestionAnswer.Add("q1", new ExtendedTextAnswer { ID = "q1", Value = "五大部件" });
+            Assert.Contains("提交成功", site.Page(homework, student, SiteFixture.Form(site.Page(homework, student), "uc_testPaper$txtAssessmentResult", answer.ToIMSXML(), "btn_Submit", "提交")));
+
+            CookieContainer teacher = site.SignIn("teacher");
+            string students = site.Page("SOLRARIXExercise/Teacher/HomeworkJudge/StudentList.aspx?CourseID=1&ExerciseID=" + homework.Substring(homework.IndexOf('=') + 1), teacher);
+            string id = Regex.Match(students, @"MarkExercise\.aspx\?HomeworkID=([0-9a-fA-F-]{36})").Groups[1].Value;
+            string mark = "SOLRARIXExercise/Teacher/MarkExercise.aspx?HomeworkID=" + id;
+            Assert.Contains("提交成功！", site.Page(mark, teacher, SiteFixture.Form(site.Page(mark, teacher), "btn_Submit", "提交评阅")));
+            site.Page(mark, teacher);
+            Assert.Equal(SOLRARIX.SOLRARIXExerciseBusinessEntities.SOLRARIXExercise.HomeworkState.MarkFinished, new SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise.HomeworkLogic().GetById(new Guid(id)).State);
         }
     }
 }

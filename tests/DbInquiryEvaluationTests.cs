@@ -76,7 +76,10 @@ namespace TALRENIX.Tests
                 option + "ctl01$txtOption", "满意", option + "ctl02$txtOption", "一般", option + "ctl03$txtOption", "不满意",
                 option + "ctl04$txtOption", "", title + "OptionManager$rblOther", "0", title + "ImageButtonInsertOk", "增加");
             Assert.Contains("问题1：你对本课程满意吗", page);
-            site.Post(manager, teacher, page, "Manager1$btnReutrn", "返回");
+            // 返回 brings the teacher back to the course's inquiries that he started from
+            string back;
+            PostTo(manager, teacher, page, out back, "Manager1$btnReutrn", "返回");
+            Assert.Equal("TeacherCenter/Inquiry/Resources/R2_Inquirys.aspx?CourseID=1", back);
 
             // the student finds it among the course's inquiries, answers 满意 and sends the sheet as the page's script does
             ClearCache("Inquiry");

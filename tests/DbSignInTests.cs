@@ -52,6 +52,25 @@ namespace TALRENIX.Tests
             }
         }
 
+        // the saved name and password, which the next visit fills in, sign in again
+        [Fact]
+        public void SavedNameAndPassword_FilledInOnTheNextVisit_SignIn()
+        {
+            var cookies = new CookieContainer();
+            string page = site.Page("Login.aspx", cookies);
+            Assert.Contains("window.top.location = '/StudentCenter/Index.aspx'", site.Page("Login.aspx", cookies,
+                SiteFixture.Form(page, "__EVENTTARGET", "lbtnLogin", "txtUserName", "student", "txtPassword", "123456", "chkIsSaveUserInfo", "on")));
+
+            var later = new CookieContainer();
+            foreach (Cookie saved in cookies.GetCookies(new Uri(site.BaseUrl)))
+                if (saved.Name == "LoginName" || saved.Name == "Password") later.Add(saved);
+            page = site.Page("Login.aspx", later);
+            string password = Regex.Match(Regex.Match(page, "<input[^>]*name=\"txtPassword\"[^>]*>").Value, "value=\"([^\"]*)\"").Groups[1].Value;
+            Assert.NotEqual("", password);
+            Assert.Contains("window.top.location = '/StudentCenter/Index.aspx'", site.Page("Login.aspx", later,
+                SiteFixture.Form(page, "__EVENTTARGET", "lbtnLogin", "txtUserName", "student", "txtPassword", password)));
+        }
+
         [Fact]
         public void FunctionTypes_AddedOneByOne_AreListedAPageAtATime_WithTheirTotal()
         {

@@ -140,6 +140,25 @@ namespace TALRENIX.Tests
             Assert.Contains(">1990-05-01</span>", site.Page("Address/ContactInfo.aspx?Op=select&ContactID=" + contactId, student));
         }
 
+        // the name of a group that he has, typed as the contact's new group: the contact goes into it
+        [Fact]
+        public void AddressBook_AContactWhoseNewGroupIsNamedAsAnExistingOne_IsInThatGroup()
+        {
+            CookieContainer student = site.SignIn("student");
+            string group = SiteFixture.Unique("小组"), contact = SiteFixture.Unique("wang");
+            site.Page("Address/CategoryInfo.aspx?Op=insert", student, SiteFixture.Form(site.Page("Address/CategoryInfo.aspx?Op=insert", student),
+                "CateGoryFormView$CateGoryNameTextBox", group, "OkButton", "确定"));
+            string groupId = Regex.Match(site.Page("Address/AddLeft.aspx", student), "CateGoryID=(\\d+)' target=\"mainFrame\">" + group + " \\(0\\)").Groups[1].Value;
+            Assert.NotEqual("", groupId);
+
+            const string P = "ContactFormView$";
+            site.Page("Address/ContactInfo.aspx?Op=insert", student, SiteFixture.Form(site.Page("Address/ContactInfo.aspx?Op=insert", student),
+                P + "UserNameTextBox", contact, P + "RealNameTextBox", "王五", P + "EmailTextBox", contact + "@example.com", P + "SexRB", "男",
+                P + "BirthDayTextBox", "1990-05-01", P + "CateGoryTextBox", group, "OkButton", "确定"));
+            Assert.Contains(group + " (1)", site.Page("Address/AddLeft.aspx", student));
+            Assert.Contains(">" + contact + "</a>", site.Page("Address/addright.aspx?CateGoryID=" + groupId, student));
+        }
+
         [Fact]
         public void SiteMessage_FromTheAdministratorToHisStudent_IsListedUnreadInTheStudentCentre()
         {

@@ -85,11 +85,14 @@ namespace TALRENIX.Tests
             user.Sex = 2;
             user.Tel = "010-1";
             user.HomePhone = "unused";
+            user.RegisterID = 7;
+            user.SignupSourceId = 9;
             var fields = NetSignUpCommon.ConvertUserInfoToHashtable(NetSignUpCommon.InitUserInfo(user));
             Assert.Equal("zhang", fields["username"]);
             Assert.Equal("02", fields["sex"]);
             Assert.Equal("010-1", fields["homephone"]);
             Assert.Equal(2, fields["signupsource"]);
+            Assert.Equal(9, fields["signupsourceid"]);
         }
     }
 }

@@ -65,6 +65,17 @@ namespace TALRENIX.Tests
             Assert.Contains("<td rowspan=\"24\">下午</td><td rowspan=\"2\">12:00</td>", day);
         }
 
+        // tomorrow's week: its own Monday to Sunday, whatever day today is
+        [Fact]
+        public void Teacher_SeesTheMondayToSundayOfTheChosenDayInTheCalendarsWeekView()
+        {
+            DateTime chosen = DateTime.Today.AddDays(1);
+            DateTime monday = chosen.AddDays(-(((int)chosen.DayOfWeek + 6) % 7));
+            string week = site.Page("Calendar/CalendarWeek.aspx?currentDate=" + chosen.ToString("yyyy-MM-dd"), site.SignIn("teacher"));
+            Assert.Contains("CalendarShow.aspx?currentDate=" + monday.ToString("yyyy-MM-dd") + "'", week);
+            Assert.Contains("CalendarShow.aspx?currentDate=" + monday.AddDays(6).ToString("yyyy-MM-dd") + "'", week);
+        }
+
         [Fact]
         public void Student_ViewsTheCommentsOfALearningMaterial()
         {

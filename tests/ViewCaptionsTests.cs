@@ -58,6 +58,30 @@ namespace TALRENIX.Tests
             Assert.Contains("<td>" + name + "</td>", site.Page("TeacherCenter/OnLineJob/Exercise/ExerciseList.aspx?CourseID=1", teacher));
         }
 
+        // the bank's questions were made in 2024: a homework of the questions made before 2000 is
+        // refused by the bank's rule check, and no homework is left without its papers
+        [Fact]
+        public void OnlineHomeworkForm_WhoseRuleTheItemBankCannotMeet_StoresNoHomework()
+        {
+            CookieContainer teacher = site.SignIn("teacher");
+            const string list = "TeacherCenter/OnLineJob/Exercise/ExerciseList.aspx?CourseID=1", P = "ExerciseInfoEdit1$";
+            Match add = Regex.Match(site.Page(list, teacher), "<a id=\"btn_Add\" href=\"([^\"]*)\">添加作业</a>");
+            string path = new Uri(new Uri(site.BaseUrl + list), WebUtility.HtmlDecode(add.Groups[1].Value)).PathAndQuery.Substring(1);
+            string form = site.Page(path, teacher), name = SiteFixture.Unique("无题作业");
+            var fields = new List<string> { P + "txtExerciseName", name, P + "ddlExerciseType", "2", P + "rblIsShowAnswer", "0",
+                P + "rblPaperBuildMode", "2", P + "rblQuestionSource", "3", P + "txtQuesCreateUntil", "2000-01-02", P + "btn_SaveTestPaper", "保存" };
+            foreach (string box in new[] { "txtMaxTry", "txtPassScore", "txtStartDate", "txtEndDate", "txtQuesCreateFrom" })
+                fields.AddRange(new[] { P + box, SiteFixture.Value(form, P + box) });
+            foreach (Match box in Regex.Matches(form, "<input [^>]*type=\"checkbox\"[^>]*checked=\"checked\"[^>]*>"))
+            {
+                Match value = Regex.Match(box.Value, "value=\"([^\"]*)\"");
+                fields.AddRange(new[] { Regex.Match(box.Value, "name=\"([^\"]+)\"").Groups[1].Value, value.Success ? value.Groups[1].Value : "on" });
+            }
+            using (HttpWebResponse answer = SiteFixture.GetNoRedirect(site.BaseUrl + path, teacher, SiteFixture.Form(form, fields.ToArray())))
+                Assert.DoesNotContain("alert('作业试卷创建成功。')", SiteFixture.Text(answer));
+            Assert.DoesNotContain("<td>" + name + "</td>", site.Page(list, teacher));
+        }
+
         [Fact]
         public void TeacherTopFrame_ShowsItsCalendarAndAddressBook_OpeningThemInTheMainFrame()
         {
