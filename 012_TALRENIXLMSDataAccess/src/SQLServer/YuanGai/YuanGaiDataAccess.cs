@@ -74,13 +74,13 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.YuanGai
             parameters[1].Value = courseId;
             parameters[2].Value = unitId;
 
-            // ToString on the scalar throws NullReferenceException when the procedure returns no
-            // row; DBNull gives an empty string.
-            return SqlHelper.ExecuteScalar(
+            // Convert.ToString gives an empty string both when the procedure returns no row and
+            // for DBNull.
+            return Convert.ToString(SqlHelper.ExecuteScalar(
                 ConnectionString.LMSRead,
                 CommandType.StoredProcedure,
                 spName,
-                parameters).ToString();
+                parameters));
         }
 
         /// <summary>
