@@ -559,11 +559,11 @@ namespace TALRENIX.LMS.WebBase
             string CourseTitle = string.Empty;
             string CoursewareHyLink = string.Empty;
             string VirexpUrl = string.Empty;
-            // Every entry must parse as an integer or int.Parse throws; the list is only searched
-            // when it has at least two entries, so a single-ID setting never matches.
-            string[] courses = ConfigurationManager.AppSettings["ZYYYCourseListCourseware"].ToString().Split(',');
+            // Every entry must parse as an integer or int.Parse throws; an empty setting gives no
+            // entry, and the list is searched whenever it has at least one.
+            string[] courses = ConfigurationManager.AppSettings["ZYYYCourseListCourseware"].ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             int length = courses.Length;
-            if (length - 1 > 0)
+            if (length > 0)
             {
                 for (int i = 0; i < courses.Length; i++)
                 {
