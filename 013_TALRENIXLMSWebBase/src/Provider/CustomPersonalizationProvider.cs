@@ -475,6 +475,8 @@ namespace TALRENIX.LMS.WebBase.Provider {
                 Command.Parameters.Add(CreateParameter("@UserID", SqlDbType.Int, UserContext.CurrentUserContext.UserInfo.UserID));
 
                 Command.ExecuteNonQuery();
+                if (IsUsingCache)
+                    HttpContext.Current.Cache.Remove(GetCacheKey(path));
             }
         }
 
