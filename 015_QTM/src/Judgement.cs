@@ -75,9 +75,10 @@ namespace QTM
             this.Content = ((P)item.ItemBody.Block[0]).Value;
             this.Shuffle = ((ChoiceInteraction)item.ItemBody.Block[1]).Shuffle;
             this.CorrectAnswer = item.ResponseDeclaration[0].CorrectResponse[0].Value[0].ValueText;
-            // This reads the first outcome declaration, so the score outcome must come first and
-            // have a default value.
-            this.DefaultScore = ((VariableDeclaration)item.OutcomeDeclaration[0]).DefaultValue.Value[0].ValueText;
+            // This reads the first outcome declaration when there is one, so the score outcome
+            // must come first.
+            if (item.OutcomeDeclaration.Count > 0)
+                this.DefaultScore = ((VariableDeclaration)item.OutcomeDeclaration[0]).DefaultValue.Value[0].ValueText;
             // Score is restored from the mapping's upper bound, which ToIMSAssessmentItem sets to
             // Score.
             this.Score = item.ResponseDeclaration[0].Mapping[0].UpperBound.ToString();
@@ -105,9 +106,8 @@ namespace QTM
                 Mapping m = new Mapping();
                 m.LowerBound = 0;
                 m.UpperBound = Convert.ToSingle(Score);
-                // DefaultScore must be numeric text here, since it is used as the mapping's
-                // default value.
-                m.DefaultValue = Convert.ToSingle(DefaultScore);
+                // An empty DefaultScore gives the mapping a default value of 0, as null does.
+                m.DefaultValue = string.IsNullOrEmpty(DefaultScore) ? 0.0f : Convert.ToSingle(DefaultScore);
                 MapEntry me = new MapEntry(_strCorrectAnswer, Convert.ToSingle(Score));
                 m.MapEntry.Add(me);
                 response.Mapping.Add(m);
@@ -129,7 +129,7 @@ namespace QTM
             item.ItemBody.Block.Add(p);
             ChoiceInteraction judge = new ChoiceInteraction("Response", _bolShuffle, 1);
             judge.Prompt = new Prompt(_strPrompt);
-            judge.Shuffle = false;
+            judge.Shuffle = _bolShuffle;
             judge.MaxChoice = 1;
             // The identifiers are "0" for false and "1" for true; CorrectAnswer is expected to
             // hold one of them.
