@@ -72,10 +72,10 @@ namespace QTM
 
             IMS.Mapping rpMapping = new IMS.Mapping();
             rpMapping.LowerBound = 0;
-            // Score and DefaultScore are strings parsed with Convert.ToSingle, so null gives 0 but
-            // an empty or non-numeric string throws here.
+            // Score and DefaultScore are strings parsed with Convert.ToSingle; a null Score or an
+            // empty DefaultScore gives 0, other non-numeric text throws here.
             rpMapping.UpperBound = Convert.ToSingle(this.Score);
-            rpMapping.DefaultValue = Convert.ToSingle(this.DefaultScore);
+            rpMapping.DefaultValue = string.IsNullOrEmpty(this.DefaultScore) ? 0.0f : Convert.ToSingle(this.DefaultScore);
 						
 			// Every correct choice maps to the full Score, so each selected correct ID carries the
 			// whole question score in the mapping.
@@ -95,8 +95,8 @@ namespace QTM
 			rdResponse.Mapping.Add(rpMapping);
 			imsQuestion.ResponseDeclaration.Add(rdResponse);
 
-            // The Score outcome is written only when DefaultScore is non-empty, yet LoadIMSXML
-            // always reads OutcomeDeclaration[0].
+            // The Score outcome is written only when DefaultScore is non-empty; LoadIMSXML
+            // reads OutcomeDeclaration[0] only when one is present.
             if (this.DefaultScore != null && this.DefaultScore != "")
             {
                 IMS.OutcomeDeclaration odcScore = new IMS.OutcomeDeclaration();
@@ -118,9 +118,8 @@ namespace QTM
 			// MaxChoice 0 leaves the number of selections unlimited, unlike SingleChoice which
 			// uses 1.
 			imsChoiceInteraction.MaxChoice = 0;
-			// The Shuffle value passed to the constructor is overwritten with false here, so the
-			// item is always written unshuffled.
-			imsChoiceInteraction.Shuffle = false;
+			// Carries the question's shuffle setting into the interaction.
+			imsChoiceInteraction.Shuffle = _shuffle;
 			foreach (ChoiceItem ciItem in _choiceItems)
 			{
 				imsChoiceInteraction.SimpleChioce.Add(new IMS.SimpleChoice(ciItem.ID, ciItem.Content));
@@ -136,8 +135,8 @@ namespace QTM
 		}
 
         /// <summary>
-        /// Assumes the XML has the layout ToIMSAssessmentItem writes; a missing block, declaration
-        /// or outcome makes an index or cast throw.
+        /// Assumes the XML has the layout ToIMSAssessmentItem writes; a missing block or
+        /// declaration makes an index or cast throw.
         /// </summary>
         public override void LoadIMSXML(string xml)
         {
@@ -159,7 +158,8 @@ namespace QTM
 				this._correctAnswer.Add(vle.ValueText);
             }
 
-            this.DefaultScore = imsQuestion.OutcomeDeclaration[0].DefaultValue.Value[0].ValueText;
+            if (imsQuestion.OutcomeDeclaration.Count > 0)
+                this.DefaultScore = imsQuestion.OutcomeDeclaration[0].DefaultValue.Value[0].ValueText;
             // Score comes back from the mapping's UpperBound as a float string, so "5" is written
             // and read back as "5".
             this.Score = imsQuestion.ResponseDeclaration[0].Mapping[0].UpperBound.ToString();
