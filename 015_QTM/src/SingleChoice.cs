@@ -71,7 +71,8 @@ namespace QTM
             this.Content = ((IMS.P)imsQuestion.ItemBody.Block[0]).Value;
             this.Shuffle = ((IMS.ChoiceInteraction)imsQuestion.ItemBody.Block[1]).Shuffle;
             this.CorrectAnswer = imsQuestion.ResponseDeclaration[0].CorrectResponse[0].Value[0].ValueText;
-            this.DefaultScore = imsQuestion.OutcomeDeclaration[0].DefaultValue.Value[0].ValueText;
+            if (imsQuestion.OutcomeDeclaration.Count > 0)
+                this.DefaultScore = imsQuestion.OutcomeDeclaration[0].DefaultValue.Value[0].ValueText;
             this.Score = imsQuestion.ResponseDeclaration[0].Mapping[0].UpperBound.ToString();
             
             IMS.ChoiceInteraction imsChoice = (IMS.ChoiceInteraction)imsQuestion.ItemBody.Block[1];
@@ -119,9 +120,8 @@ namespace QTM
                 IMS.Mapping rpMapping = new IMS.Mapping();
                 rpMapping.LowerBound = 0;
                 rpMapping.UpperBound = Convert.ToSingle(this.Score);
-                // Convert.ToSingle throws on an empty or non-numeric string and returns 0 for
-                // null.
-                rpMapping.DefaultValue = Convert.ToSingle(this.DefaultScore);
+                // An empty or null DefaultScore gives 0; non-numeric text throws.
+                rpMapping.DefaultValue = string.IsNullOrEmpty(this.DefaultScore) ? 0.0f : Convert.ToSingle(this.DefaultScore);
                 // Only the correct choice is mapped, and it is worth the full Score; other choices
                 // fall back to DefaultValue.
                 IMS.MapEntry rpmMapEntry = new IMS.MapEntry(_strCorrectAnswer, Convert.ToSingle(this.Score));
@@ -132,7 +132,7 @@ namespace QTM
 
 
             // The Score outcome exists only when DefaultScore is non-empty; loading reads
-            // OutcomeDeclaration[0] unconditionally.
+            // OutcomeDeclaration[0] only when one is present.
             if (this.DefaultScore != null && this.DefaultScore != "")
             {
                 IMS.OutcomeDeclaration odcScore = new IMS.OutcomeDeclaration();
@@ -153,8 +153,8 @@ namespace QTM
 			imsChoiceInteraction.Prompt = new IMS.Prompt(_strPrompt);
 			// MaxChoice 1 limits the candidate to a single selection.
 			imsChoiceInteraction.MaxChoice = 1;
-			// Overrides the shuffle flag given to the constructor, so output is never shuffled.
-			imsChoiceInteraction.Shuffle = false;
+			// Carries the question's shuffle setting into the interaction.
+			imsChoiceInteraction.Shuffle = _bolShuffle;
 			foreach (ChoiceItem ciItem in _arrChoiceItems)
 			{
 				imsChoiceInteraction.SimpleChioce.Add(new IMS.SimpleChoice(ciItem.ID, ciItem.Content));
