@@ -94,7 +94,7 @@ namespace QTM
             {
                 assessmentSection.Identifier = this._id;
                 assessmentSection.Title = this._title;
-                assessmentSection.Ordering = new IMS.Ordering(false);
+                assessmentSection.Ordering = new IMS.Ordering(this._shuffle);
                 assessmentSection.RubricBlock.Block.Add(new IMS.P(this._prompt));
                 assessmentSection.JudgementRule = parseToJudgementRule();
                 foreach (Question question in _question)
