@@ -151,7 +151,7 @@ namespace QTM
                 IMS.Mapping mp = new IMS.Mapping();
                 mp.LowerBound = 0.0f;
                 mp.UpperBound = Convert.ToSingle(_BoundScore);
-                mp.DefaultValue = Convert.ToSingle(this.DefaultScore);
+                mp.DefaultValue = string.IsNullOrEmpty(this.DefaultScore) ? 0.0f : Convert.ToSingle(this.DefaultScore);
                 System.Text.RegularExpressions.Regex rex = new System.Text.RegularExpressions.Regex (@"\|\|");
                 // Each alternative separated by || becomes its own map entry worth the full blank
                 // score. Surrounding spaces are trimmed from each alternative, though the correct
