@@ -167,9 +167,8 @@ namespace QTM
                 Mapping mp = new Mapping();
                 mp.LowerBound = 0;
                 mp.UpperBound = Convert.ToSingle(_BoundScore);
-                // Convert.ToSingle returns 0 for a null DefaultScore and throws on text that is
-                // not a number.
-                mp.DefaultValue = Convert.ToSingle(this.DefaultScore);
+                // An empty or null DefaultScore gives 0; text that is not a number throws.
+                mp.DefaultValue = string.IsNullOrEmpty(this.DefaultScore) ? 0.0f : Convert.ToSingle(this.DefaultScore);
 
                 foreach (string s in this._lstSubChoices[i].CorrectAnswer)
                 {
