@@ -162,5 +162,30 @@ namespace TALRENIX.Tests
             Assert.Equal("10", composite.Score);
             Assert.Equal("multiple", composite.SubChoices[1].ChoiceType);
         }
+
+        [Fact]
+        public void TestPaper_WithShuffledChoicesAndNoDefaultScores_IsReadBackWithThemAndSavedAgain()
+        {
+            TestPaper written = BuildPaper();
+            TestPaperSection writtenSection = written.TestPaperSection[0];
+            writtenSection.Shuffle = true;
+            ((SingleChoice)writtenSection.Question[0]).Shuffle = true;
+            ((MultipelChoice)writtenSection.Question[1]).Shuffle = true;
+            ((MultipelChoice)writtenSection.Question[1]).DefaultScore = null;
+            ((Judgement)writtenSection.Question[2]).DefaultScore = "";
+            ((TextEntry)writtenSection.Question[3]).DefaultScore = "";
+            ((CompositeChoice)writtenSection.Question[5]).DefaultScore = null;
+
+            TestPaper paper = new TestPaper();
+            paper.LoadIMSXML(written.ToIMSXML());
+            TestPaperSection section = paper.TestPaperSection[0];
+            Assert.True(section.Shuffle);
+            Assert.True(((SingleChoice)section.Question[0]).Shuffle);
+            Assert.True(((MultipelChoice)section.Question[1]).Shuffle);
+            Assert.Equal(new[] { "A", "C" }, ((MultipelChoice)section.Question[1]).CorrectAnswer);
+            // A true/false question reads back as the single choice that it is written as.
+            Assert.Equal("1", ((SingleChoice)section.Question[2]).CorrectAnswer);
+            Assert.Contains("<choiceInteraction", paper.ToIMSXML());
+        }
     }
 }
