@@ -1,4 +1,0 @@
-public partial class Default
-{
-    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
-}
