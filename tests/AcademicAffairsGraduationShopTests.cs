@@ -6,7 +6,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// The student's graduation and degree jobs in the academic-affairs database (issue 34): his
+    /// The student's graduation and degree jobs in the academic-affairs database: his
     /// application to graduate in the pre-audit of the seeded graduation batch, his family and
     /// résumé on the same page, his degree applications of the two degree pages, and the degree
     /// condition that he does not meet yet.

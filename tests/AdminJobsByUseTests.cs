@@ -8,7 +8,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 38: jobs of the administration as a person does them, signed in at Admin/login.aspx:
+    /// Jobs of the administration as a person does them, signed in at Admin/login.aspx:
     /// a role's function taken away, the cache data cleared, the chat plans searched by type, the
     /// mail test to an address that can't be sent to, a report folder and a report saved, a dictionary's row chosen.
     /// </summary>

@@ -7,7 +7,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// The jobs of the administration pages (issue 12, Admin_BaseServiceTest .. Admin_Function) that
+    /// The jobs of the administration pages (Admin_BaseServiceTest .. Admin_Function) that
     /// run without a database, on the site that start.sh serves.
     /// </summary>
     [Collection("Site")]

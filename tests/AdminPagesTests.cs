@@ -7,7 +7,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 28: every view under Admin/ opens for the administrator signed in at Admin/login.aspx,
+    /// Every view under Admin/ opens for the administrator signed in at Admin/login.aspx,
     /// with the query string that the site's links give it, without a server error (none of them
     /// reads the academic-affairs Oracle database).
     /// </summary>

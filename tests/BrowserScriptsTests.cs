@@ -12,7 +12,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 36: the pages' own scripts, run as a browser runs them (Debian's chromium, headless,
+    /// The pages' own scripts, run as a browser runs them (Debian's chromium, headless,
     /// driven by chromedriver), as the student: the test paper's scripts answer an online homework
     /// and an exercise, the inquiry's result button opens the inquiry's result, and the thesis
     /// draft's page shows the alerts that it registers through ScriptManager.

@@ -7,7 +7,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 39: the centres' home pages hold their parts (the teacher's menu and courses, the
+    /// The centres' home pages hold their parts (the teacher's menu and courses, the
     /// student's courses and toolbar, the masters' headers), each reached from the sign-in through
     /// the frames and links that the pages show.
     /// </summary>

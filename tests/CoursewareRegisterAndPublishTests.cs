@@ -6,7 +6,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 43, 5 and 6: the administrator reaches the search of a course's coursewares from his
+    /// The administrator reaches the search of a course's coursewares from his
     /// menu, and from its links registers a courseware for the course and publishes coursewares to it.
     /// </summary>
     [Collection("Site")]

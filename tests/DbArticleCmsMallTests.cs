@@ -6,7 +6,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 25 on the running site: the teacher's articles, the CMS posts, the points mall, the
+    /// On the running site: the teacher's articles, the CMS posts, the points mall, the
     /// usual-performance score rates and the report pages, each job done as a person does it.
     /// </summary>
     [Collection("Site")]

@@ -8,7 +8,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 26 on the running site: the classrooms of the seeded course, a course bulletin, an open
+    /// On the running site: the classrooms of the seeded course, a course bulletin, an open
     /// course's clicks and the administrator's data export, each job done as a person does it.
     /// </summary>
     [Collection("Site")]

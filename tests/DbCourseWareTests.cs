@@ -7,7 +7,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 21: the jobs of the courseware, extended resource and SCORM area on the site's
+    /// The jobs of the courseware, extended resource and SCORM area on the site's
     /// database, each done as a person does it through the running site.
     /// </summary>
     [Collection("Site")]

@@ -15,7 +15,7 @@ using ExerciseTestPaper = SOLRARIX.SOLRARIXExerciseBusinessEntities.SOLRARIXExer
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 24: the online homework, the offline homework and the exercises on the database, done
+    /// The online homework, the offline homework and the exercises on the database, done
     /// through the running site by the seeded teacher and student of course 1. A paper comes from
     /// the item bank's web service (not here): the tests store the homework and its paper as the
     /// teacher's item-bank pages would, through the same logic and data access, and do the rest on

@@ -6,7 +6,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 23: inquiries, evaluation plates, surveys and the behaviour statistics on the running
+    /// Inquiries, evaluation plates, surveys and the behaviour statistics on the running
     /// site with its database, each job done by the seeded account that its pages are for, in the
     /// seeded course (CourseID 1).
     /// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 19: the site on its database (the SQL Server stand-in over MariaDB, Seed.sql's
+    /// The site on its database (the SQL Server stand-in over MariaDB, Seed.sql's
     /// accounts): signing in at Login.aspx, and a paged list of the administration read back after
     /// an add.
     /// </summary>

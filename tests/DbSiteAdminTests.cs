@@ -7,7 +7,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 20: the site's own areas on the database, each job done through the running site as a
+    /// The site's own areas on the database, each job done through the running site as a
     /// person does it: the sites, templates and styles of the administration, a role's functions, the
     /// calendar, the address book, a site message from the administrator to the student, and the
     /// administrator's log of the sign-ins.

@@ -11,7 +11,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 45, items 1-4: faults seen by use, each from the page that a person starts it on: the
+    /// Faults seen by use, each from the page that a person starts it on: the
     /// teacher's course forum, his online homework list, the choice of a chat plan's teachers (in
     /// chromium), and a student's second visit of an inquiry that he has answered.
     /// </summary>

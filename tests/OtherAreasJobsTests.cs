@@ -6,7 +6,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 15 (part 002, the other areas): jobs of the inquiry, courseware and test-paper pages
+    /// Part 002's other areas: jobs of the inquiry, courseware and test-paper pages
     /// that run without a database, on the site that start.sh serves.
     /// </summary>
     [Collection("Site")]

@@ -9,9 +9,9 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 28: every view of the web root outside Admin/, StudentCenter/ and TeacherCenter/ opens
+    /// Every view of the web root outside Admin/, StudentCenter/ and TeacherCenter/ opens
     /// without a server error, signed in as the account whose centre links to it, with the query
-    /// string that its links give it; issue 15: the master pages and shared controls.
+    /// string that its links give it; the master pages and shared controls.
     /// </summary>
     [Collection("Site")]
     public class OtherPagesTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 45, items 5 to 8, each from the page that a person starts it on: the administrator
+    /// Faults seen by use, each from the page that a person starts it on: the administrator
     /// publishes an inquiry to the students, a resource dictionary's chosen row is edited, and the
     /// student opens and submits an exercise from his exercise list.
     /// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 43, 1 and 2: the student's fees and his opinions of the assistance, each reached from
+    /// The student's fees and his opinions of the assistance, each reached from
     /// the sign-in by its link in his tool bar (his home page's left frame).
     /// </summary>
     [Collection("Site")]

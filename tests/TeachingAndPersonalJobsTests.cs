@@ -8,7 +8,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 37: jobs of the teaching and personal pages (the chat's host, site messages, the
+    /// Jobs of the teaching and personal pages (the chat's host, site messages, the
     /// calendar's day, a learning material's comments, the address book) through the running site,
     /// as the seeded account that each is for, from the page that a person starts it on.
     /// </summary>

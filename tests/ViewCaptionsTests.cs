@@ -8,7 +8,7 @@ using Xunit;
 namespace TALRENIX.Tests
 {
     /// <summary>
-    /// Issue 35: the views' buttons and links have their captions and their fields their labels,
+    /// The views' buttons and links have their captions and their fields their labels,
     /// through the running site as the teacher: the online homework's form, and the top frame of
     /// the teacher's home page.
     /// </summary>
