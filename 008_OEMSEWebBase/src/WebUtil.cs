@@ -298,19 +298,19 @@ namespace OEMSEWebBase
         {
             get
             {
-                string iValue = "0";//默认0
+                string sValue = "0";//默认0
                 // A missing key makes ToString throw, and the catch keeps "0", so the default is
                 // false. Only the exact value "1" gives true.
                 try
                 {
-                    iValue = (System.Configuration.ConfigurationManager.AppSettings["EnterForumWhenTaskFinished"]).ToString();
+                    sValue = (System.Configuration.ConfigurationManager.AppSettings["EnterForumWhenTaskFinished"]).ToString();
                 }
                 catch (Exception)
                 {
 
                 }
                 
-                return (iValue == "1");
+                return (sValue == "1");
             }
         }
         /// <summary>

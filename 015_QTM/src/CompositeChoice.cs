@@ -11,7 +11,7 @@ namespace QTM
     {
         private string _strDefaultScore;
         private string _strScore;
-        private ScoreType _strScoreType;
+        private ScoreType _scoreType;
         private bool _Shuffle = false;
 
 
@@ -57,11 +57,11 @@ namespace QTM
         {
             get
             {
-                return this._strScoreType;
+                return this._scoreType;
             }
             set
             {
-                this._strScoreType = value;
+                this._scoreType = value;
             }
         }
         /// <summary>
@@ -110,7 +110,7 @@ namespace QTM
                 sc.ID = ci.ResponseIdentifier;
                 // Any MaxChoice other than 1, including 0 for unlimited, reads back as multiple.
                 sc.ChoiceType = ci.MaxChoice == 1 ? "single" : "multiple";
-                sc.Prompt = ((P)ci.Prompt).Value;
+                sc.Prompt = ci.Prompt.Value;
                 foreach (SimpleChoice sip in ci.SimpleChioce)
                 {
                     sc.ChoiceItems.Add(new ChoiceItem(sip.Identifier, sip.Text));
@@ -123,7 +123,7 @@ namespace QTM
 
                 // The total score is rebuilt as the sum of each sub-item's upper bound, the
                 // reverse of the even split made on export.
-                Score += Convert.ToSingle(item.ResponseDeclaration[i-1].Mapping[0].UpperBound);
+                Score += item.ResponseDeclaration[i-1].Mapping[0].UpperBound;
 
                 this._lstSubChoices.Add(sc);
             }
@@ -166,7 +166,7 @@ namespace QTM
                 CorrectResponse cr = new CorrectResponse();
                 Mapping mp = new Mapping();
                 mp.LowerBound = 0;
-                mp.UpperBound = Convert.ToSingle(_BoundScore);
+                mp.UpperBound = _BoundScore;
                 // An empty or null DefaultScore gives 0; text that is not a number throws.
                 mp.DefaultValue = string.IsNullOrEmpty(this.DefaultScore) ? 0.0f : Convert.ToSingle(this.DefaultScore);
 
@@ -183,7 +183,7 @@ namespace QTM
                 responseDeclaration.Mapping.Add(mp);
                 item.ResponseDeclaration.Add(responseDeclaration);
             }
-            OutcomeDeclaration outCome = new OutcomeDeclaration("Score", Cardinality.Single, (BaseType)System.Enum.Parse(typeof(BaseType), this._strScoreType.ToString()));
+            OutcomeDeclaration outCome = new OutcomeDeclaration("Score", Cardinality.Single, (BaseType)System.Enum.Parse(typeof(BaseType), this._scoreType.ToString()));
             DefaultValue dValue = new DefaultValue();
             dValue.Value.Add(new IMS.Value("", BaseType.Float, this._strDefaultScore));
             outCome.DefaultValue = dValue;

@@ -86,15 +86,15 @@ namespace QTM
             item.OutcomeDeclaration.Add(Outcome);
 
             //设置题目
-            ItemBody illHandBody = item.ItemBody;
-            illHandBody.Block.Add(new P(this.Content));
+            ItemBody itemBody = item.ItemBody;
+            itemBody.Block.Add(new P(this.Content));
 
             ExtendedTextInteraction Editor = new ExtendedTextInteraction();
             // This identifier must match the response declaration above.
             Editor.ResponseIdentifier = "Response";
             Editor.ExpectedLength = this._maxLength;
 
-            illHandBody.Block.Add(Editor);
+            itemBody.Block.Add(Editor);
 
             if (this._isUpload)
             {
@@ -107,7 +107,7 @@ namespace QTM
                     Prompt Upload_Prompt = new Prompt(this._uploadPrompt);
                     Upload.Prompt = Upload_Prompt;
                 }
-                illHandBody.Block.Add(Upload);
+                itemBody.Block.Add(Upload);
             }
 
             item.ResponseProcessing = new ResponseProcessing("ExtendedText", "");

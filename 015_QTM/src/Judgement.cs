@@ -78,7 +78,7 @@ namespace QTM
             // This reads the first outcome declaration when there is one, so the score outcome
             // must come first.
             if (item.OutcomeDeclaration.Count > 0)
-                this.DefaultScore = ((VariableDeclaration)item.OutcomeDeclaration[0]).DefaultValue.Value[0].ValueText;
+                this.DefaultScore = item.OutcomeDeclaration[0].DefaultValue.Value[0].ValueText;
             // Score is restored from the mapping's upper bound, which ToIMSAssessmentItem sets to
             // Score.
             this.Score = item.ResponseDeclaration[0].Mapping[0].UpperBound.ToString();

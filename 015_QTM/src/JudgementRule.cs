@@ -44,8 +44,7 @@ namespace QTM
             int max = Convert.ToInt32(value.Substring(dashIndex + 1, colonIndex - dashIndex - 1));
             float score = Convert.ToSingle(value.Substring(colonIndex + 1, value.Length - colonIndex - 1));
 
-            JudgementItem item = new JudgementItem(min, max, score);
-            return item;
+            return new JudgementItem(min, max, score);
         }
 
         public static string ToJudgementItemString(JudgementItem judgementItem)
@@ -62,10 +61,10 @@ namespace QTM
             float finalScore = 0;
             // A Quantity rule matches on the number of correct answers in the section; every other rule
             // matches on the raw score.
-            float item = judgementRule.JudgementType == JudgementType.Quantity ? Convert.ToSingle(sectionCorrectQuestionCount) : score;
+            float comparedValue = judgementRule.JudgementType == JudgementType.Quantity ? Convert.ToSingle(sectionCorrectQuestionCount) : score;
             foreach (JudgementItem judgementItem in judgementRule.JudgementItem)
             {
-                if (item >= judgementItem.Min && item <= judgementItem.Max)
+                if (comparedValue >= judgementItem.Min && comparedValue <= judgementItem.Max)
                 {
                     finalScore = judgementItem.Score;
                     break;

@@ -31,13 +31,13 @@ namespace QTM
                 
             // All selected IDs go into one "Response" variable, in list order, with no check for
             // duplicates.
-            IMS.ResponseVariable rpExcessValue = new IMS.ResponseVariable();
-            rpExcessValue.Identifier = "Response";
+            IMS.ResponseVariable rvResponse = new IMS.ResponseVariable();
+            rvResponse.Identifier = "Response";
             foreach (string strValue in _value)
             {
-                rpExcessValue.Value.Add(new IMS.Value(strValue));
+                rvResponse.Value.Add(new IMS.Value(strValue));
             }
-            isItemSession.ItemVariable.Add(rpExcessValue);
+            isItemSession.ItemVariable.Add(rvResponse);
 
 
             // The score outcome reuses the identifier "Response", so the session holds a response

@@ -12,22 +12,22 @@ namespace QTM
     public abstract class Question
     {
 
-        private string _gudID;
+        private string _strID;
         private string _strTitle;
         private string _strContent;
         private bool _bolAdaptive;
         private bool _bolTimeDependent;
         private string _strScore;
-        private ScoreType _strScoreType;
+        private ScoreType _scoreType;
         public string ID
         {
             get
             {
-                return _gudID;
+                return _strID;
             }
             set
             {
-                _gudID = value;
+                _strID = value;
             }
         }
 
@@ -97,11 +97,11 @@ namespace QTM
         {
             get
             {
-                return _strScoreType;
+                return _scoreType;
             }
             set
             {
-                _strScoreType = value;
+                _scoreType = value;
             }
         }
 

@@ -73,7 +73,7 @@ namespace QTM
             _timeLimit = TimeLimit == null ? 0 : Convert.ToInt32(TimeLimit);
             string TotalScore = DomUtil.GetAttribute(root, "totalScore");
             _totalScore = TotalScore == null ? 0 : Convert.ToSingle(TotalScore);
-            XmlNodeList nodeslist = ((XmlElement)root).SelectNodes("ruleSection");
+            XmlNodeList nodeslist = root.SelectNodes("ruleSection");
             // Sections are appended to the existing list, so loading twice on the same instance
             // adds the sections again.
             foreach (XmlNode ruleSectionNode in nodeslist)

@@ -150,7 +150,7 @@ namespace QTM
                 cr.Value.Add(new IMS.Value(de.Value.ToString()));
                 IMS.Mapping mp = new IMS.Mapping();
                 mp.LowerBound = 0.0f;
-                mp.UpperBound = Convert.ToSingle(_BoundScore);
+                mp.UpperBound = _BoundScore;
                 mp.DefaultValue = string.IsNullOrEmpty(this.DefaultScore) ? 0.0f : Convert.ToSingle(this.DefaultScore);
                 System.Text.RegularExpressions.Regex rex = new System.Text.RegularExpressions.Regex (@"\|\|");
                 // Each alternative separated by || becomes its own map entry worth the full blank
