@@ -18,8 +18,7 @@ namespace SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise
 
         public List<ExerciseStudent> GetPagedList(int courseId, System.Guid exerciseId, string lcenterName,int studentInfoType, string studentInfo, int homeworkState, int startRowIndex, int maximumRows, string sortExpression,int TeacherID)
         {
-            List<ExerciseStudent> result = exerciseStudentDal.GetPagedList(courseId, exerciseId, lcenterName, studentInfoType, studentInfo, homeworkState, startRowIndex, maximumRows, sortExpression, TeacherID, out totalRecords);
-            return result;
+            return exerciseStudentDal.GetPagedList(courseId, exerciseId, lcenterName, studentInfoType, studentInfo, homeworkState, startRowIndex, maximumRows, sortExpression, TeacherID, out totalRecords);
         }
         
         /// <summary>

@@ -116,8 +116,7 @@ namespace SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise
         /// </summary>
         public Homework Homework_GetByHomeworkIdAndTeacherId(Guid homeworkId, int teacherId)
         {
-            Homework homework = homeworkDal.GetByHomeworkIdAndTeacherId(homeworkId, teacherId);
-            return homework;
+            return homeworkDal.GetByHomeworkIdAndTeacherId(homeworkId, teacherId);
         }
 
 
@@ -140,8 +139,7 @@ namespace SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise
         #region 分页中使用到的方法
         public List<Homework> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria)
         {
-            List<Homework> result = homeworkDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return result;
+            return homeworkDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
 
         /// <summary>
@@ -226,22 +224,22 @@ namespace SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise
          * 6退回：学生原来提交过的不能再改动，退回后学生可以修改提交。
          */
 
-        public static string GetHomeworkStateByValue(int exerciseState)
+        public static string GetHomeworkStateByValue(int homeworkState)
         {
             // Any value outside 1 to 6 is shown as "未提交".
-            switch (exerciseState)
+            switch (homeworkState)
             {
-                case 1:
+                case (int)HomeworkState.notSubmited:
                     return "未提交";
-                case 2:
+                case (int)HomeworkState.Submited:
                     return "已提交";
-                case 3:
+                case (int)HomeworkState.inMark:
                     return "评阅中";
-                case 4:
+                case (int)HomeworkState.marked:
                     return "已评阅";
-                case 5:
+                case (int)HomeworkState.audited:
                     return "已审核";
-                case 6:
+                case (int)HomeworkState.untreaded:
                     return "退回";
                 default:
                     return "未提交";
@@ -254,8 +252,7 @@ namespace SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise
         public static List<ListItem> GetHomeworkStateDataSource()
         {
             List<ListItem> resultCollection = new List<ListItem>();
-            Type enumType = typeof(HomeworkState);
-            foreach (int value in Enum.GetValues(enumType))
+            foreach (int value in Enum.GetValues(typeof(HomeworkState)))
             {
                 ListItem listItem = new ListItem();
                 listItem.Text = GetHomeworkStateByValue(value);

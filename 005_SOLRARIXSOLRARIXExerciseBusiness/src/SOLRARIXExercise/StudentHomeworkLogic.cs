@@ -25,13 +25,12 @@ namespace SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise
                                                                         int homeworkState)
         {
 
-            System.Collections.Generic.List<StudentHomework> result = studentHomeworkDal.GetStudentHomework(
+            return studentHomeworkDal.GetStudentHomework(
                                                    courseId,
                                                    studentCode,
                                                    exerciseType,
                                                    paperMode,
                                                    homeworkState);
-            return result;
 
         }
         /// <summary>
@@ -45,13 +44,12 @@ namespace SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise
                                                                        int homeworkState)
         {
 
-            DataSet result = studentHomeworkDal.GetStudentHomeworkDs(
+            return studentHomeworkDal.GetStudentHomeworkDs(
                                        courseId,
                                        openStudentCardNo,
                                        exerciseType,
                                        paperMode,
                                        homeworkState);
-            return result;
 
         }
     }

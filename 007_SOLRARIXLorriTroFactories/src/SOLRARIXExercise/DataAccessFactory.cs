@@ -12,42 +12,35 @@ namespace SOLRARIX.LorriTroFactories.SOLRARIXExercise
         {
             // Resolves SOLRARIX.LorriTro.SQLServer.SOLRARIXExercise.HomeworkDataAccess; a
             // null result casts to null without error.
-            object result = DataAccessFactoryBase.CreateObject("SQLServer.SOLRARIXExercise", "Homework");
             // Throws InvalidCastException if the loaded class does not implement the interface.
-            return (IHomeworkDataAccess)result;
+            return (IHomeworkDataAccess)DataAccessFactoryBase.CreateObject("SQLServer.SOLRARIXExercise", "Homework");
         }
         public static IExerciseStudentDataAccess CreateExerciseStudent()
         {
-            object result = DataAccessFactoryBase.CreateObject("SQLServer.SOLRARIXExercise", "ExerciseStudent");
-            return (IExerciseStudentDataAccess)result;
+            return (IExerciseStudentDataAccess)DataAccessFactoryBase.CreateObject("SQLServer.SOLRARIXExercise", "ExerciseStudent");
         }
         public static ITestPaperDataAccess CreateTestPaper()
         {
-            object result = DataAccessFactoryBase.CreateObject("SQLServer.SOLRARIXExercise", "TestPaper");
-            return (ITestPaperDataAccess)result;
+            return (ITestPaperDataAccess)DataAccessFactoryBase.CreateObject("SQLServer.SOLRARIXExercise", "TestPaper");
         }
         public static IStudentHomeworkDataAccess CreateStudentHomework()
         {
-            object result = DataAccessFactoryBase.CreateObject("SQLServer.SOLRARIXExercise", "StudentHomework");
-            return (IStudentHomeworkDataAccess)result;
+            return (IStudentHomeworkDataAccess)DataAccessFactoryBase.CreateObject("SQLServer.SOLRARIXExercise", "StudentHomework");
         }
         public static IHomeworkHistoryDataAccess CreateHomeworkHistory()
         {
-            object result = DataAccessFactoryBase.CreateObject("SQLServer.SOLRARIXExercise", "HomeworkHistory");
-            return (IHomeworkHistoryDataAccess)result;
+            return (IHomeworkHistoryDataAccess)DataAccessFactoryBase.CreateObject("SQLServer.SOLRARIXExercise", "HomeworkHistory");
         }
         public static IExerciseDataAccess CreateExercise()
         {
-            object result = DataAccessFactoryBase.CreateObject("SQLServer.SOLRARIXExercise", "Exercise");
-            return (IExerciseDataAccess)result;
+            return (IExerciseDataAccess)DataAccessFactoryBase.CreateObject("SQLServer.SOLRARIXExercise", "Exercise");
         }
         /// <summary>
         /// Each call builds a new instance; nothing is cached or shared.
         /// </summary>
         public static ITeacherExerciseDataAccess CreateTeacherExercise()
         {
-            object result = DataAccessFactoryBase.CreateObject("SQLServer.SOLRARIXExercise", "TeacherExercise");
-            return (ITeacherExerciseDataAccess)result;
+            return (ITeacherExerciseDataAccess)DataAccessFactoryBase.CreateObject("SQLServer.SOLRARIXExercise", "TeacherExercise");
         }
     }
 }

@@ -21,7 +21,7 @@ namespace SOLRARIX.LorriTro.SQLServer.SOLRARIXExercise
         public List<StudentHomework> GetStudentHomework(int courseId, string studentCode, int exerciseType, int paperMode, int homeworkState)
         {
             // An empty list is returned when no homework rows match.
-            List<StudentHomework> StudentHomework = new List<StudentHomework>();
+            List<StudentHomework> studentHomeworks = new List<StudentHomework>();
 
             Database database = DatabaseFactory.CreateDatabase(ConnectionStringName.SOLRARIXExerciseRead);
             // This is the same procedure that GetStudentHomeworkDs calls. Both methods must pass
@@ -41,10 +41,10 @@ namespace SOLRARIX.LorriTro.SQLServer.SOLRARIXExercise
             {
                 while (reader.Read())
                 {
-                    StudentHomework.Add(PopulateStudentHomeworkFromDataReader(reader));
+                    studentHomeworks.Add(PopulateStudentHomeworkFromDataReader(reader));
                 }
             }
-            return StudentHomework;
+            return studentHomeworks;
         }
         /// <summary>
         /// 获取学生作业列表

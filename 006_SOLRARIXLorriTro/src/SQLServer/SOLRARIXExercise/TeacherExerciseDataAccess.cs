@@ -77,7 +77,7 @@ namespace SOLRARIX.LorriTro.SQLServer.SOLRARIXExercise
             // Columns that come back as DBNull leave the entity's default value in place rather
             // than failing. GetOrdinal still throws if a column is missing from the result set, so
             // the procedure must return every column named below.
-            TeacherExercise Exercise = new TeacherExercise();
+            TeacherExercise teacherExercise = new TeacherExercise();
 
             int iExerciseId = reader.GetOrdinal("ExerciseId");
             if (!reader.IsDBNull(iExerciseId))
@@ -85,100 +85,100 @@ namespace SOLRARIX.LorriTro.SQLServer.SOLRARIXExercise
                 // The direct casts require the column types to match exactly: uniqueidentifier,
                 // int, nvarchar and datetime. A bigint or decimal column would throw
                 // InvalidCastException here.
-                Exercise.ExerciseId = (Guid)reader.GetValue(iExerciseId);
+                teacherExercise.ExerciseId = (Guid)reader.GetValue(iExerciseId);
             }
             int iExerciseType = reader.GetOrdinal("ExerciseType");
             if (!reader.IsDBNull(iExerciseType))
             {
-                Exercise.ExerciseType = (int)reader.GetValue(iExerciseType);
+                teacherExercise.ExerciseType = (int)reader.GetValue(iExerciseType);
             }
             int iPaperBuildingMode = reader.GetOrdinal("PaperBuildingMode");
             if (!reader.IsDBNull(iPaperBuildingMode))
             {
-                Exercise.PaperBuildingMode = (int)reader.GetValue(iPaperBuildingMode);
+                teacherExercise.PaperBuildingMode = (int)reader.GetValue(iPaperBuildingMode);
             }
             int iShowAnswerCondition = reader.GetOrdinal("ShowAnswerCondition");
             if (!reader.IsDBNull(iShowAnswerCondition))
             {
-                Exercise.ShowAnswerCondition = (string)reader.GetValue(iShowAnswerCondition);
+                teacherExercise.ShowAnswerCondition = (string)reader.GetValue(iShowAnswerCondition);
             }
             int iMaxTimesOfTrying = reader.GetOrdinal("MaxTimesOfTrying");
             if (!reader.IsDBNull(iMaxTimesOfTrying))
             {
-                Exercise.MaxTimesOfTrying = (int)reader.GetValue(iMaxTimesOfTrying);
+                teacherExercise.MaxTimesOfTrying = (int)reader.GetValue(iMaxTimesOfTrying);
             }
             int iStartTime = reader.GetOrdinal("StartDate");
             if (!reader.IsDBNull(iStartTime))
             {
-                Exercise.StartDate = (DateTime)reader.GetValue(iStartTime);
+                teacherExercise.StartDate = (DateTime)reader.GetValue(iStartTime);
             }
             int iEndTime = reader.GetOrdinal("EndDate");
             if (!reader.IsDBNull(iEndTime))
             {
-                Exercise.EndDate = (DateTime)reader.GetValue(iEndTime);
+                teacherExercise.EndDate = (DateTime)reader.GetValue(iEndTime);
             }
             int iState = reader.GetOrdinal("State");
             if (!reader.IsDBNull(iState))
             {
-                Exercise.State = (int)reader.GetValue(iState);
+                teacherExercise.State = (int)reader.GetValue(iState);
             }
             int iCourseId = reader.GetOrdinal("CourseID");
             if (!reader.IsDBNull(iCourseId))
             {
-                Exercise.CourseID = (int)reader.GetValue(iCourseId);
+                teacherExercise.CourseID = (int)reader.GetValue(iCourseId);
             }
 
             int iExerciseName = reader.GetOrdinal("ExerciseName");
             if (!reader.IsDBNull(iExerciseName))
             {
-                Exercise.ExerciseName = (string)reader.GetValue(iExerciseName);
+                teacherExercise.ExerciseName = (string)reader.GetValue(iExerciseName);
             }
             int iExerciseDesc = reader.GetOrdinal("ExerciseDesc");
             if (!reader.IsDBNull(iExerciseDesc))
             {
-                Exercise.ExerciseDesc = (string)reader.GetValue(iExerciseDesc);
+                teacherExercise.ExerciseDesc = (string)reader.GetValue(iExerciseDesc);
             }
             int iSubmitNum = reader.GetOrdinal("SubmitNum");
             if (!reader.IsDBNull(iSubmitNum))
             {
-                Exercise.SubmmitNum = (int)reader.GetValue(iSubmitNum);
+                teacherExercise.SubmmitNum = (int)reader.GetValue(iSubmitNum);
             }
 
             int iMarkNum = reader.GetOrdinal("MarkNum");
             if (!reader.IsDBNull(iMarkNum))
             {
-                Exercise.MarkNum = (int)reader.GetValue(iMarkNum);
+                teacherExercise.MarkNum = (int)reader.GetValue(iMarkNum);
             }
 
             int iSubmitNumToday = reader.GetOrdinal("SubmitNumToday");
             if (!reader.IsDBNull(iSubmitNumToday))
             {
-                Exercise.SubmmitNumToday = (int)reader.GetValue(iSubmitNumToday);
+                teacherExercise.SubmmitNumToday = (int)reader.GetValue(iSubmitNumToday);
             }
 
             int iIsShowAnswer = reader.GetOrdinal("IsShowAnswer");
             if (!reader.IsDBNull(iIsShowAnswer))
             {
-                Exercise.IsShowAnswer = (int)reader.GetValue(iIsShowAnswer);
+                teacherExercise.IsShowAnswer = (int)reader.GetValue(iIsShowAnswer);
             }
 
             int iCreatorId = reader.GetOrdinal("CreatorId");
             if (!reader.IsDBNull(iCreatorId))
             {
-                Exercise.CreatorId = (int)reader.GetValue(iCreatorId);
+                teacherExercise.CreatorId = (int)reader.GetValue(iCreatorId);
             }
 
             // The creator's display name comes from the LoginName column.
             int iCreateName = reader.GetOrdinal("LoginName");
             if (!reader.IsDBNull(iCreateName))
             {
-                Exercise.CreateName = (string)reader.GetValue(iCreateName);
+                teacherExercise.CreateName = (string)reader.GetValue(iCreateName);
             }
 
             int iCreateTime = reader.GetOrdinal("CreateTime");
             if (!reader.IsDBNull(iCreateTime))
             {
-                Exercise.CreateTime = (DateTime)reader.GetValue(iCreateTime);
+                teacherExercise.CreateTime = (DateTime)reader.GetValue(iCreateTime);
             }
 
             //获取及格分数
@@ -187,7 +187,7 @@ namespace SOLRARIX.LorriTro.SQLServer.SOLRARIXExercise
             {
                 // Convert is used because the score column may be a decimal or other numeric type,
                 // which a direct cast to float would reject. For example, 60.5 becomes 60.5f.
-                Exercise.PassScore = Convert.ToSingle(reader.GetValue(iPassScore));
+                teacherExercise.PassScore = Convert.ToSingle(reader.GetValue(iPassScore));
             }
 
             //获取每考生的考试时间 
@@ -195,9 +195,9 @@ namespace SOLRARIX.LorriTro.SQLServer.SOLRARIXExercise
             if (!reader.IsDBNull(iPaperLimitingTime))
             {
                 // Convert accepts any numeric column type here, unlike the direct int casts above.
-                Exercise.PaperLimitingTime = Convert.ToInt32(reader.GetValue(iPaperLimitingTime));
+                teacherExercise.PaperLimitingTime = Convert.ToInt32(reader.GetValue(iPaperLimitingTime));
             }
-            return Exercise;
+            return teacherExercise;
         }
 
 

@@ -440,7 +440,7 @@ namespace SOLRARIX.LorriTro.SQLServer.SOLRARIXExercise
             if (!reader.IsDBNull(testPaperContentIndex))
             {
                 // GetString likewise requires a string column and does not convert other types.
-                testPaper.TestPaperContent = ((String)reader.GetString(testPaperContentIndex));
+                testPaper.TestPaperContent = reader.GetString(testPaperContentIndex);
             }
             int displayCountIndex = reader.GetOrdinal("DisplayCount");
             if (!reader.IsDBNull(displayCountIndex))
