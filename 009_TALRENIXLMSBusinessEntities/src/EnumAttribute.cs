@@ -90,11 +90,9 @@ namespace TALRENIX.LMS.BusinessEntities
                     entityList.Add(entity);
                 }
 
-                object objLock = _EnumDictionaryLock;
-
                 if (!ContainsEnumKey(key))
                 {
-                    lock (objLock)
+                    lock (_EnumDictionaryLock)
                     {
                         if (!_EnumDictionary.ContainsKey(key))
                         {

@@ -178,37 +178,37 @@ namespace TALRENIX.LMS.WebBase
         protected override void OnPreRender(EventArgs e)
         {
             //添加样式及母板页中的动态元素
-            Literal phpCode = new Literal();
+            Literal literal = new Literal();
             // The shared portal stylesheet is added before the site style so the site style's
             // rules come later and take precedence.
-            phpCode.Text = string.Format("<link href='{0}' type='text/css' rel='stylesheet' />", string.Format("{0}/Portal/MasterPages/Css/Portal.css", WebUtility.AppPath));
-            Header.Controls.Add(phpCode);
-            phpCode = new Literal();
+            literal.Text = string.Format("<link href='{0}' type='text/css' rel='stylesheet' />", string.Format("{0}/Portal/MasterPages/Css/Portal.css", WebUtility.AppPath));
+            Header.Controls.Add(literal);
+            literal = new Literal();
             // A leading "~" in the stored path is swapped for the application path, e.g.
             // "~/Css/a.css" with app path "/lms" becomes "/lms/Css/a.css".
-            phpCode.Text = string.Format("<link href='{0}' type='text/css' rel='stylesheet' />", StyleLogic.GetById(SiteSetting.StyleID).Path.Replace("~", WebUtility.AppPath));
-            Header.Controls.Add(phpCode);
+            literal.Text = string.Format("<link href='{0}' type='text/css' rel='stylesheet' />", StyleLogic.GetById(SiteSetting.StyleID).Path.Replace("~", WebUtility.AppPath));
+            Header.Controls.Add(literal);
             // The site title is appended after the page's own title, separated by a space.
             Title = string.Format("{0} {1}", Title, SiteSetting.Title);
             if (!string.IsNullOrEmpty(SiteSetting.IconUrl))
             {
-                phpCode = new Literal();
-                phpCode.Text = string.Format("<link rel='shortcut icon' href='{0}' />", SiteSetting.IconUrl.Replace("~", WebUtility.AppPath));
-                Header.Controls.Add(phpCode);
+                literal = new Literal();
+                literal.Text = string.Format("<link rel='shortcut icon' href='{0}' />", SiteSetting.IconUrl.Replace("~", WebUtility.AppPath));
+                Header.Controls.Add(literal);
             }
             if (!string.IsNullOrEmpty(SiteSetting.Description))
             {
-                phpCode = new Literal();
-                phpCode.Text = string.Format("<meta name='description' content='{0}' />", SiteSetting.Description);
-                Header.Controls.Add(phpCode);
+                literal = new Literal();
+                literal.Text = string.Format("<meta name='description' content='{0}' />", SiteSetting.Description);
+                Header.Controls.Add(literal);
             }
             if (!string.IsNullOrEmpty(SiteSetting.Metas))
             {
-                phpCode = new Literal();
+                literal = new Literal();
                 // Metas is written into the head as raw markup, unlike Description, which is
                 // wrapped in a meta tag.
-                phpCode.Text = SiteSetting.Metas;
-                Header.Controls.Add(phpCode);
+                literal.Text = SiteSetting.Metas;
+                Header.Controls.Add(literal);
             }
 
             base.OnPreRender(e);
@@ -277,10 +277,10 @@ namespace TALRENIX.LMS.WebBase
             // and return URL joined in that order; the receiving side must hash the same fields in
             // the same order.
             string str = SecurityUtility.MD5(string.Format(strFormat, key, schoolid, lessionid, username, oid, returnurl));
-            string ggName = "统考英语辅导";
+            string courseName = "统考英语辅导";
             string webReaderUrl = "{0}?schoolid={1}&lessionid={2}&mode={3}&username={4}&returnurl={5}&oid={6}&str={7}";
             string urlnew = string.Format(webReaderUrl, hyurl, schoolid, lessionid, mode, username, returnurl, oid, str);
-            return string.Format("<a href='{0}' target='_blank' ><strong>{1}</strong></a>", urlnew, ggName); ;
+            return string.Format("<a href='{0}' target='_blank' ><strong>{1}</strong></a>", urlnew, courseName); ;
         }
         /// <summary>
         /// 获得动财课件网络链接
@@ -292,8 +292,7 @@ namespace TALRENIX.LMS.WebBase
             string school_code = "YOUR_SCHOOL_CODE";
             string return_url = "http://learn.portal.example/StudentCenter/CourseWare/enauth.aspx";
             // The login name goes into the query string without URL encoding here.
-            string returnUrl = string.Format("http://training.financepartner.example/common/netinterfacerequest.jsp?user_name={0}&school_code={1}&course_code={2}&return_url={3}", WebSession.User.LoginName, school_code, iCourseID.ToString(), return_url); ;
-            return returnUrl;
+            return string.Format("http://training.financepartner.example/common/netinterfacerequest.jsp?user_name={0}&school_code={1}&course_code={2}&return_url={3}", WebSession.User.LoginName, school_code, iCourseID.ToString(), return_url);
         }
         /// <summary>
         /// 获得动财课件超链
@@ -315,9 +314,9 @@ namespace TALRENIX.LMS.WebBase
             // Keys are stored as strings, so the integer course ID is converted before lookup.
             if (courseList.ContainsKey(CourseID.ToString()))
             {
-                string ggName = courseList[CourseID.ToString()].ToString();
+                string courseName = courseList[CourseID.ToString()].ToString();
                 string urlnew = getCourseWareReturnUrl(CourseID);
-                CourseTitle = string.Format("<a href='{0}' target='_blank' ><strong>{1}</strong></a>", urlnew, ggName);
+                CourseTitle = string.Format("<a href='{0}' target='_blank' ><strong>{1}</strong></a>", urlnew, courseName);
             }
 
             return CourseTitle;
@@ -354,7 +353,7 @@ namespace TALRENIX.LMS.WebBase
             //课程
             TALRENIX.LMS.BusinessLogic.Course.Tb_e_CourseLogic logic = new TALRENIX.LMS.BusinessLogic.Course.Tb_e_CourseLogic();
 
-            string ggName = logic.GetCourseNameByCourseID(iCourseID);
+            string courseName = logic.GetCourseNameByCourseID(iCourseID);
             if (user.UserType == UserTypeEnum.Student)
             {
                 // Students are identified by student code and university code; other users get a
@@ -363,14 +362,14 @@ namespace TALRENIX.LMS.WebBase
                 urlnew = string.Format("{0}default.aspx?UserCode={1}&UserName={2}&CourseID={3}&SchoolCode={4}",
                     WebUtility.CourseWareServerDomain, StudentCode, LoginName, iCourseID,
                     WebSession.StudentSchoolInfomation.UniversityCode);
-                CourseTitle = string.Format("<a href='{0}' target='_blank' ><strong>{1}</strong></a>", urlnew, ggName);
+                CourseTitle = string.Format("<a href='{0}' target='_blank' ><strong>{1}</strong></a>", urlnew, courseName);
             }
             else
             {
 
                 urlnew = string.Format("{0}default.aspx?UserCode={1}&UserName={2}&CourseID={3}",
                     WebUtility.CourseWareServerDomain, "teacher_" + LoginName, LoginName, iCourseID);
-                CourseTitle = string.Format("<a href='{0}' target='_blank' ><strong>{1}</strong></a>", urlnew, ggName);
+                CourseTitle = string.Format("<a href='{0}' target='_blank' ><strong>{1}</strong></a>", urlnew, courseName);
             }
             return CourseTitle;
         }

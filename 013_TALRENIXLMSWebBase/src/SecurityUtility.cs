@@ -488,12 +488,12 @@ namespace TALRENIX.LMS.WebBase
                 #region 循环选择默认的登录学历类型
                 WebSession.CurrentStudentSchoolInfomationIndex = 0;
                 //页面转到对应的默认页面
-                string returnValue = WebSession.StudentSchoolInfomation.StudyType;
+                string studyType = WebSession.StudentSchoolInfomation.StudyType;
 
                 student.MapRole = new Role();
                 student.MapRole.RoleCode = student.MapRole.RoleMapCode = student.RoleCode;
                 UserContext.SetCurrentUserContext(new UserContext(student, new Site_EnvironmentLogic().GetEnvironmentByTypeParm("University", list[0].UniversityCode)));
-                switch (returnValue)
+                switch (studyType)
                 {
                     case "01":
                         locatingPage = "~/StudentCenter/Index.aspx";

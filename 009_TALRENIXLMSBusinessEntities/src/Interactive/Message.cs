@@ -168,7 +168,7 @@ namespace TALRENIX.LMS.BusinessEntities.Interactive
         {
             get
             {
-                if (this.MessageType == 4)
+                if (this.MessageType == (int)MessageTypeEnum.SpecifyMessage)
                 {
                     return "管理员";
                 }
@@ -200,7 +200,7 @@ namespace TALRENIX.LMS.BusinessEntities.Interactive
         {
             get
             {
-                if (this.MessageType == 4)
+                if (this.MessageType == (int)MessageTypeEnum.SpecifyMessage)
                 {
                     return "管理员";
                 }

@@ -93,11 +93,11 @@ namespace TALRENIX.LMS.BusinessEntities.Interactive
             System.Text.StringBuilder result = new System.Text.StringBuilder();
             if (this.statusField == MessageStatusEnum.Deleted)
             {
-                result.Append(" AND [Status] = " + 0.ToString());
+                result.Append(" AND [Status] = " + ((int)MessageStatusEnum.Deleted).ToString());
             }
             else
             {
-                result.Append(" AND [Status] != " + 0.ToString());
+                result.Append(" AND [Status] != " + ((int)MessageStatusEnum.Deleted).ToString());
             }
             if (!string.IsNullOrEmpty(this.typeField))
             {

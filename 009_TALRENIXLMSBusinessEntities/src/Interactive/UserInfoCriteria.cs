@@ -155,8 +155,7 @@ namespace TALRENIX.LMS.BusinessEntities.Interactive
                 // Both bounds are inclusive; MinAge greater than MaxAge matches no rows.
                 sb.Append(" AND (YEAR(GETDATE() - [BirthDate]) - 1900) <= " + maxAgeField.ToString());
             }
-            string sql = sb.ToString();
-            return sql;
+            return sb.ToString();
         }
     }
 }

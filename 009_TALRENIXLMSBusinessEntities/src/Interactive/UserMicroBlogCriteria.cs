@@ -86,7 +86,6 @@ namespace TALRENIX.LMS.BusinessEntities.Interactive
         public string ToCriteria()
         {
             StringBuilder sCriteria = new StringBuilder();
-            string sResult;
 
             if (creatorIDField.HasValue && creatorIDField.Value != 0)
                 sCriteria.Append(" AND CreatorID=" + creatorIDField.ToString());
@@ -108,8 +107,7 @@ namespace TALRENIX.LMS.BusinessEntities.Interactive
                 sCriteria.Append(" AND [Content] LIKE '%" + contentField + "%'");
             }
 
-            sResult = sCriteria.ToString();
-            return sResult;
+            return sCriteria.ToString();
         }
 
         #endregion

@@ -159,25 +159,25 @@ namespace TALRENIX.LMS.BusinessEntities.LMSReports
         {
             // Scalar fields are copied as is; strings are immutable, so sharing them does not tie
             // the copy to later changes.
-            SourceTree obj2 = new SourceTree(_SourceId, _SourceName, _SourceGroup, _PostUrl, _Description);
+            SourceTree copy = new SourceTree(_SourceId, _SourceName, _SourceGroup, _PostUrl, _Description);
             if (_SourceTreeNode == null)
             {
                 // A null child list stays null rather than becoming empty, so the copy matches the
                 // original.
-                obj2._SourceTreeNode = null;
+                copy._SourceTreeNode = null;
             }
             else
             {
                 //逐个复制子节点，得到原对象的完整副本
-                obj2._SourceTreeNode = new List<SourceTree>(_SourceTreeNode.Count);
+                copy._SourceTreeNode = new List<SourceTree>(_SourceTreeNode.Count);
                 foreach (SourceTree node in _SourceTreeNode)
                 {
                     // Children are cloned recursively and null entries keep their place; a node
                     // inside its own subtree would recurse until the stack overflows.
-                    obj2._SourceTreeNode.Add(node == null ? null : node.CloneObject());
+                    copy._SourceTreeNode.Add(node == null ? null : node.CloneObject());
                 }
             }
-            return obj2;
+            return copy;
         }
 
         public enum SourceGroup

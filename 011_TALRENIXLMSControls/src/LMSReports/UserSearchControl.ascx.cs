@@ -217,11 +217,9 @@ namespace TALRENIX.LMS.Controls.LMSReports
             }
 
             //Query string style ?Index={0}&Size=20&Name=Value&Age=Value
-            string queryString = Request.Path + "?Index={0}&Size=" + this.ViewState["Size"].ToString() + query;
-
             // {0} is left for the caller to fill with the page index. Example: path /r.aspx, Size
             // 20, Name=Ann gives "/r.aspx?Index={0}&Size=20&Name=Ann".
-            return queryString;
+            return Request.Path + "?Index={0}&Size=" + this.ViewState["Size"].ToString() + query;
         }
 
         /// <summary>
