@@ -221,8 +221,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
             
             // The return value is the affected-row count reported by ExecuteNonQuery; if the
             // procedure uses SET NOCOUNT ON this is -1 rather than the number of rows inserted.
-            int rtn = SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameter);            
-            return rtn;
+            return SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameter);
         }
         #endregion
 
@@ -260,8 +259,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
             
             // A result of zero means no row matched CalendarID, provided the procedure does not
             // suppress row counts.
-            int rtn = SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameter);            
-            return rtn;
+            return SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameter);
         }
         #endregion
 
@@ -281,9 +279,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
             parameter[0].Value = CalendarIDList;
             parameter[1].Value = UserID;
 
-            int rtn = SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameter);
-                                    
-            return rtn;
+            return SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameter);
         }
 
         #endregion

@@ -60,9 +60,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
         public DataSet GetPageUrls()
         {
             String procName = "[dbo].[Security_GetAllPageUrl]";
-            DataSet ds = SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure, procName);
-
-            return ds;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure, procName);
         }
     }
 }

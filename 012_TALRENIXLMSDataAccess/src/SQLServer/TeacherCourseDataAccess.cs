@@ -37,8 +37,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
 			commandParameters[3].Value = strCourseName;
 			// VarChar(5) and VarChar(100) are declared sizes, so a longer code or name is cut to
 			// that length when the value is sent.
-			DataSet dsCourseList = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters);
-			return dsCourseList;
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters);
 		}
 
         /// <summary>
@@ -61,8 +60,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
             commandParameters[0].Value = iTeacherID;
             commandParameters[1].Value = strUniversityCode;
             commandParameters[2].Value = strCourseName;
-            DataSet dsCourseList = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters);
-            return dsCourseList;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters);
         }
 		
 		/// <summary>
@@ -82,8 +80,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
 											  };
 			commandParameters[0].Value = iTeacherID;
             commandParameters[1].Value = iTop;
-			DataSet dsCourseList = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters);
-			return dsCourseList;			
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters);
 		}
 				
 		/// <summary>
@@ -100,8 +97,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
 												new SqlParameter("@UniversityCode",SqlDbType.VarChar,5)};
 			commandParameters[0].Value=iTeacherID;
 			commandParameters[1].Value=strUniversityCode;
-			DataSet dsCourseList=SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,spName,commandParameters);
-			return dsCourseList;
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,spName,commandParameters);
 		}
 
         /// <summary>
@@ -148,8 +144,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
 			commandParameters[0].Value=iCourseID;
 			commandParameters[1].Value=strLoginName;
             commandParameters[2].Value = strRealName;
-			DataSet dsCourseList=SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,spName,commandParameters);
-			return dsCourseList;
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,spName,commandParameters);
 		}
 
         /// <summary>
@@ -167,8 +162,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
             commandParameters[1].Value = strLoginName;
             commandParameters[2].Value = strRealName;
             commandParameters[3].Value = teacherID;
-            DataSet dsCourseList = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters);
-            return dsCourseList;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters);
         }
 
         /// <summary>
@@ -185,8 +179,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
                                                 new SqlParameter("@OpenStudentCardNo",SqlDbType.VarChar,25)
                                               };
             commandParameters[0].Value = strOpenStudentCardNo;
-            DataSet dsCourseList = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters);
-            return dsCourseList;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters);
         }
 
 		/// <summary>
@@ -204,8 +197,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
 												new SqlParameter("@CourseID",SqlDbType.Int)};
 			commandParameters[0].Value=iTeacherID;
 			commandParameters[1].Value=iCourseID;
-			int iIsValid=(int)SqlHelper.ExecuteScalar(ConnectionString.LMSRead,CommandType.StoredProcedure,spName,commandParameters);
-			return iIsValid;
+			return (int)SqlHelper.ExecuteScalar(ConnectionString.LMSRead,CommandType.StoredProcedure,spName,commandParameters);
 		}
 
 		/// <summary>
@@ -221,8 +213,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
 			const string spName = "TeacherCourse_GetSlaveCourseCount";
 			SqlParameter[] commandParameters={	new SqlParameter("@CourseID",SqlDbType.Int)};
 			commandParameters[0].Value=iCourseID;
-			int iSlaveCourseCount=(int)SqlHelper.ExecuteScalar(ConnectionString.LMSRead,CommandType.StoredProcedure,spName,commandParameters);
-			return iSlaveCourseCount;
+			return (int)SqlHelper.ExecuteScalar(ConnectionString.LMSRead,CommandType.StoredProcedure,spName,commandParameters);
 		}
 
 		/// <summary>
@@ -236,8 +227,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
 			const string spName = "TeacherCourse_GetSlaveCourseDetail";
 			SqlParameter[] commandParameters={	new SqlParameter("@CourseID",SqlDbType.Int)};
 			commandParameters[0].Value=iCourseID;
-			DataSet dsSlaveCourse=SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,spName,commandParameters);
-			return dsSlaveCourse;
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,spName,commandParameters);
 		}
 
 		/// <summary>
@@ -252,8 +242,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer
 			const string spName = "TeacherCourse_GetCourseDetail";
 			SqlParameter[] commandParameters={	new SqlParameter("@CourseID",SqlDbType.Int)};
 			commandParameters[0].Value=iCourseID;
-			DataSet dsCourse=SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,spName,commandParameters);
-			return dsCourse;
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,spName,commandParameters);
 		}
     }
 }

@@ -412,100 +412,100 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
         private Online_e_Exercise KingbaseESOnline_e_ExerciseFromDataReader(OdbcDataReader reader)
         {
             Online_e_Exercise ExerciseEntity = new Online_e_Exercise();
-            int i = reader.GetOrdinal("ExerciseId");
-            if (!reader.IsDBNull(i))
-                ExerciseEntity.ExerciseId = reader.GetGuid(i);
-            int j = reader.GetOrdinal("ExerciseName");
-            if (!reader.IsDBNull(j))
-                ExerciseEntity.ExerciseName = reader.GetString(j);
-            int k = reader.GetOrdinal("ExerciseDesc");
-            if (!reader.IsDBNull(k))
-                ExerciseEntity.ExerciseDesc = reader.GetString(k);
-            int l = reader.GetOrdinal("ExerciseType");
+            int ordinalExerciseId = reader.GetOrdinal("ExerciseId");
+            if (!reader.IsDBNull(ordinalExerciseId))
+                ExerciseEntity.ExerciseId = reader.GetGuid(ordinalExerciseId);
+            int ordinalExerciseName = reader.GetOrdinal("ExerciseName");
+            if (!reader.IsDBNull(ordinalExerciseName))
+                ExerciseEntity.ExerciseName = reader.GetString(ordinalExerciseName);
+            int ordinalExerciseDesc = reader.GetOrdinal("ExerciseDesc");
+            if (!reader.IsDBNull(ordinalExerciseDesc))
+                ExerciseEntity.ExerciseDesc = reader.GetString(ordinalExerciseDesc);
+            int ordinalExerciseType = reader.GetOrdinal("ExerciseType");
 
-            if (!reader.IsDBNull(l))
-                ExerciseEntity.ExerciseType = reader.GetInt32(l);
-            int m = reader.GetOrdinal("PaperBuildingMode");
+            if (!reader.IsDBNull(ordinalExerciseType))
+                ExerciseEntity.ExerciseType = reader.GetInt32(ordinalExerciseType);
+            int ordinalPaperBuildingMode = reader.GetOrdinal("PaperBuildingMode");
 
-            if (!reader.IsDBNull(m))
-                ExerciseEntity.PaperBuildingMode = reader.GetInt32(m);
-            int n = reader.GetOrdinal("IsShowAnswer");
+            if (!reader.IsDBNull(ordinalPaperBuildingMode))
+                ExerciseEntity.PaperBuildingMode = reader.GetInt32(ordinalPaperBuildingMode);
+            int ordinalIsShowAnswer = reader.GetOrdinal("IsShowAnswer");
 
-            if (!reader.IsDBNull(n))
-                ExerciseEntity.IsShowAnswer = reader.GetInt32(n);
-            int o = reader.GetOrdinal("ShowAnswerCondition");
+            if (!reader.IsDBNull(ordinalIsShowAnswer))
+                ExerciseEntity.IsShowAnswer = reader.GetInt32(ordinalIsShowAnswer);
+            int ordinalShowAnswerCondition = reader.GetOrdinal("ShowAnswerCondition");
 
-            if (!reader.IsDBNull(o))
-                ExerciseEntity.ShowAnswerCondition = reader.GetString(o);
-            int p = reader.GetOrdinal("MaxTimesOfTrying");
+            if (!reader.IsDBNull(ordinalShowAnswerCondition))
+                ExerciseEntity.ShowAnswerCondition = reader.GetString(ordinalShowAnswerCondition);
+            int ordinalMaxTimesOfTrying = reader.GetOrdinal("MaxTimesOfTrying");
 
-            if (!reader.IsDBNull(p))
-                ExerciseEntity.MaxTimesOfTrying = reader.GetInt32(p);
-            int q = reader.GetOrdinal("PaperLimitingTime");
+            if (!reader.IsDBNull(ordinalMaxTimesOfTrying))
+                ExerciseEntity.MaxTimesOfTrying = reader.GetInt32(ordinalMaxTimesOfTrying);
+            int ordinalPaperLimitingTime = reader.GetOrdinal("PaperLimitingTime");
 
-            if (!reader.IsDBNull(q))
-                ExerciseEntity.PaperLimitingTime = reader.GetInt32(q);
-            int r = reader.GetOrdinal("StartDate");
+            if (!reader.IsDBNull(ordinalPaperLimitingTime))
+                ExerciseEntity.PaperLimitingTime = reader.GetInt32(ordinalPaperLimitingTime);
+            int ordinalStartDate = reader.GetOrdinal("StartDate");
 
-            if (!reader.IsDBNull(r))
-                ExerciseEntity.StartDate = reader.GetDateTime(r);
-            int s = reader.GetOrdinal("EndDate");
+            if (!reader.IsDBNull(ordinalStartDate))
+                ExerciseEntity.StartDate = reader.GetDateTime(ordinalStartDate);
+            int ordinalEndDate = reader.GetOrdinal("EndDate");
 
-            if (!reader.IsDBNull(s))
-                ExerciseEntity.EndDate = reader.GetDateTime(s);
-            int t = reader.GetOrdinal("Chapters");
+            if (!reader.IsDBNull(ordinalEndDate))
+                ExerciseEntity.EndDate = reader.GetDateTime(ordinalEndDate);
+            int ordinalChapters = reader.GetOrdinal("Chapters");
 
-            if (!reader.IsDBNull(t))
-                ExerciseEntity.Chapters = reader.GetString(t);
-            int u = reader.GetOrdinal("QuestionSource");
+            if (!reader.IsDBNull(ordinalChapters))
+                ExerciseEntity.Chapters = reader.GetString(ordinalChapters);
+            int ordinalQuestionSource = reader.GetOrdinal("QuestionSource");
 
-            if (!reader.IsDBNull(u))
-                ExerciseEntity.QuestionSource = reader.GetInt32(u);
-            int v = reader.GetOrdinal("QuestionType");
+            if (!reader.IsDBNull(ordinalQuestionSource))
+                ExerciseEntity.QuestionSource = reader.GetInt32(ordinalQuestionSource);
+            int ordinalQuestionType = reader.GetOrdinal("QuestionType");
 
-            if (!reader.IsDBNull(v))
-                ExerciseEntity.QuestionType = reader.GetString(v);
-            int w = reader.GetOrdinal("QuestionCreateTimeFrom");
+            if (!reader.IsDBNull(ordinalQuestionType))
+                ExerciseEntity.QuestionType = reader.GetString(ordinalQuestionType);
+            int ordinalQuestionCreateTimeFrom = reader.GetOrdinal("QuestionCreateTimeFrom");
 
-            if (!reader.IsDBNull(w))
-                ExerciseEntity.QuestionCreateTimeFrom = reader.GetDateTime(w);
-            int x = reader.GetOrdinal("QuestionCreateTimeTo");
+            if (!reader.IsDBNull(ordinalQuestionCreateTimeFrom))
+                ExerciseEntity.QuestionCreateTimeFrom = reader.GetDateTime(ordinalQuestionCreateTimeFrom);
+            int ordinalQuestionCreateTimeTo = reader.GetOrdinal("QuestionCreateTimeTo");
 
-            if (!reader.IsDBNull(x))
-                ExerciseEntity.QuestionCreateTimeTo = reader.GetDateTime(x);
-            int y = reader.GetOrdinal("CourseID");
+            if (!reader.IsDBNull(ordinalQuestionCreateTimeTo))
+                ExerciseEntity.QuestionCreateTimeTo = reader.GetDateTime(ordinalQuestionCreateTimeTo);
+            int ordinalCourseID = reader.GetOrdinal("CourseID");
 
-            if (!reader.IsDBNull(y))
-                ExerciseEntity.CourseID = reader.GetInt32(y);
-            int z = reader.GetOrdinal("CreatorId");
+            if (!reader.IsDBNull(ordinalCourseID))
+                ExerciseEntity.CourseID = reader.GetInt32(ordinalCourseID);
+            int ordinalCreatorID = reader.GetOrdinal("CreatorId");
 
-            if (!reader.IsDBNull(z))
-                ExerciseEntity.CreatorId = reader.GetInt32(z);
-            int aa = reader.GetOrdinal("CreateName");
+            if (!reader.IsDBNull(ordinalCreatorID))
+                ExerciseEntity.CreatorId = reader.GetInt32(ordinalCreatorID);
+            int ordinalCreateName = reader.GetOrdinal("CreateName");
 
-            if (!reader.IsDBNull(aa))
-                ExerciseEntity.CreateName = reader.GetString(aa);
-            int ab = reader.GetOrdinal("CreateTime");
+            if (!reader.IsDBNull(ordinalCreateName))
+                ExerciseEntity.CreateName = reader.GetString(ordinalCreateName);
+            int ordinalCreateTime = reader.GetOrdinal("CreateTime");
 
-            if (!reader.IsDBNull(ab))
-                ExerciseEntity.CreateTime = reader.GetDateTime(ab);
-            int ac = reader.GetOrdinal("PaperNum");
+            if (!reader.IsDBNull(ordinalCreateTime))
+                ExerciseEntity.CreateTime = reader.GetDateTime(ordinalCreateTime);
+            int ordinalPaperNum = reader.GetOrdinal("PaperNum");
 
-            if (!reader.IsDBNull(ac))
-                ExerciseEntity.PaperNum = reader.GetInt32(ac);
-            int ad = reader.GetOrdinal("PassScore");
+            if (!reader.IsDBNull(ordinalPaperNum))
+                ExerciseEntity.PaperNum = reader.GetInt32(ordinalPaperNum);
+            int ordinalPassScore = reader.GetOrdinal("PassScore");
 
             // PassScore is read through Convert.ToSingle, so whichever numeric type the driver
             // returns for the column is narrowed to float.
-            if (!reader.IsDBNull(ad))
-                ExerciseEntity.PassScore = Convert.ToSingle(reader.GetValue(ad));
-            int ae = reader.GetOrdinal("IsDeleted");
+            if (!reader.IsDBNull(ordinalPassScore))
+                ExerciseEntity.PassScore = Convert.ToSingle(reader.GetValue(ordinalPassScore));
+            int ordinalIsDeleted = reader.GetOrdinal("IsDeleted");
 
-            if (!reader.IsDBNull(ae))
-                ExerciseEntity.IsDeleted = reader.GetInt32(ae);
-            int af = reader.GetOrdinal("RuleID");
-            if (!reader.IsDBNull(af))
-                ExerciseEntity.RuleID = reader.GetGuid(af);
+            if (!reader.IsDBNull(ordinalIsDeleted))
+                ExerciseEntity.IsDeleted = reader.GetInt32(ordinalIsDeleted);
+            int ordinalRuleID = reader.GetOrdinal("RuleID");
+            if (!reader.IsDBNull(ordinalRuleID))
+                ExerciseEntity.RuleID = reader.GetGuid(ordinalRuleID);
             return ExerciseEntity;
         }
     }

@@ -155,8 +155,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
             }
             parameters[0].Value = ExerciseID;
             // Takes the first result table from the dataset.
-            DataTable dataTable = OdbcSpace.OdbcHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.Text, sql, parameters).Tables[0];
-            return dataTable;
+            return OdbcSpace.OdbcHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.Text, sql, parameters).Tables[0];
         }
 
         /// <summary>

@@ -273,9 +273,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
 
       System.Data.DataSet ds;
       ds = OdbcSpace.OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, System.Data.CommandType.Text, strSql, parameters);
-      System.Data.DataTable dt = ds.Tables[0];
-
-      return dt;
+      return ds.Tables[0];
     }
     /// <summary>
     /// 娣诲姞娓呮壒娆′笌涔犻淇℃伅(鍦ㄧ敓鎴愪範棰樺嵎)
@@ -346,9 +344,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
 
 
       //-1Sql鏌ヨ閿欒锛1鑳界敓鎴0涓嶈兘鐢熸垚
-      string temp = (string)(OdbcSpace.OdbcHelper.ExecuteScalar(ConnectionString.KingbaseES, System.Data.CommandType.Text, strSql));
-
-      return temp;
+      return (string)(OdbcSpace.OdbcHelper.ExecuteScalar(ConnectionString.KingbaseES, System.Data.CommandType.Text, strSql));
 
     }
     #endregion

@@ -238,9 +238,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
 			cmdParms[1].Value = TeacherID;
 
 		    
-		    DataTable dataTable = OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms).Tables[0];
-
-		    return dataTable;
+		    return OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms).Tables[0];
         }
 
 	    /// <summary>
@@ -265,9 +263,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
 			cmdParms[1].Value = TeacherID;
 
 		    
-		    DataTable dataTable = OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms).Tables[0];
-
-		    return dataTable;
+		    return OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms).Tables[0];
         }
 
 	    /// <summary>
@@ -298,9 +294,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
 			cmdParms[3].Value = ExerciseID;
 
 		    
-		    DataTable dataTable = OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms).Tables[0];
-
-		    return dataTable;
+		    return OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms).Tables[0];
         }
 
         /// <summary>
@@ -363,9 +357,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
 			cmdParms[0].Value = courseExerciseID;
 
 		    
-		    DataTable dataTable = OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms).Tables[0];
-
-		    return dataTable;
+		    return OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms).Tables[0];
         }
 
         /// <summary>
@@ -396,9 +388,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
             cmdParms[4].Value = EndDate;
 
 		    
-		    DataTable dataTable = OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms).Tables[0];
-
-		    return dataTable;
+		    return OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms).Tables[0];
         }
 
         public void ChangeState(int State,string OptionString)
@@ -447,8 +437,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
             cmdParms[2].Value = CreatorID;
             cmdParms[3].Value = CreateName;
 
-			int count = OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms);
-			return count;
+			return OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms);
         }
 
         /// <summary>
@@ -477,9 +466,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
 			cmdParms[0].Value = OptionString;
             cmdParms[1].Value = ModBeginTime;
 
-            DataTable dataTable = OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms).Tables[0];
-
-		    return dataTable;
+		    return OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms).Tables[0];
         }
 
         /// <summary>
@@ -509,8 +496,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
             cmdParms[2].Value = CreatorID;
             cmdParms[3].Value = CreateName;
 
-			int count = OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms);
-			return count;
+			return OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms);
         }
 
         #endregion KingbaseES specific methods

@@ -278,11 +278,11 @@ ORDER BY SAMELEVELNO ASC";
             sqlParameterCollection.Add(TypeParameter);
 
             OracleHelper oracleHelper = new OracleHelper(ConnectionString.OracleConn);
-            DataSet dataTable = null;
-            dataTable = oracleHelper.ExecuteDataSet(CommandType.Text, GetAllProductType, sqlParameterCollection);
+            DataSet dataSet = null;
+            dataSet = oracleHelper.ExecuteDataSet(CommandType.Text, GetAllProductType, sqlParameterCollection);
             oracleHelper.CloseDb();
 
-            return dataTable;
+            return dataSet;
         }
 
         // 获取该目录下的课程列表.

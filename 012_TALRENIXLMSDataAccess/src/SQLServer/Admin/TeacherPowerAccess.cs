@@ -26,8 +26,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Admin
 
 			// Read-only queries go through the LMSRead connection, while every change below uses
 			// LMSWrite.
-			DataSet ds= SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,strProcName,prams);
-			return ds;			
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,strProcName,prams);
 		}
 
 		/// <summary>
@@ -39,8 +38,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Admin
 			string	strProcName="[AdminPower_GetTeacherRoleList]";      
 			SqlParameter[]	prams={};
 
-			DataSet ds= SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,strProcName,prams);
-			return ds;			
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,strProcName,prams);
 		}
 			
 		#endregion
@@ -64,9 +62,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Admin
 
 			prams[0].Value = iFunctionID;
 
-			DataSet ds= SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,strProcName,prams);
-			
-			return ds;			
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,strProcName,prams);
 		}
 
 		/// <summary>
@@ -86,8 +82,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Admin
 
 			prams[0].Value = strUserRoleCode;
 
-			DataSet ds= SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,strProcName,prams);
-			return ds;			
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,strProcName,prams);
 		}
 
 		/// <summary>
@@ -110,8 +105,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Admin
 			prams[0].Value = strUserRoleCode;
 			prams[1].Value = strGroupName;
 
-			DataSet ds= SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,strProcName,prams);
-			return ds;			
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,strProcName,prams);
 		}
 
 		/// <summary>
@@ -129,8 +123,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Admin
 
 			prams[0].Value = iFunctionID;
 
-			DataSet ds= SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,strProcName,prams);
-			return ds;			
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead,CommandType.StoredProcedure,strProcName,prams);
 		}
 
 		#endregion
@@ -165,9 +158,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Admin
 
 			// The RETURN value is set only after ExecuteNonQuery has completed, so it has to be
 			// read after the call.
-			int iReturn = (int)prams[2].Value;
-
-			return iReturn;
+			return (int)prams[2].Value;
 		}
 
 		#endregion
@@ -208,9 +199,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Admin
 
 			// The ReturnValue parameter is at index 5 because it is the last entry in the array,
 			// and this index must change whenever parameters are added or reordered.
-			int iReturn = (int)prams[5].Value;
-
-			return iReturn;
+			return (int)prams[5].Value;
 		}
 
 		/// <summary>
@@ -233,9 +222,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Admin
 
 			int rows=SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite,CommandType.StoredProcedure,strProcName,prams);
 
-			int iReturn = (int)prams[1].Value;
-
-			return iReturn;
+			return (int)prams[1].Value;
 		}
 
 		/// <summary>
@@ -259,9 +246,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Admin
 			int rows=SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite,CommandType.StoredProcedure,strProcName,prams);
 
 			// The edit can return -1 when the new name collides with another existing group.
-			int iReturn = (int)prams[2].Value;
-
-			return iReturn;
+			return (int)prams[2].Value;
 		}
 
 		/// <summary>
@@ -294,9 +279,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Admin
 			int rows=SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite,CommandType.StoredProcedure,strProcName,prams);
 
 			// The ReturnValue is at index 6, the last position in the array.
-			int iReturn = (int)prams[6].Value;
-
-			return iReturn;
+			return (int)prams[6].Value;
 		}
 
 		#endregion
@@ -332,8 +315,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Admin
 			int rows=SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite,CommandType.StoredProcedure,strProcName,prams);
 
 			// The ReturnValue is at index 4, the last position in the array.
-			int iReturn = (int)prams[4].Value;
-			return iReturn;
+			return (int)prams[4].Value;
 		}
 
 		/// <summary>
@@ -355,8 +337,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Admin
 
 			// The meaning of this value is defined only by the procedure, and this method gives no
 			// result codes of its own.
-			int iReturn = (int)prams[1].Value;
-			return iReturn;
+			return (int)prams[1].Value;
 		}
 
 

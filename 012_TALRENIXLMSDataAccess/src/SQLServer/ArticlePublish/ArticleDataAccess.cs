@@ -34,8 +34,8 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
 
             // Both dates are unboxed directly, so the table must hold a DateTime under each key; a
             // missing key (null) or a value of another type throws before any database call.
-            DateTime dateTime1 = (DateTime)htArticle["BeginDate"];
-            DateTime dateTime2 = (DateTime)htArticle["EndDate"];
+            DateTime beginDate = (DateTime)htArticle["BeginDate"];
+            DateTime endDate = (DateTime)htArticle["EndDate"];
 
             // ToString() throws on a missing key, so callers must put every string filter in the
             // table, using an empty string rather than leaving it out.
@@ -45,10 +45,10 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
             // DateTime.MinValue (year 1) lies below the smallest value SQL Server's datetime type
             // accepts (1753-01-01), so sending it unchanged would make the call fail; it is
             // swapped for SqlDateTime.MinValue, which the procedure can read as "no lower bound".
-            prams[3].Value = dateTime1 == DateTime.MinValue ? SqlDateTime.MinValue : dateTime1;
+            prams[3].Value = beginDate == DateTime.MinValue ? SqlDateTime.MinValue : beginDate;
             // Same swap as for the begin date: an unset end date is sent as SqlDateTime.MinValue
             // rather than DateTime.MinValue, which is out of range for datetime.
-            prams[4].Value = dateTime2 == DateTime.MinValue ? SqlDateTime.MinValue : dateTime2;
+            prams[4].Value = endDate == DateTime.MinValue ? SqlDateTime.MinValue : endDate;
             prams[5].Value = htArticle["CreateMan"].ToString();
             // Unlike the string filters, these are passed as is; a missing key leaves the value
             // null, and a parameter whose value is null is not sent, so the procedure falls back
@@ -86,15 +86,15 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
 
             // As in getArticleList, both dates must be present as DateTime values or the cast
             // throws.
-            DateTime dateTime1 = (DateTime)htArticle["BeginDate"];
-            DateTime dateTime2 = (DateTime)htArticle["EndDate"];
+            DateTime beginDate = (DateTime)htArticle["BeginDate"];
+            DateTime endDate = (DateTime)htArticle["EndDate"];
 
             prams[0].Value = htArticle["ColumnCode"].ToString();
             prams[1].Value = htArticle["MainHead"].ToString();
             // An unset DateTime.MinValue is out of range for SQL datetime and is sent as
             // SqlDateTime.MinValue instead.
-            prams[2].Value = dateTime1 == DateTime.MinValue ? SqlDateTime.MinValue : dateTime1;
-            prams[3].Value = dateTime2 == DateTime.MinValue ? SqlDateTime.MinValue : dateTime2;
+            prams[2].Value = beginDate == DateTime.MinValue ? SqlDateTime.MinValue : beginDate;
+            prams[3].Value = endDate == DateTime.MinValue ? SqlDateTime.MinValue : endDate;
             prams[4].Value = htArticle["ArticleTypeID"];
             prams[5].Value = htArticle["CreateMan"].ToString();
             // UniversityCode is passed without ToString, so a missing key sends null here rather
@@ -134,8 +134,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
             // Returns the rows-affected count reported by ExecuteNonQuery; with SET NOCOUNT ON in
             // the procedure this is -1, so callers should not rely on it as a count of changed
             // articles.
-            int iRtn = SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, strSQL, prams);
-            return iRtn;
+            return SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, strSQL, prams);
 
         }
 
@@ -341,8 +340,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
             prams[0].Value = iArticleID;
             prams[1].Value = iIsOpen;
 
-            int iRtn = SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, strSQL, prams);
-            return iRtn;
+            return SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, strSQL, prams);
 
         }
 
@@ -367,8 +365,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
             prams[0].Value = strArticleIDList;
             prams[1].Value = iIsOpen;
 
-            int iRtn = SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, strSQL, prams);
-            return iRtn;
+            return SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, strSQL, prams);
 
         }
 
@@ -384,8 +381,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
 
             prams[0].Value = strArticleIDList;
 
-            int iRtn = SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, strSQL, prams);
-            return iRtn;
+            return SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, strSQL, prams);
 
         }
 
@@ -409,8 +405,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
             prams[0].Value = iArticleID;
             prams[1].Value = strCourseIDList;
 
-            int iRtn = SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, strSQL, prams);
-            return iRtn;
+            return SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, strSQL, prams);
 
         }
 
@@ -428,8 +423,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
 
             prams[0].Value = strSentObjectIDList;
 
-            int iRtn = SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, strSQL, prams);
-            return iRtn;
+            return SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, strSQL, prams);
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
         public void Add(Tb_r_InfoFeedBack tb_r_InfoFeedBack)
         {
             string procName = "dbo.Pr_tb_r_InfoFeedBack_Insert";
-            SqlParameter[] parameters = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
+            SqlParameter[] parameters = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
             const string parameterPrefix = "@";
             if (parameters == null)
             {
@@ -76,7 +76,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
         public void Remove(int feedBackID)
         {
             string procName = "dbo.Pr_tb_r_InfoFeedBack_Delete";
-            SqlParameter[] parameters = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
+            SqlParameter[] parameters = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
             const string parameterPrefix = "@";
 
             if (parameters == null)
@@ -101,7 +101,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
         public void Save(Tb_r_InfoFeedBack tb_r_InfoFeedBack)
         {
             string procName = "dbo.Pr_tb_r_InfoFeedBack_Update";
-            SqlParameter[] parameters = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
+            SqlParameter[] parameters = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
             const string parameterPrefix = "@";
             if (parameters == null)
             {
@@ -151,7 +151,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
         {
             Tb_r_InfoFeedBack tb_r_InfoFeedBack = null;
             string procName = "dbo.Pr_tb_r_InfoFeedBack_GetByPK";
-            SqlParameter[] parameters = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSRead, procName);
+            SqlParameter[] parameters = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSRead, procName);
             const string parameterPrefix = "@";
 
             if (parameters == null)
@@ -208,7 +208,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.ArticlePublish
 
             string procName = "dbo.Pr_tb_r_InfoFeedBack_GetPagedList";
 
-            SqlParameter[] parameters = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSRead, procName);
+            SqlParameter[] parameters = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSRead, procName);
 
             if (parameters == null)
             {

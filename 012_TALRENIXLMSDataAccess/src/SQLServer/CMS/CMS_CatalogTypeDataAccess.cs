@@ -52,7 +52,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CMS
                 parameterValues[2].Value = DBNull.Value;
         }
             
-            SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, (SqlParameter[])parameterValues);
+            SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameterValues);
         // Valid only after the execution above; the cast throws if the procedure returns NULL.
         cMS_CatalogType.TypeID = (int)parameterValues[0].Value;
 
@@ -75,7 +75,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CMS
         }
             
                     parameterValues[0].Value = typeID;
-                    SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, (SqlParameter[])parameterValues);
+                    SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameterValues);
 
         }
 
@@ -119,7 +119,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CMS
                 parameterValues[2].Value = DBNull.Value;
         }
             
-            SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, (SqlParameter[])parameterValues);
+            SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameterValues);
 
         }
 
@@ -145,7 +145,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CMS
         }
             
                     parameterValues[0].Value = typeID;
-                    using (SqlDataReader reader = SqlHelper.ExecuteReader(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, (SqlParameter[])parameterValues)) {
+                    using (SqlDataReader reader = SqlHelper.ExecuteReader(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues)) {
                     if (reader.Read()) {
 					cMS_CatalogType = PopulateCMS_CatalogTypeFromDataReader(reader);
                     }

@@ -55,9 +55,9 @@ SELECT [CatalogID]
             parameters[3].Value = entity.CatalogCode;
             parameters[4].Value = entity.State;
             parameters[5].Value = entity.Description;
-            parameters[6].Value = (string)entity.Creator;
+            parameters[6].Value = entity.Creator;
             parameters[7].Value = entity.CreateTime;
-            parameters[8].Value = (string)entity.Modifier;
+            parameters[8].Value = entity.Modifier;
             parameters[9].Value = entity.ModifyTime;
             parameters[10].Value = entity.OrderNo;
             parameters[11].Value = entity.RoleID;
@@ -91,9 +91,9 @@ SELECT [CatalogID]
             parameters[2].Value = entity.CatalogCode;
             parameters[3].Value = entity.State;
             parameters[4].Value = entity.Description;
-            parameters[5].Value = (string)entity.Creator;
+            parameters[5].Value = entity.Creator;
             parameters[6].Value = entity.CreateTime;
-            parameters[7].Value = (string)entity.Modifier;
+            parameters[7].Value = entity.Modifier;
             parameters[8].Value = entity.ModifyTime;
             parameters[9].Value = entity.CatalogID;
             parameters[10].Value = entity.OrderNo;

@@ -364,9 +364,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             }
 
             parms[0].Value = teacherID;
-            DataTable recordTable = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, sp, parms).Tables[0];
-
-            return recordTable;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, sp, parms).Tables[0];
         }
 
         /// <summary>
@@ -389,9 +387,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
 
             parms[0].Value = courseID;
             parms[1].Value = studentID;
-            DataTable recordTable = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, sp, parms).Tables[0];
-
-            return recordTable;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, sp, parms).Tables[0];
         }
 
         /// <summary>

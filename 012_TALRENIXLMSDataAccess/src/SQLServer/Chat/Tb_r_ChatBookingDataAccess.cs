@@ -433,8 +433,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Chat
             new SqlParameter("@ChatPlanID",SqlDbType.Int)
             };
             sParams[0].Value = iChatPlanID;
-            DataSet dsr = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, sParams);
-            return dsr;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, sParams);
         }
 	}
 	

@@ -85,8 +85,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Course
             //参数赋值
             parameterArray[0].Value = UniversityCode;
 
-            DataSet dataReader = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterArray);
-            return dataReader;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterArray);
         }
 
         public DataSet GetListByUniversityAndName(string UniversityCode,string courseName)
@@ -108,8 +107,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Course
             parameterArray[0].Value =UniversityCode;
             parameterArray[1].Value =courseName;
 
-            DataSet dataReader = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName,parameterArray);
-            return dataReader;             
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName,parameterArray);
         }
 
         public string GetEvaluationScoreByCourseIDs(string CourseIDs)

@@ -572,8 +572,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             spParameters[0].Value = courseID;
             spParameters[1].Value = promulgateState;
             spParameters[2].Value = universityCode;
-            DataTable dtResult = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
-            return dtResult;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
         }
 
         /// <summary>
@@ -597,8 +596,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             spParameters[0].Value = topCount;
             spParameters[1].Value = courseID;
             spParameters[2].Value = terminalType;
-            DataTable dtResult = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
-            return dtResult;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
         }
 
         public DataTable GetCoursewareListByCourse(int courseID, string terminalType)
@@ -617,8 +615,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             }
             spParameters[0].Value = courseID;
             spParameters[1].Value = terminalType;
-            DataTable dtResult = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
-            return dtResult;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
         }
 
         /// <summary>
@@ -643,8 +640,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             spParameters[0].Value = courseID;
             spParameters[1].Value = terminalType;
             spParameters[2].Value = UserID;
-            DataTable dtResult = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
-            return dtResult;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
         }
 
         /// <summary>
@@ -665,8 +661,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
                 SqlHelperParameterCache.CacheParameterSet(ConnectionString.LMSRead, procName, spParameters);
             }
             spParameters[0].Value = tableName;
-            DataTable dtResult = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
-            return dtResult;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
         }
 
         /// <summary>
@@ -690,8 +685,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             spParameters[0].Value = bAllCourse;
             spParameters[1].Value = columns;
             spParameters[2].Value = condition;
-            DataTable dtResult = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
-            return dtResult;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
         }
 
         /// <summary>
@@ -715,8 +709,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             spParameters[0].Value = universityCode;
             spParameters[1].Value = Convert.ToInt32(courseID);
 
-            DataTable dtResult = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
-            return dtResult;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
         }
 
         /// <summary>
@@ -739,8 +732,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             }
             spParameters[0].Value = universityCode;
 
-            DataTable dtResult = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
-            return dtResult;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
         }
 
         /// <summary>
@@ -802,8 +794,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             }
             spParameters[0].Value = CourseID;
 
-            DataTable dtResult = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
-            return dtResult;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procName, spParameters).Tables[0];
         }
 
         /// <summary>
@@ -1036,8 +1027,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             spParameters[0].Value = batchID;
             spParameters[1].Value = universityCode;
             
-            DataTable dtResult = SqlHelper.ExecuteDataset(ConnectionString.LMSWrite, CommandType.StoredProcedure, procName, spParameters).Tables[0];
-            return dtResult;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSWrite, CommandType.StoredProcedure, procName, spParameters).Tables[0];
         }
 
         /// <summary>

@@ -95,7 +95,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             
             // The call must finish before index 0 is read, since the output value is only filled
             // in by execution.
-            SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, (SqlParameter[])parameterValues);
+            SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameterValues);
         // Copies the generated key back onto the entity; the cast throws if the procedure leaves
         // the output NULL.
         rs_e_VideoAds.VideoAdsID = (int)parameterValues[0].Value;
@@ -122,7 +122,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
         }
             
                     parameterValues[0].Value = videoAdsID;
-                    SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, (SqlParameter[])parameterValues);
+                    SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameterValues);
 
         }
 
@@ -206,7 +206,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
                 parameterValues[8].Value = rs_e_VideoAds.CreateTime;
                     
             
-            SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, (SqlParameter[])parameterValues);
+            SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameterValues);
 
         }
 
@@ -232,7 +232,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
         }
             
                     parameterValues[0].Value = videoAdsID;
-                    using (SqlDataReader reader = SqlHelper.ExecuteReader(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, (SqlParameter[])parameterValues)) {
+                    using (SqlDataReader reader = SqlHelper.ExecuteReader(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues)) {
                     // Only the first row is read; any further rows are ignored.
                     if (reader.Read()) {
 					rs_e_VideoAds = PopulateRs_e_VideoAdsFromDataReader(reader);
@@ -266,7 +266,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
                     parameterValues[0].Value = videoAdsID;
                     // A null title is passed as is, with no DBNull mapping as in Add and Save.
                     parameterValues[1].Value = videoAdsTitle;
-                    using (SqlDataReader reader = SqlHelper.ExecuteReader(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, (SqlParameter[])parameterValues)) {
+                    using (SqlDataReader reader = SqlHelper.ExecuteReader(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues)) {
                     while (reader.Read()) {
                     rs_e_VideoAdsList.Add(PopulateRs_e_VideoAdsFromDataReader(reader));
                     }
@@ -298,7 +298,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
                     parameterValues[0].Value = videoAdsID;
                     // A null content value is passed as is, with no DBNull mapping.
                     parameterValues[1].Value = videoAdsContent;
-                    using (SqlDataReader reader = SqlHelper.ExecuteReader(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, (SqlParameter[])parameterValues)) {
+                    using (SqlDataReader reader = SqlHelper.ExecuteReader(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues)) {
                     while (reader.Read()) {
                     rs_e_VideoAdsList.Add(PopulateRs_e_VideoAdsFromDataReader(reader));
                     }

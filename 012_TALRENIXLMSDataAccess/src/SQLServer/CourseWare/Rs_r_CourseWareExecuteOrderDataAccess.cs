@@ -234,9 +234,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
 
             // Only the first result set is returned, and any further sets the procedure yields are
             // dropped.
-            DataTable dt = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, cachedParameters).Tables[0];
-
-            return dt;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, cachedParameters).Tables[0];
         }
 
         /// <summary>
@@ -259,9 +257,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
 
             cachedParameters[0].Value = courseID;
 
-            DataTable dt = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, cachedParameters).Tables[0];
-
-            return dt;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, cachedParameters).Tables[0];
         }
         
         /// <summary>
@@ -286,9 +282,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             cachedParameters[0].Value = courseID;
             cachedParameters[1].Value = courseWareID;
 
-            DataTable dt = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, cachedParameters).Tables[0];
-
-            return dt;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, cachedParameters).Tables[0];
         }
         /// <summary>
         /// 对象填充

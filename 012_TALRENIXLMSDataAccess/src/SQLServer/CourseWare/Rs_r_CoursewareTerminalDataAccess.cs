@@ -379,9 +379,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
 
             // Only the first result set is returned. An index error is raised if the procedure
             // returns no result set at all.
-            DataTable dt = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procedureName, commandParameters).Tables[0];
-
-            return dt;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, procedureName, commandParameters).Tables[0];
         }
 
 		/// <summary>

@@ -262,8 +262,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
 
 			// Only the first result set is returned. Indexing Tables[0] throws if the procedure
 			// returns no result set at all.
-			DataTable dataTable = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
-			return dataTable;
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
 		}
 
 		public  DataTable GetByTerminalPlayPoint(string playPointCode,string templatePointCode)
@@ -284,8 +283,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
 			parameterValues[0].Value = playPointCode;
 			parameterValues[1].Value = templatePointCode;
 
-			DataTable dataTable = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
-			return dataTable;
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
 		}
 
 		/// <summary>

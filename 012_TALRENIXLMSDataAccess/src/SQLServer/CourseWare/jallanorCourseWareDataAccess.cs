@@ -20,7 +20,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
         public int GetPreCoursewareIsPass(int userID, int CourseID, int courseWareID)
         {
             string procName = "[dbo].[Pr_rs_r_CoursewarePromulgate_PreCoursewareIsPass]";
-            SqlParameter[] parameters = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
+            SqlParameter[] parameters = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
             if (parameters == null)
             {
                 // Values are assigned by index below, so this array must keep the order UserID,
@@ -36,8 +36,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             parameters[0].Value = Convert.ToInt32(userID);
             parameters[1].Value = Convert.ToInt32(CourseID);
             parameters[2].Value = Convert.ToInt32(courseWareID);
-            int result = Convert.ToInt32(SqlHelper.ExecuteScalar(ConnectionString.LMSWrite,CommandType.StoredProcedure, procName,  parameters));
-            return result;
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(ConnectionString.LMSWrite,CommandType.StoredProcedure, procName,  parameters));
         }
 
         /// <summary>
@@ -47,7 +46,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
         public int GetPreCoursewareIsPlay(int userID, int CourseID, int courseWareID)
         {
             string procName = "[dbo].[Pr_rs_r_CoursewarePromulgate_PreCoursewareIsPlay]";
-            SqlParameter[] parameters = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
+            SqlParameter[] parameters = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
             if (parameters == null)
             {
                 parameters = new SqlParameter[]
@@ -61,8 +60,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             parameters[0].Value = Convert.ToInt32(userID);
             parameters[1].Value = Convert.ToInt32(CourseID);
             parameters[2].Value = Convert.ToInt32(courseWareID);
-            int result = Convert.ToInt32(SqlHelper.ExecuteScalar(ConnectionString.LMSWrite, CommandType.StoredProcedure, procName, parameters));
-            return result;
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(ConnectionString.LMSWrite, CommandType.StoredProcedure, procName, parameters));
         }
 
         /// <summary>
@@ -72,7 +70,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
         public int GetLastCoursewareID(int userID, int CourseID)
         {
             string procName = "[dbo].[Pr_rs_r_UserCourseWare_GetLastCoursewareID]";
-            SqlParameter[] parameters = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
+            SqlParameter[] parameters = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
             if (parameters == null)
             {
                 parameters = new SqlParameter[]
@@ -102,7 +100,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
         public void SetUserCourseWareLogAdd(int userID, int CourseID,int courseWareID)
         {
             string procName = "[dbo].[Pr_rs_r_UserCourseWare_Insert]";
-            SqlParameter[] parameters = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
+            SqlParameter[] parameters = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
             if (parameters == null)
             {
                 parameters = new SqlParameter[]
@@ -125,7 +123,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
         public void SetUserStudyCourseWareLogAdd(int userID, int courseWareID)
         {
             string procName = "[dbo].[Pr_rs_r_UserStudyCourseWare_Insert]";
-            SqlParameter[] parameters = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
+            SqlParameter[] parameters = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
             if (parameters == null)
             {
                 parameters = new SqlParameter[]
@@ -147,7 +145,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
         public bool GetIsStudyCourseware(int userID, int courseWareID)
         {
             string procName = "[dbo].[Pr_rs_r_UserStudyCourseWare_IsExists]";
-            SqlParameter[] parameters = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
+            SqlParameter[] parameters = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
             if (parameters == null)
             {
                 parameters = new SqlParameter[]
@@ -172,7 +170,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
         public bool UserAnswerIsPass(int userID, int courseWareID)
         {
             string procName = "[dbo].[Pr_rs_r_UserAnswer_isPass]";
-            SqlParameter[] parameters = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
+            SqlParameter[] parameters = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
             if (parameters == null)
             {
                 parameters = new SqlParameter[]
@@ -198,7 +196,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
         public int GetPreCourseWare(int CourseID, int courseWareID)
         {
             string procName = "[dbo].[Pr_rs_e_Courseware_GetPreCourseWare]";
-            SqlParameter[] parameters = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
+            SqlParameter[] parameters = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
             if (parameters == null)
             {
                 parameters = new SqlParameter[]
@@ -210,8 +208,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
             }
             parameters[0].Value = Convert.ToInt32(CourseID);
             parameters[1].Value = Convert.ToInt32(courseWareID);
-            int result = Convert.ToInt32(SqlHelper.ExecuteScalar(ConnectionString.LMSWrite, CommandType.StoredProcedure, procName, parameters));
-            return result;
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(ConnectionString.LMSWrite, CommandType.StoredProcedure, procName, parameters));
         }
 
         
@@ -222,7 +219,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.CourseWare
         public bool GetCourseWareIsNeedPrePass(int userID,int courseWareID)
         {
             string procName = "[dbo].[Pr_rs_e_CourseWare_IsNeedPrePass]";
-            SqlParameter[] parameters = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
+            SqlParameter[] parameters = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite, procName);
             if (parameters == null)
             {
                 parameters = new SqlParameter[]

@@ -212,8 +212,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Evaluation
             commandParameters[0].Value = CourseID;
             commandParameters[1].Value = CoursewareID;
             commandParameters[2].Value = PlateID;
-            DataTable dt = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters).Tables[0];
-            return dt;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters).Tables[0];
         }
 
         ///<summary>

@@ -347,8 +347,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Evaluation
 
 			// Only the first result set is returned; any further tables from the procedure are
 			// dropped.
-			DataTable dt = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, sql, parameterValues).Tables[0];
-			return dt;
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, sql, parameterValues).Tables[0];
 		
 		
 		}

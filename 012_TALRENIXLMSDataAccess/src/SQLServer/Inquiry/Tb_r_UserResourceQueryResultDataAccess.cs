@@ -32,10 +32,10 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Inquiry
             SqlParameter[] parameterValues = new SqlParameter[]
             {
                 new SqlParameter("@QueryID", queryID),
-                new SqlParameter("@UserName", (object)userName ?? string.Empty),
-                new SqlParameter("@UserType", (object)userType ?? string.Empty),
-                new SqlParameter("@ResourceTypeCode", (object)resourceType ?? string.Empty),
-                new SqlParameter("@ResourceCode", (object)resourceCode ?? string.Empty)};
+                new SqlParameter("@UserName", userName ?? string.Empty),
+                new SqlParameter("@UserType", userType ?? string.Empty),
+                new SqlParameter("@ResourceTypeCode", resourceType ?? string.Empty),
+                new SqlParameter("@ResourceCode", resourceCode ?? string.Empty)};
             // Reads from the LMSRead connection. COUNT(*) always returns one int row, so the cast
             // does not meet a null result.
             int count = (int)Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(ConnectionString.LMSRead, CommandType.Text, sql, parameterValues);

@@ -27,7 +27,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
             // Parameter arrays are cached per connection string and procedure name, so every call
             // after the first reuses the same SqlParameter objects and only overwrites their Value
             // before executing.
-            SqlParameter[] parameterValues = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSRead_Interactive, PROCNAME);
+            SqlParameter[] parameterValues = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSRead_Interactive, PROCNAME);
             if (parameterValues == null)
             {
                 parameterValues = new SqlParameter[] 
@@ -67,7 +67,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
             }
             List<Group> collection = new List<Group>();
             const string PROCNAME = "dbo.Pr_FI_Group_GetDetailPagedList";
-            SqlParameter[] parameterValues = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSRead_Interactive, PROCNAME);
+            SqlParameter[] parameterValues = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSRead_Interactive, PROCNAME);
             if (parameterValues == null)
             {
                 parameterValues = new SqlParameter[] 
@@ -148,7 +148,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
         public void UpdateGroupStatus(string group, GroupStatusEnum status)
         {
             const string PROCNAME = "dbo.Pr_FI_Group_UpdateStatus";
-            SqlParameter[] parameterValues = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite_Interactive, PROCNAME);
+            SqlParameter[] parameterValues = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite_Interactive, PROCNAME);
             if (parameterValues == null)
             {
                 parameterValues = new SqlParameter[] 
@@ -173,7 +173,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
         public void Add(Group group)
         {
             const string PROCNAME = "dbo.Pr_FI_Group_Insert";
-            SqlParameter[] parameterValues = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite_Interactive, PROCNAME);
+            SqlParameter[] parameterValues = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite_Interactive, PROCNAME);
             if (parameterValues == null)
             {
                 parameterValues = new SqlParameter[] 
@@ -253,7 +253,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
         public void Remove(int groupID)
         {
             const string PROCNAME = "dbo.Pr_FI_Group_Delete";
-            SqlParameter[] parameterValues = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite_Interactive, PROCNAME);
+            SqlParameter[] parameterValues = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite_Interactive, PROCNAME);
             if (parameterValues == null)
             {
                 parameterValues = new SqlParameter[] 
@@ -275,7 +275,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
         public void Save(Group group)
         {
             const string PROCNAME = "dbo.Pr_FI_Group_Update";
-            SqlParameter[] parameterValues = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite_Interactive, PROCNAME);
+            SqlParameter[] parameterValues = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSWrite_Interactive, PROCNAME);
             if (parameterValues == null)
             {
                 parameterValues = new SqlParameter[] 
@@ -357,7 +357,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
         {
             Group instance = null;
             const string PROCNAME = "dbo.Pr_FI_Group_GetByPk";
-            SqlParameter[] parameterValues = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSRead_Interactive, PROCNAME);
+            SqlParameter[] parameterValues = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSRead_Interactive, PROCNAME);
             if (parameterValues == null)
             {
                 parameterValues = new SqlParameter[] 
@@ -403,7 +403,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
         {
             List<Group> collection = new List<Group>();
             const string PROCNAME = "dbo.Pr_FI_Group_GetPagedList";
-            SqlParameter[] parameterValues = (SqlParameter[])SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSRead_Interactive, PROCNAME);
+            SqlParameter[] parameterValues = SqlHelperParameterCache.GetCachedParameterSet(ConnectionString.LMSRead_Interactive, PROCNAME);
             if (parameterValues == null)
             {
                 parameterValues = new SqlParameter[] 

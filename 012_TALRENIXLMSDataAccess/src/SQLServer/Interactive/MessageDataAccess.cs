@@ -220,8 +220,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
             parameterValues[2].Value = (int)messageStatus;
 
             SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite_Interactive, CommandType.StoredProcedure, spName, parameterValues);
-            int result = (int)parameterValues[3].Value;
-            return result;
+            return (int)parameterValues[3].Value;
 
         }
 
@@ -250,8 +249,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
 
             SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite_Interactive, CommandType.StoredProcedure, spName, parameterValues);
 
-            int result = (int)parameterValues[1].Value;
-            return result;
+            return (int)parameterValues[1].Value;
 
         }
 
@@ -775,31 +773,31 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
             int messageIDOrdinal = reader.GetOrdinal("MessageID");
             if (!reader.IsDBNull(messageIDOrdinal))
             {
-                message.MessageID = (int)reader.GetInt32(messageIDOrdinal);
+                message.MessageID = reader.GetInt32(messageIDOrdinal);
             }
 
             int senderIDOrdinal = reader.GetOrdinal("SenderID");
             if (!reader.IsDBNull(senderIDOrdinal))
             {
-                message.SenderID = (int)reader.GetInt32(senderIDOrdinal);
+                message.SenderID = reader.GetInt32(senderIDOrdinal);
             }
 
             int receiverIDOrdinal = reader.GetOrdinal("ReceiverID");
             if (!reader.IsDBNull(receiverIDOrdinal))
             {
-                message.ReceiverID = (int)reader.GetInt32(receiverIDOrdinal);
+                message.ReceiverID = reader.GetInt32(receiverIDOrdinal);
             }
 
             int messageTypeOrdinal = reader.GetOrdinal("MessageType");
             if (!reader.IsDBNull(messageTypeOrdinal))
             {
-                message.MessageType = (int)reader.GetInt32(messageTypeOrdinal);
+                message.MessageType = reader.GetInt32(messageTypeOrdinal);
             }
 
             int messageTitleOrdinal = reader.GetOrdinal("MessageTitle");
             if (!reader.IsDBNull(messageTitleOrdinal))
             {
-                message.MessageTitle = (string)reader.GetString(messageTitleOrdinal);
+                message.MessageTitle = reader.GetString(messageTitleOrdinal);
             }
 
             int messageContentOrdinal = reader.GetOrdinal("MessageContent");

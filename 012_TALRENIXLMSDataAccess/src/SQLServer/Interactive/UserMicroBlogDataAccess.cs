@@ -77,9 +77,9 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Interactive
             // catch sets an empty string. A null column value leaves the property unset.
             try
             {
-                int dataReaderOrdinal1 = reader.GetOrdinal("CreatorLoginName");
-                if (!reader.IsDBNull(dataReaderOrdinal1))
-                    userMicroBlog.CreatorLoginName = reader.GetString(dataReaderOrdinal1);
+                int creatorLoginNameOrdinal = reader.GetOrdinal("CreatorLoginName");
+                if (!reader.IsDBNull(creatorLoginNameOrdinal))
+                    userMicroBlog.CreatorLoginName = reader.GetString(creatorLoginNameOrdinal);
             }
             catch
             {

@@ -325,8 +325,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Logging
             paramList[1].Value = TerminalType;
             // If the procedure returns no rows, ExecuteScalar gives null and ToString throws
             // NullReferenceException. A DBNull result becomes an empty string.
-            string value=SqlHelper.ExecuteScalar(ConnectionString.LMSRead, CommandType.StoredProcedure, sp, paramList).ToString();
-            return value;
+            return SqlHelper.ExecuteScalar(ConnectionString.LMSRead, CommandType.StoredProcedure, sp, paramList).ToString();
 
         }
     }

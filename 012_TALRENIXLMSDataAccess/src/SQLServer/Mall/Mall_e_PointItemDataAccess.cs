@@ -140,8 +140,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Mall
         public DataTable GetAllPointItem()
         {
             const string storedProcedureName = @"dbo.Pr_Mall_e_PointItem_GetAll";
-            DataTable dt = SqlHelper.ExecuteDataset(ConnectionString.LoggingWrite, CommandType.StoredProcedure, storedProcedureName).Tables[0];
-            return dt;
+            return SqlHelper.ExecuteDataset(ConnectionString.LoggingWrite, CommandType.StoredProcedure, storedProcedureName).Tables[0];
         }
 
         /// <summary>

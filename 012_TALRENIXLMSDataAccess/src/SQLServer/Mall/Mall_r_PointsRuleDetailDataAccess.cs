@@ -259,9 +259,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Mall
 			#endregion	
 		
 			// The procedure must return at least one result set, or Tables[0] fails.
-			DataTable dataTable = SqlHelper.ExecuteDataset(ConnectionString.LoggingWrite, CommandType.StoredProcedure, sqlStoredProcedure, parameters).Tables[0];
-									
-			return dataTable;
+			return SqlHelper.ExecuteDataset(ConnectionString.LoggingWrite, CommandType.StoredProcedure, sqlStoredProcedure, parameters).Tables[0];
 		}
 
         /// <summary>

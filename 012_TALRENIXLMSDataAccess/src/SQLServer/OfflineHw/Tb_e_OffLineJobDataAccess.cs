@@ -667,9 +667,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
 
             // The whole DataSet is returned, not just Tables[0], so callers can reach more than
             // one result table.
-            DataSet result = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues);
-
-            return result;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues);
         }
 
         /// <summary>
@@ -741,9 +739,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
             parameterValues[2].Value = learningCenter;
             parameterValues[3].Value = status;
 
-            DataSet result = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues);
-
-            return result;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues);
         }
 
 
@@ -776,9 +772,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
             parameterValues[3].Value = TemplateJobID;
 
             // Only the first result table is returned.
-            DataTable dt = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
-
-            return dt;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
         }
 
 
@@ -809,9 +803,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
             parameterValues[1].Value = teacherID;
             parameterValues[2].Value = authorized;
 
-            DataTable dt = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
-
-            return dt;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
         }
 
         /// <summary>
@@ -871,9 +863,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
             parameterValues[3].Value = StartDate;
             parameterValues[4].Value = EndDate;
 
-            DataTable dt = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
-
-            return dt;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
         }
 
         /// <summary>
@@ -932,9 +922,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
 
             // The number of rows affected is returned as reported by SQL Server. It can read -1 if
             // the procedure turns off row counts.
-            int rowaffected = SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameterValues);
-
-            return rowaffected;
+            return SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameterValues);
         }
 
         /// <summary>
@@ -964,9 +952,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
             parameterValues[2].Value = TeacherID;
 
             // Returns the rows-affected count with the same meaning as in ModBeginTimeBatch.
-            int rowaffected = SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameterValues);
-
-            return rowaffected;
+            return SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, parameterValues);
         }
 
         /// <summary>
@@ -993,9 +979,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
             parameterValues[0].Value = OptionString;
             parameterValues[1].Value = ModBeginTime;
 
-            DataTable dt = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
-
-            return dt;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
         }
     }
 }

@@ -81,8 +81,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
             parameterValues[0].Value = UniversityCode;
             parameterValues[1].Value = BatchCode;
             parameterValues[2].Value = JobID;
-            DataTable dt = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
-            return dt;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
         }
 
         /// <summary>
@@ -104,8 +103,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
             }
 
             parameterValues[0].Value = JobID;
-            DataTable dt = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
-            return dt;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues).Tables[0];
         }
 
     }

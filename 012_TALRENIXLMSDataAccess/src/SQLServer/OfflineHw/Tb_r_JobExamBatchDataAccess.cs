@@ -78,10 +78,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
             }
             SqlParameters[0].Value = JobID;
             // Only the first result set is returned; any others are dropped.
-            DataTable table = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, SqlStored, SqlParameters).Tables[0];
-
-
-            return table;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, SqlStored, SqlParameters).Tables[0];
         }
 
         public string IsValidExamBatch(int JobID)

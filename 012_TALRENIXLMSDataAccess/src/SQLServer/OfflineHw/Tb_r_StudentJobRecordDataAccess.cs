@@ -1268,9 +1268,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
 			// procedure treats that value decides whether the range is open-ended.
 			parameterArray[5].Value = endDate == DateTime.MinValue ? SqlDateTime.MinValue : (SqlDateTime)endDate;
 
-			DataSet ds = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterArray);
-
-			return ds;
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterArray);
 		}
 
 
@@ -1355,9 +1353,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
 			parameterArray[0].Value = JobType;
 			parameterArray[1].Value = lcenterCode;
 
-			DataSet ds = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterArray);
-
-			return ds;
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterArray);
 		}
 		//一次作业查询
 		public DataTable GetExcellentJobList(int JobType, int SpecialityID)
@@ -1373,9 +1369,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
 
 			// Only the first result table is kept; an empty table is returned when nothing
 			// matches, and an error is thrown if the procedure returns no result set.
-			DataTable ds = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterArray).Tables[0];
-
-			return ds;
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterArray).Tables[0];
 		}
 
 		//继续教育平台作业显示
@@ -1391,9 +1385,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
 			parameterArray[1].Value = SpecialityID;
 
 			// As above, only the first result table is returned.
-			DataTable ds = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterArray).Tables[0];
-
-			return ds;
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterArray).Tables[0];
 		}
 
 		//继续教育应用服务平台
@@ -1409,9 +1401,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OfflineHw
 			parameterArray[1].Value = SpecialityID;
 
 			// As above, only the first result table is returned.
-			DataTable ds = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterArray).Tables[0];
-
-			return ds;
+			return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterArray).Tables[0];
 		}
 	}
 }

@@ -338,8 +338,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OnlineJob
         public string IsValidExamBatch(int CourseExerciseID)
         {
             string storedProcName = string.Format(" select [dbo].[Fn_online_IsValidExamBatch]({0})",CourseExerciseID);
-            string errorMsg = (string)SqlHelper.ExecuteScalar(ConnectionString.LMSRead, CommandType.Text,storedProcName);
-            return errorMsg;
+            return (string)SqlHelper.ExecuteScalar(ConnectionString.LMSRead, CommandType.Text,storedProcName);
         }
         #endregion
 

@@ -254,8 +254,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OnlineJob
             }
             commandParameters[0].Value = TeacherID;
             commandParameters[1].Value = ExerciseID;
-            DataTable dataTable = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters).Tables[0];
-            return dataTable;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters).Tables[0];
         }
 
         /// <summary>
@@ -276,8 +275,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OnlineJob
             }
             commandParameters[0].Value = TeacherID;
             commandParameters[1].Value = ExerciseID;
-            DataTable dataTable = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters).Tables[0];
-            return dataTable;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters).Tables[0];
         }
 
         ///<summary>
@@ -303,8 +301,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OnlineJob
             commandParameters[1].Value = UniversityCode;
             commandParameters[2].Value = CourseName;
             commandParameters[3].Value = ExerciseID;
-            DataTable dataTable = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters).Tables[0];
-            return dataTable;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters).Tables[0];
         }
 
         /// <summary>
@@ -397,9 +394,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OnlineJob
             }
             commandParameters[0].Value = courseExerciseID;
 
-            DataTable dataTable = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters).Tables[0];
-
-            return dataTable;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters).Tables[0];
         }
         #region 批量修改开始时间和结束时间
 
@@ -429,8 +424,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OnlineJob
             // is in Save.
             commandParameters[3].Value = StartDate;
             commandParameters[4].Value = EndDate;
-            DataTable dataTable = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters).Tables[0];
-            return dataTable;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters).Tables[0];
         }
 
         /// <summary>
@@ -477,8 +471,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OnlineJob
             commandParameters[3].Value = CreateName;
             // Returns the affected row count reported by ExecuteNonQuery; with SET NOCOUNT ON
             // inside the procedure this is -1.
-            int n = SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, commandParameters);
-            return n;
+            return SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, commandParameters);
         }
 
         /// <summary>
@@ -501,8 +494,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OnlineJob
             }
             commandParameters[0].Value = OptionString;
             commandParameters[1].Value = ModBeginTime;
-            DataTable dataTable = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters).Tables[0];
-            return dataTable;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, commandParameters).Tables[0];
         }
 
         /// <summary>
@@ -529,8 +521,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.OnlineJob
             commandParameters[3].Value = CreateName;
             // As with the begin time, the count depends on NOCOUNT in the procedure, and -1 means
             // no count was reported.
-            int n = SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, commandParameters);
-            return n;
+            return SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, spName, commandParameters);
         }
         #endregion
 

@@ -372,9 +372,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Pts
             commandParameters[2].Value = courseIDs;
 
             // Tables[0] throws if the procedure returns no result set.
-            DataTable resultTable = SqlHelper.ExecuteDataset(ConnectionString.LoggingWrite, CommandType.StoredProcedure, procName, commandParameters).Tables[0];
-
-            return resultTable;
+            return SqlHelper.ExecuteDataset(ConnectionString.LoggingWrite, CommandType.StoredProcedure, procName, commandParameters).Tables[0];
             
         }
 

@@ -336,55 +336,55 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Pts
             // them in any order but must use these exact names.
             Tb_r_PtStudentScoreDetail tb_r_PtStudentScoreDetail = new Tb_r_PtStudentScoreDetail();
 
-            int columnOrdinal1 = reader.GetOrdinal("BatchID");
+            int batchIDOrdinal = reader.GetOrdinal("BatchID");
             // A NULL column leaves the entity's property at its default value instead of throwing,
             // so a NULL score reads back the same as whatever the entity initialises it to.
-            if (!reader.IsDBNull(columnOrdinal1))
-                tb_r_PtStudentScoreDetail.BatchID = reader.GetInt32(columnOrdinal1);
+            if (!reader.IsDBNull(batchIDOrdinal))
+                tb_r_PtStudentScoreDetail.BatchID = reader.GetInt32(batchIDOrdinal);
 
-            int columnOrdinal2 = reader.GetOrdinal("CourseID");
-            if (!reader.IsDBNull(columnOrdinal2))
-                tb_r_PtStudentScoreDetail.CourseID = reader.GetInt32(columnOrdinal2);
+            int courseIDOrdinal = reader.GetOrdinal("CourseID");
+            if (!reader.IsDBNull(courseIDOrdinal))
+                tb_r_PtStudentScoreDetail.CourseID = reader.GetInt32(courseIDOrdinal);
 
-            int columnOrdinal3 = reader.GetOrdinal("StudentCode");
+            int studentCodeOrdinal = reader.GetOrdinal("StudentCode");
             // GetString requires the column to be a character type; a different column type throws
             // here.
-            if (!reader.IsDBNull(columnOrdinal3))
-                tb_r_PtStudentScoreDetail.StudentCode = reader.GetString(columnOrdinal3);
+            if (!reader.IsDBNull(studentCodeOrdinal))
+                tb_r_PtStudentScoreDetail.StudentCode = reader.GetString(studentCodeOrdinal);
 
-            int columnOrdinal4 = reader.GetOrdinal("Score");
-            if (!reader.IsDBNull(columnOrdinal4))
-                tb_r_PtStudentScoreDetail.Score = reader.GetDecimal(columnOrdinal4);
+            int scoreOrdinal = reader.GetOrdinal("Score");
+            if (!reader.IsDBNull(scoreOrdinal))
+                tb_r_PtStudentScoreDetail.Score = reader.GetDecimal(scoreOrdinal);
 
-            int columnOrdinal5 = reader.GetOrdinal("PassFlag");
+            int passFlagOrdinal = reader.GetOrdinal("PassFlag");
             // GetInt32 requires an int column; a bigint or smallint PassFlag would throw rather
             // than convert.
-            if (!reader.IsDBNull(columnOrdinal5))
-                tb_r_PtStudentScoreDetail.PassFlag = reader.GetInt32(columnOrdinal5);
+            if (!reader.IsDBNull(passFlagOrdinal))
+                tb_r_PtStudentScoreDetail.PassFlag = reader.GetInt32(passFlagOrdinal);
 
-            int columnOrdinal6 = reader.GetOrdinal("ScoreOlHw");
-            if (!reader.IsDBNull(columnOrdinal6))
-                tb_r_PtStudentScoreDetail.ScoreOlHw = reader.GetDecimal(columnOrdinal6);
+            int scoreOlHwOrdinal = reader.GetOrdinal("ScoreOlHw");
+            if (!reader.IsDBNull(scoreOlHwOrdinal))
+                tb_r_PtStudentScoreDetail.ScoreOlHw = reader.GetDecimal(scoreOlHwOrdinal);
 
-            int columnOrdinal7 = reader.GetOrdinal("ScoreOffHw");
-            if (!reader.IsDBNull(columnOrdinal7))
-                tb_r_PtStudentScoreDetail.ScoreOffHw = reader.GetDecimal(columnOrdinal7);
+            int scoreOffHwOrdinal = reader.GetOrdinal("ScoreOffHw");
+            if (!reader.IsDBNull(scoreOffHwOrdinal))
+                tb_r_PtStudentScoreDetail.ScoreOffHw = reader.GetDecimal(scoreOffHwOrdinal);
 
-            int columnOrdinal8 = reader.GetOrdinal("ScoreForum");
-            if (!reader.IsDBNull(columnOrdinal8))
-                tb_r_PtStudentScoreDetail.ScoreForum = reader.GetDecimal(columnOrdinal8);
+            int scoreForumOrdinal = reader.GetOrdinal("ScoreForum");
+            if (!reader.IsDBNull(scoreForumOrdinal))
+                tb_r_PtStudentScoreDetail.ScoreForum = reader.GetDecimal(scoreForumOrdinal);
 
-            int columnOrdinal9 = reader.GetOrdinal("ScoreCourseTime");
-            if (!reader.IsDBNull(columnOrdinal9))
-                tb_r_PtStudentScoreDetail.ScoreCourseTime = reader.GetDecimal(columnOrdinal9);
+            int scoreCourseTimeOrdinal = reader.GetOrdinal("ScoreCourseTime");
+            if (!reader.IsDBNull(scoreCourseTimeOrdinal))
+                tb_r_PtStudentScoreDetail.ScoreCourseTime = reader.GetDecimal(scoreCourseTimeOrdinal);
 
-            int columnOrdinal10 = reader.GetOrdinal("ScoreChat");
-            if (!reader.IsDBNull(columnOrdinal10))
-                tb_r_PtStudentScoreDetail.ScoreChat = reader.GetDecimal(columnOrdinal10);
+            int scoreChatOrdinal = reader.GetOrdinal("ScoreChat");
+            if (!reader.IsDBNull(scoreChatOrdinal))
+                tb_r_PtStudentScoreDetail.ScoreChat = reader.GetDecimal(scoreChatOrdinal);
 
-            int columnOrdinal11 = reader.GetOrdinal("ScoreQuery");
-            if (!reader.IsDBNull(columnOrdinal11))
-                tb_r_PtStudentScoreDetail.ScoreQuery = reader.GetDecimal(columnOrdinal11);
+            int scoreQueryOrdinal = reader.GetOrdinal("ScoreQuery");
+            if (!reader.IsDBNull(scoreQueryOrdinal))
+                tb_r_PtStudentScoreDetail.ScoreQuery = reader.GetDecimal(scoreQueryOrdinal);
 
             return tb_r_PtStudentScoreDetail;
         }

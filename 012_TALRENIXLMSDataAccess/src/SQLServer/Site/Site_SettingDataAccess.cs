@@ -293,48 +293,48 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Site
         private Site_Setting PopulateSite_SettingFromDataReader(SqlDataReader reader)
         {
             Site_Setting site_Setting = new Site_Setting();
-            int index0 = reader.GetOrdinal("SettingID");
-            if (!reader.IsDBNull(index0))
-            site_Setting.SettingID = reader.GetInt32(index0);
-            int index1 = reader.GetOrdinal("SiteID");
-            if (!reader.IsDBNull(index1))
-            site_Setting.SiteID = reader.GetInt32(index1);
-            int index2 = reader.GetOrdinal("Title");
-            if (!reader.IsDBNull(index2))
-            site_Setting.Title = reader.GetString(index2);
-            int index3 = reader.GetOrdinal("Description");
-            if (!reader.IsDBNull(index3))
-            site_Setting.Description = reader.GetString(index3);
-            int index4 = reader.GetOrdinal("IconUrl");
-            if (!reader.IsDBNull(index4))
-            site_Setting.IconUrl = reader.GetString(index4);
-            int index5 = reader.GetOrdinal("Metas");
-            if (!reader.IsDBNull(index5))
-            site_Setting.Metas = reader.GetString(index5);
-            int index6 = reader.GetOrdinal("TemplateID");
-            if (!reader.IsDBNull(index6))
-            site_Setting.TemplateID = reader.GetInt32(index6);
-            int index7 = reader.GetOrdinal("StyleID");
-            if (!reader.IsDBNull(index7))
-            site_Setting.StyleID = reader.GetInt32(index7);
-            int index8 = reader.GetOrdinal("HeaderNavigates");
-            if (!reader.IsDBNull(index8))
-            site_Setting.HeaderNavigates = reader.GetString(index8);
-            int index9 = reader.GetOrdinal("FooterNavigates");
-            if (!reader.IsDBNull(index9))
-            site_Setting.FooterNavigates = reader.GetString(index9);
-            int index10 = reader.GetOrdinal("Creator");
-            if (!reader.IsDBNull(index10))
-            site_Setting.Creator = reader.GetString(index10);
-            int index11 = reader.GetOrdinal("CreateTime");
-            if (!reader.IsDBNull(index11))
-            site_Setting.CreateTime = reader.GetDateTime(index11);
-            int index12 = reader.GetOrdinal("Modifier");
-            if (!reader.IsDBNull(index12))
-            site_Setting.Modifier = reader.GetString(index12);
-            int index13 = reader.GetOrdinal("ModifyTime");
-            if (!reader.IsDBNull(index13))
-            site_Setting.ModifyTime = reader.GetDateTime(index13);
+            int settingIDIndex = reader.GetOrdinal("SettingID");
+            if (!reader.IsDBNull(settingIDIndex))
+            site_Setting.SettingID = reader.GetInt32(settingIDIndex);
+            int siteIDIndex = reader.GetOrdinal("SiteID");
+            if (!reader.IsDBNull(siteIDIndex))
+            site_Setting.SiteID = reader.GetInt32(siteIDIndex);
+            int titleIndex = reader.GetOrdinal("Title");
+            if (!reader.IsDBNull(titleIndex))
+            site_Setting.Title = reader.GetString(titleIndex);
+            int descriptionIndex = reader.GetOrdinal("Description");
+            if (!reader.IsDBNull(descriptionIndex))
+            site_Setting.Description = reader.GetString(descriptionIndex);
+            int iconUrlIndex = reader.GetOrdinal("IconUrl");
+            if (!reader.IsDBNull(iconUrlIndex))
+            site_Setting.IconUrl = reader.GetString(iconUrlIndex);
+            int metasIndex = reader.GetOrdinal("Metas");
+            if (!reader.IsDBNull(metasIndex))
+            site_Setting.Metas = reader.GetString(metasIndex);
+            int templateIDIndex = reader.GetOrdinal("TemplateID");
+            if (!reader.IsDBNull(templateIDIndex))
+            site_Setting.TemplateID = reader.GetInt32(templateIDIndex);
+            int styleIDIndex = reader.GetOrdinal("StyleID");
+            if (!reader.IsDBNull(styleIDIndex))
+            site_Setting.StyleID = reader.GetInt32(styleIDIndex);
+            int headerNavigatesIndex = reader.GetOrdinal("HeaderNavigates");
+            if (!reader.IsDBNull(headerNavigatesIndex))
+            site_Setting.HeaderNavigates = reader.GetString(headerNavigatesIndex);
+            int footerNavigatesIndex = reader.GetOrdinal("FooterNavigates");
+            if (!reader.IsDBNull(footerNavigatesIndex))
+            site_Setting.FooterNavigates = reader.GetString(footerNavigatesIndex);
+            int creatorIndex = reader.GetOrdinal("Creator");
+            if (!reader.IsDBNull(creatorIndex))
+            site_Setting.Creator = reader.GetString(creatorIndex);
+            int createTimeIndex = reader.GetOrdinal("CreateTime");
+            if (!reader.IsDBNull(createTimeIndex))
+            site_Setting.CreateTime = reader.GetDateTime(createTimeIndex);
+            int modifierIndex = reader.GetOrdinal("Modifier");
+            if (!reader.IsDBNull(modifierIndex))
+            site_Setting.Modifier = reader.GetString(modifierIndex);
+            int modifyTimeIndex = reader.GetOrdinal("ModifyTime");
+            if (!reader.IsDBNull(modifyTimeIndex))
+            site_Setting.ModifyTime = reader.GetDateTime(modifyTimeIndex);
 
             return site_Setting;
         }

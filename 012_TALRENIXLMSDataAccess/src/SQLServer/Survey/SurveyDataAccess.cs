@@ -30,8 +30,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Survey
             paras[0].Value = OpenStuNo;
 
             // Reads go to LMSRead, while the insert below uses LMSWrite.
-            DataSet ds = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, strCommandText, paras);
-            return ds;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, strCommandText, paras);
         }
         #endregion
 

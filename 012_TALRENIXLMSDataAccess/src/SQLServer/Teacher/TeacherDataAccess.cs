@@ -24,8 +24,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Teacher
                      };
             parameterValues[0].Value = iTeacherID;
             parameterValues[1].Value = iCourseID;
-            DataSet ds = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues);
-            return ds;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues);
         }
 
         /// <summary>
@@ -46,8 +45,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Teacher
             parameterValues[0].Value = iTeacherID;
             parameterValues[1].Value = iCourseID;
             parameterValues[2].Value = iChatPlanID;
-            DataSet ds = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues);
-            return ds;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, spName, parameterValues);
         }
 
 

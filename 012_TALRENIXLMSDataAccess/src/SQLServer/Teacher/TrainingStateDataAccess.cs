@@ -16,8 +16,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Teacher
         {
             // Only the first result set of the procedure is returned.
             string cmdStr = "dbo.Pr_gp_e_SpecialityDetailGetList";
-            DataTable dataTable = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, cmdStr).Tables[0];
-            return dataTable;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, cmdStr).Tables[0];
         }
         /// <summary>
         /// 根据省市层次获取专业信息
@@ -37,8 +36,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Teacher
             iPas[1].Value = levelName;
             iPas[2].Value = cityClassName;
 
-            DataTable dataTable = SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, cmdStr, iPas).Tables[0];
-            return dataTable;
+            return SqlHelper.ExecuteDataset(ConnectionString.LMSRead, CommandType.StoredProcedure, cmdStr, iPas).Tables[0];
         }
         /// <summary>
         /// 根据省市层次获取专业信息
@@ -60,8 +58,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.Teacher
 
             // Only the first result set is returned. If the procedure yields no result set,
             // Tables[0] throws.
-            DataTable dataTable = SqlHelper.ExecuteDataset(ConnectionString.LoggingWrite, CommandType.StoredProcedure, cmdStr,spas).Tables[0];
-            return dataTable;
+            return SqlHelper.ExecuteDataset(ConnectionString.LoggingWrite, CommandType.StoredProcedure, cmdStr,spas).Tables[0];
         }
     }
 }

@@ -195,7 +195,7 @@ namespace TALRENIX.LMS.DataAccess.SQLServer.User
             {
                 // IsValid must come back as a 32-bit int. A bit or smallint column would make
                 // GetInt32 throw.
-                userInfo.IsValid = (int)reader.GetInt32(n);
+                userInfo.IsValid = reader.GetInt32(n);
             }
 
             userInfo.UserType = userType;
