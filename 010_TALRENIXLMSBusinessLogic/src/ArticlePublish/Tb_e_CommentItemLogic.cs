@@ -113,9 +113,7 @@ namespace TALRENIX.LMS.BusinessLogic.ArticlePublish
         /// <returns>由Tb_e_CommentItem实体类构成的集合</returns>
         public List<Tb_e_CommentItem> GetAll()
         {
-            List<Tb_e_CommentItem> tb_e_CommentItem = tb_e_CommentItemDal.GetAll();
-
-            return tb_e_CommentItem;
+            return tb_e_CommentItemDal.GetAll();
         }
 
         /// <summary>
@@ -130,13 +128,11 @@ namespace TALRENIX.LMS.BusinessLogic.ArticlePublish
         {   
             // Stores the total in an instance field for GetRowCount, so both calls must be made on
             // the same instance.
-            List<Tb_e_CommentItem> tb_e_CommentItem = tb_e_CommentItemDal.GetPagedList(startRowIndex
+            return tb_e_CommentItemDal.GetPagedList(startRowIndex
                                                 , maximumRows
                                                 , sortExpression
                                                 , criteria
                                                 , out totalRecords);
-          
-            return tb_e_CommentItem;
         }
 
         /// <summary>

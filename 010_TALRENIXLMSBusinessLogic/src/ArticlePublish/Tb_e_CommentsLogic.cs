@@ -97,8 +97,7 @@ namespace TALRENIX.LMS.BusinessLogic.ArticlePublish
 		public List<Tb_e_Comments> GetAll()
         {
 
-            List<Tb_e_Comments> tb_e_Commentss = tb_e_CommentsDal.GetAll();
-		    return tb_e_Commentss;
+            return tb_e_CommentsDal.GetAll();
         }
 
 		/// <summary>
@@ -109,8 +108,7 @@ namespace TALRENIX.LMS.BusinessLogic.ArticlePublish
 		
 		public List<Tb_e_Comments> GetPagedList(int startRowIndex,int maximumRows,string sortExpression,string criteria)
 		{
-		    List<Tb_e_Comments> tb_e_Comments = tb_e_CommentsDal.GetPagedList(startRowIndex,maximumRows,sortExpression,criteria,out totalRecords);
-              return  tb_e_Comments;
+		    return tb_e_CommentsDal.GetPagedList(startRowIndex,maximumRows,sortExpression,criteria,out totalRecords);
 		}
 
 		public int GetRowCount (int startRowIndex,int maximumRows,string sortExpression,string criteria)

@@ -133,9 +133,7 @@ namespace TALRENIX.LMS.BusinessLogic.ArticlePublish
 				/// <returns>Tb_e_Info实体类型列表，如果不存在记录则返回一个空列表</returns>
 				public List<Tb_e_Info> GetAll()
 				{
-					List<Tb_e_Info> tb_e_Infos = tb_e_InfoDal.GetAll();
-
-					return tb_e_Infos;
+					return tb_e_InfoDal.GetAll();
 				}
 				#endregion
 
@@ -155,9 +153,7 @@ namespace TALRENIX.LMS.BusinessLogic.ArticlePublish
 					string sortExpression,
 					string criteria)
 				{
-					List<Tb_e_Info> tb_e_Infos = tb_e_InfoDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-
-					return tb_e_Infos;
+					return tb_e_InfoDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
 				}
 				#endregion
 

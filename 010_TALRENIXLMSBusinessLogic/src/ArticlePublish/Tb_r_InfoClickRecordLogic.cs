@@ -114,9 +114,7 @@ namespace TALRENIX.LMS.BusinessLogic.ArticlePublish
         /// <returns>由Tb_r_InfoClickRecord实体类构成的集合</returns>
         public List<Tb_r_InfoClickRecord> GetAll()
         {
-            List<Tb_r_InfoClickRecord> tb_r_InfoClickRecord = tb_r_InfoClickRecordDal.GetAll();
-
-            return tb_r_InfoClickRecord;
+            return tb_r_InfoClickRecordDal.GetAll();
         }
 
         /// <summary>
@@ -131,13 +129,11 @@ namespace TALRENIX.LMS.BusinessLogic.ArticlePublish
         {   
             // Stores the total in an instance field for GetRowCount, so both calls must be made on
             // the same instance.
-            List<Tb_r_InfoClickRecord> tb_r_InfoClickRecord = tb_r_InfoClickRecordDal.GetPagedList(startRowIndex
+            return tb_r_InfoClickRecordDal.GetPagedList(startRowIndex
                                                 , maximumRows
                                                 , sortExpression
                                                 , criteria
                                                 , out totalRecords);
-          
-            return tb_r_InfoClickRecord;
         }
 
         /// <summary>

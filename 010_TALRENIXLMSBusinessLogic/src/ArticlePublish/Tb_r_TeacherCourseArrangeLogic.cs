@@ -24,8 +24,7 @@ namespace TALRENIX.LMS.BusinessLogic.ArticlePublish
         {
             // Paging values, sortExpression and criteria go to the data layer unchanged.
             // totalRecords is whatever the data layer sets.
-            List<Tb_r_TeacherCourseArrange> tb_r_TeacherCourseArranges = tb_r_TeacherCourseArrangeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return tb_r_TeacherCourseArranges;
+            return tb_r_TeacherCourseArrangeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
 
     }

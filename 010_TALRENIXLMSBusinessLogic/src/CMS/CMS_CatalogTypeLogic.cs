@@ -61,16 +61,14 @@ namespace TALRENIX.LMS.BusinessLogic.CMS
 
         public List<CMS_CatalogType> GetAll()
         {
-            List<CMS_CatalogType> list = cMS_CatalogTypeDal.GetAll();
-            return list;
+            return cMS_CatalogTypeDal.GetAll();
         }
 
         public List<CMS_CatalogType> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria, out int totalRecords)
         {
             // totalRecords is the full match count for the criteria, not the size of the returned
             // page.
-            List<CMS_CatalogType> list = cMS_CatalogTypeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return list;
+            return cMS_CatalogTypeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
     }
 }

@@ -191,9 +191,9 @@ namespace TALRENIX.LMS.BusinessLogic.CMS
         {
             string catalogCode = "";
 
-            Node catalog2 = GetRootCatalogByRoleID(roleID);
+            Node existingRootCatalog = GetRootCatalogByRoleID(roleID);
 
-            if (catalog2 != null)
+            if (existingRootCatalog != null)
             {
                 throw new Exception("角色只允许有一个根栏目！");
             }

@@ -20,9 +20,9 @@ namespace TALRENIX.LMS.BusinessLogic.CMS
         protected override void doAssociate(IReportPk member)
         {
             RoleCatalog roleCatalog = (RoleCatalog)member;
-            // Manager.PK must be a KeyValuePair<string, object> holding an int, or these casts
-            // throw.
-            roleCatalog.RoleID = (int)((KeyValuePair<string, object>)Manager.PK).Value;
+            // Manager.PK must be a KeyValuePair<string, object> holding an int, or this cast
+            // throws.
+            roleCatalog.RoleID = (int)Manager.PK.Value;
         }
 
         protected override void doReleaseAssociate(IReportPk member)

@@ -119,18 +119,14 @@ namespace TALRENIX.LMS.BusinessLogic.Chat
 				/// <returns>Tb_b_ChatType实体类型列表，如果不存在记录则返回一个空列表</returns>
 				public List<Tb_b_ChatType> GetAll()
 				{
-					List<Tb_b_ChatType> tb_b_ChatTypes = tb_b_ChatTypeDal.GetAll();
-
-					return tb_b_ChatTypes;
+					return tb_b_ChatTypeDal.GetAll();
 				}
 				#endregion
 
 
                 public List<Tb_b_ChatType> GetAllValid()
                 {
-                    List<Tb_b_ChatType> tb_b_ChatTypes = tb_b_ChatTypeDal.GetAllValid();
-
-                    return tb_b_ChatTypes;
+                    return tb_b_ChatTypeDal.GetAllValid();
                 }
 
 
@@ -151,9 +147,7 @@ namespace TALRENIX.LMS.BusinessLogic.Chat
 					string sortExpression,
 					string criteria)
 				{
-					List<Tb_b_ChatType> tb_b_ChatTypes = tb_b_ChatTypeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-
-					return tb_b_ChatTypes;
+					return tb_b_ChatTypeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
 				}
 				#endregion
 

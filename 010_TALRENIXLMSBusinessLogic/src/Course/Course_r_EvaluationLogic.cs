@@ -66,8 +66,7 @@ namespace TALRENIX.LMS.BusinessLogic.Course
         /// </summary>
         public DataTable GetPagedListByCourse(int startRowIndex, int maximumRows, string sortExpression, int courseId, int userLoged, int status, out int totalRecords)
         {
-            DataTable dt = course_r_EvaluationDal.GetPagedListByCourse(startRowIndex, maximumRows, sortExpression, courseId, userLoged, status, out totalRecords);
-            return dt;
+            return course_r_EvaluationDal.GetPagedListByCourse(startRowIndex, maximumRows, sortExpression, courseId, userLoged, status, out totalRecords);
         }
         /// <summary>
         /// 取得总数量

@@ -167,9 +167,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns></returns>
         public string GetCoursewareFormat(int coursewareID)
         {           
-            string coursewareFormat = rs_e_CoursewareDal.GetCoursewareFormat(coursewareID);
-            
-            return coursewareFormat;
+            return rs_e_CoursewareDal.GetCoursewareFormat(coursewareID);
         }
 
         /// <summary>
@@ -189,9 +187,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns></returns>
         public string GetCoursewareCategory(int coursewareID)
         {
-            string courseCategory = rs_e_CoursewareDal.GetCoursewareCategory(coursewareID);
-
-            return courseCategory;
+            return rs_e_CoursewareDal.GetCoursewareCategory(coursewareID);
         }
 
         /// <summary>
@@ -349,13 +345,11 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         {
             // The total row count is stored in an instance field for GetRowCount to read
             // afterwards.
-            DataTable rs_e_Courseware = rs_e_CoursewareDal.GetPagedList(startRowIndex
+            return rs_e_CoursewareDal.GetPagedList(startRowIndex
                                                 , maximumRows
                                                 , sortExpression
                                                 , criteria
                                                 , out totalRecords);
-
-            return rs_e_Courseware;
         }
 
         /// <summary>
@@ -375,13 +369,11 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
 
         public DataTable GetPagedList(int startRowIndex, int maximumRows, string sortExpression, CoursewareParmBase searchParam)
         {
-            DataTable rs_e_Courseware = rs_e_CoursewareDal.GetPagedList(startRowIndex
+            return rs_e_CoursewareDal.GetPagedList(startRowIndex
                                                 , maximumRows
                                                 , sortExpression
                                                 , searchParam
                                                 , out totalRecords);
-
-            return rs_e_Courseware;
         }
 
         /// <summary>
@@ -409,9 +401,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         public DataTable GetCoursewareByCourse(int courseID,int promulgateState, string universityCode)
         {
 
-            DataTable courseware = rs_e_CoursewareDal.GetCoursewareByCourse(courseID,promulgateState,universityCode);
-
-            return courseware;
+            return rs_e_CoursewareDal.GetCoursewareByCourse(courseID,promulgateState,universityCode);
         }
 
         /// <summary>
@@ -443,9 +433,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns></returns>
         public DataTable GetCoursewareListByCourse(int courseID,string terminalType)
         {
-            DataTable courseware = rs_e_CoursewareDal.GetCoursewareListByCourse(courseID, terminalType);
-
-            return courseware;
+            return rs_e_CoursewareDal.GetCoursewareListByCourse(courseID, terminalType);
         }
 
         /// <summary>
@@ -521,9 +509,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns></returns>
         public DataTable GetCoursewareDetailColumns(string tableName)
         { 
-            DataTable dataTable = rs_e_CoursewareDal.GetCoursewareDetailColumns(tableName);
-
-            return dataTable;
+            return rs_e_CoursewareDal.GetCoursewareDetailColumns(tableName);
         }
 
         /// <summary>
@@ -535,9 +521,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns></returns>
         public DataTable GetCoursewareForExport(int bAllCourse,string columns, string condition)
         { 
-            DataTable dataTable = rs_e_CoursewareDal.GetCoursewareForExport(bAllCourse,columns,condition);
-
-            return dataTable;
+            return rs_e_CoursewareDal.GetCoursewareForExport(bAllCourse,columns,condition);
         }
 
         /// <summary>
@@ -566,9 +550,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         { 
             TALRENIX.LMS.DataAccess.Excel.ExcelDataAccess excelDal = new DataAccess.Excel.ExcelDataAccess();
 
-            DataTable dataTable = excelDal.ImportDataTable(filepath, sheetname);
-
-            return dataTable;
+            return excelDal.ImportDataTable(filepath, sheetname);
         }
 
         /// <summary>
@@ -654,9 +636,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns></returns>
         private TALRENIX.LMS.BusinessEntities.CourseWare.CoursewareForImport GetCoursewareInfo(System.Data.OleDb.OleDbDataReader reader)
         {
-            TALRENIX.LMS.BusinessEntities.CourseWare.CoursewareForImport coursewareInfo = rs_e_CoursewareDal.GetCoursewareInfoFromDataReader(reader);
-
-            return coursewareInfo;
+            return rs_e_CoursewareDal.GetCoursewareInfoFromDataReader(reader);
         }
 
         /// <summary>
@@ -714,9 +694,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns></returns>
         public DataTable GetDisagreeRelationCourseware(string universityCode, string courseID)
         { 
-            DataTable dtCourseware = rs_e_CoursewareDal.GetDisagreeRelationCourseware(universityCode, courseID);
-
-            return dtCourseware;
+            return rs_e_CoursewareDal.GetDisagreeRelationCourseware(universityCode, courseID);
         }
 
         /// <summary>
@@ -726,9 +704,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns></returns>
         public DataTable GetNoRelationCourseware(string universityCode)
         {
-            DataTable dtCourseware = rs_e_CoursewareDal.GetNoRelationCourseware(universityCode);
-
-            return dtCourseware;
+            return rs_e_CoursewareDal.GetNoRelationCourseware(universityCode);
         }
 
         /// <summary>
@@ -1078,9 +1054,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         public DataTable GetCoursewareByCourseWearID(int UserID, int CoursewareID)
         {
 
-            DataTable scormformsst = rs_e_CoursewareDal.GetCoursewareByCourseWearID(UserID, CoursewareID);
-
-            return scormformsst;
+            return rs_e_CoursewareDal.GetCoursewareByCourseWearID(UserID, CoursewareID);
         }
 
         /// <summary>
@@ -1091,8 +1065,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns></returns>
         public DataTable GetItemListByCoursewareID(int UserID, int CoursewareID)
         {
-            DataTable scormformsst = rs_e_CoursewareDal.GetItemListByCoursewareID(UserID, CoursewareID);
-            return scormformsst;
+            return rs_e_CoursewareDal.GetItemListByCoursewareID(UserID, CoursewareID);
         }
     }
 }

@@ -64,14 +64,12 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
 
         public List<Rs_e_PlayPoint> GetAll()
         {
-            List<Rs_e_PlayPoint> list = rs_e_PlayPointDal.GetAll();
-            return list;
+            return rs_e_PlayPointDal.GetAll();
         }
 
         public List<Rs_e_PlayPoint> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria, out int totalRecords)
         {
-            List<Rs_e_PlayPoint> list = rs_e_PlayPointDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return list;
+            return rs_e_PlayPointDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
     }
 }

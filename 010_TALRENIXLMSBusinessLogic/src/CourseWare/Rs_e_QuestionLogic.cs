@@ -152,8 +152,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
 
         public List<Rs_e_Question> GetAll()
         {
-            List<Rs_e_Question> rs_e_Questions = rs_e_QuestionDal.GetAll();
-            return rs_e_Questions;
+            return rs_e_QuestionDal.GetAll();
         }
 
 

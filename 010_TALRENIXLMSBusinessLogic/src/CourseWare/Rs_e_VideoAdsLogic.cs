@@ -89,8 +89,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         ///</summary>
         public List<Rs_e_VideoAds> GetAll()
         {
-		    List<Rs_e_VideoAds> rs_e_VideoAdsList = rs_e_VideoAdsDal.GetAll();
-			return rs_e_VideoAdsList;
+		    return rs_e_VideoAdsDal.GetAll();
         }
         #endregion
 
@@ -100,8 +99,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         ///</summary>
         public List<Rs_e_VideoAds> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria, out int totalRecords)
         {
-            List<Rs_e_VideoAds> rs_e_VideoAdsList = rs_e_VideoAdsDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-			return rs_e_VideoAdsList;
+            return rs_e_VideoAdsDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
         #endregion PagedList
 

@@ -100,8 +100,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns>Rs_r_CourseWareAd</returns>
         public Rs_r_CourseWareAd GetByFk(int courseID, string playpointCode, string terminalTypeCode)
         {
-            Rs_r_CourseWareAd rs_r_CourseWareAd = rs_r_CourseWareAdDal.GetByFk(courseID, playpointCode, terminalTypeCode);
-            return rs_r_CourseWareAd;
+            return rs_r_CourseWareAdDal.GetByFk(courseID, playpointCode, terminalTypeCode);
         }
 
 
@@ -114,9 +113,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns>Rs_r_CourseWareAd列表</returns>
         public List<Rs_r_CourseWareAd> GetAll()
         {
-            List<Rs_r_CourseWareAd> rs_r_CourseWareAdList = rs_r_CourseWareAdDal.GetAll();
-
-            return rs_r_CourseWareAdList;
+            return rs_r_CourseWareAdDal.GetAll();
         }
 
         #endregion
@@ -134,10 +131,8 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         public List<Rs_r_CourseWareAd> GetPagedList(int startRowIndex, int maximumRows,
             string sortExpression, string criteria, out int totalRecords)
         {
-            List<Rs_r_CourseWareAd> rs_r_CourseWareAdList = rs_r_CourseWareAdDal.GetPagedList(startRowIndex, maximumRows,
+            return rs_r_CourseWareAdDal.GetPagedList(startRowIndex, maximumRows,
                 sortExpression, criteria, out totalRecords);
-
-            return rs_r_CourseWareAdList;
         }
 
         #endregion

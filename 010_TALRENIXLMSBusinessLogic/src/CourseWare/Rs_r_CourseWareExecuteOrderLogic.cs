@@ -103,8 +103,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns>分页结果集</returns>
         public List<Rs_r_CourseWareExecuteOrder> GetAll()
         {
-            List<Rs_r_CourseWareExecuteOrder> rs_r_CourseWareExecuteOrder = rs_r_CourseWareExecuteOrderDal.GetAll();
-            return rs_r_CourseWareExecuteOrder;
+            return rs_r_CourseWareExecuteOrderDal.GetAll();
         }
 
         /// <summary>
@@ -120,8 +119,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         {
             // The count is handed back through the out parameter rather than kept in a field, so
             // this class needs no GetRowCount and has no shared state between calls.
-            List<Rs_r_CourseWareExecuteOrder> rs_r_CourseWareExecuteOrder = rs_r_CourseWareExecuteOrderDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return rs_r_CourseWareExecuteOrder;
+            return rs_r_CourseWareExecuteOrderDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
 
         /// <summary>

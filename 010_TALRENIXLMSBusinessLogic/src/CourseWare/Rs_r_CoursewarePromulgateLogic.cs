@@ -98,8 +98,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns>发放数量</returns>
         public int GetValidPromulgateCountById(int coursewareID)
         {
-            int count = rs_r_CoursewarePromulgateDal.GetValidPromulgateCountById(coursewareID);
-            return count;
+            return rs_r_CoursewarePromulgateDal.GetValidPromulgateCountById(coursewareID);
         }
         #endregion
         #region 其他
@@ -163,8 +162,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns>课程表</returns>
         public DataTable GetPromulgateByCoursewareId(int coursewareID, string universityCode)
         {
-            DataTable dataTable = rs_r_CoursewarePromulgateDal.GetPromulgateByCoursewareId(coursewareID, universityCode);
-            return dataTable;
+            return rs_r_CoursewarePromulgateDal.GetPromulgateByCoursewareId(coursewareID, universityCode);
         }
         /// <summary>
         ///  获取课件下未发放的课程
@@ -175,8 +173,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns>课程表</returns>
         public DataTable GetUnpromulgateByCoursewareId(int coursewareID, string universityCode, string coursename)
         {
-            DataTable dataTable = rs_r_CoursewarePromulgateDal.GetUnpromulgateByCoursewareId(coursewareID, universityCode, coursename);
-            return dataTable;
+            return rs_r_CoursewarePromulgateDal.GetUnpromulgateByCoursewareId(coursewareID, universityCode, coursename);
         }
         #endregion
     }

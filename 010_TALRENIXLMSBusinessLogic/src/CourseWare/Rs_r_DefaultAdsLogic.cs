@@ -94,8 +94,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns>所有的Rs_r_DefaultAds信息</returns>
         public List<Rs_r_DefaultAds> GetAll()
         {
-            List<Rs_r_DefaultAds> rs_r_DefaultAds = rs_r_DefaultAdsDal.GetAll();                           
-            return rs_r_DefaultAds;
+            return rs_r_DefaultAdsDal.GetAll();                           
         }
 
         /// <summary>
@@ -129,8 +128,7 @@ namespace TALRENIX.LMS.BusinessLogic.CourseWare
         /// <returns>所有的Rs_r_DefaultAds信息</returns>
         public List<Rs_r_DefaultAds> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria, out int totalRecords)
         {
-            List<Rs_r_DefaultAds> rs_r_DefaultAdss = rs_r_DefaultAdsDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return rs_r_DefaultAdss;
+            return rs_r_DefaultAdsDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
     }
 }

@@ -135,8 +135,7 @@ namespace TALRENIX.LMS.BusinessLogic.ElectronicCommerce
 
         public DataSet GetAllProductTypeList(string TerminalType)
         {
-            DataSet dsResult = dal.GetAllProductTypeList(UniversityCode, TerminalType, "1");
-            return dsResult;
+            return dal.GetAllProductTypeList(UniversityCode, TerminalType, "1");
         }
 
         public DataTable GetProductListByTypeID(int typeID, string order)

@@ -71,15 +71,13 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
 
         public List<Evaluation_b_ObjType> GetAll()
         {
-            List<Evaluation_b_ObjType> evaluation_b_ObjTypes = evaluation_b_ObjTypeDal.GetAll();
-            return evaluation_b_ObjTypes;
+            return evaluation_b_ObjTypeDal.GetAll();
         }
 
 
         public List<Evaluation_b_ObjType> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria, out int totalRecords)
         {
-            List<Evaluation_b_ObjType> evaluation_b_ObjTypes = evaluation_b_ObjTypeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return evaluation_b_ObjTypes;
+            return evaluation_b_ObjTypeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
 
 

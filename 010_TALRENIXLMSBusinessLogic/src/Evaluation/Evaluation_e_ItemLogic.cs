@@ -91,8 +91,7 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
         ///</summary>
         public List<Evaluation_e_Item> GetAll()
         {
-		    List<Evaluation_e_Item> evaluation_e_ItemList = evaluation_e_ItemDal.GetAll();
-			return evaluation_e_ItemList;
+		    return evaluation_e_ItemDal.GetAll();
         }
         #endregion
 
@@ -104,8 +103,7 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
         {
             // totalRecords is filled by the data layer; sortExpression and criteria are passed
             // through unchanged.
-            List<Evaluation_e_Item> evaluation_e_ItemList = evaluation_e_ItemDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-			return evaluation_e_ItemList;
+            return evaluation_e_ItemDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
         #endregion
 
@@ -116,8 +114,7 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
         ///</summary>
         public List<Evaluation_e_Item> GetByPlate(int plateID)
         {
-            List<Evaluation_e_Item> evaluation_e_ItemList = evaluation_e_ItemDal.GetByPlate(plateID);
-            return evaluation_e_ItemList;
+            return evaluation_e_ItemDal.GetByPlate(plateID);
         }
         ///<summary>
         ///批量添加体验评价项

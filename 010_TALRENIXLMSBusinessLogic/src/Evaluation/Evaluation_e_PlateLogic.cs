@@ -109,9 +109,7 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
         /// <returns>Evaluation_e_Plate对象集合</returns>
         public List<Evaluation_e_Plate> GetAll()
         {
-            List<Evaluation_e_Plate> evaluation_e_Plates = evaluation_e_PlateDal.GetAll();
-
-            return evaluation_e_Plates;
+            return evaluation_e_PlateDal.GetAll();
         }
 
         /// <summary>

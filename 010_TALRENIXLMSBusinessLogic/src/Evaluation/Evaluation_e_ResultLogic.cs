@@ -104,8 +104,7 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
         /// <returns>要获得的Evaluation_e_Result实例列表</returns>
         public List<Evaluation_e_Result> GetAll()
         {
-            List<Evaluation_e_Result> evaluation_e_Results = evaluation_e_ResultDal.GetAll();
-            return evaluation_e_Results;
+            return evaluation_e_ResultDal.GetAll();
         }
 
         /// <summary>
@@ -120,8 +119,7 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
         {
             // totalRecords is filled by the data layer with the count of all matching rows, not
             // just this page.
-            List<Evaluation_e_Result> evaluation_e_Results = evaluation_e_ResultDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return evaluation_e_Results;
+            return evaluation_e_ResultDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
         /// <summary>
         /// 根据学生信息赋值客观题答案
@@ -133,8 +131,7 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
         /// <returns></returns>
         public List<Evaluation_e_Result> GetByStudentCw(int courseID, int coursewareID, int plateID, string studentCode)
         {
-            List<Evaluation_e_Result> evaluation_e_Results = evaluation_e_ResultDal.GetByStudentCw(courseID, coursewareID, plateID, studentCode);
-            return evaluation_e_Results;
+            return evaluation_e_ResultDal.GetByStudentCw(courseID, coursewareID, plateID, studentCode);
         }       
         /// <summary>
         /// 添加作答结果
@@ -153,7 +150,7 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
             // least five fields, where fields 2, 3 and 4 are ItemID, ResultID and Score. For
             // example, "a_b_7_0_5,a_b_8_12_3" means item 7 is new with score 5, and result 12 gets
             // score 3.
-            string[] aa = ResultIDItemIDScore.Split(',');
+            string[] entries = ResultIDItemIDScore.Split(',');
 
             string[] temp = new string[5];
             int ResultID = 0;
@@ -162,12 +159,12 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
             string addItemIDs = string.Empty;
             string addScores = string.Empty;
             string saveResultIDs = string.Empty;
-            for (int i = 0; i < aa.Length; i++)
+            for (int i = 0; i < entries.Length; i++)
             {
                 temp.Initialize();
                 // Fewer than five fields throws IndexOutOfRangeException, and a non-numeric field
                 // throws FormatException, before any data is written.
-                temp = aa[i].ToString().Split('_');
+                temp = entries[i].ToString().Split('_');
 
                 ItemID = int.Parse(temp[2].ToString());
                 ResultID = int.Parse(temp[3].ToString());

@@ -103,8 +103,7 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
         /// <returns>要获得的Evaluation_e_ResultSubjective实例列表</returns>
         public List<Evaluation_e_ResultSubjective> GetAll()
         {
-            List<Evaluation_e_ResultSubjective> evaluation_e_ResultSubjectives = evaluation_e_ResultSubjectiveDal.GetAll();
-            return evaluation_e_ResultSubjectives;
+            return evaluation_e_ResultSubjectiveDal.GetAll();
         }
 
         /// <summary>
@@ -119,8 +118,7 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
         {
             // totalRecords is filled by the data layer with the count of all matching rows, not
             // just this page.
-            List<Evaluation_e_ResultSubjective> evaluation_e_ResultSubjectives = evaluation_e_ResultSubjectiveDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return evaluation_e_ResultSubjectives;
+            return evaluation_e_ResultSubjectiveDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
         /// <summary>
         /// 根据学生信息赋值客观题答案
@@ -134,8 +132,7 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
         {
             // The parameters go to the data layer in this order: course, courseware, plate,
             // student.
-            List<Evaluation_e_ResultSubjective> evaluation_e_ResultSubjectives = evaluation_e_ResultSubjectiveDal.GetByStudentCw(courseID,coursewareID,plateID, studentCode);
-            return evaluation_e_ResultSubjectives; 
+            return evaluation_e_ResultSubjectiveDal.GetByStudentCw(courseID,coursewareID,plateID, studentCode);
         }
            
     }

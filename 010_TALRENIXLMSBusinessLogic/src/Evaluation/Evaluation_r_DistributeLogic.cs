@@ -98,9 +98,7 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
         /// <returns>Evaluation_r_Distribute列表</returns>
         public List<Evaluation_r_Distribute> GetAll()
         {
-            List<Evaluation_r_Distribute> Evaluation_r_DistributeList = Evaluation_r_DistributeDal.GetAll();
-
-            return Evaluation_r_DistributeList;
+            return Evaluation_r_DistributeDal.GetAll();
         }
 
         #endregion
@@ -118,10 +116,8 @@ namespace TALRENIX.LMS.BusinessLogic.Evaluation
         public List<Evaluation_r_Distribute> GetPagedList(int startRowIndex, int maximumRows,
             string sortExpression, string criteria, out int totalRecords)
         {
-            List<Evaluation_r_Distribute> Evaluation_r_DistributeList = Evaluation_r_DistributeDal.GetPagedList(startRowIndex, maximumRows,
+            return Evaluation_r_DistributeDal.GetPagedList(startRowIndex, maximumRows,
                 sortExpression, criteria, out totalRecords);
-
-            return Evaluation_r_DistributeList;
         }
         #endregion
         /// <summary>

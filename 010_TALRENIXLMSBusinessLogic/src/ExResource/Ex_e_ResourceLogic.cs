@@ -134,9 +134,7 @@ namespace TALRENIX.LMS.BusinessLogic.ExResource
         /// <returns>资源物料兑换表列表</returns>
         public List<Ex_e_Resource> GetAll()
         {
-            List<Ex_e_Resource> ex_e_ResourceList = ex_e_ResourceDal.GetAll();
-
-            return ex_e_ResourceList;
+            return ex_e_ResourceDal.GetAll();
         }
 
         #endregion
@@ -154,10 +152,8 @@ namespace TALRENIX.LMS.BusinessLogic.ExResource
         public List<Ex_e_Resource> GetPagedList(int startRowIndex, int maximumRows,
             string sortExpression, string criteria, out int totalRecords)
         {
-            List<Ex_e_Resource> ex_e_ResourceList = ex_e_ResourceDal.GetPagedList(startRowIndex, maximumRows,
+            return ex_e_ResourceDal.GetPagedList(startRowIndex, maximumRows,
                 sortExpression, criteria, out totalRecords);
-
-            return ex_e_ResourceList;
         }
         
         /// <summary>
@@ -171,10 +167,8 @@ namespace TALRENIX.LMS.BusinessLogic.ExResource
         public DataTable GetPagedList(int startRowIndex, int maximumRows,
             string sortExpression, ResourceParmBase param, out int totalRecords)
         {
-            DataTable dt = ex_e_ResourceDal.GetPagedList(startRowIndex, maximumRows,
+            return ex_e_ResourceDal.GetPagedList(startRowIndex, maximumRows,
                 sortExpression, param, out totalRecords);
-
-            return dt;
         }
 
         /// <summary>
@@ -195,10 +189,8 @@ namespace TALRENIX.LMS.BusinessLogic.ExResource
             string resTypeCode, string resourceName,
             out int totalRecords)
         {
-            DataTable dt = ex_e_ResourceDal.GetPagedListForExchange(startRowIndex, maximumRows, sortExpression,
+            return ex_e_ResourceDal.GetPagedListForExchange(startRowIndex, maximumRows, sortExpression,
                 studentCode, pointsRuleID, exPointsFrom, exPointsTo, resTypeCode, resourceName, out totalRecords);
-                
-            return dt;
         }
         #endregion
 

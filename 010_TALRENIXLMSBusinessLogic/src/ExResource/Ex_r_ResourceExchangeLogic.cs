@@ -105,8 +105,7 @@ namespace TALRENIX.LMS.BusinessLogic.ExResource
         /// </example>
         public List<Ex_r_ResourceExchange> GetAll()
         {
-            List<Ex_r_ResourceExchange> ret = ex_r_ResourceExchangeDal.GetAll();
-            return ret;
+            return ex_r_ResourceExchangeDal.GetAll();
         }
 
         /// <summary>
@@ -129,8 +128,7 @@ namespace TALRENIX.LMS.BusinessLogic.ExResource
         /// </example>
         public List<Ex_r_ResourceExchange> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria, out int totalRecords)
         {
-            List<Ex_r_ResourceExchange> ret = ex_r_ResourceExchangeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return ret;
+            return ex_r_ResourceExchangeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
 
         /// <summary>

@@ -109,8 +109,7 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
         /// <returns>分页结果集</returns>
         public List<Tb_b_ResourceType> GetAll()
         {
-            List<Tb_b_ResourceType> tb_b_ResourceType = tb_b_ResourceTypeDal.GetAll();
-            return tb_b_ResourceType;
+            return tb_b_ResourceTypeDal.GetAll();
         }
 
         /// <summary>
@@ -124,8 +123,7 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
         public List<Tb_b_ResourceType> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria)
         {
             // Stores the total count for the following GetRowCount on this instance.
-            List<Tb_b_ResourceType> tb_b_ResourceType = tb_b_ResourceTypeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return tb_b_ResourceType;
+            return tb_b_ResourceTypeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
 
         /// <summary>

@@ -217,8 +217,7 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
         /// </summary>
         public List<Tb_e_Query> GetAll()
         {
-            List<Tb_e_Query> tb_e_QueryList = tb_e_QueryDal.GetAll();
-            return tb_e_QueryList;
+            return tb_e_QueryDal.GetAll();
         }
         #endregion 基本方法
 
@@ -230,8 +229,7 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
         public List<Tb_e_Query> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria)
         {
             // Also stores the total in totalRecords for GetRowCount.
-            List<Tb_e_Query> tb_e_QueryList = tb_e_QueryDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return tb_e_QueryList;
+            return tb_e_QueryDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
 
         /// <summary>

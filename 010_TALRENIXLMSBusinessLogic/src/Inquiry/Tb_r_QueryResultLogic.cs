@@ -116,9 +116,7 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
         /// <returns>Tb_r_QueryResult列表</returns>
         public List<Tb_r_QueryResult> GetAll()
         {
-            List<Tb_r_QueryResult> tb_r_QueryResultList = tb_r_QueryResultDal.GetAll();
-
-            return tb_r_QueryResultList;
+            return tb_r_QueryResultDal.GetAll();
         }
 
         #endregion
@@ -136,10 +134,8 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
         public List<Tb_r_QueryResult> GetPagedList(int startRowIndex, int maximumRows,
             string sortExpression, string criteria)
         {
-            List<Tb_r_QueryResult> tb_r_QueryResultList = tb_r_QueryResultDal.GetPagedList(startRowIndex, maximumRows,
+            return tb_r_QueryResultDal.GetPagedList(startRowIndex, maximumRows,
                 sortExpression, criteria, out totalRecords);
-
-            return tb_r_QueryResultList;
         }
 
         /// <summary>

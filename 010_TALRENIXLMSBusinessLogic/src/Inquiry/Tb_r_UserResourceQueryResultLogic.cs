@@ -48,10 +48,8 @@ namespace TALRENIX.LMS.BusinessLogic.Inquiry
         public DataTable GetPagedList(int startRowIndex, int maximumRows,
             string sortExpression, string criteria)
         {
-            DataTable _DataTable = tb_r_UserResourceQueryResultDal.GetPagedList(startRowIndex, maximumRows,
+            return tb_r_UserResourceQueryResultDal.GetPagedList(startRowIndex, maximumRows,
                 sortExpression, criteria, out totalRecords);
-
-            return _DataTable;
         }
 
         /// <summary>

@@ -273,8 +273,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         /// <returns>分页结果集</returns>
         public List<Friends> GetAll()
         {
-            List<Friends> friends = friendsDal.GetAll();
-            return friends;
+            return friendsDal.GetAll();
         }
 
         /// <summary>
@@ -287,8 +286,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         /// <returns>分页结果集</returns>
         public List<Friends> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria)
         {
-            List<Friends> friends = friendsDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return friends;
+            return friendsDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
 
         /// <summary>

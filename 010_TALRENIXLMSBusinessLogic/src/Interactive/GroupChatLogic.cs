@@ -112,9 +112,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         /// <returns>群组聊天对象列表</returns>
         public List<GroupChat> GetAll()
         {
-            List<GroupChat> groupChatList = groupChatDal.GetAll();
-
-            return groupChatList;
+            return groupChatDal.GetAll();
         }
 
         #endregion
@@ -132,10 +130,8 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         public List<GroupChat> GetPagedList(int startRowIndex, int maximumRows, 
             string sortExpression, string criteria)
         {
-            List<GroupChat> groupChatList = groupChatDal.GetPagedList(startRowIndex, maximumRows,
+            return groupChatDal.GetPagedList(startRowIndex, maximumRows,
                 sortExpression, criteria, out totalRecords);
-
-            return groupChatList;
         }
 
         #endregion
@@ -166,9 +162,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         /// <returns>群组聊天对象列表</returns>
         public List<GroupChat> GetListByCriteria(string criteria)
         {
-            List<GroupChat> groupChatList = groupChatDal.GetListByCriteria(criteria);
-
-            return groupChatList;
+            return groupChatDal.GetListByCriteria(criteria);
         }
 
         #endregion
@@ -185,14 +179,12 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         {
             GroupChatCriteria criteria = new GroupChatCriteria();
             criteria.GroupID = groupID;
-            criteria.Status = 1;
+            criteria.Status = (int)GroupChatStatusEnum.Valid;
 
 
             int totalRecords = 0;
-            List<GroupChat> groupChatList = groupChatDal.GetDetailPagedList(0, count, "SendTime DESC",
+            return groupChatDal.GetDetailPagedList(0, count, "SendTime DESC",
                                                                             criteria.ToCriteria(), out totalRecords);
-
-            return groupChatList;
         }
 
         #endregion
@@ -229,7 +221,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
 
             GroupChatCriteria criteria = new GroupChatCriteria();
             criteria.GroupID = groupID;
-            criteria.Status = 1;
+            criteria.Status = (int)GroupChatStatusEnum.Valid;
             
             return groupChatDal.GetDetailPagedList(startRowIndex, maximumRows,
                 sortExpression, criteria.ToCriteria(), out totalRecords); 
@@ -251,7 +243,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
 
             GroupChatCriteria criteria = new GroupChatCriteria();
             criteria.GroupID = groupID;
-            criteria.Status = 1;
+            criteria.Status = (int)GroupChatStatusEnum.Valid;
 
             return groupChatDal.GetDetailPagedList(startRowIndex, maximumRows,
                 sortExpression, criteria.ToCriteria() + " and  SendTime > dateadd(mi," + Minutes.ToString() + ",getdate()) ", out totalRecords);

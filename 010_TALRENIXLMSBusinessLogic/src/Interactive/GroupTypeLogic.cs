@@ -102,8 +102,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         /// <returns>分页结果集</returns>
         public List<GroupType> GetAll()
         {
-            List<GroupType> groupType = groupTypeDal.GetAll();
-            return groupType;
+            return groupTypeDal.GetAll();
         }
 
         /// <summary>
@@ -117,8 +116,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         public List<GroupType> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria)
         {
             // The total count is stored in this instance for the following GetRowCount call.
-            List<GroupType> groupType = groupTypeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return groupType;
+            return groupTypeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
 
         /// <summary>

@@ -85,9 +85,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         {
             // The total count is written to this.totalRecords as an out argument, which the
             // GetRowCount overload with the same parameters then returns.
-            List<Message> allMessages = messageDal.GetListBySenderIDAndReceiverID(startRowIndex, maximumRows, sortExpression, senderID, receiverID, messageDataSort,messageStatusEnum, out this.totalRecords);
-            
-            return allMessages;
+            return messageDal.GetListBySenderIDAndReceiverID(startRowIndex, maximumRows, sortExpression, senderID, receiverID, messageDataSort,messageStatusEnum, out this.totalRecords);
         }
 
 
@@ -414,9 +412,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         /// <returns>Message对象集合</returns>
         public List<Message> GetAll()
         {
-            List<Message> messages = messageDal.GetAll();
-
-            return messages;
+            return messageDal.GetAll();
         }
 
         /// <summary>
@@ -426,9 +422,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         public List<Message> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria)
         {
             // criteria is passed straight to the data layer as a string.
-            List<Message> messages = messageDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out this.totalRecords);
-
-            return messages;
+            return messageDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out this.totalRecords);
         }
 
         /// <summary>

@@ -110,8 +110,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         /// <returns>隐私类别信息实体</returns>
         public List<PrivacyType> GetAll()
         {
-            List<PrivacyType> privacyTypes = privacyTypeDal.GetAll();
-            return privacyTypes;
+            return privacyTypeDal.GetAll();
         }
 
         /// <summary>
@@ -124,8 +123,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         /// <returns>隐私类别信息分页列表</returns>
         public List<PrivacyType> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria)
         {
-            List<PrivacyType> privacyTypes = privacyTypeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return privacyTypes;
+            return privacyTypeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
 
         /// <summary>

@@ -34,13 +34,13 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         {
            UserInfoLogic userInfoBLL = new UserInfoLogic();
            UserInfo use = userInfoBLL.GetDetailById(userID);
-           UserInfo use2 = userInfoBLL.GetDetailById(friendID);
+           UserInfo friend = userInfoBLL.GetDetailById(friendID);
             UserInteractive userInteractive = new UserInteractive();
             userInteractive.UserID = userID;
             userInteractive.TemplateID = (int)TALRENIX.LMS.BusinessEntities.Interactive.UserInteractiveEnum.AddFriend;
            // Field order is fixed for this template: user ID, nickname, login name, then the same
            // three for the friend; a ';' inside a name would shift the fields.
-           userInteractive.Parameters = String.Format("{0};{1};{2};{3};{4};{5}", userID, use.NickName, use.LoginName, friendID, use2.NickName, use2.LoginName);
+           userInteractive.Parameters = String.Format("{0};{1};{2};{3};{4};{5}", userID, use.NickName, use.LoginName, friendID, friend.NickName, friend.LoginName);
            userInteractive.CreateTime = DateTime.Now;
             
              // Notices written here skip the UserInteractive log that Add below writes.
@@ -305,8 +305,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         /// <returns>用户交互项列表</returns>
         public List<UserInteractive> GetAll()
         {
-            List<UserInteractive> userInteractives = userInteractiveDal.GetAll();
-            return userInteractives;
+            return userInteractiveDal.GetAll();
         }
 
         /// <summary>
@@ -319,8 +318,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         /// <returns>用户交互项分页列表</returns>
         public List<UserInteractive> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria)
         {
-            List<UserInteractive> userInteractives = userInteractiveDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return userInteractives;
+            return userInteractiveDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
 
         /// <summary>

@@ -101,8 +101,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         /// <returns>分页结果集</returns>
         public List<UserPrivacy> GetAll()
         {
-            List<UserPrivacy> userPrivacy = userPrivacyDal.GetAll();
-            return userPrivacy;
+            return userPrivacyDal.GetAll();
         }
 
         /// <summary>
@@ -116,8 +115,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         public List<UserPrivacy> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria)
         {
             // Stores the total count in this instance for the later GetRowCount.
-            List<UserPrivacy> userPrivacy = userPrivacyDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return userPrivacy;
+            return userPrivacyDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
 
         /// <summary>

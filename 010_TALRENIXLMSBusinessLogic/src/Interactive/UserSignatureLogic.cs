@@ -112,8 +112,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         /// </summary>
         public List<UserSignature> GetAll()
         {
-            List<UserSignature> userSignatures = userSignatureDal.GetAll();
-            return userSignatures;
+            return userSignatureDal.GetAll();
         }
 
         /// <summary>
@@ -123,8 +122,7 @@ namespace TALRENIX.LMS.BusinessLogic.Interactive
         {
             // The total goes into the instance field, not an out parameter, so it is read later
             // through GetRowCount.
-            List<UserSignature> userSignatures = userSignatureDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out  totalRecords);
-            return userSignatures;
+            return userSignatureDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out  totalRecords);
         }
         /// <summary>
         /// 获取个性签名总数

@@ -113,8 +113,7 @@ namespace TALRENIX.LMS.BusinessLogic.LMSReports
         /// <returns></returns>
         public List<ReportResourceList> GetAll()
         {
-            List<ReportResourceList> lists = reportResourceListDal.GetAll();
-            return lists;
+            return reportResourceListDal.GetAll();
         }
         
         /// <summary>
@@ -128,9 +127,7 @@ namespace TALRENIX.LMS.BusinessLogic.LMSReports
         public List<ReportResourceList> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria)
         {
             //字段信息
-            List<ReportResourceList> lists = reportResourceListDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-
-            return lists;
+            return reportResourceListDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
 
         /// <summary>
@@ -153,8 +150,7 @@ namespace TALRENIX.LMS.BusinessLogic.LMSReports
         /// <returns></returns>
         public List<ReportResourceList> GetReportSourceByRootId(Guid rootid, int state)
         {
-            List<ReportResourceList> lists = reportResourceListDal.GetReportSourceByRootID(rootid, state);
-            return lists;
+            return reportResourceListDal.GetReportSourceByRootID(rootid, state);
         }
 
         /// <summary>
@@ -165,8 +161,7 @@ namespace TALRENIX.LMS.BusinessLogic.LMSReports
         /// <returns></returns>
         public List<ReportResourceList> GetReportSourceByRootIdAndRoleID(string roleid, Guid rootid)
         {
-            List<ReportResourceList> lists = reportResourceListDal.GetReportSourceByRootIDAndRoleID(roleid, rootid);
-            return lists;
+            return reportResourceListDal.GetReportSourceByRootIDAndRoleID(roleid, rootid);
         }
 
         /// <summary>
@@ -176,8 +171,7 @@ namespace TALRENIX.LMS.BusinessLogic.LMSReports
         /// <returns></returns>
         public ReportResourceList GetReportSourceByOrderId( Guid rootid, int orderid)
         {
-            ReportResourceList lists = reportResourceListDal.GetReportSourceByOrderID(rootid,orderid);
-            return lists;
+            return reportResourceListDal.GetReportSourceByOrderID(rootid,orderid);
         }
 
         /// <summary>
@@ -187,8 +181,7 @@ namespace TALRENIX.LMS.BusinessLogic.LMSReports
         /// <returns></returns>
         public List<ReportResourceList> GetReportSourceByRoleID(string RoleCode)
         {
-            List<ReportResourceList> lists = reportResourceListDal.GetReportSourceByRoleId(RoleCode);
-            return lists;
+            return reportResourceListDal.GetReportSourceByRoleId(RoleCode);
         }
 
         /// <summary>
@@ -197,8 +190,7 @@ namespace TALRENIX.LMS.BusinessLogic.LMSReports
         /// <returns></returns>
         public List<Tb_e_UserRole> GetUserRoleList()
         {
-            List<Tb_e_UserRole> lists = reportResourceListDal.GetAllRoles();
-            return lists;
+            return reportResourceListDal.GetAllRoles();
         }
 
         #endregion

@@ -542,9 +542,9 @@ namespace TALRENIX.LMS.BusinessLogic.NetSignUp
             errorMsg = "";
             string myFileName = filePath + fileName;
             //检查文件大小
-            FileStream fileSize = new FileStream(myFileName, FileMode.Open);
-            long size = fileSize.Length;
-            fileSize.Close();
+            FileStream fileStream = new FileStream(myFileName, FileMode.Open);
+            long size = fileStream.Length;
+            fileStream.Close();
             //检查文件类型
             if (checkFileTypeIsExtName(myFileName) != 1)
             {

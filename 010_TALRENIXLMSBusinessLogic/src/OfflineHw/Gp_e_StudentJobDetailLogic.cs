@@ -46,8 +46,7 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw
         {
             // The data layer result is returned as is. Unlike the other logic classes, this method
             // raises no not-found exception.
-            Gp_e_StudentJobDetail gp_e_StudentJobDetail = gp_e_StudentJobDetailDal.GetById(studentJobID);
-            return gp_e_StudentJobDetail;
+            return gp_e_StudentJobDetailDal.GetById(studentJobID);
         }
 
 

@@ -120,8 +120,7 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw
         /// <returns>所有操作记录的列表</returns>
         public List<OperatingRecords> GetAll()
         {
-            List<OperatingRecords> operatingRecordss = operatingRecordsDal.GetAll();
-            return operatingRecordss;
+            return operatingRecordsDal.GetAll();
         }
 
         /// <summary>
@@ -137,8 +136,7 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw
         {
             // The total row count comes back through the out parameter into the field for
             // GetRowCount to read.
-            List<OperatingRecords> operatingRecordss = operatingRecordsDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-            return operatingRecordss;
+            return operatingRecordsDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
 
         /// <summary>

@@ -107,9 +107,7 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw
 		/// <returns>所有批改作业_状态表对象列表(List)</returns>
 		public List<Tb_b_JobStatus> GetAll()
 		{
-			List<Tb_b_JobStatus> tb_b_JobStatusList = tb_b_JobStatusDal.GetAll();
-			
-			return tb_b_JobStatusList;
+			return tb_b_JobStatusDal.GetAll();
 		}
 
 #endregion // 操作
@@ -132,9 +130,7 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw
         /// <returns>返回Tb_b_JobStatus数据列表。</returns>
 		public List<Tb_b_JobStatus> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria)
 		{
-			List<Tb_b_JobStatus> objTb_b_JobStatusList = tb_b_JobStatusDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-			
-			return objTb_b_JobStatusList;
+			return tb_b_JobStatusDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
 		}
 
         /// <summary>

@@ -255,9 +255,8 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw
                 userInfo = userInfo.Trim() + "%";
             }
 
-            List<StudentHomework> studentHomeworks = tb_r_StudentJobRecordDal.GetStudentHomeworkPagedListByHomeworkAndUser(
+            return tb_r_StudentJobRecordDal.GetStudentHomeworkPagedListByHomeworkAndUser(
                 startRowIndex, maximumRows, sortExpression, homeworkId, downloadSubmitMarkQueryType, userQueryType, userInfo, LcenterName, LcenterCode, TeacherID,out totalRecords);
-            return studentHomeworks;
         }
 
         /// <summary>
@@ -296,9 +295,8 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw
                 userInfo = userInfo.Trim() + "%";
             }
 
-            List<StudentHomework> studentHomeworks = tb_r_StudentJobRecordDal.GetStudentHomeworkPagedListBySpeciality(
+            return tb_r_StudentJobRecordDal.GetStudentHomeworkPagedListBySpeciality(
                 startRowIndex, maximumRows, sortExpression, homeworkId, downloadSubmitMarkQueryType, userQueryType, userInfo, RecruitBatchIDs, LevelIDs, SpecialityIDs, TeacherID, out totalRecords);
-            return studentHomeworks;
         }
         /// <summary>
         /// Arguments ignored; returns the count stored by GetStudentHomeworkPagedListBySpeciality.
@@ -317,13 +315,11 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw
         /// <param name="studentCode">学号</param>
         public List<HomeworkForStudent> GetHomeworkForStudentByCourseAndStudent(Int32 courseId, string studentCode)
         {
-            List<HomeworkForStudent> homeworkForStudent = tb_r_StudentJobRecordDal.GetHomeworkForStudentByCourseAndStudent(courseId, studentCode);
-            return homeworkForStudent;
+            return tb_r_StudentJobRecordDal.GetHomeworkForStudentByCourseAndStudent(courseId, studentCode);
         }
         public List<HomeworkForStudent> GetHomeworkForStudentByCourseAndStudentCyriFen(Int32 courseId, string studentCode, Int32 JobType)
         {
-            List<HomeworkForStudent> homeworkForStudent = tb_r_StudentJobRecordDal.GetHomeworkForStudentByCourseAndStudentCyriFen(courseId, studentCode, JobType);
-            return homeworkForStudent;
+            return tb_r_StudentJobRecordDal.GetHomeworkForStudentByCourseAndStudentCyriFen(courseId, studentCode, JobType);
         }
 
         /// <summary>

@@ -452,14 +452,13 @@ namespace TALRENIX.LMS.BusinessLogic.OnlineJob
             // The paper-building call has an infinite timeout, so a slow question bank blocks this
             // request until it replies.
             itemDB.Timeout = System.Threading.Timeout.Infinite;
-            DataSet ds = itemDB.AutoBuildPaper(online_e_Exercise.RuleID, online_e_Exercise.Chapters,
+            return itemDB.AutoBuildPaper(online_e_Exercise.RuleID, online_e_Exercise.Chapters,
                                                     TestPaperQuestionCategorys(online_e_Exercise.QuestionType),
                                                     TestPaperQuestionSource(online_e_Exercise.QuestionSource), online_e_Exercise.QuestionCreateTimeFrom,
                                                     online_e_Exercise.QuestionCreateTimeTo, tcEntity.UniversityCode,
                                                     online_e_Exercise.ExerciseType, LoginName, online_e_Exercise.CreateName, online_e_Exercise.ExerciseName
                                                     , online_e_Exercise.PaperLimitingTime, 1, online_e_Exercise.PaperNum
                                                   );
-            return ds;
         }
 
         /// <summary>

@@ -88,8 +88,7 @@ namespace TALRENIX.LMS.BusinessLogic.OnlineJob
         {
             // Fills the instance field as a side effect; GetRowCount returns zero until this has
             // run.
-            List<Online_r_BatchCourseExercise> Online_r_BatchCourseExercises = online_r_BatchCourseExerciseDal.GetPagedList(startRowIndex, maximumRows, CourseExerciseID, out  totalRecords);
-            return Online_r_BatchCourseExercises;
+            return online_r_BatchCourseExerciseDal.GetPagedList(startRowIndex, maximumRows, CourseExerciseID, out  totalRecords);
         }
 
         /// <summary>

@@ -81,8 +81,7 @@ namespace TALRENIX.LMS.BusinessLogic.OpenCourse
 		public List<StudentCourseClick> GetAll()
         {
 
-            List<StudentCourseClick> studentCourseClicks = studentCourseClickDal.GetAll();
-		    return studentCourseClicks;
+            return studentCourseClickDal.GetAll();
         }
 
 		/// <summary>
@@ -93,8 +92,7 @@ namespace TALRENIX.LMS.BusinessLogic.OpenCourse
 		
 		public List<StudentCourseClick> GetPagedList(int startRowIndex,int maximumRows,string sortExpression,string criteria)
 		{
-		    List<StudentCourseClick> studentCourseClicks = studentCourseClickDal.GetPagedList(startRowIndex,maximumRows,sortExpression,criteria,out totalRecords);
-              return  studentCourseClicks;
+		    return studentCourseClickDal.GetPagedList(startRowIndex,maximumRows,sortExpression,criteria,out totalRecords);
 		}
 
 		public int GetRowCount (int startRowIndex,int maximumRows,string sortExpression,string criteria)

@@ -104,8 +104,7 @@ namespace TALRENIX.LMS.BusinessLogic.Site
         /// </summary>
         public List<Site_Config_Controltype> GetAll()
         {
-            List<Site_Config_Controltype> site_Config_Controltypes = site_Config_ControltypeDal.GetAll();
-            return site_Config_Controltypes;
+            return site_Config_ControltypeDal.GetAll();
         }
 
         /// <summary>
@@ -115,8 +114,7 @@ namespace TALRENIX.LMS.BusinessLogic.Site
         {
             // The total is passed straight back through the out parameter, so callers get the
             // count together with the page.
-            List<Site_Config_Controltype> site_Config_Controltypes = site_Config_ControltypeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out  totalRecords);
-            return site_Config_Controltypes;
+            return site_Config_ControltypeDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out  totalRecords);
         }
     }
 }

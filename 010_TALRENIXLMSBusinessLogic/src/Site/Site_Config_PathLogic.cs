@@ -92,8 +92,7 @@ namespace TALRENIX.LMS.BusinessLogic.Site
 		public List<Site_Config_Path> GetAll()
         {
 
-            List<Site_Config_Path> site_Config_Paths = site_Config_PathDal.GetAll();
-		    return site_Config_Paths;
+            return site_Config_PathDal.GetAll();
         }
 
 		/// <summary>
@@ -102,8 +101,7 @@ namespace TALRENIX.LMS.BusinessLogic.Site
 		
 		public List<Site_Config_Path> GetPagedList(int startRowIndex,int maximumRows,string sortExpression,string criteria,out int totalRecords)
 		{
-		    List<Site_Config_Path> site_Config_Paths = site_Config_PathDal.GetPagedList(startRowIndex,maximumRows,sortExpression,criteria,out totalRecords);
-              return  site_Config_Paths;
+		    return site_Config_PathDal.GetPagedList(startRowIndex,maximumRows,sortExpression,criteria,out totalRecords);
 		}
 
 

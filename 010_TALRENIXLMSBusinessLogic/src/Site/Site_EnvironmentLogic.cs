@@ -108,9 +108,7 @@ namespace TALRENIX.LMS.BusinessLogic.Site
         /// </summary>
         public List<IEnvironment> GetPagedList(int startRowIndex, int maximumRows, string sortExpression, string criteria, out int totalRecords)
         {
-            List<IEnvironment> site_Environments = site_EnvironmentDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
-
-            return site_Environments;
+            return site_EnvironmentDal.GetPagedList(startRowIndex, maximumRows, sortExpression, criteria, out totalRecords);
         }
         #endregion insert
 

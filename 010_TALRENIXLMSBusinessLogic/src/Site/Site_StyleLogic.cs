@@ -113,8 +113,7 @@ namespace TALRENIX.LMS.BusinessLogic.Site
         /// <returns>实体列表</returns>
         public List<Site_Style> GetAll()
         {
-            List<Site_Style> staylets = site_StyleDal.GetAll();
-            return staylets;
+            return site_StyleDal.GetAll();
         }
 
         /// <summary>
@@ -128,8 +127,7 @@ namespace TALRENIX.LMS.BusinessLogic.Site
         /// <returns>获取分页实体列表</returns>
         public List<Site_Style> GetPagedList(Int32 startRowIndex, Int32 maximumRows, string sortExpression, string criteria, out Int32 totalRecords)
         {
-            List<Site_Style> staylets = site_StyleDal.GetPagedList(startRowIndex,maximumRows,sortExpression,criteria,out totalRecords);
-            return staylets;
+            return site_StyleDal.GetPagedList(startRowIndex,maximumRows,sortExpression,criteria,out totalRecords);
         }
         #endregion
     }

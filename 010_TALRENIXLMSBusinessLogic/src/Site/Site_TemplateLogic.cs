@@ -113,8 +113,7 @@ namespace TALRENIX.LMS.BusinessLogic.Site
         /// <returns>Site_Template列表</returns>
         public List<Site_Template> GetAll()
         {
-            List<Site_Template> templets = site_TemplateDal.GetAll();
-            return templets;
+            return site_TemplateDal.GetAll();
         }
 
         /// <summary>
@@ -128,8 +127,7 @@ namespace TALRENIX.LMS.BusinessLogic.Site
         /// <returns>获取分页列表</returns>
         public List<Site_Template> GetPagedList(Int32 startRowIndex, Int32 maximumRows, string sortExpression, string criteria, out Int32 totalRecords)
         {
-            List<Site_Template> templets = site_TemplateDal.GetPagedList(startRowIndex,maximumRows,sortExpression,criteria,out totalRecords);
-            return templets;
+            return site_TemplateDal.GetPagedList(startRowIndex,maximumRows,sortExpression,criteria,out totalRecords);
         }
         #endregion
     }

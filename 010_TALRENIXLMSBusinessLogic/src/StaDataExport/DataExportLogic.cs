@@ -91,8 +91,7 @@ namespace TALRENIX.LMS.BusinessLogic.StaDataExport
         public DataTable GetTemplateGroup()
         {
             DataExportDataAccess DAL = new DataExportDataAccess();
-            DataTable dtTaskGroupTemaplate = DAL.GetTemplateGroup();
-            return dtTaskGroupTemaplate;
+            return DAL.GetTemplateGroup();
         }
         /// <summary>
         /// 获取模板信息
@@ -103,8 +102,7 @@ namespace TALRENIX.LMS.BusinessLogic.StaDataExport
         {
             DataExportDataAccess DAL = new DataExportDataAccess();
             // Returns only the templates that belong to groupName.
-            DataTable dtTaskGroupTemaplate = DAL.GetTemplate(groupName);
-            return dtTaskGroupTemaplate;
+            return DAL.GetTemplate(groupName);
         }
 
 

@@ -21,8 +21,7 @@ namespace TALRENIX.LMS.BusinessLogic.StudentGraduate
             // Parameters are passed through as strings. Any parsing or validation of the
             // university ID and status is left to the data layer.
             StudentGraduateDataAccess gradaccess = new StudentGraduateDataAccess();
-            DataTable dt = gradaccess.GetGraduateBatchsInfo(l_universityId, l_status, l_bOnlyActive);
-            return dt;
+            return gradaccess.GetGraduateBatchsInfo(l_universityId, l_status, l_bOnlyActive);
         }
 
         /// <summary>
@@ -33,8 +32,7 @@ namespace TALRENIX.LMS.BusinessLogic.StudentGraduate
         public DataTable GetGraduateStudentDataInfo(string l_sStudentCode)
         {
             StudentGraduateDataAccess gradaccess = new StudentGraduateDataAccess();
-            DataTable dt = gradaccess.GetGraduateStudentDataInfo(l_sStudentCode);
-            return dt;
+            return gradaccess.GetGraduateStudentDataInfo(l_sStudentCode);
         }
 
         /// <summary>

@@ -41,8 +41,7 @@ namespace TALRENIX.LMS.BusinessLogic.Teaching
         /// <returns></returns>
         public DataTable GetLCenterListByKey(string UniversityCode,string key)
         {
-            DataTable dt = learningCenterDal.GetLCenterListByKey(UniversityCode, key).Tables[0];
-            return dt;
+            return learningCenterDal.GetLCenterListByKey(UniversityCode, key).Tables[0];
         }
 
         /// <summary>

@@ -39,8 +39,7 @@ namespace TALRENIX.LMS.BusinessLogic.User
         /// <returns></returns>
         public List<StudentSchoolInfo> GetByStudentId(int studentId)
         {
-            List<StudentSchoolInfo> ssiList = studentSchoolInfoDal.GetByStudentId(studentId);
-            return ssiList;
+            return studentSchoolInfoDal.GetByStudentId(studentId);
         }
 
         /// <summary>
@@ -51,8 +50,7 @@ namespace TALRENIX.LMS.BusinessLogic.User
         /// <returns></returns>
         public StudentSchoolInfo GetByStudentIDAndUniversityCode(int studentID, string universityCode)
         {
-            StudentSchoolInfo ssi = studentSchoolInfoDal.GetByStudentIDAndUniversityCode(studentID, universityCode);
-            return ssi;
+            return studentSchoolInfoDal.GetByStudentIDAndUniversityCode(studentID, universityCode);
         }
     }
 }

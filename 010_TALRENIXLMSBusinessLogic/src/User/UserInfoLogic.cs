@@ -115,8 +115,8 @@ namespace TALRENIX.LMS.BusinessLogic.User
                     {
                         // The error text is passed twice, as message and as detail. The two input
                         // fields are always null.
-                        BusinessLogic.Logging.LogHelper.WriteErrorLog((int)UserId, (strSqlRes), (strSqlRes), "Teacher Change Password, @ TALRENIX.LMS.DataAccess.Oracle.TeacherInfo.TeacherInfoDataAccess.ChangePassword", p_input, p_input2);
-                        return -1;
+                        BusinessLogic.Logging.LogHelper.WriteErrorLog(UserId, (strSqlRes), (strSqlRes), "Teacher Change Password, @ TALRENIX.LMS.DataAccess.Oracle.TeacherInfo.TeacherInfoDataAccess.ChangePassword", p_input, p_input2);
+                        return (int)ChangeStatus.DbFailure;
                     }
                     break;
                 case UserTypeEnum.Student:
@@ -125,8 +125,8 @@ namespace TALRENIX.LMS.BusinessLogic.User
                     bRes = studentInfoDalOracle.ChangePassword(userId, password, out strSqlRes);
                     if (!bRes)
                     {
-                        BusinessLogic.Logging.LogHelper.WriteErrorLog((int)UserId, (strSqlRes), (strSqlRes), "Student Change Password, @ TALRENIX.LMS.DataAccess.Oracle.StudentInfo.StudentInfoDataAccess.ChangePassword", p_input, p_input2);
-                        return -1;
+                        BusinessLogic.Logging.LogHelper.WriteErrorLog(UserId, (strSqlRes), (strSqlRes), "Student Change Password, @ TALRENIX.LMS.DataAccess.Oracle.StudentInfo.StudentInfoDataAccess.ChangePassword", p_input, p_input2);
+                        return (int)ChangeStatus.DbFailure;
                     }                    
                     break;
                 default:
@@ -151,11 +151,11 @@ namespace TALRENIX.LMS.BusinessLogic.User
                     {
                         // When this returns, both databases already hold the new password, but the
                         // mailbox does not, and no business log is written.
-                        return -3;
+                        return (int)ChangeStatus.AllFailure;
                     }
                     if (iRes == -1)
                     {
-                        return -2;
+                        return (int)ChangeStatus.MailFailure;
                     }
                 }
                 else
@@ -166,7 +166,7 @@ namespace TALRENIX.LMS.BusinessLogic.User
             // Reached only when every step that ran succeeded. Teachers always reach this point
             // once Oracle succeeds.
             BusinessLogic.Logging.LogHelper.WriteBusinessLog(BusinessLogic.Logging.LogEventEnum.UserChangePassword, string.Format("用户ID：{0}", userId), null);
-            return 1;
+            return (int)ChangeStatus.Success;
         }
 
         /// <summary>

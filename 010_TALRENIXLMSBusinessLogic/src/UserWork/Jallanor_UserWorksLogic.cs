@@ -98,8 +98,7 @@ namespace TALRENIX.LMS.BusinessLogic.UserWork
         /// <returns>学生作品信息父表集合</returns>
         public List<Jallanor_UserWorks> GetAll()
         {
-            List<Jallanor_UserWorks> jallanor_UserWorks = jallanor_UserWorksDal.GetAll();
-            return jallanor_UserWorks;
+            return jallanor_UserWorksDal.GetAll();
         }
 
         private int totalRecords;
