@@ -19,7 +19,7 @@ namespace Open.Foundation.Utils
         /// <summary>
         /// 按文件的扩展名给出内容类型，如 "image/jpeg"
         /// </summary>
-        public static string GetExtension(string fileName)
+        public static string GetContentType(string fileName)
         {
             return MimeMapping.GetMimeMapping(fileName);
         }

@@ -18,7 +18,7 @@ namespace TALRENIX.LMS.WebBase
 			Response.Clear();
             try
             {
-                Response.ContentType = Open.Foundation.Utils.FileUtility.GetExtension(attachment);
+                Response.ContentType = Open.Foundation.Utils.FileUtility.GetContentType(attachment);
                 Response.AppendHeader("Content-Disposition", "filename=OpenImage.jpg");
                 Response.TransmitFile(attachment);
             }
