@@ -102,7 +102,7 @@ public partial class Address_AddressIndex : System.Web.UI.Page
     {
         if (!string.IsNullOrEmpty(Request.QueryString["Moor"]))
         {
-            if (((string)Request.QueryString["Moor"]).ToString() == "1")
+            if (Request.QueryString["Moor"].ToString() == "1")
             {
                 if (UserType == TALRENIX.LMS.BusinessEntities.User.UserTypeEnum.Student)
                 {
@@ -113,7 +113,7 @@ public partial class Address_AddressIndex : System.Web.UI.Page
                     add_co = AddressLogic.Address_MyStudentByUserID(UserId);
                 }
             }
-            else if (((string)Request.QueryString["Moor"]).ToString() == "2")
+            else if (Request.QueryString["Moor"].ToString() == "2")
             {
                 add_co = AddressLogic.Address_MyTeacher_GetList(UserId, UserType);
             }
@@ -128,7 +128,7 @@ public partial class Address_AddressIndex : System.Web.UI.Page
         }
         else if (!string.IsNullOrEmpty(Request.QueryString["QuerySelect"]) && !string.IsNullOrEmpty(Request.QueryString["QueryType"]))
         {
-            add_co = AddressLogic.Address_Contact_GetListByQuery(((string)Request.QueryString["QueryType"]).ToString(), ((string)Request.QueryString["QuerySelect"]).ToString(), UserId);
+            add_co = AddressLogic.Address_Contact_GetListByQuery(Request.QueryString["QueryType"].ToString(), Request.QueryString["QuerySelect"].ToString(), UserId);
         }
         else
         {
@@ -266,7 +266,7 @@ public partial class Address_AddressIndex : System.Web.UI.Page
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["CateGoryID"]))
                 {
-                    if (e.CommandArgument.ToString() != ((string)Request.QueryString["CateGoryID"]).ToString())
+                    if (e.CommandArgument.ToString() != Request.QueryString["CateGoryID"].ToString())
                     {
                         foreach (GridViewRow gvrow in GridView1.Rows)
                         {
@@ -349,7 +349,7 @@ public partial class Address_AddressIndex : System.Web.UI.Page
         bool IsVisible = true;
         if (!string.IsNullOrEmpty(Request.QueryString["Moor"]))
         {
-            if (((string)Request.QueryString["Moor"]).ToString() == "1" || ((string)Request.QueryString["Moor"]).ToString() == "2")
+            if (Request.QueryString["Moor"].ToString() == "1" || Request.QueryString["Moor"].ToString() == "2")
             {
                 IsVisible = false;
             }
@@ -362,7 +362,7 @@ public partial class Address_AddressIndex : System.Web.UI.Page
     /// </summary>
     protected void SendLinkButton_Command(object sender, CommandEventArgs e)
     {
-        if (((string)e.CommandName).ToString() == "send")
+        if (e.CommandName.ToString() == "send")
         {
             string checkBoxValue = null;
             foreach (GridViewRow gvrow in GridView1.Rows)
@@ -398,11 +398,11 @@ public partial class Address_AddressIndex : System.Web.UI.Page
                 int usertype = 3;
                 if (!string.IsNullOrEmpty(Request.QueryString["Moor"]))
                 {
-                    if (((string)Request.QueryString["Moor"]).ToString() == "1")//系统联系人
+                    if (Request.QueryString["Moor"].ToString() == "1")//系统联系人
                     {
                         usertype = 1;
                     }
-                    else if (((string)Request.QueryString["Moor"]).ToString() == "2")//老师联系人
+                    else if (Request.QueryString["Moor"].ToString() == "2")//老师联系人
                     {
                         usertype = 2;
                     }

@@ -200,9 +200,9 @@ public partial class Admin_Function_URL_View : TALRENIX.LMS.WebBase.BasePage
                     if (btnUpdate2 != null)
                         btnUpdate2.Visible = false;
                     //删除提示
-                    Label btnDelete4 = (Label)dvRole.FindControl("LabelDeleteWarning");
-                    if (btnDelete4 != null)
-                        btnDelete4.Visible = true;
+                    Label lblDeleteWarning = (Label)dvRole.FindControl("LabelDeleteWarning");
+                    if (lblDeleteWarning != null)
+                        lblDeleteWarning.Visible = true;
                     break;
             }
         }

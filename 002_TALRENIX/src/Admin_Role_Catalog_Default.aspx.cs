@@ -118,9 +118,9 @@ public class Admin_Role_Catalog_Default : TALRENIX.LMS.WebBase.BasePage {
         // Commands are gathered from the posted tree before the manager role is set; each
         // RoleCatalog already carries CurrentRoleID.
         LoadSelectedRole(lsMember.Nodes[0]);
-        TALRENIX.LMS.BusinessEntities.Security.Role baseFunction = new Role();
-        baseFunction.RoleID = RoleTree1.CurrentRoleID;
-        roleCatalogRelationManager.Manager = baseFunction;
+        TALRENIX.LMS.BusinessEntities.Security.Role role = new Role();
+        role.RoleID = RoleTree1.CurrentRoleID;
+        roleCatalogRelationManager.Manager = role;
         foreach (RoleCatalogCommand roleCatalogCommand in this.selectedRoles) {
             if (roleCatalogCommand.m_Command == "add") {
                 roleCatalogRelationManager.Associate(roleCatalogCommand.m_RoleCatalog);
@@ -263,17 +263,17 @@ public class Admin_Role_Catalog_Default : TALRENIX.LMS.WebBase.BasePage {
             TALRENIX.LMS.BusinessEntities.Security.Role by = new TALRENIX.LMS.BusinessEntities.Security.Role();
             by.RoleID = RoleTree1.ParentRoleID;
             roleCatalogRelationManager.Manager = by;
-            RoleCatalog[] baseFunctions = (RoleCatalog[])roleCatalogRelationManager.GetAllMembers("");
+            RoleCatalog[] parentRoleCatalogs = (RoleCatalog[])roleCatalogRelationManager.GetAllMembers("");
             by.RoleID = RoleTree1.CurrentRoleID;
             roleCatalogRelationManager.Manager = by;
-            RoleCatalog[] baseFunctions1 = (RoleCatalog[])roleCatalogRelationManager.GetAllMembers("");
+            RoleCatalog[] roleCatalogs = (RoleCatalog[])roleCatalogRelationManager.GetAllMembers("");
             List<TALRENIX.LMS.BusinessEntities.Security.Node> parentCatalogs = new List<Node>();
             // Parent grants are deduplicated by CatalogID, and closed catalogs are dropped.
-            for (int i = 0; i < baseFunctions.Length; i++) {
+            for (int i = 0; i < parentRoleCatalogs.Length; i++) {
                 if (parentCatalogs.Find(delegate (Node findNode) {
-                    return (baseFunctions[i].CatalogID == findNode.NodeID);
+                    return (parentRoleCatalogs[i].CatalogID == findNode.NodeID);
                 }) == null) {
-                    Node catalog = catalogLogic.GetNodeByID(baseFunctions[i].CatalogID);
+                    Node catalog = catalogLogic.GetNodeByID(parentRoleCatalogs[i].CatalogID);
                     if (catalog.IsStateOpen) {
                         parentCatalogs.Add(catalog);
                     }
@@ -291,12 +291,12 @@ public class Admin_Role_Catalog_Default : TALRENIX.LMS.WebBase.BasePage {
             Role role = (Role)roleLogic.GetNodeByID(RoleTree1.CurrentRoleID);
             // Top-level catalogs manageable by the role's code become the Root(...) branches that
             // parent grants hang under.
-            Node[] lsFunctions = catalogLogic.GetManageCatalogsByRoleCode(role.NodeCode, new int[] {
+            Node[] manageCatalogs = catalogLogic.GetManageCatalogsByRoleCode(role.NodeCode, new int[] {
                 0,
                 1
             }, true, 1);
 
-            foreach (Catalog catalog in lsFunctions) {
+            foreach (Catalog catalog in manageCatalogs) {
                 TreeNode tempRoot = new TreeNode();
                 Role tempRole = (Role)roleLogic.GetNodeByID(catalog.RoleID);
                 tempRoot.Value = string.Format("catalogid:{0}:{1}:{2}", catalog.NodeID.ToString(), catalog.ParentNodeID, catalog.NodeCode);
@@ -307,13 +307,13 @@ public class Admin_Role_Catalog_Default : TALRENIX.LMS.WebBase.BasePage {
             }
             for (int i = 0; i < parentCatalogs.Count; i++) {
                 TreeNode tempNode = GetTreeNodeByValue(root, parentCatalogs[i].NodeCode);
-                RoleCatalog roleFunction = Array.Find(baseFunctions1, delegate (RoleCatalog find) {
+                RoleCatalog roleCatalog = Array.Find(roleCatalogs, delegate (RoleCatalog find) {
                     return (find.CatalogID == parentCatalogs[i].NodeID);
                 });
                 // Only catalogs the current role already holds are ticked and given their
                 // RoleCatalogID.
-                if (roleFunction != null) {
-                    tempNode.Value = string.Format("{0}:{1}", tempNode.Value, roleFunction.RoleCatalogID);
+                if (roleCatalog != null) {
+                    tempNode.Value = string.Format("{0}:{1}", tempNode.Value, roleCatalog.RoleCatalogID);
                     SelectTreeNode(tempNode);
                 }
             } if (root.ChildNodes.Count > 0) {

@@ -58,7 +58,7 @@ public class Admin_Role_Default : BasePage
                 // Paging is off, so the total count is left at zero.
                 totalRecordCount = 0;
                 Node _parent = new Role() { NodeID = parentID };               
-                return (System.Collections.IList)(object)roleLogic.GetNodeTreeForManager(_parent, true).ChildNodes;
+                return roleLogic.GetNodeTreeForManager(_parent, true).ChildNodes;
             }), null);
 
         gvRoles.CustomAllowPaging = false;

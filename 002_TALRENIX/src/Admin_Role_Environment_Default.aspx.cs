@@ -77,16 +77,16 @@ public class Admin_Role_Environment_Default : TALRENIX.LMS.WebBase.BasePage {
     }
 
     protected void btnSave_Click(object sender, EventArgs e) {
-        TALRENIX.LMS.BusinessEntities.Security.Role baseFunction = new Role();
-        baseFunction.RoleID = RoleTree1.CurrentRoleID;
-        roleEnvironmentRelationManager.Manager = baseFunction;
+        TALRENIX.LMS.BusinessEntities.Security.Role role = new Role();
+        role.RoleID = RoleTree1.CurrentRoleID;
+        roleEnvironmentRelationManager.Manager = role;
         LoadSelectedRole();
-        foreach (RoleEnvironmentCommand roleCatalogCommand in this.selectedRoles) {
-            if (roleCatalogCommand.m_Command == "add") {
-                roleEnvironmentRelationManager.Associate(roleCatalogCommand.m_RoleEnvironment);
+        foreach (RoleEnvironmentCommand roleEnvironmentCommand in this.selectedRoles) {
+            if (roleEnvironmentCommand.m_Command == "add") {
+                roleEnvironmentRelationManager.Associate(roleEnvironmentCommand.m_RoleEnvironment);
             }
-            if (roleCatalogCommand.m_Command == "delete") {
-                roleEnvironmentRelationManager.ReleaseAssociate(roleCatalogCommand.m_RoleEnvironment);
+            if (roleEnvironmentCommand.m_Command == "delete") {
+                roleEnvironmentRelationManager.ReleaseAssociate(roleEnvironmentCommand.m_RoleEnvironment);
             }
         }
         // Rebuilding after saving stores new RoleEnvironmentIDs in node values, so a repeated save
@@ -107,10 +107,10 @@ public class Admin_Role_Environment_Default : TALRENIX.LMS.WebBase.BasePage {
         TALRENIX.LMS.BusinessEntities.Security.Role by = new TALRENIX.LMS.BusinessEntities.Security.Role();
         by.RoleID = RoleTree1.ParentRoleID == 0 ? RoleTree1.CurrentRoleID : RoleTree1.ParentRoleID;
         roleEnvironmentRelationManager.Manager = by;
-        RoleEnvironment[] baseFunctions = (RoleEnvironment[])roleEnvironmentRelationManager.GetAllMembers(string.Format(" and Type='{0}'", environmentType));
+        RoleEnvironment[] parentRoleEnvironments = (RoleEnvironment[])roleEnvironmentRelationManager.GetAllMembers(string.Format(" and Type='{0}'", environmentType));
         by.RoleID = RoleTree1.CurrentRoleID;
         roleEnvironmentRelationManager.Manager = by;
-        RoleEnvironment[] baseFunctions1 = (RoleEnvironment[])roleEnvironmentRelationManager.GetAllMembers(string.Format(" and Type='{0}'", environmentType));
+        RoleEnvironment[] roleEnvironments = (RoleEnvironment[])roleEnvironmentRelationManager.GetAllMembers(string.Format(" and Type='{0}'", environmentType));
         TreeNode node = new TreeNode();
         node.Text = "全部";
         node.Expanded = true;
@@ -122,11 +122,11 @@ public class Admin_Role_Environment_Default : TALRENIX.LMS.WebBase.BasePage {
             TALRENIX.LMS.BusinessEntities.Security.IEnvironment[] lsEnvironments = environmentLogic.GetAllEnvironments(ddlEnvironmentType.SelectedValue);
             foreach (IEnvironment env in lsEnvironments)
             {
-                RoleEnvironment roleFunction = Array.Find(baseFunctions1, delegate (RoleEnvironment obj) {
+                RoleEnvironment roleEnvironment = Array.Find(roleEnvironments, delegate (RoleEnvironment obj) {
                     return (env.ID == obj.EnvironmentID);
                 });
-                if (roleFunction != null) {
-                    TreeNode tempNode = new TreeNode(env.Name, string.Format("envid:{0}:{1}", env.ID, roleFunction.RoleEnvironmentID));
+                if (roleEnvironment != null) {
+                    TreeNode tempNode = new TreeNode(env.Name, string.Format("envid:{0}:{1}", env.ID, roleEnvironment.RoleEnvironmentID));
                     tempNode.Checked = true;
                     node.ChildNodes.Add(tempNode);
                 } else {
@@ -135,14 +135,14 @@ public class Admin_Role_Environment_Default : TALRENIX.LMS.WebBase.BasePage {
                 }
             }
         } else {
-            foreach (RoleEnvironment env in baseFunctions)
+            foreach (RoleEnvironment env in parentRoleEnvironments)
             {
-                RoleEnvironment roleFunction = Array.Find(baseFunctions1, delegate (RoleEnvironment obj) {
+                RoleEnvironment roleEnvironment = Array.Find(roleEnvironments, delegate (RoleEnvironment obj) {
                     return (env.EnvironmentID == obj.EnvironmentID);
                 });
-                if (roleFunction != null) {
+                if (roleEnvironment != null) {
                     TreeNode tempNode = new TreeNode(environmentLogic.GetEnvironmentByID(env.EnvironmentID).Name,
-                        string.Format("envid:{0}:{1}", env.EnvironmentID, roleFunction.RoleEnvironmentID));
+                        string.Format("envid:{0}:{1}", env.EnvironmentID, roleEnvironment.RoleEnvironmentID));
                     tempNode.Checked = true;
                     node.ChildNodes.Add(tempNode);
                 } else {

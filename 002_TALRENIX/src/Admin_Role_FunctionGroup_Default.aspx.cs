@@ -132,9 +132,9 @@ public partial class Admin_Role_FunctionGroup_Default : BasePage
             }
             sortNodes.Sort(delegate(TreeNode A, TreeNode B)
             {
-                int aA = int.Parse(A.ToolTip.Split(':')[0]);
-                int bB = int.Parse(B.ToolTip.Split(':')[0]);
-                int compareResult = aA.CompareTo(bB);
+                int orderA = int.Parse(A.ToolTip.Split(':')[0]);
+                int orderB = int.Parse(B.ToolTip.Split(':')[0]);
+                int compareResult = orderA.CompareTo(orderB);
                 if (compareResult == 0)
                     return A.Value.CompareTo(B.Value);
                 else

@@ -162,22 +162,22 @@ public partial class Admin_Site_Style_UserControl : System.Web.UI.UserControl, I
 
             if (model.Name != null)
             {
-                txtName.Text = (model.Name as string).ToString();
+                txtName.Text = model.Name.ToString();
             }
 
             if (model.Path != null)
             {
-                txtPath.Text = (model.Path as string).ToString();
+                txtPath.Text = model.Path.ToString();
             }
 
             if (model.ImageUrl != null)
             {
-                txtImageUrl.Text = (model.ImageUrl as string).ToString();
+                txtImageUrl.Text = model.ImageUrl.ToString();
             }
 
             if (model.Description != null)
             {
-                txtDescription.Text = (model.Description as string).ToString();
+                txtDescription.Text = model.Description.ToString();
             }
 
 

@@ -136,7 +136,7 @@ public partial class Admin_User_Function_Default :TALRENIX.LMS.WebBase.BasePage
     private IList GetUsers(int pageIndex, int pageSize, out int totalRecordCount)
     {
         totalRecordCount = 0;
-        return (User[])(object)roleUserRelationLogic.GetAllMembers("");
+        return (User[])roleUserRelationLogic.GetAllMembers("");
     }
     #endregion
 }

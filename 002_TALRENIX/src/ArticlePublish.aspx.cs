@@ -47,8 +47,8 @@ public partial class TeacherCenter_ArticlePublish_ArticlePublish : BasePage
         }
         iIsOpen = int.Parse(Request.QueryString["IsOpen"]);
 
-        UniversityLogic dsUni = new UniversityLogic();
-        DataTable dt = dsUni.getUniversitysByTeacherID(teacherID);
+        UniversityLogic universityLogic = new UniversityLogic();
+        DataTable dt = universityLogic.getUniversitysByTeacherID(teacherID);
         UniversityCode.DataSource = dt;
         UniversityCode.DataValueField = "UniversityCode";
         UniversityCode.DataTextField = "UniversityName";
@@ -180,12 +180,12 @@ public partial class TeacherCenter_ArticlePublish_ArticlePublish : BasePage
         switch (iIsOpen)
         {
             case 0:
-                al.SendArticlebyID(iArticleID, 1);
+                al.SendArticlebyID(iArticleID, (int)IsOpenType.Launch);
                 break;
             case 1:
                 break;
             case 2:
-                al.SendArticlebyID(iArticleID, 1);
+                al.SendArticlebyID(iArticleID, (int)IsOpenType.Launch);
                 break;
         }
     }

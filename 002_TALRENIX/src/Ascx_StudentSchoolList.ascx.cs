@@ -46,7 +46,7 @@ public partial class Ascx_StudentSchoolList : System.Web.UI.UserControl
         int index = int.Parse(lb.CommandArgument);
         WebSession.CurrentStudentSchoolInfomationIndex = index;
         UserContext.SetCurrentUserContext(new UserContext(WebSession.User, new Site_EnvironmentLogic().GetEnvironmentByTypeParm(EnvironmentType.University, WebSession.StudentSchoolInfomation.UniversityCode)));
-        string studyTYpe = WebSession.StudentSchoolInfomation.StudyType as string;
+        string studyTYpe = WebSession.StudentSchoolInfomation.StudyType;
         var url = "index.aspx";
         switch (studyTYpe)
         {

@@ -188,11 +188,8 @@ public partial class TeacherCenter_Thesis_AuditCustomTheme : BasePage
     /// <returns>字符串长度</returns>
     public static Int32 stringBytesLenght(string l_strTheString)
     {
-        string l_strPostString;
-        l_strPostString = l_strTheString;
-        Byte[] txtBytes = System.Text.Encoding.Default.GetBytes(l_strPostString);
-        int wordLength = txtBytes.Length;
-        return wordLength;
+        Byte[] txtBytes = System.Text.Encoding.Default.GetBytes(l_strTheString);
+        return txtBytes.Length;
     }
 
     private string StringFilter(string l_strString)

@@ -153,27 +153,27 @@ public partial class Admin_CoursewareManager_Control_CourseCoursewareList : Syst
     {
         int coursewareid = 0;
         Rs_r_CoursewarePromulgateLogic logic = new Rs_r_CoursewarePromulgateLogic();
-        Rs_r_CoursewarePromulgate hall = new Rs_r_CoursewarePromulgate();
+        Rs_r_CoursewarePromulgate promulgate = new Rs_r_CoursewarePromulgate();
         switch (e.CommandName)
         {
             case "stop":
                 coursewareid = Convert.ToInt32(e.CommandArgument);
                 // The command argument carries the courseware id; the record is looked up by
                 // course and courseware together.
-                hall = logic.GetById(CourseID, coursewareid);
-                hall.PromulgateState = 0;
-                logic.Save(hall);
+                promulgate = logic.GetById(CourseID, coursewareid);
+                promulgate.PromulgateState = 0;
+                logic.Save(promulgate);
                 break;
             case "start":
                 coursewareid = Convert.ToInt32(e.CommandArgument);
-                hall = logic.GetById(CourseID, coursewareid);
-                hall.PromulgateState = 1;
-                logic.Save(hall);
+                promulgate = logic.GetById(CourseID, coursewareid);
+                promulgate.PromulgateState = 1;
+                logic.Save(promulgate);
                 break;
             case "delete":
                 coursewareid = Convert.ToInt32(e.CommandArgument);
-                hall = logic.GetById(CourseID, coursewareid);
-                logic.Remove(hall);
+                promulgate = logic.GetById(CourseID, coursewareid);
+                logic.Remove(promulgate);
                 break;
             // Paging is handled by the pager itself, so return here to skip the extra rebind
             // below.

@@ -109,8 +109,8 @@ public partial class TeacherCenter_Exercise_CourseStat : System.Web.UI.Page
     private IList QueryData(int pageIndex, int pageSize, out int totalRecords)
     {
         DataTable dt = null;
-        ExerciseLogic param = new ExerciseLogic();
-        DataSet ds = param.GetCourseStat(ddlUniversity.SelectedValue,
+        ExerciseLogic exerciseLogic = new ExerciseLogic();
+        DataSet ds = exerciseLogic.GetCourseStat(ddlUniversity.SelectedValue,
                                         Teacher.TeacherID,
                                         int.Parse(ddlCourse.SelectedValue),
                                         int.Parse(ddlStatus.SelectedValue),
@@ -168,8 +168,8 @@ public partial class TeacherCenter_Exercise_CourseStat : System.Web.UI.Page
     protected void btnOutput_Click(object sender, EventArgs e)
     {
         DataTable dt = null;
-        ExerciseLogic param = new ExerciseLogic();
-        DataSet ds = param.GetCourseStat(ddlUniversity.SelectedValue,
+        ExerciseLogic exerciseLogic = new ExerciseLogic();
+        DataSet ds = exerciseLogic.GetCourseStat(ddlUniversity.SelectedValue,
                                         Teacher.TeacherID,
                                         int.Parse(ddlCourse.SelectedValue),
                                         int.Parse(ddlStatus.SelectedValue),

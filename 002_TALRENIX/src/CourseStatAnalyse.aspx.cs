@@ -17,8 +17,8 @@ public partial class TeacherCenter_Exercise_CourseStatAnalyse : System.Web.UI.Pa
             int courseExerciseID = int.Parse(Request.QueryString["CourseExerciseID"]);
 
             DataTable dt = null;
-            ExerciseLogic param = new ExerciseLogic();
-            DataSet ds = param.GetCourseStatAnalyse(courseID, courseExerciseID);
+            ExerciseLogic exerciseLogic = new ExerciseLogic();
+            DataSet ds = exerciseLogic.GetCourseStatAnalyse(courseID, courseExerciseID);
             dt = ds.Tables[0];
             if (dt.Rows.Count > 0)
             {
