@@ -113,22 +113,19 @@ public partial class Admin_Evaluation_Controls_DistributeList : System.Web.UI.Us
     private string GetUniversityName(string universityCode)
     {
         UniversityLogic logic = new UniversityLogic();
-        string UniName = logic.GetById(universityCode).UniversityName;
-        return UniName;
+        return logic.GetById(universityCode).UniversityName;
     }
 
     private string GetCourseName(int courseID)
     {
         Tb_e_CourseLogic logic = new Tb_e_CourseLogic();
-        string UniName = logic.GetById(courseID).CourseName;
-        return UniName;
+        return logic.GetById(courseID).CourseName;
     }
 
     private string GetCoursewareName(int coursewareID)
     {
         Rs_e_CoursewareLogic logic = new Rs_e_CoursewareLogic();
-        string UniName = logic.GetById(coursewareID).CoursewareName;
-        return UniName;
+        return logic.GetById(coursewareID).CoursewareName;
     }
 
     /// <summary>

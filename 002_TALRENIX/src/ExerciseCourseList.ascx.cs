@@ -137,10 +137,10 @@ public partial class TeacherCenter_OnLineJob_Controls_ExerciseCourseList : Syste
     protected void ChkOption_CheckedChanged(object sender, EventArgs e)
     {
         string sCourseChooseListString = string.Empty;
-        string iChapterID = "";
+        string courseExerciseID = "";
         GridViewRow row = (GridViewRow)(((CheckBox)sender).Parent.Parent);
-        iChapterID = GridViewList.DataKeys[row.RowIndex].Values["CourseExerciseID"].ToString();
-        sCourseChooseListString = "," + iChapterID;
+        courseExerciseID = GridViewList.DataKeys[row.RowIndex].Values["CourseExerciseID"].ToString();
+        sCourseChooseListString = "," + courseExerciseID;
         if (((CheckBox)sender).Checked)
         {
             CourseChooseListString += sCourseChooseListString;

@@ -32,7 +32,7 @@ public partial class TeacherCenter_OnLineJob_Controls_ExerciseInfo : System.Web.
         {
             if (ViewState["Operation"] == null)
             {
-                ViewState["Operation"] = 4;
+                ViewState["Operation"] = (int)TALRENIX.LMS.BusinessEntities.InfoWindowCommon.OperationEnum.View;
             }
             return (int)ViewState["Operation"];
         }
@@ -67,7 +67,7 @@ public partial class TeacherCenter_OnLineJob_Controls_ExerciseInfo : System.Web.
 
             switch (Operation)
             {
-                case 3:
+                case (int)TALRENIX.LMS.BusinessEntities.InfoWindowCommon.OperationEnum.Delete:
                     if (l_Exercise.IsDeleteExercise(Exercise.ExerciseId))
                     {
                         btn_Delete.Visible = true;
@@ -77,7 +77,7 @@ public partial class TeacherCenter_OnLineJob_Controls_ExerciseInfo : System.Web.
                         LiteralIsDelete.Text = "如果有学生做了该作业，不允许删除。";
                     }
                     break;
-                case 4:
+                case (int)TALRENIX.LMS.BusinessEntities.InfoWindowCommon.OperationEnum.View:
                    
                     break;
                 default:

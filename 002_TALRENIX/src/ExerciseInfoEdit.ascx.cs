@@ -84,7 +84,7 @@ public class TeacherCenter_OnLineJob_Controls_ExerciseInfoEdit : System.Web.UI.U
             // Defaults to adding (1) when the host has not set a value.
             if (ViewState["Operation"] == null)
             {
-                ViewState["Operation"] = 1;
+                ViewState["Operation"] = (int)TALRENIX.LMS.BusinessEntities.InfoWindowCommon.OperationEnum.Add;
             }
             return (int)ViewState["Operation"];
         }
@@ -129,11 +129,11 @@ public class TeacherCenter_OnLineJob_Controls_ExerciseInfoEdit : System.Web.UI.U
         if (!IsPostBack)
         {
             InitDefaultValue();
-            if (Operation == 1)//添加
+            if (Operation == (int)TALRENIX.LMS.BusinessEntities.InfoWindowCommon.OperationEnum.Add)//添加
             {
                 btn_Save.Visible = false;
             }
-            if (Operation == 2)//修改
+            if (Operation == (int)TALRENIX.LMS.BusinessEntities.InfoWindowCommon.OperationEnum.Edit)//修改
             {
                 // Requires Exercise to be set in ViewState by the host before the first load.
                 // Otherwise the reads below throw NullReferenceException.
@@ -360,7 +360,7 @@ public class TeacherCenter_OnLineJob_Controls_ExerciseInfoEdit : System.Web.UI.U
     private void ReadExerciseTemplateInfo()
     {
         #region 如果是添加,创建新对象
-        if (Operation == 1)
+        if (Operation == (int)TALRENIX.LMS.BusinessEntities.InfoWindowCommon.OperationEnum.Add)
         {
              TeacherBaseInfo teacher = WebSession.Teacher;
              Exercise = new Online_e_Exercise();
@@ -700,7 +700,7 @@ public class TeacherCenter_OnLineJob_Controls_ExerciseInfoEdit : System.Web.UI.U
         string sError = ExerciseErrorMessage();
         if (string.IsNullOrEmpty(sError))
         {
-            if (Operation == 2)
+            if (Operation == (int)TALRENIX.LMS.BusinessEntities.InfoWindowCommon.OperationEnum.Edit)
             {
                 try
                 {
@@ -731,7 +731,7 @@ public class TeacherCenter_OnLineJob_Controls_ExerciseInfoEdit : System.Web.UI.U
         }
         else
         {
-            if (Operation == 1)
+            if (Operation == (int)TALRENIX.LMS.BusinessEntities.InfoWindowCommon.OperationEnum.Add)
             {
                 try
                 {

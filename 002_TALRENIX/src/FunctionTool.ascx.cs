@@ -230,38 +230,37 @@ public class Admin_Controls_FunctionTool : System.Web.UI.UserControl
     }
 
     /// <summary>
-    /// Despite their names, `function` collects group nodes and `functionGroup` collects function
-    /// nodes. Groups are ordered by OrderNo and then by code, and functions follow them in the
-    /// order they were added.
+    /// Groups are ordered by OrderNo and then by code, and functions follow them in the order they
+    /// were added.
     /// </summary>
     private void SortChildNode(TreeNode node)
     {
         if (node.ChildNodes.Count > 0)
         {
-            List<TreeNode> function = new List<TreeNode>() ;
-            List<TreeNode> functionGroup = new List<TreeNode>();
+            List<TreeNode> groupNodes = new List<TreeNode>() ;
+            List<TreeNode> functionNodes = new List<TreeNode>();
 
             foreach (TreeNode temp in node.ChildNodes)
             {
                 if (temp.Value.IndexOf("fid") != -1)
                 {
-                    functionGroup.Add(temp);
+                    functionNodes.Add(temp);
                 }
                 else
                 {
-                    function.Add(temp);
+                    groupNodes.Add(temp);
                 }
             }
 
-            function.Sort(
+            groupNodes.Sort(
                 delegate(TreeNode A, TreeNode B)
                 {
                     // Group ToolTips hold "OrderNo:Name", so "3:Exams" gives 3. Function ToolTips
                     // hold descriptions, which is why they are kept out of this comparer.
-                    int num1 = int.Parse(A.ToolTip.Split(':')[0]);
-                    int num2 = int.Parse(B.ToolTip.Split(':')[0]);
+                    int orderNoA = int.Parse(A.ToolTip.Split(':')[0]);
+                    int orderNoB = int.Parse(B.ToolTip.Split(':')[0]);
 
-                    int compareResult = num1.CompareTo(num2);
+                    int compareResult = orderNoA.CompareTo(orderNoB);
 
                     if (compareResult == 0)
                     {
@@ -272,11 +271,11 @@ public class Admin_Controls_FunctionTool : System.Web.UI.UserControl
                 }
             );
 
-            function.AddRange(functionGroup);
+            groupNodes.AddRange(functionNodes);
 
             node.ChildNodes.Clear();
 
-            foreach (TreeNode temp in function)
+            foreach (TreeNode temp in groupNodes)
             {
                 node.ChildNodes.Add(temp);
             }

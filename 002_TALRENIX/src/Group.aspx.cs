@@ -78,11 +78,11 @@ public partial class Admin_Interactive_Group_Group : System.Web.UI.Page
             ctr.GroupTypeID = Convert.ToInt32(ddlGrupType.SelectedValue);
         }
 
-        GroupLogic resource = new GroupLogic();
+        GroupLogic groupLogic = new GroupLogic();
         int startIndex = (pageIndex - 1) * pageSize;
 
-        List<Group> list = resource.GetDetailPagedList(null, startIndex, pageSize, "", ctr);
-        totalRecords = resource.GetRowCount(null, startIndex, pageSize, "", ctr);
+        List<Group> list = groupLogic.GetDetailPagedList(null, startIndex, pageSize, "", ctr);
+        totalRecords = groupLogic.GetRowCount(null, startIndex, pageSize, "", ctr);
 
         if (ddlGroupStatus.SelectedValue == ((int)GroupStatusEnum.Isolate).ToString())
         {
@@ -133,18 +133,18 @@ public partial class Admin_Interactive_Group_Group : System.Web.UI.Page
     /// </summary>
     private string GetCheckedGroup()
     {
-        string resourceCodes = string.Empty;
+        string groupIds = string.Empty;
         foreach (GridViewRow dr in grvGroup.Rows)
         {
             CheckBox chk = (CheckBox)dr.FindControl("chk_select");
             if (chk.Checked)
             {
-                resourceCodes += grvGroup.DataKeys[dr.RowIndex].Values["GroupID"].ToString() + ",";
+                groupIds += grvGroup.DataKeys[dr.RowIndex].Values["GroupID"].ToString() + ",";
             }
         }
-        resourceCodes = resourceCodes.Trim(new char[] { ',' });
+        groupIds = groupIds.Trim(new char[] { ',' });
 
-        return resourceCodes;
+        return groupIds;
     }
 
    

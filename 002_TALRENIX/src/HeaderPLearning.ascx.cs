@@ -54,8 +54,7 @@ public class Ascx_HeaderPLearning : System.Web.UI.UserControl
  protected string getLcenterNameBycode(string Lcentercode)
  {
      LearningCenterLogic Lcenterlogic = new LearningCenterLogic();
-     string strLcentername = Lcenterlogic.GetNameById(Lcentercode);
-     return strLcentername;
+     return Lcenterlogic.GetNameById(Lcentercode);
  }
 
 }

@@ -116,7 +116,7 @@ public partial class StudentCenter_Thesis_HistoryGrade : System.Web.UI.UserContr
             {
                 //是否有成绩发布
                 bool isGradeissue = m_StudentApplyInfo.isGradeIssue(ht);
-                if (lbl_tacheindex.Text.ToString() == iIndex.ToString() && !(bool)isGradeissue)
+                if (lbl_tacheindex.Text.ToString() == iIndex.ToString() && !isGradeissue)
                 {
                     e.Row.Cells[5].Text = "";
                 }

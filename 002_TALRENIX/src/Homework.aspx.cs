@@ -228,8 +228,7 @@ public partial class Student_Homework : System.Web.UI.Page
         {
             WebUtility.ShowMessagePage("对不起,对于本次作业您已经满足了查看答案的条件,所以不能继续再做了！");
         }
-        Homework resulthomework = getInitialHomework(exercise);
-        return resulthomework;
+        return getInitialHomework(exercise);
     }
 
     /// <summary>
@@ -294,8 +293,7 @@ public partial class Student_Homework : System.Web.UI.Page
     private TestPaper getTestpaperByExerciseId(Guid exerciseId)
     {
         TestPaperLogic logic = new TestPaperLogic();
-        TestPaper paper = logic.GetRandomTestpaperByExerciseId(exerciseId,"");
-        return paper;
+        return logic.GetRandomTestpaperByExerciseId(exerciseId,"");
     }
 
     /// <summary>

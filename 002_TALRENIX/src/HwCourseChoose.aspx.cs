@@ -64,8 +64,8 @@ public partial class TeacherCenter_OfflineJob_HwCourseChoose : System.Web.UI.Pag
         string strChoose = CourseListAll1.GetCourseChooseListString();
         if (!string.IsNullOrEmpty(strChoose))
         {
-            Tb_e_OffLineJobLogic offlineJob = new Tb_e_OffLineJobLogic();
-            offlineJob.PromulgateCourseList(strChoose, JobID);
+            Tb_e_OffLineJobLogic offlineJobLogic = new Tb_e_OffLineJobLogic();
+            offlineJobLogic.PromulgateCourseList(strChoose, JobID);
             Response.Redirect(string.Format("HwCourseChoose.aspx?JobID={0}", JobID.ToString()));
         }
         else
@@ -82,8 +82,8 @@ public partial class TeacherCenter_OfflineJob_HwCourseChoose : System.Web.UI.Pag
         string strChoose = HwCourseList1.GetCourseChooseListString();
         if (!string.IsNullOrEmpty(strChoose))
         {
-            Tb_e_OffLineJobLogic j1ob = new Tb_e_OffLineJobLogic();
-            j1ob.DelPromulgateCourseList(strChoose);
+            Tb_e_OffLineJobLogic offlineJobLogic = new Tb_e_OffLineJobLogic();
+            offlineJobLogic.DelPromulgateCourseList(strChoose);
             Response.Redirect(string.Format("HwCourseChoose.aspx?JobID={0}", JobID.ToString()));
         }
         else

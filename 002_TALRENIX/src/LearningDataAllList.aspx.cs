@@ -16,7 +16,7 @@ public partial class StudentCenter_LearningData_LearningDataAllList : System.Web
             if (Request.QueryString.HasKeys())
             {
                 int CourseID = GetCourseID();
-                int CourseType = GetAticleType(); 
+                int ArticleType = GetAticleType(); 
                 int UserRole = 0;//暂时不用传过去
                 ArticleLogic bll = new ArticleLogic();
 
@@ -25,9 +25,9 @@ public partial class StudentCenter_LearningData_LearningDataAllList : System.Web
                 string[] titlea = title.Split(',');
                 DataView dv = new DataView();
 
-                dv = new DataView(dtData, string.Format("ArticleTypeName='{0}'", titlea[CourseType]), "", DataViewRowState.CurrentRows);
+                dv = new DataView(dtData, string.Format("ArticleTypeName='{0}'", titlea[ArticleType]), "", DataViewRowState.CurrentRows);
                 GridView1.DataSource = dv;
-                GridView1.Caption = string.Format("<b>　　{0}</b>", titlea[CourseType]);
+                GridView1.Caption = string.Format("<b>　　{0}</b>", titlea[ArticleType]);
                 GridView1.CaptionAlign = TableCaptionAlign.Left;
                 GridView1.DataBind(); 
             }

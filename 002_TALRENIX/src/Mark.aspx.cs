@@ -58,7 +58,7 @@ public partial class TeacherCenter_OfflineHw_Mark : BasePage
 
         string vStr = string.Empty;
         string vCode = string.Empty;
-        string vRead = string.Empty;
+        string vScore = string.Empty;
         vStr = "<script language=JavaScript>";
         vStr += " var d; d = new ActiveXObject(\"Scripting.Dictionary\");";
 
@@ -71,14 +71,14 @@ public partial class TeacherCenter_OfflineHw_Mark : BasePage
             vCode = vOlist[ii].RecordsCode;
             if (vOlist[ii].RecordsRead == 0)
             {
-                vRead = "-1";
+                vScore = "-1";
 
             }
             else
             {
-                vRead = vOlist[ii].RecordsScore.ToString();
+                vScore = vOlist[ii].RecordsScore.ToString();
             }
-            vStr += "d.Add ('" + vCode + "', '" + vRead + "');";
+            vStr += "d.Add ('" + vCode + "', '" + vScore + "');";
         }
 
         vStr += "</script>";

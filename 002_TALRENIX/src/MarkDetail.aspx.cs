@@ -31,7 +31,7 @@ public partial class TeacherCenter_OfflineHw_MarkDetail : BasePage
         {
             String strScript = string.Empty;
             String strGrade = string.Empty;
-            String strID = string.Empty;
+            String strScore = string.Empty;
 
             // The dictionary built here maps each record code to the score it implies, or "-1"
             // when RecordsRead is 0; the page's onchange script reads it to fill the score box.
@@ -44,15 +44,15 @@ public partial class TeacherCenter_OfflineHw_MarkDetail : BasePage
                 strGrade = opRecordsInfo[i].RecordsCode;
                 if (opRecordsInfo[i].RecordsRead == 0)
                 {
-                    strID = "-1";
+                    strScore = "-1";
                 }
                 else
                 {
-                    strID = opRecordsInfo[i].RecordsScore.ToString();
+                    strScore = opRecordsInfo[i].RecordsScore.ToString();
                 }
                 // Codes and scores are pasted into the script unescaped, so a code holding a quote
                 // would end the literal.
-                strScript = strScript + "d.Add ('" + strGrade + "', '" + strID + "');";
+                strScript = strScript + "d.Add ('" + strGrade + "', '" + strScore + "');";
             }
             strScript = strScript + "</script>";
             // Written straight into the response before the page renders, so the script lands
@@ -125,7 +125,7 @@ public partial class TeacherCenter_OfflineHw_MarkDetail : BasePage
     {
         Tb_r_StudentJobRecord jobRecord = (Tb_r_StudentJobRecord)e.InputParameters[0];
         jobRecord.Status = "03"; // 已评阅
-        jobRecord.TeacherName = ((UserInfo)WebSession.Teacher).LoginName;
+        jobRecord.TeacherName = WebSession.Teacher.LoginName;
         // Each save counts as one more evaluation, so re-marking a submission increments the count
         // again.
         jobRecord.EvaluationTimes += 1;

@@ -257,9 +257,9 @@ public partial class Admin_StaDataExport_OnlineJobSubmit : System.Web.UI.Page
         DataExportLogic logic = new DataExportLogic();
         string LoginName = "";
         LoginName = WebSession.Administrator.LoginName;
-        int JobTaskID = 0;
-        JobTaskID = 0;
-        // Passes 0 as the job id.
-        logic.InsertJobTask(strTaskName, strCurrentScript, strDataSource, strCondition, LoginName, JobTaskID);
+        int permitShare = 0;
+        permitShare = 0;
+        // Passes 0 as permitShare.
+        logic.InsertJobTask(strTaskName, strCurrentScript, strDataSource, strCondition, LoginName, permitShare);
     }
 }

@@ -35,8 +35,8 @@ public partial class Teacher_PaperList : System.Web.UI.Page
     }
     protected void btn_Back_Click(object sender, EventArgs e)
     {
-        string ssss = (ViewState["BackUrl"]) == null ? "~/SOLRARIXExercise/Teacher/Default.aspx" : (ViewState["BackUrl"]).ToString();
-        Response.Redirect(ssss);
+        string backUrl = (ViewState["BackUrl"]) == null ? "~/SOLRARIXExercise/Teacher/Default.aspx" : (ViewState["BackUrl"]).ToString();
+        Response.Redirect(backUrl);
 
     }
 }

@@ -58,7 +58,7 @@ public partial class StudentCenter_Controls_PassCourseIndex : System.Web.UI.User
             this.StudentCourseAuth(student.StudentCode, iCourseID);
 
             //课程名称
-            liCourse.Text = new Tb_e_CourseLogic().GetCourseNameByCourseID((int)iCourseID);
+            liCourse.Text = new Tb_e_CourseLogic().GetCourseNameByCourseID(iCourseID);
 
             //专业名称及层次
             LevelLogic levelLogic = new LevelLogic();

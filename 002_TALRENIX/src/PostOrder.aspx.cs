@@ -141,22 +141,22 @@ public partial class Admin_CMS_Post_PostOrder : System.Web.UI.Page
             throw new Exception("操作被拒绝！原因：当前角色没有分配任何栏目！");
         }
 
-        foreach (Node role in nodes)
+        foreach (Node catalogNode in nodes)
         {
-            cateExt = cateExtBll.GetById(role.NodeID);
+            cateExt = cateExtBll.GetById(catalogNode.NodeID);
             if (cateExt.CatalogTypeID != 1)
             {
                 continue;
             }
-            TALRENIX.LMS.BusinessEntities.Security.Role curRole = (TALRENIX.LMS.BusinessEntities.Security.Role)rolebll.GetNodeByID(((TALRENIX.LMS.BusinessEntities.CMS.Catalog)role).RoleID);
+            TALRENIX.LMS.BusinessEntities.Security.Role curRole = (TALRENIX.LMS.BusinessEntities.Security.Role)rolebll.GetNodeByID(((TALRENIX.LMS.BusinessEntities.CMS.Catalog)catalogNode).RoleID);
             string sRoleName = string.Format("｜{0}{1}『{2}』",
                 "".PadLeft(curRole.RoleCode.Length / 2, '—'),
                 curRole.RoleName,
-                role.NodeName);
-            ListItem li = new ListItem(sRoleName, role.NodeID.ToString());
+                catalogNode.NodeName);
+            ListItem li = new ListItem(sRoleName, catalogNode.NodeID.ToString());
             if (!string.IsNullOrEmpty(Request.QueryString["CatalogID"]))
             {
-                if (Request.QueryString["CatalogID"].Equals(role.NodeID.ToString()))
+                if (Request.QueryString["CatalogID"].Equals(catalogNode.NodeID.ToString()))
                 {
                     li.Selected = true;
                 }

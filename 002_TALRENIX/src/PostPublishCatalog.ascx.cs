@@ -22,7 +22,7 @@ public partial class Admin_CMS_Post_PostPublishCatalog : System.Web.UI.UserContr
             if (this.ViewState["CurrentPost"] == null)
             {
                 this.ViewState["CurrentPost"] = new Post();
-                ((Post)this.ViewState["CurrentPost"]).CatalogID = int.Parse((string)Request.QueryString["CatalogID"]);
+                ((Post)this.ViewState["CurrentPost"]).CatalogID = int.Parse(Request.QueryString["CatalogID"]);
             }
             return (Post)this.ViewState["CurrentPost"];
         }
@@ -58,27 +58,27 @@ public partial class Admin_CMS_Post_PostPublishCatalog : System.Web.UI.UserContr
             CMS_CatalogExtend cateExt;
             RoleLogic rolebll = new RoleLogic();
             Node[] nodes = catalogsvr.GetCatalogsByRoleCode(WebSession.Administrator.MapRole.RoleCode);
-            DataTable dt = CurrentPost.PostID != 0 ? postBll.GetPostCatalogList((int)CurrentPost.PostID) : null;
-            foreach (Node role in nodes)
+            DataTable dt = CurrentPost.PostID != 0 ? postBll.GetPostCatalogList(CurrentPost.PostID) : null;
+            foreach (Node catalogNode in nodes)
             {
-                cateExt = cateExtBll.GetById(role.NodeID);
+                cateExt = cateExtBll.GetById(catalogNode.NodeID);
                 if (cateExt.CatalogTypeID != 1)
                 {
                     continue;
                 }
-                TALRENIX.LMS.BusinessEntities.Security.Role curRole = (TALRENIX.LMS.BusinessEntities.Security.Role)rolebll.GetNodeByID(((TALRENIX.LMS.BusinessEntities.CMS.Catalog)role).RoleID);
+                TALRENIX.LMS.BusinessEntities.Security.Role curRole = (TALRENIX.LMS.BusinessEntities.Security.Role)rolebll.GetNodeByID(((TALRENIX.LMS.BusinessEntities.CMS.Catalog)catalogNode).RoleID);
                 string sRoleName = string.Format("｜{0}{1}『{2}』",
                     "".PadLeft(curRole.RoleCode.Length / 2, '—'),
                     curRole.RoleName,
-                    role.NodeName);
-                ListItem li = new ListItem(sRoleName, role.NodeID.ToString());
+                    catalogNode.NodeName);
+                ListItem li = new ListItem(sRoleName, catalogNode.NodeID.ToString());
 
-                if (CurrentPost.CatalogID == role.NodeID)
+                if (CurrentPost.CatalogID == catalogNode.NodeID)
                 {
                     li.Selected = true;
                     li.Enabled = false;
                 }
-                else if (dt != null && dt.Select(string.Format(" catalogid={0}", role.NodeID)).Length > 0)
+                else if (dt != null && dt.Select(string.Format(" catalogid={0}", catalogNode.NodeID)).Length > 0)
                 {
                     li.Selected = true;
                 }

@@ -308,7 +308,7 @@ public partial class TeacherCenter_Inquiry_Controls_QueryPublishObject_R2 : Syst
     //将之前选择的发布对象赋值到发布对象列表中。
     private void LoadHistoryCourseList()
     {
-        ArrayList dt = new ArrayList();
+        ArrayList courses = new ArrayList();
         Tb_e_CourseLogic logic = new Tb_e_CourseLogic();
         UniversityLogic logic2 = new UniversityLogic();
         foreach (Tb_r_QueryPublishObject info in new Tb_r_QueryPublishObjectLogic().GetQueryPublishObjectList("", ResourceType, Convert.ToInt32(queryID)))
@@ -316,9 +316,9 @@ public partial class TeacherCenter_Inquiry_Controls_QueryPublishObject_R2 : Syst
             int courseID = Convert.ToInt32(info.ResourceCode);
             Tb_e_Course course = logic.GetById(courseID);
             TALRENIX.LMS.BusinessEntities.Teaching.University uni = logic2.GetById(course.UniversityCode);
-            dt.Add(new Course(courseID, string.Format("{0}{1}", course.CourseName, uni.UniversityAbbreviation)));
+            courses.Add(new Course(courseID, string.Format("{0}{1}", course.CourseName, uni.UniversityAbbreviation)));
         }
-        DesCourses = dt;
+        DesCourses = courses;
 
     }
     /// <summary>

@@ -19,7 +19,7 @@ public partial class Admin_CoursewareManager_Control_QuestionEdit : System.Web.U
     {
         get
         {
-            return ((string)this.ViewState["option"].ToString());
+            return this.ViewState["option"].ToString();
         }
         set
         {

@@ -77,9 +77,7 @@ public partial class TeacherCenter_Controls_RelationCourseInfo : System.Web.UI.U
     private int GetSlaveCourseCount()
     {
         TeacherCourseLogic logic = new TeacherCourseLogic();
-        int iCount = logic.GetSlaveCourseCount(Convert.ToInt32(CourseID));
-
-        return iCount;
+        return logic.GetSlaveCourseCount(Convert.ToInt32(CourseID));
     }
 
     /// <summary>

@@ -31,22 +31,22 @@ public partial class LMSReports_ReportRootList : System.Web.UI.Page
         // OrderId 1 is the first category and cannot move up.
         if (rrlDataEntity.OrderId != 1)
         {
-            ReportRootList rss = new ReportRootList();
-            rss.OrderId = rrlDataEntity.OrderId - 1;
-            rss.RootID = rrlDataEntity.RootID;
-            rss.RootName = rrlDataEntity.RootName;
-            rss.State = rrlDataEntity.State;
-            ReportRootList rsss = new ReportRootList();
-            ReportRootList rsss1 = new ReportRootList();
+            ReportRootList movedRoot = new ReportRootList();
+            movedRoot.OrderId = rrlDataEntity.OrderId - 1;
+            movedRoot.RootID = rrlDataEntity.RootID;
+            movedRoot.RootName = rrlDataEntity.RootName;
+            movedRoot.State = rrlDataEntity.State;
+            ReportRootList displacedRoot = new ReportRootList();
+            ReportRootList neighbourRoot = new ReportRootList();
             // The category above is looked up by position alone, since categories have no parent.
-            rsss1 = rrlDataAccess.GetByOrderId(rss.OrderId);
+            neighbourRoot = rrlDataAccess.GetByOrderId(movedRoot.OrderId);
             // The displaced category takes the old position, e.g. 2 + 1 = 3.
-            rsss.OrderId = rsss1.OrderId + 1;
-            rsss.RootID = rsss1.RootID;
-            rsss.RootName = rsss1.RootName;
-            rsss.State = rsss1.State;
-            rrlDataAccess.Save(rss);
-            rrlDataAccess.Save(rsss);
+            displacedRoot.OrderId = neighbourRoot.OrderId + 1;
+            displacedRoot.RootID = neighbourRoot.RootID;
+            displacedRoot.RootName = neighbourRoot.RootName;
+            displacedRoot.State = neighbourRoot.State;
+            rrlDataAccess.Save(movedRoot);
+            rrlDataAccess.Save(displacedRoot);
             Response.Redirect("~/TeacherCenter/LMSReports/Admin/ReportRootList.aspx");
         }
 
@@ -61,25 +61,25 @@ public partial class LMSReports_ReportRootList : System.Web.UI.Page
         Guid ReportRootGuid = new Guid(ib.ToolTip);
         ReportRootListDataAccess rrlDataAccess = new ReportRootListDataAccess();
         ReportRootList rrlDataEntity = rrlDataAccess.GetById(ReportRootGuid);
-        ReportRootList rss = new ReportRootList();
-        rss.OrderId = rrlDataEntity.OrderId + 1;
-        rss.RootID = rrlDataEntity.RootID;
-        rss.RootName = rrlDataEntity.RootName;
-        rss.State = rrlDataEntity.State;
-        ReportRootList rsss = new ReportRootList();
-        ReportRootList rsss1 = new ReportRootList();
-        rsss1 = rrlDataAccess.GetByOrderId(rss.OrderId);
+        ReportRootList movedRoot = new ReportRootList();
+        movedRoot.OrderId = rrlDataEntity.OrderId + 1;
+        movedRoot.RootID = rrlDataEntity.RootID;
+        movedRoot.RootName = rrlDataEntity.RootName;
+        movedRoot.State = rrlDataEntity.State;
+        ReportRootList displacedRoot = new ReportRootList();
+        ReportRootList neighbourRoot = new ReportRootList();
+        neighbourRoot = rrlDataAccess.GetByOrderId(movedRoot.OrderId);
         // Nothing is saved when there is no category at the next position, i.e. the last one
         // cannot move down.
-        if (rsss1 != null)
+        if (neighbourRoot != null)
         {
             // The category below moves up into the old position, e.g. 4 - 1 = 3.
-            rsss.OrderId = rsss1.OrderId - 1;
-            rsss.RootID = rsss1.RootID;
-            rsss.RootName = rsss1.RootName;
-            rsss.State = rsss1.State;
-            rrlDataAccess.Save(rss);
-            rrlDataAccess.Save(rsss);
+            displacedRoot.OrderId = neighbourRoot.OrderId - 1;
+            displacedRoot.RootID = neighbourRoot.RootID;
+            displacedRoot.RootName = neighbourRoot.RootName;
+            displacedRoot.State = neighbourRoot.State;
+            rrlDataAccess.Save(movedRoot);
+            rrlDataAccess.Save(displacedRoot);
             Response.Redirect("~/TeacherCenter/LMSReports/Admin/ReportRootList.aspx");
         }
     }

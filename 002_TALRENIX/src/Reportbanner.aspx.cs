@@ -18,8 +18,7 @@ public partial class TeacherCenter_LMSReports_Admin_Reportbanner : System.Web.UI
             object reportPath = Request.QueryString["ReportPath"];
             if (reportPath != null)
             {
-                string _reportpath = reportPath.ToString();
-                LoadReport(_reportpath);
+                LoadReport(reportPath.ToString());
             }
         }
     }

@@ -88,7 +88,7 @@ public partial class TeacherCenter_Inquiry_Controls_Resource_R2_Inquirys : Syste
             LinkButton lb = (LinkButton)e.Row.FindControl("lbDelete");
             if (lb != null)
             {
-                if (IsUserValid && entity.CreateMan != ((TALRENIX.LMS.BusinessEntities.User.UserInfo)WebSession.Teacher).LoginName)
+                if (IsUserValid && entity.CreateMan != WebSession.Teacher.LoginName)
                 {
                     lb.Enabled = false;
                 }
@@ -99,7 +99,7 @@ public partial class TeacherCenter_Inquiry_Controls_Resource_R2_Inquirys : Syste
             }
             HyperLink lk = (HyperLink)e.Row.Cells[2].FindControl("lkEdit");
             lk.NavigateUrl = string.Format("~/TeacherCenter/Inquiry/manager.aspx?QueryID={0}&ReturnUrl={1}", entity.QueryID, this.ReturnUrl);
-            if (IsUserValid && entity.CreateMan != ((TALRENIX.LMS.BusinessEntities.User.UserInfo)WebSession.Teacher).LoginName)
+            if (IsUserValid && entity.CreateMan != WebSession.Teacher.LoginName)
             {
                 lk.Enabled = false;
             }

@@ -204,7 +204,7 @@ public partial class Teacher_Rules : System.Web.UI.Page
         //添加试卷时，将原来的属于该作业的试卷全部删除。
         checkPrivilage();
         int mode;
-        string exerciseID = ((object)Request.QueryString["ExerciseID"]).ToString();
+        string exerciseID = Request.QueryString["ExerciseID"].ToString();
         TestPaperLogic testPaperLogic = new TestPaperLogic();
         List<TestPaper> testPapers = testPaperLogic
             .GetPaperListByExerciseID(new Guid(exerciseID), out mode);

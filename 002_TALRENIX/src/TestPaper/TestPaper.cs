@@ -307,7 +307,7 @@ namespace OpenTestPaper
                 XmlNodeList nodes = xmlPaper.SelectNodes("//assessmentItem");
                 foreach (XmlNode pNode in nodes)
                 {
-                    XmlNode itemResult = xmlResult.SelectSingleNode("//itemResult[@identifier = '" + ((XmlAttribute)pNode.Attributes["identifier"]).Value + "']");
+                    XmlNode itemResult = xmlResult.SelectSingleNode("//itemResult[@identifier = '" + pNode.Attributes["identifier"].Value + "']");
                     if (itemResult != null)
                     {
                         XmlNode itemNode = xmlPaper.ImportNode(itemResult, true);
@@ -333,8 +333,8 @@ namespace OpenTestPaper
             XmlNode limitedTimeNode = xmlPaper.SelectSingleNode("//assessmentTest/timeLimits");
             if (limitedTimeNode != null)
             {
-                ((XmlAttribute)limitedTimeNode.Attributes["minTime"]).Value = limitedTime.ToString();
-                ((XmlAttribute)limitedTimeNode.Attributes["maxTime"]).Value = limitedTime.ToString();
+                limitedTimeNode.Attributes["minTime"].Value = limitedTime.ToString();
+                limitedTimeNode.Attributes["maxTime"].Value = limitedTime.ToString();
                 _testPaperXml = xmlPaper.OuterXml;
             }
         }
@@ -346,7 +346,7 @@ namespace OpenTestPaper
             XmlNode testNode = xmlPaper.SelectSingleNode("//assessmentTest");
             if (testNode != null)
             {
-                ((XmlAttribute)testNode.Attributes["title"]).Value = title;
+                testNode.Attributes["title"].Value = title;
                 _testPaperXml = xmlPaper.OuterXml;
             }
         }
@@ -358,15 +358,15 @@ namespace OpenTestPaper
             XmlNode testNode = xmlPaper.SelectSingleNode("//assessmentTest");
             if (testNode != null)
             {
-                ((XmlAttribute)testNode.Attributes["title"]).Value = title;
+                testNode.Attributes["title"].Value = title;
                 _testPaperXml = xmlPaper.OuterXml;
             }
 
             XmlNode limitedTimeNode = xmlPaper.SelectSingleNode("//assessmentTest/timeLimits");
             if (limitedTimeNode != null)
             {
-                ((XmlAttribute)limitedTimeNode.Attributes["minTime"]).Value = limitedTime.ToString();
-                ((XmlAttribute)limitedTimeNode.Attributes["maxTime"]).Value = limitedTime.ToString();
+                limitedTimeNode.Attributes["minTime"].Value = limitedTime.ToString();
+                limitedTimeNode.Attributes["maxTime"].Value = limitedTime.ToString();
             }
             _testPaperXml = xmlPaper.OuterXml;
         }

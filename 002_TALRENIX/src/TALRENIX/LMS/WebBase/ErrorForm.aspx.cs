@@ -38,11 +38,11 @@ namespace TALRENIX.LMS.WebBase
                 MsgInfoText.Text = message;
 
                 var userId = 0;
-                string sessionId = null;
+                string userType = null;
                 string lastRequestUrl = null;
                 if (PreviousPage != null)
                     lastRequestUrl = PreviousPage.AppRelativeVirtualPath;
-                LogHelper.WriteErrorLog(userId, message, baseEx.Message, baseEx.StackTrace, sessionId, lastRequestUrl);
+                LogHelper.WriteErrorLog(userId, message, baseEx.Message, baseEx.StackTrace, userType, lastRequestUrl);
             }
         }
     }
