@@ -199,9 +199,7 @@ public partial class TeacherCenter_TeacherQuery_CourseInfo_SlaveCourseInfo : Sys
     protected string GetUniversityNameByCode(string universitycode)
     {
       UniversityLogic clsUniversity = new UniversityLogic();
-      string strName;
-      strName = clsUniversity.GetNameByCode(universitycode);
-      return strName;
+      return clsUniversity.GetNameByCode(universitycode);
     }
 
 

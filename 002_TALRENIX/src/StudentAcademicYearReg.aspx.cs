@@ -43,7 +43,7 @@ public partial class StudentCenter_TeachingManage_StudentAcademicYearReg : Syste
             bool isStudy = baseLogic.IsStudy(strStudentCode);
             if (!isStudy)
             {
-                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[0].ToString());
+                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[(int)TipEnum.NotStudy].ToString());
             }
 
             strUniversityCode = studentSchoolInfo.UniversityCode;

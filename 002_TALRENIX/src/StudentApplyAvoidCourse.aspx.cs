@@ -63,8 +63,8 @@ public partial class StudentCenter_TeachingManage_StudentApplyAvoidCourse : Syst
     {
         get
         {
-            object objCourseID = ViewState["UpbuildCourseID"];
-            return objCourseID == null ? 0 : (int)objCourseID; 
+            object objUpbuildCourseID = ViewState["UpbuildCourseID"];
+            return objUpbuildCourseID == null ? 0 : (int)objUpbuildCourseID; 
         }
         set { ViewState["UpbuildCourseID"] = value; }
     }
@@ -112,7 +112,7 @@ public partial class StudentCenter_TeachingManage_StudentApplyAvoidCourse : Syst
             bool IsOpen = oStudentCourseBaseLogic.IsStudy(strStudentCode);
             if (!IsOpen)
             {
-                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[0].ToString());
+                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[(int)TipEnum.NotStudy].ToString());
             }
             #endregion
 

@@ -29,7 +29,7 @@ public partial class StudentCenter_TeachingManage_StudentApplyExamGradeCheck : S
             bool IsOpen = oStudentCourseBaseLogic.IsStudy(strStudentCode);
             if (!IsOpen)
             {
-                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[0].ToString());
+                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[(int)TipEnum.NotStudy].ToString());
             }
             #endregion
 
@@ -109,9 +109,9 @@ public partial class StudentCenter_TeachingManage_StudentApplyExamGradeCheck : S
         htCondition.Add("V_StuCourseID", l_sStuCourseID);
         htCondition.Add("v_SubjectID", l_sSubjectID);
         htCondition.Add("v_ApplyType", 2);// 撤消申请 
-        htCondition.Add("v_ApplyMan", ((UserInfo)WebSession.Student).LoginName);
+        htCondition.Add("v_ApplyMan", WebSession.Student.LoginName);
         htCondition.Add("V_ApplyReason", "");
-        htCondition.Add("v_AuditMan", ((UserInfo)WebSession.Student).LoginName);
+        htCondition.Add("v_AuditMan", WebSession.Student.LoginName);
         htCondition.Add("v_AuditContent", "");
         htCondition.Add("v_Status", "2");// 撤消0：初始录入，1：审核通过；2：审核失败
 

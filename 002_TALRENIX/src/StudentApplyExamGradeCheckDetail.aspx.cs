@@ -52,7 +52,7 @@ public partial class StudentCenter_TeachingManage_StudentApplyExamGradeCheckDeta
             bool IsOpen = oStudentCourseBaseLogic.IsStudy(StudentCode);
             if (!IsOpen)
             {
-                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[0].ToString());
+                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[(int)TipEnum.NotStudy].ToString());
             }
             #endregion
             string IsExamGradeOpen = "";
@@ -110,7 +110,7 @@ public partial class StudentCenter_TeachingManage_StudentApplyExamGradeCheckDeta
         htCondition.Add("V_StuCourseID", strStuCourseID);
         htCondition.Add("v_SubjectID", strSubjectID);
         htCondition.Add("v_ApplyType", 1);// 新增申请 
-        htCondition.Add("v_ApplyMan", ((UserInfo)WebSession.Student).LoginName);
+        htCondition.Add("v_ApplyMan", WebSession.Student.LoginName);
         htCondition.Add("V_ApplyReason", txtApplyReason.Text);
         htCondition.Add("v_AuditMan", "");
         htCondition.Add("v_AuditContent", "");

@@ -31,8 +31,8 @@ public partial class StudentCenter_TeachingManage_StudentApplyPreference : Syste
     {
         get
         {
-            object oVersion = ViewState["TeachPlanID"];
-            return oVersion == null ? 0 : (int)oVersion;
+            object objTeachPlanID = ViewState["TeachPlanID"];
+            return objTeachPlanID == null ? 0 : (int)objTeachPlanID;
         }
         set { ViewState["TeachPlanID"] = value; }
     }
@@ -56,7 +56,7 @@ public partial class StudentCenter_TeachingManage_StudentApplyPreference : Syste
             bool blIsStudy = LogicStudyInfo.IsStudy(strStudentCode);
             if (!blIsStudy)
             {
-                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[0].ToString());
+                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[(int)TipEnum.NotStudy].ToString());
             }
             #endregion
 

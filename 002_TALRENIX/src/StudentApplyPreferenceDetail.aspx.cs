@@ -41,11 +41,11 @@ public partial class StudentCenter_TeachingManage_StudentApplyPreferenceDetail :
             bool blIsStudy = LogicStudyInfo.IsStudy(strStudentCode);
             if (!blIsStudy)
             {
-                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[0].ToString());
+                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[(int)TipEnum.NotStudy].ToString());
             }
             #endregion
 
-            strLoginName = ((UserInfo)WebSession.Student).LoginName;
+            strLoginName = WebSession.Student.LoginName;
             strPreferenceType = Request.QueryString["PreferenceType"] == null ? string.Empty : Request.QueryString["PreferenceType"].ToString();
             lblPreferenceWay.Text = Request.QueryString["PreferenceTypeName"] == null ? string.Empty : HttpUtility.HtmlEncode(Request.QueryString["PreferenceTypeName"].ToString());
         }
@@ -104,13 +104,13 @@ public partial class StudentCenter_TeachingManage_StudentApplyPreferenceDetail :
             {
                 return "false";
             }
-            string msg = filename.Substring(p);
+            string strExtension = filename.Substring(p);
             //获取后缀名
-            if (msg.ToLower() != ".jpg" && msg.ToLower() != ".doc" && msg.ToLower() != ".rar" && msg.ToLower() != ".zip")
+            if (strExtension.ToLower() != ".jpg" && strExtension.ToLower() != ".doc" && strExtension.ToLower() != ".rar" && strExtension.ToLower() != ".zip")
             {
                 return "false";
             }
-            strFile = strStudentCode + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString() + msg;
+            strFile = strStudentCode + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString() + strExtension;
 
             string strPath = TALRENIX.LMS.WebBase.WebUtility.PreferencePath;
             //创建目录

@@ -335,13 +335,13 @@ public partial class StudentCenter_TeachingManage_StudentApplyStudyStatusChange 
 
         // Pending and past requests are listed first so the grid shows them even when the inputs
         // below end up disabled.
-        StudentStudyStatusLogic studentInfoLogic = new StudentStudyStatusLogic();
+        StudentStudyStatusLogic studentStudyStatusLogic = new StudentStudyStatusLogic();
 
         htSearch.Clear();
         htSearch.Add("StudentCode", strStudentCode);
 
         //是否有已申请未处理的学籍异动
-        DataTable dtbStatusChange = studentInfoLogic.GetStudentStatusChange(htSearch);
+        DataTable dtbStatusChange = studentStudyStatusLogic.GetStudentStatusChange(htSearch);
         GridViewStatusChange.DataSource = dtbStatusChange.DefaultView;
         GridViewStatusChange.DataBind();
 
@@ -375,7 +375,7 @@ public partial class StudentCenter_TeachingManage_StudentApplyStudyStatusChange 
         {
             // Only checked when nothing is pending. A positive count locks the form, because
             // students who have only graduation assessment left may not apply.
-            if (studentInfoLogic.StudentGraduateState(htSearch) > 0)
+            if (studentStudyStatusLogic.StudentGraduateState(htSearch) > 0)
             {             
                 ddlOperateType.Enabled = false;
                 ddlOperateTarget.Enabled = false;

@@ -158,8 +158,7 @@ public partial class TeacherCenter_behavior_StudentBBSDetail : System.Web.UI.Pag
     protected string GetUniversityNameByCode(string universitycode)
     {
         UniversityLogic uService = new UniversityLogic();
-        string universityname = uService.GetNameByCode(universitycode);
-        return universityname;
+        return uService.GetNameByCode(universitycode);
     }
 
 }

@@ -16,9 +16,9 @@ public partial class StudentCenter_StudentInfo_StudentBehavior : System.Web.UI.P
         if (!IsPostBack)
         {
             int UserID =WebSession.User.UserID;
-            string UniversityCode = WebSession.StudentSchoolInfomation.StudentCode;
+            string StudentCode = WebSession.StudentSchoolInfomation.StudentCode;
             StudentCourseLogic StudentCourseLogic = new StudentCourseLogic();
-            gwBeHavior.DataSource = StudentCourseLogic.GetStudentBehavior(UserID, UniversityCode);
+            gwBeHavior.DataSource = StudentCourseLogic.GetStudentBehavior(UserID, StudentCode);
             gwBeHavior.DataBind();
 
         }

@@ -18,7 +18,7 @@ public partial class StudentCenter_Controls_TeacherTraining : System.Web.UI.User
     {
         // A missing TeacherTrainingSwitch setting throws here. The link is shown only when the
         // value is exactly "Yes".
-        get { return ((string)System.Configuration.ConfigurationManager.AppSettings["TeacherTrainingSwitch"]).ToString(); }
+        get { return System.Configuration.ConfigurationManager.AppSettings["TeacherTrainingSwitch"].ToString(); }
     }
 
     /// <summary>

@@ -104,9 +104,9 @@ public partial class StudentCenter_CourseBulletin_Bulletin_ascx : System.Web.UI.
             lblCommentItem.Text = entityCi.CommentItemName;
             Tb_e_InfoLevel entityIl = new Tb_e_InfoLevel();
             Tb_e_InfoLevelLogic logicIl = new Tb_e_InfoLevelLogic();
-            ArticleLogic Albr = new ArticleLogic();
+            ArticleLogic articleLogic = new ArticleLogic();
 
-            InfoLevel.DataSource = Albr.getInfoLevelByCommentItemID(entityInfo.CommentItemID);
+            InfoLevel.DataSource = articleLogic.getInfoLevelByCommentItemID(entityInfo.CommentItemID);
             InfoLevel.DataTextField = "LevelName";
             InfoLevel.DataValueField = "LevelCode";
             InfoLevel.DataBind();

@@ -33,16 +33,16 @@ public partial class StudentCenter_kjbCourseWare_Control_RecentVisitCourse : Sys
         if (dtRecentList.Rows.Count > 0)
         {
 
-            StringBuilder sbTestPaper = new StringBuilder();
+            StringBuilder sbStuCourse = new StringBuilder();
             for (int i = 0; i < dtRecentList.Rows.Count; i++)
             {
-                sbTestPaper.Append("<li><label>");
-                sbTestPaper.Append(string.Format("<a href=\"../CourseWare/OpenCourseWareList.aspx?CourseID={0}\" target=\"mainFrame\">{1}</a></label>{2}</li>",
+                sbStuCourse.Append("<li><label>");
+                sbStuCourse.Append(string.Format("<a href=\"../CourseWare/OpenCourseWareList.aspx?CourseID={0}\" target=\"mainFrame\">{1}</a></label>{2}</li>",
                     dtRecentList.Rows[i]["CourseID"].ToString(),
                     HttpUtility.HtmlEncode(dtRecentList.Rows[i]["CourseName"].ToString()),
                     dtRecentList.Rows[i]["CreateTime"]));
             }
-            LiStudentOpenCourse.Text = sbTestPaper.ToString();
+            LiStudentOpenCourse.Text = sbStuCourse.ToString();
         }
     }
     #endregion

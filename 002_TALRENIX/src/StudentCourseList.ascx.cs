@@ -89,28 +89,28 @@ public class StudentCenter_Controls_StudentCourseList : System.Web.UI.UserContro
     {
         liLevelSpecial.Text = new LevelLogic().GetNameById(StudentSchoolInfomation.LevelID) + "&nbsp;"+new SpecialityLogic().GetNameById(StudentSchoolInfomation.SpecialityID);
         string studentcode=StudentSchoolInfomation.StudentCode;
-        StudentSelectCourseLogic logicstudywedu = new StudentSelectCourseLogic();
-        Hashtable htwstuystu = new Hashtable();
-        htwstuystu.Add("StudentCode", studentcode.ToString());//学号
-        htwstuystu.Add("TeachPlanID", StudentSchoolInfomation.TeachPlanID.ToString());//教学计划ID
-        DataTable dtweddu = null;
+        StudentSelectCourseLogic studentSelectCourseLogic = new StudentSelectCourseLogic();
+        Hashtable htStudyProgress = new Hashtable();
+        htStudyProgress.Add("StudentCode", studentcode.ToString());//学号
+        htStudyProgress.Add("TeachPlanID", StudentSchoolInfomation.TeachPlanID.ToString());//教学计划ID
+        DataTable dtStudyProgress = null;
         try
         {
-            dtweddu = logicstudywedu.GetStudentStudyProgress(htwstuystu);
+            dtStudyProgress = studentSelectCourseLogic.GetStudentStudyProgress(htStudyProgress);
             int TOTALCREDITHOUR = 0, sumcredithour = 0, graduatelowlim = 0, graduatehighlim = 0, studydays = 0;
-            int flag1 = 1; int flag2 = 1; int flag3 = 1;
+            int progressPercent = 1; int flag2 = 1; int flag3 = 1;
             string textcontent = "";
-            if (dtweddu.Rows.Count > 0)
+            if (dtStudyProgress.Rows.Count > 0)
             {
-                TOTALCREDITHOUR = Convert.ToInt32(dtweddu.Rows[0]["TOTALCREDITHOUR"]);//已获得学分
-                sumcredithour = Convert.ToInt32(dtweddu.Rows[0]["sumcredithour"]);//总学分
-                graduatelowlim = Convert.ToInt32(dtweddu.Rows[0]["graduatelowlim"]);//允许毕业最早天数
-                graduatehighlim = Convert.ToInt32(dtweddu.Rows[0]["graduatehighlim"]);//允许毕业最晚天数
-                studydays = Convert.ToInt32(dtweddu.Rows[0]["studydays"]);//已学天数
+                TOTALCREDITHOUR = Convert.ToInt32(dtStudyProgress.Rows[0]["TOTALCREDITHOUR"]);//已获得学分
+                sumcredithour = Convert.ToInt32(dtStudyProgress.Rows[0]["sumcredithour"]);//总学分
+                graduatelowlim = Convert.ToInt32(dtStudyProgress.Rows[0]["graduatelowlim"]);//允许毕业最早天数
+                graduatehighlim = Convert.ToInt32(dtStudyProgress.Rows[0]["graduatehighlim"]);//允许毕业最晚天数
+                studydays = Convert.ToInt32(dtStudyProgress.Rows[0]["studydays"]);//已学天数
             }
             if (TOTALCREDITHOUR >= sumcredithour)
             {
-                flag1 = 100;
+                progressPercent = 100;
                 textcontent = "你已完成教学计划规定总学分！";
             }
             else
@@ -120,17 +120,17 @@ public class StudentCenter_Controls_StudentCourseList : System.Web.UI.UserContro
                     textcontent = "你的学习已结束！";
                     if (TOTALCREDITHOUR > sumcredithour)
                     {
-                        flag1 = 100;
+                        progressPercent = 100;
                     }
                     else
                     {
                         if (sumcredithour != 0)
                         {
-                            flag1 = TOTALCREDITHOUR * 100 / sumcredithour;
+                            progressPercent = TOTALCREDITHOUR * 100 / sumcredithour;
                         }
                         else
                         {
-                            flag1 = 1;//进度条分子等于0，无法显示进度条
+                            progressPercent = 1;//进度条分子等于0，无法显示进度条
                         }
                     }
                 }
@@ -141,17 +141,17 @@ public class StudentCenter_Controls_StudentCourseList : System.Web.UI.UserContro
                         textcontent = "学习进度已落后，请加油！";
                         if (TOTALCREDITHOUR > sumcredithour)
                         {
-                            flag1 = 100;
+                            progressPercent = 100;
                         }
                         else
                         {
                             if (sumcredithour != 0)
                             {
-                                flag1 = TOTALCREDITHOUR * 100 / sumcredithour;
+                                progressPercent = TOTALCREDITHOUR * 100 / sumcredithour;
                             }
                             else
                             {
-                                flag1 = 1;//进度条分子等于0，无法显示进度条
+                                progressPercent = 1;//进度条分子等于0，无法显示进度条
                             }
                         }
                     }
@@ -165,17 +165,17 @@ public class StudentCenter_Controls_StudentCourseList : System.Web.UI.UserContro
                         {
                             if (TOTALCREDITHOUR > sumcredithour)
                             {
-                                flag1 = 100;
+                                progressPercent = 100;
                             }
                             else
                             {
                                 if (sumcredithour != 0)
                                 {
-                                    flag1 = TOTALCREDITHOUR * 100 / sumcredithour;
+                                    progressPercent = TOTALCREDITHOUR * 100 / sumcredithour;
                                 }
                                 else
                                 {
-                                    flag1 = 1;
+                                    progressPercent = 1;
                                     //进度条分子等于0，无法显示进度条
                                 }
                             }
@@ -235,7 +235,7 @@ public class StudentCenter_Controls_StudentCourseList : System.Web.UI.UserContro
             }
             liTotalScore.Text = sumcredithour.ToString();
             liTip.Text = textcontent.ToString();
-            liProgress.Text = string.Format(@"<div class=""greenbgBar"" style=""width:{0}%;""></div><span class=""barTip"">您的学习进度[已经获得 {1} 学分]</span>", flag1, TOTALCREDITHOUR);
+            liProgress.Text = string.Format(@"<div class=""greenbgBar"" style=""width:{0}%;""></div><span class=""barTip"">您的学习进度[已经获得 {1} 学分]</span>", progressPercent, TOTALCREDITHOUR);
         }
         catch (Exception)
         {

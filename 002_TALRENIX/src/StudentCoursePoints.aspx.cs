@@ -27,39 +27,34 @@ public partial class TeacherCenter_behavior_StudentCoursePoints : System.Web.UI.
     protected string GetUniversityNameByCode(string universitycode)
     {
         UniversityLogic uService = new UniversityLogic();
-        string universityname = uService.GetNameByCode(universitycode);
-        return universityname;
+        return uService.GetNameByCode(universitycode);
     }
   
     //根据学习中心代码 获取 学习中心
     protected string getLcenterNameBycode(string Lcentercode)
     {
         LearningCenterLogic lService = new LearningCenterLogic();
-        string Lcentername = lService.GetNameById(Lcentercode);
-        return Lcentername;
+        return lService.GetNameById(Lcentercode);
     }
 
     //根据批次ID 获取 批次代码
     protected string getRecruitbatchCodeByID(int RecruitBatchID)
     {
         RecruitBatchLogic Bservice = new RecruitBatchLogic();
-        string recruitbatchcode = Bservice.GetCodeById(RecruitBatchID);
-        return recruitbatchcode;
+        return Bservice.GetCodeById(RecruitBatchID);
 
     }
     //根据层次ID 获取 层次名称
     protected string getLevelNameByID(int LevelID)
     {
         LevelLogic lservice = new LevelLogic();
-        string levelname = lservice.GetNameById(LevelID);
-        return levelname;
+        return lservice.GetNameById(LevelID);
     }
     //根据专业ID 获取 专业名称
     protected string getSpecialityNameByID(int SpecialityID)
     {
         SpecialityLogic Sservice = new SpecialityLogic();
-        string specialityname = Sservice.GetNameById(SpecialityID);
-        return specialityname;
+        return Sservice.GetNameById(SpecialityID);
     }
 
     //根据课程ID 获取 课程名称

@@ -27,7 +27,7 @@ public partial class StudentCenter_GraduateManage_StudentDegreeConditionAndApply
     {
         this.StudentCode  =  WebSession.StudentSchoolInfomation.StudentCode;
         this.UniversityCode = WebSession.StudentSchoolInfomation.UniversityCode;
-        this.StudentLoginName = ((TALRENIX.LMS.BusinessEntities.User.UserInfo)WebSession.Student).LoginName;
+        this.StudentLoginName = WebSession.Student.LoginName;
         if (!Page.IsPostBack)
         {
             InitConditionData();

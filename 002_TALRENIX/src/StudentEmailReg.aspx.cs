@@ -40,7 +40,7 @@ public partial class StudentCenter_StudentInfo_StudentEmailReg : System.Web.UI.P
                 UserInfoLogic userInfoLogic = new UserInfoLogic();
                 UserInfo currentUser = userInfoLogic.GetUserByLoginNameOrOSCN(strEmail);
 
-                SecurityUtility.StudentSetInfoAndRedirect((StudentBaseInfo)(UserInfo)currentUser, null);
+                SecurityUtility.StudentSetInfoAndRedirect((StudentBaseInfo)currentUser, null);
                 break;
             case -1:
                 JsUtility.MessageBox("邮箱名称已被他人使用，请输入其它名称！", this);

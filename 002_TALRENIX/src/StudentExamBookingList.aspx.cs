@@ -95,7 +95,7 @@ public class StudentCenter_TeachingManage_StudentExamBookingList :System.Web.UI.
             bool isOfficialStudent=baseLogic.IsStudy(strStudentCode);
             if (!isOfficialStudent)
             {
-                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[0].ToString());
+                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[(int)TipEnum.NotStudy].ToString());
             }
 
             strUniversityCode = sSchoolInfo.UniversityCode;

@@ -54,7 +54,7 @@ public partial class StudentCenter_Controls_StudentSchoolList : System.Web.UI.Us
             case "02":
                 // VocationLCenterList is a comma-separated list of study-centre codes compared
                 // exactly, so spaces around the commas stop a match.
-                string[] temp = ((string)System.Configuration.ConfigurationManager.AppSettings["VocationLCenterList"]).ToString().Split(',');
+                string[] temp = System.Configuration.ConfigurationManager.AppSettings["VocationLCenterList"].ToString().Split(',');
                 homePath = "";
                 for (int i = 0; i < temp.Length; i++)
                 {

@@ -83,9 +83,9 @@ public partial class StudentCenter_TeachingQuery_StudentSelectCourseInfo : Syste
         if (e.Row.RowType == DataControlRowType.DataRow)
         {
             DataRowView drv = (DataRowView)e.Row.DataItem;
-            string requirezift = (String)drv["CreditHour"];
+            string strCreditHour = (String)drv["CreditHour"];
 
-            courseInStudyCredit += (requirezift == String.Empty) ? 0 : decimal.Parse(requirezift);
+            courseInStudyCredit += (strCreditHour == String.Empty) ? 0 : decimal.Parse(strCreditHour);
         }
         else if (e.Row.RowType == DataControlRowType.Footer)
         {

@@ -102,7 +102,7 @@ public class StudentCenter_TeachingManage_StudentSelectCourseList : System.Web.U
 
                 // Response.Redirect with a single argument ends the response, so a student who is
                 // not studying never reaches the lines below.
-                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[0].ToString());
+                Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[(int)TipEnum.NotStudy].ToString());
 
             }
 
@@ -618,9 +618,9 @@ public class StudentCenter_TeachingManage_StudentSelectCourseList : System.Web.U
     {
         Hashtable h1 = new Hashtable();
         StudentSelectCourseLogic logic = new StudentSelectCourseLogic();
-        int i1, i2, i3, i4, i5, i6, i7;
+        int intSelectMustCredit, intSelectChooseCredit, intSubstituteCredit, intFinishMustCredit, intFinishChooseCredit, intMustCreditState, intChooseCreditState;
         string strMessage;
-        i1 = i2 = i3 = i4 = i5 = i6 = i7 = 0;
+        intSelectMustCredit = intSelectChooseCredit = intSubstituteCredit = intFinishMustCredit = intFinishChooseCredit = intMustCreditState = intChooseCreditState = 0;
         strMessage = "";
         h1.Clear();
         h1.Add("StudentCode", this.strStudentCode);
@@ -629,23 +629,23 @@ public class StudentCenter_TeachingManage_StudentSelectCourseList : System.Web.U
         if (dt1.Rows.Count > 0)
         {
             //在修学分
-            i1 = Convert.ToInt32(dt1.Rows[0]["SelectMustCredit"]);
-            i2 = Convert.ToInt32(dt1.Rows[0]["SelectChooseCredit"]);
+            intSelectMustCredit = Convert.ToInt32(dt1.Rows[0]["SelectMustCredit"]);
+            intSelectChooseCredit = Convert.ToInt32(dt1.Rows[0]["SelectChooseCredit"]);
             //已修学分
-            i4 = Convert.ToInt32(dt1.Rows[0]["FinishMustCredit"]);
-            i5 = Convert.ToInt32(dt1.Rows[0]["FinishChooseCredit"]);
+            intFinishMustCredit = Convert.ToInt32(dt1.Rows[0]["FinishMustCredit"]);
+            intFinishChooseCredit = Convert.ToInt32(dt1.Rows[0]["FinishChooseCredit"]);
             //代修学分
-            i3 = Convert.ToInt32(dt1.Rows[0]["SelectMustSubstituteCredit"]);
+            intSubstituteCredit = Convert.ToInt32(dt1.Rows[0]["SelectMustSubstituteCredit"]);
             if (intGraudateMustCredit >= 0)
             {
                 // Substitute credit moves from the required side to the elective side. For
                 // example, required 40, elective 30, substitute 6 and selected 20 and 20 give
                 // 40-6-20=14 required still needed and 30+6-20=16 elective still needed.
-                intRemainGraudateMustCredit = intGraudateMustCredit - i3 - i1;
+                intRemainGraudateMustCredit = intGraudateMustCredit - intSubstituteCredit - intSelectMustCredit;
             }
             if (intGraudateChooseCredit >= 0)
             {
-                intRemainGraudateChooseCredit = intGraudateChooseCredit + i3 - i2;
+                intRemainGraudateChooseCredit = intGraudateChooseCredit + intSubstituteCredit - intSelectChooseCredit;
             }
             // States: 0 means no requirement, 1 means selected credit is still short, 2 means
             // selected credit meets the requirement but finished credit does not, and 3 means
@@ -653,43 +653,43 @@ public class StudentCenter_TeachingManage_StudentSelectCourseList : System.Web.U
             // credit is short.
             if (intGraudateMustCredit < 0)
             {
-                i6 = 0;
+                intMustCreditState = 0;
             }
-            else if (i1 < intGraudateMustCredit - i3)
+            else if (intSelectMustCredit < intGraudateMustCredit - intSubstituteCredit)
             {
-                i6 = 1;
+                intMustCreditState = 1;
             }
-            else if (i1 >= intGraudateMustCredit - i3 && i4 < intGraudateMustCredit - i3)
+            else if (intSelectMustCredit >= intGraudateMustCredit - intSubstituteCredit && intFinishMustCredit < intGraudateMustCredit - intSubstituteCredit)
             {
-                i6 = 2;
+                intMustCreditState = 2;
             }
-            else if (i4 >= intGraudateMustCredit - i3)
+            else if (intFinishMustCredit >= intGraudateMustCredit - intSubstituteCredit)
             {
-                i6 = 3;
+                intMustCreditState = 3;
             }
-            // The elective target is raised by i3, mirroring the required target, which is lowered
-            // by i3.
+            // The elective target is raised by intSubstituteCredit, mirroring the required target, which
+            // is lowered by intSubstituteCredit.
             if (intGraudateChooseCredit < 0)
             {
-                i7 = 0;
+                intChooseCreditState = 0;
             }
-            else if (i2 < (intGraudateChooseCredit + i3))
+            else if (intSelectChooseCredit < (intGraudateChooseCredit + intSubstituteCredit))
             {
-                i7 = 1;
+                intChooseCreditState = 1;
             }
-            else if (i2 >= (intGraudateChooseCredit + i3) && i5 < (intGraudateChooseCredit + i3))
+            else if (intSelectChooseCredit >= (intGraudateChooseCredit + intSubstituteCredit) && intFinishChooseCredit < (intGraudateChooseCredit + intSubstituteCredit))
             {
-                i7 = 2;
+                intChooseCreditState = 2;
             }
-            else if (i5 >= (intGraudateChooseCredit + i3))
+            else if (intFinishChooseCredit >= (intGraudateChooseCredit + intSubstituteCredit))
             {
-                i7 = 3;
+                intChooseCreditState = 3;
             }
             // When both sides share a state, one combined message is shown. Otherwise each side
             // adds its own sentence, and state 0 adds nothing for its side.
-            if (i6 == i7)
+            if (intMustCreditState == intChooseCreditState)
             {
-                switch (i6)
+                switch (intMustCreditState)
                 {
                     case 0: strMessage = "现在为选课阶段，请根据高校安排的开设课程，并结合自己的实际情况选择要学习的课程！<br>";
                         break;
@@ -703,7 +703,7 @@ public class StudentCenter_TeachingManage_StudentSelectCourseList : System.Web.U
             }
             else
             {
-                switch (i6)
+                switch (intMustCreditState)
                 {
                     case 1: strMessage = "现在为选课阶段，请根据高校安排的开设课程，并结合自己的实际情况选择要学习的课程！截止到目前为止，您还差" + intRemainGraudateMustCredit.ToString() + "个学分的必修课，才能顺利毕业！<br>";
                         break;
@@ -712,7 +712,7 @@ public class StudentCenter_TeachingManage_StudentSelectCourseList : System.Web.U
                     case 3: strMessage = "截止到目前为止，您已经修满了毕业规定的必修课的学分要求，恭喜您！<br>";
                         break;
                 }
-                switch (i7)
+                switch (intChooseCreditState)
                 {
                     case 1: strMessage = strMessage + "现在为选课阶段，请根据高校安排的开设课程，并结合自己的实际情况选择要学习的课程！截止到目前为止，您还差" + intRemainGraudateChooseCredit.ToString() + "个学分的选修课，才能顺利毕业！<br>";
                         break;

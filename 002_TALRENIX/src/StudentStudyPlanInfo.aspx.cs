@@ -42,7 +42,7 @@ public partial class StudentCenter_TeachingQuery_StudentStudyPlanInfo : System.W
         {
             // Response.Redirect ends the response, so a student who is not studying never reaches
             // the queries below.
-            Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[0]);
+            Response.Redirect("../Tip.aspx?ERROR_MESSAGE=" + BaseLogic.TipMessage[(int)TipEnum.NotStudy]);
         }
 
         StudentQueryLogic studentQueryLogic = new StudentQueryLogic();
@@ -139,7 +139,7 @@ public partial class StudentCenter_TeachingQuery_StudentStudyPlanInfo : System.W
             //对数据进行计算处理
             int intPreTerm = -1;
             string sTempTerm = "";
-            int intTerm = 0;
+            int intTermCredit = 0;
             string sRemark = "";
             string sPreCousortName = "";
             int IntRownNum = 1;
@@ -167,7 +167,7 @@ public partial class StudentCenter_TeachingQuery_StudentStudyPlanInfo : System.W
                         //构建散收费合计行
                         DataRow sumRow = l_dNewTable.NewRow();
                         sumRow["RownNum"] = "应缴费学分合计";
-                        sumRow["credithour"] = intTerm;
+                        sumRow["credithour"] = intTermCredit;
                         sumRow["RowType"] = rowType[4];
                         sumRow["SpanCount"] = "0";
                         // IsCurrentTerm "0" makes RowDataBound disable the row, so only the
@@ -203,7 +203,7 @@ public partial class StudentCenter_TeachingQuery_StudentStudyPlanInfo : System.W
                     //清空
                     sPreCousortName = "";
                     intPreTerm = sTempTerm == "" ? 0 : System.Convert.ToInt32(sTempTerm);
-                    intTerm = 0;
+                    intTermCredit = 0;
                     IntRownNum = 1;
                     newTitleRow["IsCurrentTerm"] = intCurrentTerm == intPreTerm ? "1" : "0";
                     // The header is added as a copy of its values for each term, because one
@@ -270,7 +270,7 @@ public partial class StudentCenter_TeachingQuery_StudentStudyPlanInfo : System.W
                 if (dvOldTable[i]["CouSortCode"].ToString() == "01"
                     || (dvOldTable[i]["CouSortCode"].ToString() == "02" && dvOldTable[i]["ChoiceFirst"].ToString() == "1"))
                 {
-                    intTerm += System.Convert.ToInt32(dvOldTable[i]["Credithour"].ToString());
+                    intTermCredit += System.Convert.ToInt32(dvOldTable[i]["Credithour"].ToString());
                 }
             }
 
@@ -279,7 +279,7 @@ public partial class StudentCenter_TeachingQuery_StudentStudyPlanInfo : System.W
             // The loop closes a term only when the next one starts, so the last term's total, fee
             // and remark rows are added here.
             sumRowEnd["RownNum"] = "应缴费学分合计";
-            sumRowEnd["credithour"] = intTerm;
+            sumRowEnd["credithour"] = intTermCredit;
             sumRowEnd["RowType"] = rowType[4];
             sumRowEnd["SpanCount"] = "0";
             sumRowEnd["IsCurrentTerm"] = intCurrentTerm == intPreTerm ? "1" : "0";

@@ -610,10 +610,10 @@ or CreateMan='{1}'
         }
 
 
-        string cssOAMenu = "  <script language=\"javascript\" type=\"text/javascript\" src=\"{0}/DateControl/WdatePicker.js\"></script>";
+        string scriptContent = "  <script language=\"javascript\" type=\"text/javascript\" src=\"{0}/DateControl/WdatePicker.js\"></script>";
         // The "datetimejs" key makes the picker script register only once per page, however many
         // times this method runs.
-        this.Page.RegisterClientScriptBlock("datetimejs", string.Format(cssOAMenu, WebUtility.AppPath));
+        this.Page.RegisterClientScriptBlock("datetimejs", string.Format(scriptContent, WebUtility.AppPath));
     }
 
     private static string EscapeSqlLiteral(string value)

@@ -420,8 +420,7 @@ public class Inquiry_Controls_Tb_e_TitleManager : System.Web.UI.UserControl
         {
             // The insert method's return value is taken as the new question ID; options need it
             // before they are saved.
-            int titleID = (int)e.ReturnValue;
-            TitleID = titleID;
+            TitleID = (int)e.ReturnValue;
             SaveTitleOptions(false);
             NextRedirect();
         }

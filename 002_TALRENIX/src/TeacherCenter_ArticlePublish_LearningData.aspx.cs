@@ -184,13 +184,13 @@ public partial class TeacherCenter_ArticlePublish_LearningData : BasePage
     //批量删除资料
     protected void btnDelete_Click(object sender, EventArgs e)
     {
-        StringBuilder logID = getArticleIDList();
-        if (logID.Length!=0)
+        StringBuilder articleIDList = getArticleIDList();
+        if (articleIDList.Length!=0)
         {
-            if (logID.Length < 2000)
+            if (articleIDList.Length < 2000)
             {
                 ArticleLogic logic = new ArticleLogic();
-                logic.DeleteArticlebyIDList(logID.ToString());
+                logic.DeleteArticlebyIDList(articleIDList.ToString());
                 PageSet1.dataBind();
             }
             else
@@ -208,17 +208,17 @@ public partial class TeacherCenter_ArticlePublish_LearningData : BasePage
     //批量发布资料
     protected void btnSend_Click(object sender, EventArgs e)
     {
-        StringBuilder logID = getArticleIDList();
-        if (logID.Length != 0)
+        StringBuilder articleIDList = getArticleIDList();
+        if (articleIDList.Length != 0)
         {
             ArticleLogic logic = new ArticleLogic();
             string status=lblOpenStatus.Text;
             switch (status)
             {
                 case "0":
-                    if (logID.Length < 2000)
+                    if (articleIDList.Length < 2000)
                     {
-                        logic.SendArticlebyIDList(logID.ToString(), 1);
+                        logic.SendArticlebyIDList(articleIDList.ToString(), 1);
                         PageSet1.dataBind();
                     }
                     else
@@ -228,9 +228,9 @@ public partial class TeacherCenter_ArticlePublish_LearningData : BasePage
                     }
                     break;
                 case "1":
-                    if (logID.Length < 2000)
+                    if (articleIDList.Length < 2000)
                     {
-                        logic.SendArticlebyIDList(logID.ToString(), 2);
+                        logic.SendArticlebyIDList(articleIDList.ToString(), 2);
                         PageSet1.dataBind();
                     }
                     else
@@ -241,9 +241,9 @@ public partial class TeacherCenter_ArticlePublish_LearningData : BasePage
                     PageSet1.dataBind();
                     break;
                 case "2":
-                    if (logID.Length < 2000)
+                    if (articleIDList.Length < 2000)
                     {
-                        logic.SendArticlebyIDList(logID.ToString(), 1);
+                        logic.SendArticlebyIDList(articleIDList.ToString(), 1);
                         PageSet1.dataBind();
                     }
                     else

@@ -69,9 +69,7 @@ public partial class TeacherCenter_Controls_Toolbar : System.Web.UI.UserControl
         if (!url.EndsWith("/"))
             url += "/";
 
-        string full = string.Format("{4}Portal.aspx?p1={0}&p2={1}&p3={2}&p4={3}", Server.UrlEncode(ptl), Server.UrlEncode(ppd), Server.UrlEncode(pus), Server.UrlEncode(sig), url);
-
-        return full;
+        return string.Format("{4}Portal.aspx?p1={0}&p2={1}&p3={2}&p4={3}", Server.UrlEncode(ptl), Server.UrlEncode(ppd), Server.UrlEncode(pus), Server.UrlEncode(sig), url);
     }
 
     /// <summary>

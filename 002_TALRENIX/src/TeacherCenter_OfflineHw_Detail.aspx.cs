@@ -453,8 +453,8 @@ public partial class TeacherCenter_OfflineHw_Detail : TALRENIX.LMS.WebBase.BaseP
     private void ShowFileMessage(string msg)
     {
         #region  修改部分，文件用来存放上传路径中的错误
-        Label LabelJobFileName = (Label)this.DetailsViewTb_e_OffLineJob.FindControl("LabelJobFileMessage");
-        LabelJobFileName.Text = msg;
+        Label LabelJobFileMessage = (Label)this.DetailsViewTb_e_OffLineJob.FindControl("LabelJobFileMessage");
+        LabelJobFileMessage.Text = msg;
         #endregion
     }
 

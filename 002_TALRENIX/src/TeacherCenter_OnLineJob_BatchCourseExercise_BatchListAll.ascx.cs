@@ -140,7 +140,7 @@ public partial class TeacherCenter_OnLineJob_BatchCourseExercise_BatchListAll : 
     {
         string ID = string.Empty;
         GridViewRow Row = (GridViewRow)(((CheckBox)sender).Parent.Parent);
-        ID = "," + ((DataKeyArray)this.gw_Batch.DataKeys)[Row.RowIndex].Values["RecruitBatchID"].ToString();
+        ID = "," + this.gw_Batch.DataKeys[Row.RowIndex].Values["RecruitBatchID"].ToString();
         if (((CheckBox)sender).Checked)
         {
             BatchNameChooseListString += ID;
@@ -163,7 +163,7 @@ public partial class TeacherCenter_OnLineJob_BatchCourseExercise_BatchListAll : 
             if (((CheckBox)sender).Checked)
             {
                 ChkOption.Checked = true;
-                ID = "," + ((DataKeyArray)this.gw_Batch.DataKeys)[i].Values["RecruitBatchID"].ToString();
+                ID = "," + this.gw_Batch.DataKeys[i].Values["RecruitBatchID"].ToString();
                 BatchNameChooseListString += ID;
 
             }

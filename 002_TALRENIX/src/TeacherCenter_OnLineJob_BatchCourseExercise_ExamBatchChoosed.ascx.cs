@@ -133,7 +133,7 @@ public partial class TeacherCenter_OnLineJob_BatchCourseExercise_ExamBatchChoose
     {
         string ID = string.Empty;
         GridViewRow Row = (GridViewRow)(((CheckBox)sender).Parent.Parent);
-        ID = "," + ((DataKeyArray)this.GridViewList.DataKeys)[Row.RowIndex].Values["BatchID"].ToString();
+        ID = "," + this.GridViewList.DataKeys[Row.RowIndex].Values["BatchID"].ToString();
         if (((CheckBox)sender).Checked)
         {
             BatchIDChooseListString += ID;
@@ -160,7 +160,7 @@ public partial class TeacherCenter_OnLineJob_BatchCourseExercise_ExamBatchChoose
             if (((CheckBox)sender).Checked)
             {
                 ChkOption.Checked = true;
-                ID = "," + ((DataKeyArray)this.GridViewList.DataKeys)[i].Values["BatchID"].ToString();
+                ID = "," + this.GridViewList.DataKeys[i].Values["BatchID"].ToString();
                 BatchIDChooseListString += ID;
 
             }

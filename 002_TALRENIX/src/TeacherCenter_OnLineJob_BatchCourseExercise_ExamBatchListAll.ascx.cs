@@ -129,7 +129,7 @@ public partial class TeacherCenter_OnLineJob_BatchCourseExercise_ExamBatchListAl
     {
         string ID = string.Empty;
         GridViewRow Row = (GridViewRow)(((CheckBox)sender).Parent.Parent);
-        ID = "," + ((DataKeyArray)this.gw_Batch.DataKeys)[Row.RowIndex].Values["BatchID"].ToString();
+        ID = "," + this.gw_Batch.DataKeys[Row.RowIndex].Values["BatchID"].ToString();
         if (((CheckBox)sender).Checked)
         {
             BatchIDChooseListString += ID;
@@ -156,7 +156,7 @@ public partial class TeacherCenter_OnLineJob_BatchCourseExercise_ExamBatchListAl
             if (((CheckBox)sender).Checked)
             {
                 ChkOption.Checked = true;
-                ID = "," + ((DataKeyArray)this.gw_Batch.DataKeys)[i].Values["BatchID"].ToString();
+                ID = "," + this.gw_Batch.DataKeys[i].Values["BatchID"].ToString();
                 BatchIDChooseListString += ID;
 
             }

@@ -100,9 +100,9 @@ public partial class TeacherCenter_OnLineJob_Controls_ChangeState : System.Web.U
     }
     private void InitUniversity()
     {
-        UniversityLogic Cou_Log = new UniversityLogic();
-        DataTable Cou_DataTable = Cou_Log.getUniversitysByTeacherID(WebSession.Teacher.TeacherID);
-        ddlUniversity.DataSource = Cou_DataTable;
+        UniversityLogic universityLogic = new UniversityLogic();
+        DataTable dtUniversity = universityLogic.getUniversitysByTeacherID(WebSession.Teacher.TeacherID);
+        ddlUniversity.DataSource = dtUniversity;
         ddlUniversity.DataValueField = "UniversityCode";
         ddlUniversity.DataTextField = "UniversityName";
         ddlUniversity.DataBind();
@@ -132,7 +132,7 @@ public partial class TeacherCenter_OnLineJob_Controls_ChangeState : System.Web.U
             CheckBox ChkOption = (CheckBox)GridViewList.Rows[i].FindControl("ChkOption");
             if (ChkOption.Checked)
             {
-                CourseExerciseID = "," + ((DataKeyArray)this.GridViewList.DataKeys)[i].Values["CourseExerciseID"].ToString();
+                CourseExerciseID = "," + this.GridViewList.DataKeys[i].Values["CourseExerciseID"].ToString();
                 CourseExerciseAll += CourseExerciseID;
             }
         }
@@ -189,7 +189,7 @@ public partial class TeacherCenter_OnLineJob_Controls_ChangeState : System.Web.U
             CheckBox ChkOption = (CheckBox)GridViewList.Rows[i].FindControl("ChkOption");
             if (ChkOption.Checked)
             {
-                CourseExerciseID = "," + ((DataKeyArray)this.GridViewList.DataKeys)[i].Values["CourseExerciseID"].ToString();
+                CourseExerciseID = "," + this.GridViewList.DataKeys[i].Values["CourseExerciseID"].ToString();
                 CourseExerciseAll += CourseExerciseID;
             }
         }
@@ -213,7 +213,7 @@ public partial class TeacherCenter_OnLineJob_Controls_ChangeState : System.Web.U
 
                 string FuncParam = string.Format("院校，起始结束时间：UniversityCode={0},BeginDate={1},EndDate={2}", ddlUniversity.SelectedValue, txtBeginDate.Text, txtEndDate.Text);
 
-                OnLine_R_Log.ModBeginTimeBatch(CourseExerciseAll, NewBeginDate, WebSession.Teacher.TeacherID, ((UserInfo)WebSession.Teacher).LoginName, FuncParam);
+                OnLine_R_Log.ModBeginTimeBatch(CourseExerciseAll, NewBeginDate, WebSession.Teacher.TeacherID, WebSession.Teacher.LoginName, FuncParam);
                 DataTable ErrorDT = OnLine_R_Log.ModBeginTimeBatchMistake(CourseExerciseAll, NewBeginDate);
 
                 if (ErrorDT.Rows.Count > 0)
@@ -242,7 +242,7 @@ public partial class TeacherCenter_OnLineJob_Controls_ChangeState : System.Web.U
             CheckBox ChkOption = (CheckBox)GridViewList.Rows[i].FindControl("ChkOption");
             if (ChkOption.Checked)
             {
-                CourseExerciseID = "," + ((DataKeyArray)this.GridViewList.DataKeys)[i].Values["CourseExerciseID"].ToString();
+                CourseExerciseID = "," + this.GridViewList.DataKeys[i].Values["CourseExerciseID"].ToString();
                 CourseExerciseAll += CourseExerciseID;
             }
         }
@@ -266,7 +266,7 @@ public partial class TeacherCenter_OnLineJob_Controls_ChangeState : System.Web.U
 
                 string FuncParam = string.Format("院校，起始结束时间：UniversityCode={0},BeginDate={1},EndDate={2}", ddlUniversity.SelectedValue, txtBeginDate.Text, txtEndDate.Text);
 
-                OnLine_R_Log.ModEndTimeBatch(CourseExerciseAll, NewEndDate, WebSession.Teacher.TeacherID, ((UserInfo)WebSession.Teacher).LoginName, FuncParam);
+                OnLine_R_Log.ModEndTimeBatch(CourseExerciseAll, NewEndDate, WebSession.Teacher.TeacherID, WebSession.Teacher.LoginName, FuncParam);
                 JsUtility.MessageBoxAndClose("全部修改完毕。", this.Page);
                 InitList();
                

@@ -35,7 +35,7 @@ public partial class TeacherCenter_OnLineJob_StudentHomeWork_Default : BasePage
     private System.Collections.IList getDataSource(int pageIndex, int pageSize, out int totalRecords)
     {
         Online_r_HomeworkLogic logic = new Online_r_HomeworkLogic();
-        System.Data.DataTable datasource = logic.GetLCenterExerciseStat(int.Parse(this.Request.QueryString["CourseExerciseID"]), ((TALRENIX.LMS.BusinessEntities.User.UserInfo)(TALRENIX.LMS.WebBase.WebSession.Teacher)).UserID);
+        System.Data.DataTable datasource = logic.GetLCenterExerciseStat(int.Parse(this.Request.QueryString["CourseExerciseID"]), TALRENIX.LMS.WebBase.WebSession.Teacher.UserID);
 
         totalRecords = datasource.Rows.Count;//获取记录数
         int countMarked = 0;//已批阅人数

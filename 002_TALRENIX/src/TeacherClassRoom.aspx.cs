@@ -88,8 +88,8 @@ public partial class TeacherCenter_behavior_TeacherClassRoom : System.Web.UI.Pag
         }
         else
         {
-            TeacherCourseLogic TeacherLogic = new TeacherCourseLogic();
-            DataTable dt = TeacherLogic.GetCourseListByUniversityAndTeacherID(iTeacherID, strUniversityCode);
+            TeacherCourseLogic teacherCourseLogic = new TeacherCourseLogic();
+            DataTable dt = teacherCourseLogic.GetCourseListByUniversityAndTeacherID(iTeacherID, strUniversityCode);
             this.ddlCourseID.DataSource = dt;
             this.ddlCourseID.DataValueField = "CourseID";
             this.ddlCourseID.DataTextField = "CourseName";
@@ -118,9 +118,7 @@ public partial class TeacherCenter_behavior_TeacherClassRoom : System.Web.UI.Pag
         string StudentName = string.Format("{0}%", txtUsername.Text);
 
         BehaviorLogic logic = new BehaviorLogic();
-        DataTable dataTeacherClassRoom = logic.GetTeacherClassRoomSata(BeginDate, EndDate, UniversityCode, CourseID, StudentName).Tables[0];
-
-        return dataTeacherClassRoom;
+        return logic.GetTeacherClassRoomSata(BeginDate, EndDate, UniversityCode, CourseID, StudentName).Tables[0];
     }
 
     private IList QueryData(int pageIndex, int pageSize, out int totalRecords)

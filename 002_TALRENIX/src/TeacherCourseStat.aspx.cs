@@ -79,8 +79,8 @@ public partial class TeacherCenter_behavior_TeacherCourseStat : System.Web.UI.Pa
         }
         else
         {
-            TeacherCourseLogic TeacherLogic = new TeacherCourseLogic();
-            DataTable dt = TeacherLogic.GetCourseListByUniversityAndTeacherID(iTeacherID, strUniversityCode);
+            TeacherCourseLogic teacherCourseLogic = new TeacherCourseLogic();
+            DataTable dt = teacherCourseLogic.GetCourseListByUniversityAndTeacherID(iTeacherID, strUniversityCode);
             this.ddlCourseID.DataSource = dt;
             this.ddlCourseID.DataValueField = "CourseID";
             this.ddlCourseID.DataTextField = "CourseName";
@@ -110,9 +110,7 @@ public partial class TeacherCenter_behavior_TeacherCourseStat : System.Web.UI.Pa
 
 
         BehaviorLogic logic = new BehaviorLogic();
-        DataTable dtTeach = logic.GetTeacherCourseStat(BeginDate, EndDate, UniversityCode, CourseID,StudentName).Tables[0];
-
-        return dtTeach;
+        return logic.GetTeacherCourseStat(BeginDate, EndDate, UniversityCode, CourseID,StudentName).Tables[0];
     }
 
     private IList QueryData(int pageIndex, int pageSize, out int totalRecords)

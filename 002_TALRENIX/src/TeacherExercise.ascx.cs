@@ -158,8 +158,8 @@ public partial class SOLRARIXExercise_Teacher_UserControl_TeacherExercise : Syst
     protected void lb_OpenClose_Command(object sender, CommandEventArgs e)
     {
         string[] args = e.CommandArgument.ToString().Split("#".ToCharArray());
-        Guid exerciseID = new Guid(((object)args[0]).ToString());
-        int state = int.Parse(((object)args[1]).ToString());
+        Guid exerciseID = new Guid(args[0].ToString());
+        int state = int.Parse(args[1].ToString());
 
         if (state == 0)
         {

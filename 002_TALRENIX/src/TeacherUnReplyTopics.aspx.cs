@@ -96,8 +96,8 @@ public partial class TeacherCenter_behavior_TeacherUnReplyTopics : System.Web.UI
         }
         else
         {
-            TeacherCourseLogic TeacherLogic = new TeacherCourseLogic();
-            DataTable dt = TeacherLogic.GetCourseListByUniversityAndTeacherID(iTeacherID, strUniversityCode);
+            TeacherCourseLogic teacherCourseLogic = new TeacherCourseLogic();
+            DataTable dt = teacherCourseLogic.GetCourseListByUniversityAndTeacherID(iTeacherID, strUniversityCode);
             this.ddlCourseID.DataSource = dt;
             this.ddlCourseID.DataValueField = "CourseID";
             this.ddlCourseID.DataTextField = "CourseName";
@@ -131,9 +131,7 @@ public partial class TeacherCenter_behavior_TeacherUnReplyTopics : System.Web.UI
 
 
         BehaviorLogic logic = new BehaviorLogic();
-        DataTable dtTeach = logic.GetTeacherUnReplyTopics(startTime, endTime, UniversityCode, CourseID, StudentName).Tables[0];
-
-        return dtTeach;
+        return logic.GetTeacherUnReplyTopics(startTime, endTime, UniversityCode, CourseID, StudentName).Tables[0];
     }
 
     private IList QueryData(int pageIndex, int pageSize, out int totalRecords)

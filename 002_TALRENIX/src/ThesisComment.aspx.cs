@@ -117,8 +117,7 @@ public partial class StudentCenter_Thesis_ThesisComment : TALRENIX.LMS.WebBase.B
                 htmlBody += "<Table class=\"fourColTab\"><tr><td colspan='3' style='color:Red;text-align:center;'>评阅稿件</td></tr><tr><td colspan='3' style='text-align:center;'><asp:Label ID=\"lbl\" runat=\"server\">老师在评阅时给你提供了稿件修改建议，请 " + sDownload + "</asp:Label></td></tr></Table><br/>";
             }
             string teacherRemark = HttpUtility.HtmlEncode(l_drWriteTache["teacherremark"].ToString()); ;
-            string html = htmlBody;
-            htmlBody = html + "<Table class=\"twoColTab\"><tr><td colspan='3'  style='color:Red;text-align:center;'>第" + l_drWriteTache["READWRITENUM"].ToString() + "次评阅(" + tachename + ")</td></tr><tr><th>提交日期</th><td>"
+            htmlBody = htmlBody + "<Table class=\"twoColTab\"><tr><td colspan='3'  style='color:Red;text-align:center;'>第" + l_drWriteTache["READWRITENUM"].ToString() + "次评阅(" + tachename + ")</td></tr><tr><th>提交日期</th><td>"
               + finallySubmitTime + "</td></tr><tr><th>评语日期</th><td>" + teacherRemarkTime
               + "</td></tr><tr><th>环节成绩</th><td>" + tacheMark + "</td></tr><tr><th>教师评语</th><td>"
               + teacherRemark + "</td></tr></Table><br/>";

@@ -150,7 +150,7 @@ public class StudentCenter_Thesis_ThesisCompose : System.Web.UI.UserControl
     #region 论文课程网页打开
     protected void Page_Load(object sender, EventArgs e)
     {
-        StudentSchoolInfo user = (StudentSchoolInfo)WebSession.StudentSchoolInfomation;
+        StudentSchoolInfo user = WebSession.StudentSchoolInfomation;
         strStudentCode = user.StudentCode;          //得到当前学生代码
         UniversityCode = user.UniversityCode;       //得到当前大学
         
@@ -763,16 +763,16 @@ public class StudentCenter_Thesis_ThesisCompose : System.Web.UI.UserControl
     {
         StudentThesisLogic m_StudentApplyInfo = new StudentThesisLogic();
         Hashtable htArg = new Hashtable();
-        string strQuestion = "";
+        string strTopicID = "";
         int index = Convert.ToInt32(e.CommandArgument);                 //删除学生写的论文课程问题
 
         Label lblTopicId = (Label)GridView2.Rows[index].FindControl("topicid");
         switch (e.CommandName)
         {
             case "删除":
-                strQuestion = lblTopicId.Text;
+                strTopicID = lblTopicId.Text;
                 htArg.Clear();
-                htArg.Add("topicid", strQuestion);
+                htArg.Add("topicid", strTopicID);
                 if (m_StudentApplyInfo.DeleteTopic(htArg, out sAlertMessage))
                 {
                 }

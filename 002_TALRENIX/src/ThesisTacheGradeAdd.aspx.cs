@@ -158,7 +158,7 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
         string tacheremarktime = l_drWriteTache["teacherremarktime"].ToString();
         string tacheindex = l_drWriteTache["tacheindex"].ToString();
         string lastmark = GetMark(m_StudentApplyInfo.GetGraderecordType(l_drWriteTache["graderectype"].ToString()), l_drWriteTache["tachemark"].ToString());
-        string lastMarkType = "";
+        string downloadLink = "";
         if (!issue && tacheindex == "4")
         {
             lastmark = "";
@@ -168,14 +168,14 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
         {
             if (l_drWriteTache["teacherreadsavepath"].ToString() != "")
             {
-                lastMarkType = "<a href='" + HttpUtility.HtmlEncode(WebUtility.thesisFileUpLoadUrl + l_drWriteTache["teacherreadsavepath"].ToString()) + "'>&nbsp;&nbsp;下载&nbsp;&nbsp;</a>";
+                downloadLink = "<a href='" + HttpUtility.HtmlEncode(WebUtility.thesisFileUpLoadUrl + l_drWriteTache["teacherreadsavepath"].ToString()) + "'>&nbsp;&nbsp;下载&nbsp;&nbsp;</a>";
             }
             string teacherremark = l_drWriteTache["teacherremark"].ToString();
             endCommentTable = "<Table class=\"twoColTab\"><tr><td colspan='3'  style='color:Red;text-align:center;'>第" + l_drWriteTache["READWRITENUM"].ToString() + "次评阅(" + tachename + ")</td></tr>"
             + "<tr><th>提交日期</th><td>" + finallysubmittime + "</td></tr>"
             + "<tr><th>评语日期</th><td>" + tacheremarktime + "</td></tr>"
             + "<tr><th>环节成绩</th><td>" + lastmark + "</td></tr>"
-            + "<tr><th>稿件下载</th><td>" + lastMarkType + "</td></tr>"
+            + "<tr><th>稿件下载</th><td>" + downloadLink + "</td></tr>"
             + "<tr><th>教师评语</th><td>" + teacherremark + "</td></tr></Table><br/>";
         }
         else
@@ -453,8 +453,8 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
     //评阅成绩提交
     protected void btnOK_Click(object sender, EventArgs e)
     {
-        string _graderType;
-        string _graderec = "";
+        string _tacheMark;
+        string _confirmContribution = "";
         int iscore = 0;
         #region 
         if (showThesisTheme.Visible == true)
@@ -494,9 +494,9 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
                 return;
             }
 
-            _graderType = txtTacheMark.Text;
-            PercentName = _graderType;
-            iscore = int.Parse(_graderType);
+            _tacheMark = txtTacheMark.Text;
+            PercentName = _tacheMark;
+            iscore = int.Parse(_tacheMark);
         }
         else//等级制的成绩录入
         {
@@ -508,7 +508,7 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
             }
             else
             {
-                _graderType = dropTacheMark.SelectedValue;
+                _tacheMark = dropTacheMark.SelectedValue;
                 DataTable _dtGraderectype = m_TeacherLogic.GetGraderecordType(m_TeacherLogic.GetGraderecType(sWriteBatchID));
                 DataRow[] _dr = _dtGraderectype.Copy().Select("PERCENTMARK='" + dropTacheMark.SelectedValue + "'");
                 foreach (DataRow _drr in _dr)
@@ -516,7 +516,7 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
                     PercentName = _drr["name"].ToString();
                 }
 
-                iscore = int.Parse(_graderType);
+                iscore = int.Parse(_tacheMark);
             }
         }
         //判断是否已经为150字
@@ -561,7 +561,7 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
                 conditions.Add("WriteTacheID", sWriteTacheID);
                 conditions.Add("StudentCode", sStudentCode);
                 conditions.Add("GraderecType", strGradeRecType);
-                conditions.Add("TacheMark", _graderType);
+                conditions.Add("TacheMark", _tacheMark);
                 conditions.Add("TeacherRemark", this.txtTeacherRemark.Text.ToString());
                 conditions.Add("PercentName", PercentName);
 				conditions.Add("AuditMark", "");
@@ -570,16 +570,16 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
                 conditions.Add("StuThesisTheme", this.txtThesisTheme.Text == null ? "" : this.txtThesisTheme.Text);
                 conditions.Add("Title", this.txtSelfThesisTheme.Text.Trim());
                 
-                _graderec = this.rbConfirmContribution.SelectedValue;
+                _confirmContribution = this.rbConfirmContribution.SelectedValue;
                 if (isAtlastTache == true)
                 {
                     if (rbConfirmContribution.SelectedValue == "Y")
-                        _graderec = "Y";
+                        _confirmContribution = "Y";
                     else
-                        _graderec = "F";
+                        _confirmContribution = "F";
                 }
 
-                conditions.Add("ConfirmContribution", _graderec);
+                conditions.Add("ConfirmContribution", _confirmContribution);
                 if (m_TeacherLogic.InsertThemeRemark(conditions))
                 {
                     BasePage.MessgeBox("评定成绩完成!", this);
@@ -596,7 +596,7 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
 
         if (strGradeRecType == "01")//百分制
         {
-            if (!IsNumeric(_graderType.Trim()))
+            if (!IsNumeric(_tacheMark.Trim()))
             {
                 BasePage.MessgeBox("请填写百分制数字成绩!", Page);
             }
@@ -623,16 +623,16 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
     //保存前台数据
     private void SaveData(object sender, EventArgs e)
     {
-        string _graderType;
-        string _graderec = "";
+        string _tacheMark;
+        string _confirmContribution = "";
         if (strGradeRecType == "01")
         {
-            _graderType = txtTacheMark.Text;
+            _tacheMark = txtTacheMark.Text;
         }
         else
         {
-            _graderType = dropTacheMark.SelectedValue;
-            if (_graderType == "")
+            _tacheMark = dropTacheMark.SelectedValue;
+            if (_tacheMark == "")
             {
                 BasePage.MessgeBox("请选择成绩!", Page);
                 return;
@@ -644,7 +644,7 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
             this._studentthemewriteid = this.ViewState["_studentthemewriteid"].ToString();
             Hashtable ht = new Hashtable();
             ht.Add("StudenThemeWriteid", Convert.ToInt32(this._studentthemewriteid == "" ? "0" : this._studentthemewriteid));
-            ht.Add("ThemeGrade", Convert.ToInt32(_graderType));
+            ht.Add("ThemeGrade", Convert.ToInt32(_tacheMark));
             ht.Add("TeacherReadSavePath", _teacherInputFile);
             ht.Add("TeacherRemark", this.txtTeacherRemark.Text);
             if (this.ViewState["_newerwritetacheid"].ToString() == "")
@@ -661,17 +661,17 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
             ht.Add("AuditMarkMemo", "");
             ht.Add("StuThesisTheme", this.txtThesisTheme.Text == null ? "" : this.txtThesisTheme.Text);
             ht.Add("Title", this.txtSelfThesisTheme.Text);
-            _graderec = this.rbConfirmContribution.SelectedValue;
+            _confirmContribution = this.rbConfirmContribution.SelectedValue;
             if (isAtlastTache == true)
             {
                 
                 if (rbConfirmContribution.SelectedValue == "Y")
-                    _graderec = "Y";
+                    _confirmContribution = "Y";
                 else
-                    _graderec = "F";
+                    _confirmContribution = "F";
             }
 
-            ht.Add("ConfirmContribution", _graderec);
+            ht.Add("ConfirmContribution", _confirmContribution);
             if (m_TeacherLogic.ThemeRemarkInsertUpdate(ht))
             {
                 Response.Redirect("ThesisTacheGrade.aspx?writebatchid=" + sWriteBatchID
@@ -755,10 +755,8 @@ public partial class TeacherCenter_Thesis_ThesisTacheGradeAdd : BasePage
     //获得字节长度
     public static int stringBytesLenght(string l_strTheString)
     {
-        string tmpTheString = l_strTheString;
-        byte[] tmpByte = Encoding.Default.GetBytes(tmpTheString);
-        int tmpTheStringLenght = tmpByte.Length;
-        return tmpTheStringLenght;
+        byte[] tmpByte = Encoding.Default.GetBytes(l_strTheString);
+        return tmpByte.Length;
     }
     protected void rbConfirmContribution_SelectedIndexChanged(object sender, EventArgs e)
     {

@@ -197,8 +197,7 @@ public partial class StudentCenter_UnitExamExemption_UnitExamExemptionApply : Sy
     private DataTable CheckIsApply()
     {
         UnitExamExemption unitexamvoidDA = new UnitExamExemption();
-        DataTable dt = unitexamvoidDA.GetIsApplyData(this.studentcode, this.universitycode, state);
-        return dt;
+        return unitexamvoidDA.GetIsApplyData(this.studentcode, this.universitycode, state);
     }
 
     /// <summary>
@@ -229,8 +228,7 @@ public partial class StudentCenter_UnitExamExemption_UnitExamExemptionApply : Sy
     public DataTable BindDataGrid(object _courseid)
     {
         UnitExamExemption unitexamvoidDA = new UnitExamExemption();
-        System.Data.DataTable dt = unitexamvoidDA.SelectUnitExamReasonCourseData(_courseid.ToString());
-        return dt;
+        return unitexamvoidDA.SelectUnitExamReasonCourseData(_courseid.ToString());
     }
 
     /// <summary>

@@ -79,8 +79,8 @@ public partial class TeacherCenter_behavior_UniversityCourse : System.Web.UI.Pag
         }
         else
         {
-            TeacherCourseLogic TeacherLogic = new TeacherCourseLogic();
-            DataTable dt = TeacherLogic.GetCourseListByUniversityAndTeacherID(iTeacherID, strUniversityCode);
+            TeacherCourseLogic teacherCourseLogic = new TeacherCourseLogic();
+            DataTable dt = teacherCourseLogic.GetCourseListByUniversityAndTeacherID(iTeacherID, strUniversityCode);
             this.ddlCourseID.DataSource = dt;
             this.ddlCourseID.DataValueField = "CourseID";
             this.ddlCourseID.DataTextField = "CourseName";

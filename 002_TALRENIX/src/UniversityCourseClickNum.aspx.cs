@@ -79,8 +79,8 @@ public partial class TeacherCenter_behavior_UniversityCourseClickNum : System.We
         }
         else
         {
-            TeacherCourseLogic TeacherLogic = new TeacherCourseLogic();
-            DataTable dt = TeacherLogic.GetCourseListByUniversityAndTeacherID(iTeacherID, strUniversityCode);
+            TeacherCourseLogic teacherCourseLogic = new TeacherCourseLogic();
+            DataTable dt = teacherCourseLogic.GetCourseListByUniversityAndTeacherID(iTeacherID, strUniversityCode);
             this.ddlCourseID.DataSource = dt;
             this.ddlCourseID.DataValueField = "CourseID";
             this.ddlCourseID.DataTextField = "CourseName";

@@ -209,15 +209,15 @@ public class Admin_CMS_CataLog_View : BasePage
             if (parentNode == null)
             {
                 //取父节点的第一个子节点的最大OrderNo，角色编码
-                int _w = Convert.ToInt32((this.PageRequestArgs[0].ParameterValue).ToString());
-                if (_w == 0)
+                int parentNodeID = Convert.ToInt32((this.PageRequestArgs[0].ParameterValue).ToString());
+                if (parentNodeID == 0)
                 {
                     throw new Exception("角色下只允许有一个根栏目！");
 
                 }
                 else
                 {
-                    parentNode = catalogLogic.GetNodeByID(_w);
+                    parentNode = catalogLogic.GetNodeByID(parentNodeID);
                     if (parentNode.ParentNodeID != 0)
                     {
                         throw new Exception("目前系统限制栏目结构为一级！");
@@ -268,13 +268,13 @@ public class Admin_CMS_CataLog_View : BasePage
         cat.ModifyTime = DateTime.Now;
         cat.Modifier = WebSession.Administrator.LoginName;
 
-        RoleLogic rnb = new RoleLogic(); 
+        RoleLogic roleLogic = new RoleLogic(); 
         // "roleid" must be present and be a valid integer, or int.Parse throws.
-        Node rnd = rnb.GetNodeByID(int.Parse(Request.QueryString["roleid"]));
+        Node roleNode = roleLogic.GetNodeByID(int.Parse(Request.QueryString["roleid"]));
          
-        cat.RoleID = rnd.NodeID;
+        cat.RoleID = roleNode.NodeID;
 
-        cat.RoleCode = rnd.NodeCode;
+        cat.RoleCode = roleNode.NodeCode;
 
         //最后设置状态和排序号
         RadioButtonList rbl = (RadioButtonList)this.dvRole.FindControl("rbtnlistState");
@@ -306,12 +306,12 @@ public class Admin_CMS_CataLog_View : BasePage
         DropDownList odr = (DropDownList)this.dvRole.FindControl("ddlOrderNo");
         cat.OrderNo = Convert.ToInt32(odr.SelectedValue);
 
-        RoleLogic rnb = new RoleLogic(); 
-        Node rnd = rnb.GetNodeByID(int.Parse(Request.QueryString["roleid"]));
+        RoleLogic roleLogic = new RoleLogic(); 
+        Node roleNode = roleLogic.GetNodeByID(int.Parse(Request.QueryString["roleid"]));
 
-        cat.RoleID = rnd.NodeID;
+        cat.RoleID = roleNode.NodeID;
 
-        cat.RoleCode = rnd.NodeCode;
+        cat.RoleCode = roleNode.NodeCode;
 
     }
 
