@@ -58,6 +58,13 @@ namespace TALRENIX.Tests
             string publish = Follow(new Uri(new Uri(site.BaseUrl), list), Href(row, "发布管理"), admin, out publishing);
             publish = site.Post(publishing.PathAndQuery.Substring(1), admin, publish, "R1_1$btnAdd", "发布");
             Assert.Contains("发布对象成功！", publish);
+            // its 取消发布 posted back at the address of the teacher's questionnaire 2801 is refused, as its opening is
+            using (HttpWebResponse other = SiteFixture.GetNoRedirect(site.BaseUrl + Regex.Replace(publishing.PathAndQuery.Substring(1), @"QueryID=\d+", "QueryID=2801"),
+                admin, SiteFixture.Form(publish, "R1_1$btnRemove", "取消发布")))
+            {
+                Assert.Equal(HttpStatusCode.InternalServerError, other.StatusCode);
+                Assert.Contains("非调查问卷的创建者！", WebUtility.HtmlDecode(SiteFixture.Text(other)));
+            }
             string range = Follow(publishing, Href(publish, "设置范围"), admin, out area);
             site.Post(area.PathAndQuery.Substring(1), admin, range, "UniversityCode", "0", "LCenterKey", "", "ddlStudyCenter", "0", "btnSave", "添加");
 

@@ -41,14 +41,14 @@ public partial class Admin_Inquiry_QueryArea_R4_Area : BasePage
     {
         CustomGridView1.EmptyData = new Tb_r_QueryArea[] { new Tb_r_QueryArea() };
         btnSave.Attributes.Add("onclick", string.Format("if(!AddTip({0},{1})) return false;", UniversityCode.ClientID, ddlStudyCenter.ClientID));
+        if (WebSession.Administrator.MapRole.ParentNodeID != 0
+            && new Tb_e_QueryLogic().GetById(QueryID).CreateMan != WebSession.Administrator.LoginName)
+        {
+            throw new Exception("非调查问卷的创建者！");
+        }
+
         if (!Page.IsPostBack)
         {
-            if (WebSession.Administrator.MapRole.ParentNodeID != 0
-                && new Tb_e_QueryLogic().GetById(QueryID).CreateMan != WebSession.Administrator.LoginName)
-            {
-                throw new Exception("非调查问卷的创建者！");
-            }
-
             BoundData();
             LoadUniversity();
             LoadLCenter();

@@ -44,14 +44,14 @@ public partial class Admin_Chat_ChatArea : TALRENIX.LMS.WebBase.BasePage
         CustomGridView1.EmptyData = new Tb_r_ChatArea[] { new Tb_r_ChatArea()};
         btnSave.Attributes.Add("onclick", string.Format("if(!AddTip({0},{1})) return false;",UniversityCode.ClientID,ddlStudyCenter.ClientID));
 
+        Tb_e_ChatPlanLogic planLogic = new Tb_e_ChatPlanLogic();
+        if (TALRENIX.LMS.WebBase.WebSession.Administrator.MapRole.ParentNodeID != 0 && planLogic.GetById(ChatPlanID).CreateMan != WebSession.Administrator.LoginName)
+        {
+            throw new Exception("非交流计划的创建者！");
+        }
+
         if (!Page.IsPostBack)
         {
-            Tb_e_ChatPlanLogic planLogic = new Tb_e_ChatPlanLogic();
-            if (TALRENIX.LMS.WebBase.WebSession.Administrator.MapRole.ParentNodeID != 0 && planLogic.GetById(ChatPlanID).CreateMan != WebSession.Administrator.LoginName)
-            {
-                throw new Exception("非交流计划的创建者！");
-            }
-
             BoundData();
             LoadUniversity();
             LoadLCenter();

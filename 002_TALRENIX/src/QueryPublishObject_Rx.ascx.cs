@@ -97,13 +97,13 @@ public partial class TeacherCenter_Inquiry_Controls_QueryPublishObject_Rx : Syst
         this.m_QueryEntity = new Tb_e_QueryLogic().GetById(Convert.ToInt32(queryID));//获取当前问卷
         this.btnSetArea.Visible = (ResourceType.ToLower() == "r1" || ResourceType.ToLower() == "r4");
 
+        if (this.m_QueryEntity.CreateMan != this.CreatorName)
+        {
+            throw new Exception("非调查问卷的创建者！");
+        }
         if (!this.Page.IsPostBack)
         {
             this.txtUrl.Text = string.Format("{0}/Inquiry/UnKnowInquiryInterFace.aspx?qid={1}&ResourceType={2}", WebUtility.LmsBaseUrl, Request.QueryString["QueryID"], ResourceType);
-            if (this.m_QueryEntity.CreateMan != this.CreatorName)
-            {
-                throw new Exception("非调查问卷的创建者！");
-            }
             this.lblQueryInfo.Text = this.m_QueryEntity.QueryName;
 
             this.lkView.NavigateUrl = string.Format(StatResultURLFormat, queryID, this.ResourceType, this.PublicCode);
