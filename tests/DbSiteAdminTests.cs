@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Text.RegularExpressions;
+using TALRENIX.LMS.BusinessEntities.Address;
+using TALRENIX.LMS.BusinessLogic.Address;
 using Xunit;
 
 namespace TALRENIX.Tests
@@ -157,6 +159,35 @@ namespace TALRENIX.Tests
                 P + "BirthDayTextBox", "1990-05-01", P + "CateGoryTextBox", group, "OkButton", "确定"));
             Assert.Contains(group + " (1)", site.Page("Address/AddLeft.aspx", student));
             Assert.Contains(">" + contact + "</a>", site.Page("Address/addright.aspx?CateGoryID=" + groupId, student));
+        }
+
+        // the student's group 2801 and his contacts are refused to the teacher: the group's lists and form,
+        // the contact's form, and a delete posted with the student's contact in place of his own, which
+        // he still deletes
+        [Fact]
+        public void AddressBook_AnotherUsersGroupAndContact_AreRefused()
+        {
+            CookieContainer teacher = site.SignIn("teacher");
+            Func<string, string, string> answer = (page, form) => WebUtility.HtmlDecode(SiteFixture.Text(SiteFixture.GetNoRedirect(site.BaseUrl + "Address/" + page, teacher, form)));
+            foreach (string page in new[] { "addright.aspx?", "AddressIndex.aspx?", "CategoryInfo.aspx?Op=edit&" })
+            {
+                string refused = answer(page + "CateGoryID=2801", null);
+                Assert.Contains("您没有权限查看这个联系组", refused);
+                Assert.DoesNotContain("wang@localhost", refused);
+            }
+            Assert.Contains("您没有权限查看这个联系人", answer("ContactInfo.aspx?Op=select&ContactID=2801", null));
+
+            int mine = AddressLogic.Address_Contact_Create(new Address_Contact { UserID = 2, UserName = SiteFixture.Unique("li") });
+            int his = AddressLogic.Address_Contact_Create(new Address_Contact { UserID = 3, UserName = SiteFixture.Unique("wang") });
+            string book = site.Page("Address/addright.aspx", teacher);
+            string row = Regex.Match(book, "name=\"(GridView1\\$ctl\\d+\\$)idHiddenField\" value=\"" + mine + "\"").Groups[1].Value;
+            Assert.NotEqual("", row);
+            Assert.Contains("您没有权限操作这个联系人", answer("addright.aspx", SiteFixture.Form(book,
+                row + "doCheckBox", "on", row + "idHiddenField", his.ToString(), "__EVENTTARGET", "deleteLinkButton")));
+            Assert.NotNull(AddressLogic.Address_Contact_GetByContactID(his));
+            Assert.Contains("删除联系人成功", answer("addright.aspx", SiteFixture.Form(book,
+                row + "doCheckBox", "on", row + "idHiddenField", mine.ToString(), "__EVENTTARGET", "deleteLinkButton")));
+            Assert.Null(AddressLogic.Address_Contact_GetByContactID(mine));
         }
 
         [Fact]

@@ -125,6 +125,11 @@ public partial class Address_AddRight : System.Web.UI.Page
         }
         else if (!string.IsNullOrEmpty(Request.QueryString["CateGoryID"]))
         {
+            TALRENIX.LMS.BusinessEntities.Address.Address_CateGory cateGory = AddressLogic.Address_CateGory_GetByCateGoryID(Convert.ToInt32(Request.QueryString["CateGoryID"]));
+            if (cateGory != null && cateGory.UserID != TALRENIX.LMS.WebBase.WebSession.User.UserID)
+            {
+                throw new Exception("您没有权限查看这个联系组！");
+            }
             add_co = AddressLogic.Address_Contact_GetListByCateGoryID(Convert.ToInt32(Request.QueryString["CateGoryID"]));
         }
         else if (!string.IsNullOrEmpty(Request.QueryString["QuerySelect"]) && !string.IsNullOrEmpty(Request.QueryString["QueryType"]))
@@ -244,6 +249,7 @@ public partial class Address_AddRight : System.Web.UI.Page
                             HiddenField hid = (HiddenField)row.FindControl("idHiddenField");
                             if (cbx.Checked)
                             {
+                                CheckOwnContact(hid.Value);
                                 if (!AddressLogic.Address_Category_Contact_IsExist(Convert.ToInt32(e.CommandArgument), Convert.ToInt32(hid.Value)))
                                 {
                                     AddressLogic.Address_Category_Contact_Update(Convert.ToInt32(e.CommandArgument), Convert.ToInt32(Request.QueryString["CateGoryID"]), Convert.ToInt32(hid.Value));
@@ -272,6 +278,7 @@ public partial class Address_AddRight : System.Web.UI.Page
                         HiddenField hid = (HiddenField)row.FindControl("idHiddenField");
                         if (cbx.Checked)
                         {
+                            CheckOwnContact(hid.Value);
                             if (!AddressLogic.Address_Category_Contact_IsExist(Convert.ToInt32(e.CommandArgument), Convert.ToInt32(hid.Value)))
                             {
                                 AddressLogic.Address_Category_Contact_Create(Convert.ToInt32(e.CommandArgument), Convert.ToInt32(hid.Value));
@@ -288,6 +295,15 @@ public partial class Address_AddRight : System.Web.UI.Page
 
         }
     }
+    // 选中的联系人不是当前用户的联系人时拒绝
+    private void CheckOwnContact(string contactID)
+    {
+        TALRENIX.LMS.BusinessEntities.Address.Address_Contact contact = AddressLogic.Address_Contact_GetByContactID(Convert.ToInt32(contactID));
+        if (contact != null && contact.UserID != TALRENIX.LMS.WebBase.WebSession.User.UserID)
+        {
+            throw new Exception("您没有权限操作这个联系人！");
+        }
+    }
     protected void deleteLinkButton_Click(object sender, EventArgs e)
     {
         if (string.IsNullOrEmpty(Request.QueryString["Moor"]))
@@ -298,6 +314,7 @@ public partial class Address_AddRight : System.Web.UI.Page
                 HiddenField hid = (HiddenField)row.FindControl("idHiddenField");
                 if (cbx.Checked)
                 {
+                    CheckOwnContact(hid.Value);
                     AddressLogic.Address_Contact_Remove(Convert.ToInt32(hid.Value));
                 }
             }

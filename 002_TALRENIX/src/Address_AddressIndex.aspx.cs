@@ -124,6 +124,11 @@ public partial class Address_AddressIndex : System.Web.UI.Page
         }
         else if (!string.IsNullOrEmpty(Request.QueryString["CateGoryID"]))
         {
+            Address_CateGory cateGory = AddressLogic.Address_CateGory_GetByCateGoryID(Convert.ToInt32(Request.QueryString["CateGoryID"]));
+            if (cateGory != null && cateGory.UserID != WebSession.User.UserID)
+            {
+                throw new Exception("您没有权限查看这个联系组！");
+            }
             add_co = AddressLogic.Address_Contact_GetListByCateGoryID(Convert.ToInt32(Request.QueryString["CateGoryID"]));
         }
         else if (!string.IsNullOrEmpty(Request.QueryString["QuerySelect"]) && !string.IsNullOrEmpty(Request.QueryString["QueryType"]))
@@ -274,6 +279,7 @@ public partial class Address_AddressIndex : System.Web.UI.Page
                             HiddenField idHiddenField = (HiddenField)gvrow.FindControl("idHiddenField");
                             if (doCheckBox.Checked == true)
                             {
+                                CheckOwnContact(idHiddenField.Value);
                                 if (!AddressLogic.Address_Category_Contact_IsExist(Convert.ToInt32(e.CommandArgument), Convert.ToInt32(idHiddenField.Value)))
                                 {
                                     AddressLogic.Address_Category_Contact_Update(Convert.ToInt32(e.CommandArgument), Convert.ToInt32(Request.QueryString["CateGoryID"]), Convert.ToInt32(idHiddenField.Value));
@@ -299,6 +305,7 @@ public partial class Address_AddressIndex : System.Web.UI.Page
                         HiddenField idHiddenField = (HiddenField)gvrow.FindControl("idHiddenField");
                         if (doCheckBox.Checked == true)
                         {
+                            CheckOwnContact(idHiddenField.Value);
                             if (!AddressLogic.Address_Category_Contact_IsExist(Convert.ToInt32(e.CommandArgument), Convert.ToInt32(idHiddenField.Value)))
                             {
                                 AddressLogic.Address_Category_Contact_Create(Convert.ToInt32(e.CommandArgument), Convert.ToInt32(idHiddenField.Value));
@@ -316,6 +323,17 @@ public partial class Address_AddressIndex : System.Web.UI.Page
         
     }
     /// <summary>
+    /// 选中的联系人不是当前用户的联系人时拒绝
+    /// </summary>
+    private void CheckOwnContact(string contactID)
+    {
+        Address_Contact contact = AddressLogic.Address_Contact_GetByContactID(Convert.ToInt32(contactID));
+        if (contact != null && contact.UserID != WebSession.User.UserID)
+        {
+            throw new Exception("您没有权限操作这个联系人！");
+        }
+    }
+    /// <summary>
     /// 删除
     /// </summary>
     protected void deleteLinkButton_Click(object sender, EventArgs e)
@@ -329,6 +347,7 @@ public partial class Address_AddressIndex : System.Web.UI.Page
                 HiddenField idHiddenField = (HiddenField)gvrow.FindControl("idHiddenField");
                 if (doCheckBox.Checked == true)
                 {
+                    CheckOwnContact(idHiddenField.Value);
                     AddressLogic.Address_Contact_Remove(Convert.ToInt32(idHiddenField.Value));
                 }
             }

@@ -22,6 +22,11 @@ public partial class Address_CategoryInfo : System.Web.UI.Page
         ViewState["UserID"] = WebSession.User.UserID;
         if (!string.IsNullOrEmpty(Request.QueryString["CateGoryID"]))
         {
+            Address_CateGory cateGory = AddressLogic.Address_CateGory_GetByCateGoryID(Convert.ToInt32(Request.QueryString["CateGoryID"]));
+            if (cateGory != null && cateGory.UserID != WebSession.User.UserID)
+            {
+                throw new Exception("您没有权限查看这个联系组！");
+            }
             ViewState["CateGoryID"] = Request.QueryString["CateGoryID"];
         }
 
@@ -93,6 +98,18 @@ public partial class Address_CategoryInfo : System.Web.UI.Page
     }
 
 
+    /// <summary>
+    /// 要加入组的联系人不是当前用户的联系人时拒绝
+    /// </summary>
+    private void CheckOwnContact(string contactID)
+    {
+        Address_Contact contact = AddressLogic.Address_Contact_GetByContactID(Convert.ToInt32(contactID));
+        if (contact != null && contact.UserID != WebSession.User.UserID)
+        {
+            throw new Exception("您没有权限操作这个联系人！");
+        }
+    }
+
     protected void ObjectDataSource1_Inserted(object sender, ObjectDataSourceStatusEventArgs e)
     {
         int catId = Convert.ToInt32(e.ReturnValue);
@@ -110,6 +127,7 @@ public partial class Address_CategoryInfo : System.Web.UI.Page
             {
                 for (int i = 0; i < ls_existuserid.Length - 1; i++)
                 {
+                    CheckOwnContact(ls_existuserid[i]);
                     if (!AddressLogic.Address_Category_Contact_IsExist(cat_id, Convert.ToInt32(ls_existuserid[i])))
                     {
                         AddressLogic.Address_Category_Contact_Create(cat_id, Convert.ToInt32(ls_existuserid[i]));
@@ -139,6 +157,7 @@ public partial class Address_CategoryInfo : System.Web.UI.Page
         {
             for (int i = 0; i < ls_existuserid.Length - 1; i++)
             {
+                CheckOwnContact(ls_existuserid[i]);
                 if (!AddressLogic.Address_Category_Contact_IsExist(cat_id, Convert.ToInt32(ls_existuserid[i])))
                 {
                     AddressLogic.Address_Category_Contact_Create(cat_id, Convert.ToInt32(ls_existuserid[i]));

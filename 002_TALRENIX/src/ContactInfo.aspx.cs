@@ -27,6 +27,14 @@ public partial class Address_ContactInfo : System.Web.UI.Page
                 AdsLargeLocation1.Visible = false;
             }
         }
+        if (!String.IsNullOrEmpty(Request.QueryString["ContactID"]))
+        {
+            Address_Contact contact = AddressLogic.Address_Contact_GetByContactID(Convert.ToInt32(Request.QueryString["ContactID"]));
+            if (contact != null && contact.UserID != WebSession.User.UserID)
+            {
+                throw new Exception("您没有权限查看这个联系人！");
+            }
+        }
         if (!IsPostBack)
         {
             ViewState["UserID"] = WebSession.User.UserID;
