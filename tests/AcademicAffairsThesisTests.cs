@@ -142,10 +142,19 @@ namespace TALRENIX.Tests
                 Match download = Regex.Match(site.Page(tutorial.Groups[1].Value, student), "<td>" + title + "</td><td>按此排版</td><td>\\s*<a id=\"[^\"]+\" href=\"([^\"]+)\" target=\"_blank\">下载</a>");
                 Assert.True(download.Success);
                 Assert.Equal(content, site.Page("StudentCenter/Thesis/" + WebUtility.HtmlDecode(download.Groups[1].Value), student));
+
+                // the link without his student code asks for an excellent thesis: refused while the
+                // material is none, downloaded once it is one of his university's
+                string excellent = "StudentCenter/Thesis/" + WebUtility.HtmlDecode(download.Groups[1].Value).Replace("&studentcode=109991001", "&excellentthesisid=1");
+                using (HttpWebResponse answer = SiteFixture.GetNoRedirect(site.BaseUrl + excellent, student))
+                    Assert.Contains("您没有下载此任务的权限", SiteFixture.Text(answer));
+                site.AcademicSql("INSERT INTO lw_ExcellentThesis (ExcellentThesisID, StudentCode, WriteBatchID, ThemeID, StuThesisTheme, SavePath) "
+                    + "SELECT 1, '109991001', 1, 1, DatumTitle, SavePath FROM lw_TutorialDatum WHERE DatumTitle = '" + title + "'");
+                Assert.Equal(content, site.Page(excellent, student));
             }
             finally
             {
-                site.AcademicSql("DELETE FROM lw_TutorialDatum WHERE TutorialDatumID <> 1;");
+                site.AcademicSql("DELETE FROM lw_TutorialDatum WHERE TutorialDatumID <> 1; DELETE FROM lw_ExcellentThesis;");
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -26,6 +27,12 @@ public partial class StudentCenter_Thesis_Download : TALRENIX.LMS.WebBase.BasePa
         {//优秀论文
             string savePathToRead = GetThesisFilePath(strSavePath);
             StudentThesisLogic sTL = new StudentThesisLogic();
+            //只能下载本院校优秀论文列表中的论文
+            DataRow[] drExcellent = sTL.GetExcellentThesis(studentSchoolInfo.UniversityCode, "*", "", "", "").Select("excellentthesisid=" + Convert.ToInt32(Request.QueryString["excellentthesisid"]));
+            if (drExcellent.Length == 0 || drExcellent[0]["savepath"].ToString() != strSavePath)
+            {
+                throw new Exception("您没有下载此任务的权限！");
+            }
             sTL.UpdateDownloadNum(Request.QueryString["excellentthesisid"].ToString());
             DownFile(savePathToRead, strStudentCode + FileUtility.GetFileExtension(savePathToRead));
         }
