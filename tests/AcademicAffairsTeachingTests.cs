@@ -297,6 +297,27 @@ namespace TALRENIX.Tests
             Assert.Contains("<td>数学</td><td>演示路1号</td><td>201</td>", recruit);
         }
 
+        // the results of another student's enrolment in the same course, asked for by its id
+        [Fact]
+        public void StudentResultInfoA_RefusesAnotherStudentsEnrolment()
+        {
+            site.AcademicSql("INSERT INTO jw_Student_Course (StuCourseID, StudentCode, TeachPlanID, CourseID, UpbuildCourseID, CourseStat, StudyCouMode) VALUES (2849, '109991002', 1, 2, 2841, '02', '01');"
+                + "INSERT INTO jw_Student_AllExamGrade (ID, StuCourseID, SubjectID, ShowExamGrade, ShowPeaceTimeGrade, ShowTotalGrade) VALUES (2849, 2849, 1, '40', '50', '43');");
+            try
+            {
+                using (HttpWebResponse answer = SiteFixture.GetNoRedirect(site.BaseUrl + "StudentCenter/TeachingQuery/StudentResultInfoA.aspx?CourseID=2841&StuCourseID=2849", site.SignIn("student")))
+                {
+                    string page = SiteFixture.Text(answer);
+                    Assert.Contains("你不能查看他人的成绩", page);
+                    Assert.DoesNotContain("<td>上学期课程考试</td>", page);
+                }
+            }
+            finally
+            {
+                site.AcademicSql("DELETE FROM jw_Student_AllExamGrade WHERE ID = 2849; DELETE FROM jw_Student_Course WHERE StuCourseID = 2849");
+            }
+        }
+
         // the university's notice, then the centre's; the first opens and is read
         [Fact]
         public void Notices_ListTheUniversitysAndTheCentres_AndOneOpens()

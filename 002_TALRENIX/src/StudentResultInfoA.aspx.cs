@@ -33,6 +33,11 @@ public partial class StudentCenter_TeachingQuery_StudentResultInfoA : System.Web
             if (!string.IsNullOrEmpty(StuCourseID))
             {
                 StudentQueryDataAccess student = new StudentQueryDataAccess();
+                //只能查看本人选课的成绩
+                if (student.GetCourseExamResultInfoList(WebSession.StudentSchoolInfomation.StudentCode, StuCourseID).Rows.Count == 0)
+                {
+                    throw new Exception("你不能查看他人的成绩！");
+                }
 
                 DataTable dt = student.GetCourseResultInfoList(StuCourseID);
                 this.GridViewCourseScore.DataSource = dt;
