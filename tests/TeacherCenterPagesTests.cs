@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using Xunit;
 
 namespace TALRENIX.Tests
@@ -131,6 +132,15 @@ namespace TALRENIX.Tests
         {
             List<string> errors = site.ServerErrors(site.SignIn("admin"), AdminViews, Queries);
             Assert.True(errors.Count == 0, string.Join("\n", errors));
+        }
+
+        // the points detail of the student in his course 2841, which the teacher does not teach
+        [Fact]
+        public void StudentCoursePointsDetail_RefusesACourseThatTheTeacherDoesNotTeach()
+        {
+            using (HttpWebResponse answer = SiteFixture.GetNoRedirect(site.BaseUrl
+                + "TeacherCenter/behavior/StudentCoursePointsDetail.aspx?CourseID=2841&StudentCode=109991001&PointsRuleID=1", site.SignIn("teacher")))
+                Assert.Contains("您没有管理课程 2841 的权限", SiteFixture.Text(answer));
         }
     }
 }

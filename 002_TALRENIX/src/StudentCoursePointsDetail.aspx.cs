@@ -7,6 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using TALRENIX.LMS.BusinessLogic.Behavior;
 using TALRENIX.LMS.BusinessLogic.Course;
+using TALRENIX.LMS.WebBase;
 
 
 public partial class TeacherCenter_behavior_StudentCoursePointsDetail : System.Web.UI.Page
@@ -32,6 +33,8 @@ public partial class TeacherCenter_behavior_StudentCoursePointsDetail : System.W
         String StudentCode = Request.QueryString["StudentCode"];
         int CourseID =Convert.ToInt32(Request.QueryString["CourseID"]);
         int PointsRuleID = Convert.ToInt32(Request.QueryString["PointsRuleID"]);
+        //只能查看本人所教课程的学员积分
+        SecurityUtility.TeacherCourseAuthenticate(CourseID);
 
         BehaviorLogic bev = new BehaviorLogic();
         DataTable dt= bev.GetStudentCoursePointsDetail(StudentCode, CourseID, PointsRuleID).Tables[0];
