@@ -56,6 +56,26 @@ namespace TALRENIX.Tests
             Assert.Contains("周五考第一章", message);
         }
 
+        // the teacher's message, asked for by its ids in the student's message page, is refused and
+        // stays unread until the teacher opens it
+        [Fact]
+        public void Student_IsRefusedTheTeachersSiteMessage_WhichTheTeacherReads()
+        {
+            string title = SiteFixture.Unique("教研通知");
+            AddressLogic.Address_AddMessages(2, 1, new UserInfoLogic().GetUserByLoginName("teacher").UserID.ToString(), title, "周五开教研会", 1, "admin");
+            CookieContainer teacher = site.SignIn("teacher");
+            const string list = "WebsiteMessage/TeacherwebSiteMessageList.aspx";
+            string message = Link(list, site.Page(list, teacher), title);
+            using (HttpWebResponse answer = SiteFixture.GetNoRedirect(site.BaseUrl + message.Replace("TeacherWebsiteMessage.aspx", "StudentWebsiteMessage.aspx"), site.SignIn("student")))
+            {
+                string page = SiteFixture.Text(answer);
+                Assert.Contains("你不能查看他人的消息", page);
+                Assert.DoesNotContain("周五开教研会", page);
+            }
+            Assert.Matches(">" + title + "</a></td><td>[^<]*</td><td>[-0-9: ]+</td><td><font color=red>未读</font></td>", site.Page(list, teacher));
+            Assert.Contains("周五开教研会", site.Page(message, teacher));
+        }
+
         [Fact]
         public void Teacher_SeesEachHourOfTheDayInTheCalendarsDayView()
         {
