@@ -13,6 +13,6 @@ public partial class StudentCenter_BBS_JumpToSchoolBBS : System.Web.UI.Page
     protected string JScript = "";
     protected void Page_Load(object sender, EventArgs e)
     {
-        JScript = string.Format(ScriptFormat, WebSession.User.LoginName, WebSession.User.UserPassword);
+        JScript = string.Format(ScriptFormat, HttpUtility.JavaScriptStringEncode(WebSession.User.LoginName), HttpUtility.JavaScriptStringEncode(WebSession.User.UserPassword));
     }
 }
