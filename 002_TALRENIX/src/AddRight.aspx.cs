@@ -125,7 +125,7 @@ public partial class Address_AddRight : System.Web.UI.Page
         }
         else if (!string.IsNullOrEmpty(Request.QueryString["CateGoryID"]))
         {
-            TALRENIX.LMS.BusinessEntities.Address.Address_CateGory cateGory = AddressLogic.Address_CateGory_GetByCateGoryID(Convert.ToInt32(Request.QueryString["CateGoryID"]));
+            Address_CateGory cateGory = AddressLogic.Address_CateGory_GetByCateGoryID(Convert.ToInt32(Request.QueryString["CateGoryID"]));
             if (cateGory != null && cateGory.UserID != TALRENIX.LMS.WebBase.WebSession.User.UserID)
             {
                 throw new Exception("您没有权限查看这个联系组！");
@@ -298,7 +298,7 @@ public partial class Address_AddRight : System.Web.UI.Page
     // 选中的联系人不是当前用户的联系人时拒绝
     private void CheckOwnContact(string contactID)
     {
-        TALRENIX.LMS.BusinessEntities.Address.Address_Contact contact = AddressLogic.Address_Contact_GetByContactID(Convert.ToInt32(contactID));
+        Address_Contact contact = AddressLogic.Address_Contact_GetByContactID(Convert.ToInt32(contactID));
         if (contact != null && contact.UserID != TALRENIX.LMS.WebBase.WebSession.User.UserID)
         {
             throw new Exception("您没有权限操作这个联系人！");
