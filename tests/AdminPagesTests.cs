@@ -122,5 +122,18 @@ namespace TALRENIX.Tests
             Assert.True(views.Count > 100, "only " + views.Count + " views");
             Assert.True(errors.Count == 0, string.Join("\n", errors));
         }
+
+        // a point unit saved with another code typed into its code box: the unit that was opened takes the new name
+        [Fact]
+        public void PointUnit_SavedWithAnotherCodeTyped_ChangesTheUnitThatWasOpened()
+        {
+            CookieContainer admin = site.SignInAdministrator();
+            string code = SiteFixture.Unique("U"), edit = "Admin/MallManage/Mall_e_PointUnitEdit.aspx";
+            site.Post(edit, admin, site.Page(edit, admin), "txtPointUnitCode", code, "txtPointUnitName", "页", "txtRemark", "", "btnEdit", "添加");
+            string opened = edit + "?PointUnitCode=" + code;
+            Assert.Contains("积分单位信息修改成功", site.Post(opened, admin, site.Page(opened, admin),
+                "txtPointUnitCode", code + "X", "txtPointUnitName", "篇", "txtRemark", "", "btnEdit", "修改"));
+            Assert.Equal("篇", SiteFixture.Value(site.Page(opened, admin), "txtPointUnitName"));
+        }
     }
 }

@@ -132,10 +132,10 @@ public partial class Admin_MallManage_Mall_e_PointUnitEdit : System.Web.UI.Page
             //修改Mall_e_PointUnit信息
             case "Edit":
                 #region 修改
-                // GetTextValue runs afterwards and overwrites this with the text box value, so the
-                // final key comes from txtPointUnitCode.
-                pointUnit.PointUnitCode = PointUnitCode;
+                // The key stays the code that the page was opened with, whatever the code text box
+                // holds, so the unit being edited is the one that is saved.
                 GetTextValue();
+                pointUnit.PointUnitCode = PointUnitCode;
                 try
                 {
                     pointUnitLogic.Save(pointUnit);
