@@ -217,6 +217,22 @@ namespace TALRENIX.Tests
             }
         }
 
+        // the 4 credits of 高等数学 chosen (06), where his plan grants the credit preference from 4 credits on
+        [Fact]
+        public void PreferencePage_WithTheRequiredCreditsChosen_OffersTheCreditPreference()
+        {
+            site.AcademicSql("INSERT INTO jw_Student_Course (StuCourseID, StudentCode, TeachPlanID, CourseID, UpbuildCourseID, StudyCouMode) VALUES (2850, '109991001', 1, 3, 3, '06');"
+                + "UPDATE zs_RecruitPlan SET PreferenceRequiredCredit = 4 WHERE RecruitPlanID = 1;");
+            try
+            {
+                Assert.Contains(">申请学分优惠</a>", site.Page(Manage + "StudentApplyPreference.aspx", site.SignIn("student")));
+            }
+            finally
+            {
+                site.AcademicSql("DELETE FROM jw_Student_Course WHERE StuCourseID = 2850; UPDATE zs_RecruitPlan SET PreferenceRequiredCredit = 60 WHERE RecruitPlanID = 1;");
+            }
+        }
+
         [Fact]
         public void Student_AppliesToLeave_FoundInHisStudyStatusChanges()
         {
@@ -295,6 +311,22 @@ namespace TALRENIX.Tests
             string recruit = site.Page(query + "StudentRecruitInfo.aspx", cookies);
             Assert.Contains("<td>语文</td><td>109991001</td><td>78</td>", recruit);
             Assert.Contains("<td>数学</td><td>演示路1号</td><td>201</td>", recruit);
+        }
+
+        // 30 days into his study with the 3 credits of 大学英语, he is ahead of the plan's 80 credits in 2.5 years
+        [Fact]
+        public void HomePage_ThirtyDaysIntoHisStudyWithThreeCredits_SaysThatHeIsAhead()
+        {
+            CookieContainer cookies = site.SignIn("student");
+            try
+            {
+                site.AcademicSql("UPDATE zs_StuStatus_Batch SET BeginTime = CURDATE() - INTERVAL 30 DAY WHERE StatusBatchID = 1");
+                Assert.Contains("学习进度很好，继续保持！", site.Page("StudentCenter/right.aspx", cookies));
+            }
+            finally
+            {
+                site.AcademicSql("UPDATE zs_StuStatus_Batch SET BeginTime = DATE'2024-03-01' WHERE StatusBatchID = 1");
+            }
         }
 
         // the results of another student's enrolment in the same course, asked for by its id

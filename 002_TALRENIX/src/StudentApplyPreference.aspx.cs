@@ -104,6 +104,15 @@ public partial class StudentCenter_TeachingManage_StudentApplyPreference : Syste
                 intPreferenceCredit = Convert.ToInt32(dtP.Rows[0]["PreferenceCredit"].ToString());
                 intPreferenceTuition = Convert.ToInt32(dtP.Rows[0]["PreferenceTuition"].ToString());
             }
+            //累计选课学分
+            htP.Clear();
+            htP.Add("StudentCode", strStudentCode);
+            htP.Add("TeachPlanID", intTeachPlanID);
+            dtP = logicSsc.GetStudentCreditInfo(htP);
+            if (dtP.Rows.Count > 0)
+            {
+                intSumCredit = Convert.ToInt32(dtP.Rows[0]["SelectCredit"]);
+            }
             //显示学分是否可以优惠
             if (intPreferenceRequiredCredit > 0 && intPreferenceCredit > 0)
             {

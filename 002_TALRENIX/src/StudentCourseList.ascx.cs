@@ -179,18 +179,18 @@ public class StudentCenter_Controls_StudentCourseList : System.Web.UI.UserContro
                                     //进度条分子等于0，无法显示进度条
                                 }
                             }
-                            if (graduatelowlim != 0)
+                            if (studydays != 0)
                             {
-                                flag2 = TOTALCREDITHOUR * 1000 / graduatelowlim;
+                                flag2 = TOTALCREDITHOUR * 1000 / studydays;
                             }
                             else
                             {
                                 flag2 = 0;
                             }
 
-                            if (studydays != 0)
+                            if (graduatelowlim != 0)
                             {
-                                flag3 = sumcredithour * 1000 / studydays;
+                                flag3 = sumcredithour * 1000 / graduatelowlim;
                             }
                             else
                             {
