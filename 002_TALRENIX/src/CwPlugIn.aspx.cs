@@ -17,7 +17,7 @@ public partial class Admin_CoursewareManager_Dictionary_CwPlugIn : System.Web.UI
     {
         //动态提供字典表格中“字典表名”、“字典名称”、“字典代码”、“字典表名”的名称
         DictionaryEntity dict = new DictionaryEntity();
-        dict.TableEnglishName = "rs_e_CwCwPlugIn";
+        dict.TableEnglishName = "rs_e_CwPlugIn";
         dict.TableChinaName = "课件插件";
         dict.ColumnCodeText = "插件代码";
         dict.ColumnNameText = "插件名称";
