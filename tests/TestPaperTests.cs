@@ -164,6 +164,26 @@ namespace TALRENIX.Tests
         }
 
         [Fact]
+        public void TestPart_WithTimeLimits_IsReadBackWithThem()
+        {
+            IMS.TestPart written = new IMS.TestPart(IMS.NavigationMode.Liner, IMS.SubmissionMode.Simultaneous);
+            written.TimeLimits = new IMS.TimeLimits(5, 45);
+            IMS.TestPart part = new IMS.TestPart();
+            part.LoadXML(written.toXML());
+            Assert.Equal(5, part.TimeLimits.MinTime);
+            Assert.Equal(45, part.TimeLimits.MaxTime);
+        }
+
+        [Fact]
+        public void ExtendedText_ReferencedAnswerWithAmpersandAndLessThan_IsReadBackAsWritten()
+        {
+            ExtendedText written = new ExtendedText("q5", "论述") { Content = "谈谈学习", Score = "10", ReferencedAnswer = "x < 1 & y > 2", MaxLength = 500 };
+            ExtendedText question = new ExtendedText();
+            question.LoadIMSXML(written.ToIMSXML());
+            Assert.Equal("x < 1 & y > 2", question.ReferencedAnswer);
+        }
+
+        [Fact]
         public void TestPaper_WithShuffledChoicesAndNoDefaultScores_IsReadBackWithThemAndSavedAgain()
         {
             TestPaper written = BuildPaper();

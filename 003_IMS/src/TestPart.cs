@@ -117,7 +117,7 @@ namespace IMS
         }
         /// <summary>
         /// Adds to the existing section list rather than replacing it, so loading twice into one
-        /// object doubles the sections; time limits and score reports are not read back.
+        /// object doubles the sections; score reports are not read back.
         /// </summary>
         public void LoadXML(string xml)
         {
@@ -137,6 +137,14 @@ namespace IMS
                 isc = new ItemSessionControl();
                 isc.LoadXML(tvalue.OuterXml);
                 _itemSessionControl = isc;
+            }
+
+            tvalue = parent.SelectSingleNode("timeLimits");
+            if (tvalue != null)
+            {
+                TimeLimits tl = new TimeLimits();
+                tl.LoadXML(tvalue.OuterXml);
+                _timeLimits = tl;
             }
 
             XmlNodeList tvalues = parent.SelectNodes("assessmentSection");

@@ -86,9 +86,8 @@ namespace IMS
                 rootNode.Attributes.Append(xmlAttribute);
             }
 
-            // The text is parsed as markup, not escaped, so it must be valid element content; a
-            // bare < or & makes this throw.
-            rootNode.InnerXml = _strValue == null ? "" : _strValue;
+            // The text is written escaped, so a < or & in it is read back as it was.
+            rootNode.InnerText = _strValue == null ? "" : _strValue;
 
             return rootNode.OuterXml;
         }
@@ -102,7 +101,7 @@ namespace IMS
             if (xmlValue == null)
                 return;
 
-            // InnerText keeps only the text, so child markup written by ToXML is not restored.
+            // InnerText reads back the text that ToXML writes escaped.
             _strValue = xmlValue.InnerText;
             _strFieldIdentifier = DomUtil.GetAttribute(xmlValue, "fieldIdentifier");
 
