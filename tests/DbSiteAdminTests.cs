@@ -201,7 +201,7 @@ namespace TALRENIX.Tests
             string message = site.Page("Address/addright.aspx?Moor=1", admin, SiteFixture.Form(students,
                 row + "doCheckBox", "on", row + "idHiddenField", "3", "__EVENTTARGET", "MessageLinkButton"));
             Assert.Contains("发送站内消息", message);
-            Assert.Contains("发送成功", site.Page("Address/Message.aspx?msstype=1&usertype=1", admin, SiteFixture.Form(message,
+            Assert.Matches("alert\\(\"发送成功\"\\);\\s*window\\.location=\"addright\\.aspx\";", site.Page("Address/Message.aspx?msstype=1&usertype=1", admin, SiteFixture.Form(message,
                 "titleTextBox", title, "ContentTextBox", "请按时参加。", "sendButton", "发送")));
 
             string inbox = site.Page("StudentCenter/WebsiteMessage/StudentWebsiteMessageList.aspx", site.SignIn("student"));

@@ -10,11 +10,10 @@ namespace OEMSEWebBase
         /// </summary>
         public static void MessageBoxToStartup(string sMessageText, System.Web.UI.Page page)
         {
-            // The key is random because ClientScriptManager keeps only the first script registered
-            // under a given type and key, so a fixed key would drop a second message on the same
-            // request. Two calls can still draw the same number and lose one alert.
-            Random rd = new Random();
-            string Key = rd.Next(9999999).ToString();
+            // The key is a new Guid because ClientScriptManager keeps only the first script
+            // registered under a given type and key, so a repeated key would drop a second message
+            // on the same request.
+            string Key = Guid.NewGuid().ToString();
 
             string sOut = "<Script Language='JavaScript'> \r\n";
 
@@ -35,8 +34,7 @@ namespace OEMSEWebBase
 		/// </summary>
         public static void MessageBox(string sMessageText, System.Web.UI.Page page)
 		{
-            Random rd = new Random();
-            string Key = rd.Next(9999999).ToString();
+            string Key = Guid.NewGuid().ToString();
 
 			string sOut = "<Script Language='JavaScript'> \r\n";
 
@@ -73,8 +71,7 @@ namespace OEMSEWebBase
         public static void MessageBoxAndRedirect(string sMessageText, string sDescURL, System.Web.UI.Page page)
 		{
 
-            Random rd = new Random();
-            string Key = rd.Next(9999999).ToString();
+            string Key = Guid.NewGuid().ToString();
 
 			string sOut = "<Script Language='JavaScript'> \r\n";
 
@@ -95,8 +92,7 @@ namespace OEMSEWebBase
 		/// </summary>
         public static void MessageBoxAndClose(string sMessageText, System.Web.UI.Page page)
 		{
-            Random rd = new Random();
-            string Key = rd.Next(9999999).ToString();
+            string Key = Guid.NewGuid().ToString();
 
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             sb.AppendLine("<script language='javascript'>");
@@ -117,8 +113,7 @@ namespace OEMSEWebBase
         /// </summary>
         public static void MessageBoxAndCloseAndReloadParent(string sMessageText, System.Web.UI.Page page)
         {
-            Random rd = new Random();
-            string Key = rd.Next(9999999).ToString();
+            string Key = Guid.NewGuid().ToString();
 
             string sOut = "<Script Language='JavaScript'> \r\n";
 
@@ -141,8 +136,7 @@ namespace OEMSEWebBase
         /// </summary>
         public static void PopupWindow(string sUrl, int height, int width, System.Web.UI.Page page)
         {
-            Random rd = new Random();
-            string Key = rd.Next(9999999).ToString();
+            string Key = Guid.NewGuid().ToString();
 
             // Every popup uses the window name "newwindow", so a second call loads into the same
             // window rather than opening another one. Height and width are in pixels.
@@ -156,8 +150,7 @@ namespace OEMSEWebBase
         /// </summary>
         public static void CloseWindow(System.Web.UI.Page page)
         {
-            Random rd = new Random();
-            string Key = rd.Next(9999999).ToString();
+            string Key = Guid.NewGuid().ToString();
 
             string sOut = "<SCRIPT LANGUAGE=\"javascript\">\r\n<!--\r\n window.close();\r\n-->\r\n</SCRIPT>\r\n";
 
