@@ -150,6 +150,20 @@ namespace TALRENIX.Tests
             Assert.Contains("<td>评语</td><td>写得很好</td>", page);
         }
 
+        // a marking grade read (and so cached), then changed and removed: each read gives its state
+        [Fact]
+        public void OperatingRecord_ReadThenChangedAndRemoved_IsReadAsItIsNow()
+        {
+            var logic = new TALRENIX.LMS.BusinessLogic.OfflineHw.OperatingRecordsLogic();
+            string code = SiteFixture.Unique("R");
+            logic.Add(new TALRENIX.LMS.BusinessEntities.OfflineHw.OperatingRecords(code, "优", 1, 90));
+            Assert.Equal("优", logic.GetById(code).RecordsName);
+            logic.Save(new TALRENIX.LMS.BusinessEntities.OfflineHw.OperatingRecords(code, "良", 1, 80));
+            Assert.Equal("良", logic.GetById(code).RecordsName);
+            logic.Remove(code);
+            Assert.Throws<TALRENIX.LMS.BusinessLogic.OfflineHw.Exceptions.OperatingRecordsNotFoundException>(() => logic.GetById(code));
+        }
+
         [Fact]
         public void OfflineHomework_TheFileThatTheTeacherSets_IsDownloadedByTheStudentFromHisHomeworkList()
         {
@@ -240,6 +254,8 @@ namespace TALRENIX.Tests
         {
             string name = "练习" + DateTime.Now.Ticks.ToString("x");
             string homework = OpenExercise(site, name);
+            // listed for the student by its type (2, online homework) and paper mode (1)
+            Assert.Contains(new SOLRARIX.SOLRARIXExerciseBusinessLogic.SOLRARIXExercise.StudentHomeworkLogic().GetStudentHomework(1, "109991001", 2, 1, -1), h => h.ExerciseName == name);
 
             // the student does it: a wrong answer, then the right one
             CookieContainer student = site.SignIn("student");

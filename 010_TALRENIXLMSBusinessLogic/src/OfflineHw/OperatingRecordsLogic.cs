@@ -38,10 +38,9 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw
         /// <seealso cref="TALRENIX.LMS.BusinessEntities.OfflineHw.OperatingRecords"/>
         public void Remove(string recordsCode)
         {
-            // The cache entry for this code is not removed here, so GetById may still return a
-            // cached copy after deletion.
             operatingRecordsDal.Remove(recordsCode);
             Logging.OperatingRecordsLog.WriteLog(recordsCode, BusinessLogic.Logging.BaseOperationEnum.Remove);
+            Caching.OperatingRecordsCache.RemoveOperatingRecords(recordsCode);
         }
 
         /// <summary>
@@ -76,10 +75,9 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw
         /// <seealso cref="TALRENIX.LMS.BusinessEntities.OfflineHw.OperatingRecords"/>
         public void Save(OperatingRecords operatingRecords)
         {
-            // The cached copy is not refreshed here, so GetById may return the values from before
-            // the save.
             operatingRecordsDal.Save(operatingRecords);
             Logging.OperatingRecordsLog.WriteLog(operatingRecords, BusinessLogic.Logging.BaseOperationEnum.Save);
+            Caching.OperatingRecordsCache.RemoveOperatingRecords(operatingRecords.RecordsCode);
         }
         #endregion
 

@@ -29,5 +29,14 @@ namespace TALRENIX.LMS.BusinessLogic.OfflineHw.Caching
             else
                 return null;
         }
+
+        public static void RemoveOperatingRecords(string recordsCode)
+        {
+            BizCacheItem config = BizCacheUtility.GetConfig(BizCacheItemEnum.OperatingRecords.ToString());
+            if (config.Enabled)
+            {
+                CacheHelper.Remove(string.Format(config.CacheKey, recordsCode));
+            }
+        }
     }
 }
