@@ -82,6 +82,37 @@ namespace TALRENIX.Tests
             Assert.Contains("<span id=\"Post1_PostConent\"><p>升级期间暂停服务</p></span>", shown);
         }
 
+        // a catalog is added, changed and deleted over the write connection: here the read
+        // connection (a replica's) cannot even be opened
+        [Fact]
+        public void Catalog_IsAddedChangedAndDeletedOverTheWriteConnection()
+        {
+            AppDomain domain = AppDomain.CreateDomain("CatalogWrite", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var run = (CatalogWriteRun)domain.CreateInstanceAndUnwrap(typeof(CatalogWriteRun).Assembly.FullName, typeof(CatalogWriteRun).FullName);
+                Assert.True(run.AddChangeDelete() > 0);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        public class CatalogWriteRun : MarshalByRefObject
+        {
+            public int AddChangeDelete()
+            {
+                TALRENIX.LMS.DataAccess.ConnectionString.LMSRead = "Log Store=none";
+                var catalogs = new TALRENIX.LMS.DataAccess.SQLServer.CMS.CatalogDataAccess();
+                var catalog = new TALRENIX.LMS.BusinessEntities.CMS.Catalog { CatalogName = SiteFixture.Unique("栏目"), ParentNodeID = 1, CatalogCode = "0199", CreateTime = DateTime.Now, ModifyTime = DateTime.Now, RoleID = 1 };
+                catalogs.Add(catalog);
+                catalogs.Update(catalog);
+                catalogs.Delete(catalog);
+                return catalog.CatalogID;
+            }
+        }
+
         // submitted, audited and published with each list's batch button; ticked again among all
         // the writer's posts for submission, it stays published
         [Fact]

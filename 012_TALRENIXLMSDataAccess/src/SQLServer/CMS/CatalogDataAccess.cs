@@ -62,7 +62,7 @@ SELECT [CatalogID]
             parameters[10].Value = entity.OrderNo;
             parameters[11].Value = entity.RoleID;
             parameters[12].Value = entity.RoleCode;
-            SqlHelper.ExecuteNonQuery(ConnectionString.LMSRead, CommandType.StoredProcedure, storedProcedure, parameters);
+            SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, storedProcedure, parameters);
             entity.CatalogID = (int)parameters[0].Value;
         }
 
@@ -99,7 +99,7 @@ SELECT [CatalogID]
             parameters[10].Value = entity.OrderNo;
             parameters[11].Value = entity.RoleID;
             parameters[12].Value = entity.RoleCode;
-            SqlHelper.ExecuteNonQuery(ConnectionString.LMSRead, CommandType.StoredProcedure, storedProcedure, parameters);
+            SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, storedProcedure, parameters);
         }
 
         public void Delete(object obj)
@@ -111,7 +111,7 @@ SELECT [CatalogID]
                                           new SqlParameter("@CatalogID", SqlDbType.Int)
                                       };
             parameters[0].Value = entity.CatalogID;
-            SqlHelper.ExecuteNonQuery(ConnectionString.LMSRead, CommandType.StoredProcedure, storedProcedure, parameters);
+            SqlHelper.ExecuteNonQuery(ConnectionString.LMSWrite, CommandType.StoredProcedure, storedProcedure, parameters);
         }
 
         public object Query(object id)
