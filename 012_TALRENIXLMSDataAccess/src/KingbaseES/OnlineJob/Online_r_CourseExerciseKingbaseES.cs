@@ -41,18 +41,22 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
 
         public void Remove(int courseExerciseID)
         {
-            const string cmdText = @"if ""Fn_online_IsDeleteCourseExercise""(4) = 1 delete from ""online_r_CourseExercise"" where ""CourseExerciseID"" = ? else update ""online_r_CourseExercise"" set IsDeleted=1 where ""CourseExerciseID"" = ? ";
+            const string cmdText = @"if ""Fn_online_IsDeleteCourseExercise""(?) = 1 delete from ""online_r_CourseExercise"" where ""CourseExerciseID"" = ? else update ""online_r_CourseExercise"" set IsDeleted=1 where ""CourseExerciseID"" = ? ";
 		    OdbcParameter[] cmdParms = OdbcHelperParameterCache.GetCachedParameterSet(ConnectionString.KingbaseES, cmdText);
 			if (cmdParms == null)
 			{
 				cmdParms = new OdbcParameter[]
 					{
+						new OdbcParameter("?", OdbcType.Int),
+						new OdbcParameter("?", OdbcType.Int),
 						new OdbcParameter("?", OdbcType.Int)};
 
 				OdbcHelperParameterCache.CacheParameterSet(ConnectionString.KingbaseES, cmdText, cmdParms);
 			}
 			
 			cmdParms[0].Value = courseExerciseID;
+			cmdParms[1].Value = courseExerciseID;
+			cmdParms[2].Value = courseExerciseID;
 
 			OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms);	
         }
@@ -174,7 +178,9 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
 			cmdParms[15].Value = online_r_CourseExercise.PassScore;
 			cmdParms[16].Value = online_r_CourseExercise.State;
 
-			OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms);	      
+			// ODBC binds by position: slots 3 to 16 fill the set list in order and the key, slot 0, the
+			// where clause; CourseID and ExerciseID are not in the text.
+			OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, CommandType.Text, cmdText, new OdbcParameter[] { cmdParms[3], cmdParms[4], cmdParms[5], cmdParms[6], cmdParms[7], cmdParms[8], cmdParms[9], cmdParms[10], cmdParms[11], cmdParms[12], cmdParms[13], cmdParms[14], cmdParms[15], cmdParms[16], cmdParms[0] });	      
         }
 
         /// <summary>
@@ -283,15 +289,17 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
 					{
 						new OdbcParameter("?",OdbcType.Int),
 						new OdbcParameter("?",OdbcType.NVarChar,5),
-						new OdbcParameter("?",OdbcType.NVarChar,100),
-						new OdbcParameter("?",OdbcType.UniqueIdentifier)};
+						new OdbcParameter("?",OdbcType.NVarChar,5),
+						new OdbcParameter("?",OdbcType.UniqueIdentifier),
+						new OdbcParameter("?",OdbcType.NVarChar,100)};
 
 				OdbcHelperParameterCache.CacheParameterSet(ConnectionString.KingbaseES, cmdText, cmdParms);
 			}
 			cmdParms[0].Value = TeacherID;
 			cmdParms[1].Value = UniversityCode;
-			cmdParms[2].Value = CourseName;
+			cmdParms[2].Value = UniversityCode;
 			cmdParms[3].Value = ExerciseID;
+			cmdParms[4].Value = CourseName;
 
 		    
 		    return OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms).Tables[0];
@@ -376,16 +384,18 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
 						new OdbcParameter("?",OdbcType.Int),
                         new OdbcParameter("?",OdbcType.Int),
                         new OdbcParameter("?",OdbcType.NVarChar,50),
+                        new OdbcParameter("?",OdbcType.NVarChar,50),
                         new OdbcParameter("?",OdbcType.DateTime),
                         new OdbcParameter("?",OdbcType.DateTime)};
 
 				OdbcHelperParameterCache.CacheParameterSet(ConnectionString.KingbaseES, cmdText, cmdParms);
 			}
-			cmdParms[0].Value = TeacherID;
-            cmdParms[1].Value = State;
+			cmdParms[0].Value = State;
+            cmdParms[1].Value = TeacherID;
             cmdParms[2].Value = UniversityCode;
-            cmdParms[3].Value = StartDate;
-            cmdParms[4].Value = EndDate;
+            cmdParms[3].Value = UniversityCode;
+            cmdParms[4].Value = StartDate;
+            cmdParms[5].Value = EndDate;
 
 		    
 		    return OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms).Tables[0];
@@ -496,7 +506,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
             cmdParms[2].Value = CreatorID;
             cmdParms[3].Value = CreateName;
 
-			return OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms);
+			return OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, CommandType.Text, cmdText, new OdbcParameter[] { cmdParms[1], cmdParms[2], cmdParms[3], cmdParms[0] });
         }
 
         #endregion KingbaseES specific methods

@@ -161,9 +161,9 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
 	    /// <returns>void</returns>
         public void Save(BusinessEntities.OnlineJob.Online_r_Homework online_r_Homework)
         {
-            // The "?" markers here are bound positionally from the same sixteen-entry layout that
-            // Add uses. Index 0 is the HomeworkId guid and index 3 is the result text.
-            const string cmdText = "update \"Online_r_HomeWorkResult\" set \"ResultXML\" = ? where \"HomeworkId\" = ? if rowcount = 1 begin update \"online_r_Homework\" set \"State\" = ? ,\"ObjectiveScore\" = ? ,\"SubjectiveScore\" = SubjectiveScore,\"SubmitTime\" = case when MarkerId IS NULL then getdate() else SubmitTime end ,\"CreatorId\" = ?,\"CreatorName\" = ?,\"Timeouts\" = ?,\"MarkTime\" = ? ,\"MarkerId\" = ? where \"HomeworkId\" = ? end ";
+            // The cached array has the same sixteen-entry layout as Add (index 0 is the HomeworkId
+            // guid, index 3 the result text); the call below passes its entries in marker order.
+            const string cmdText = "update \"Online_r_HomeWorkResult\" set \"ResultXML\" = ? where \"HomeworkId\" = ? if rowcount = 1 begin update \"online_r_Homework\" set \"State\" = ? ,\"ObjectiveScore\" = ? ,\"SubjectiveScore\" = ?,\"SubmitTime\" = case when ? IS NULL then getdate() else SubmitTime end ,\"CreatorId\" = ?,\"CreatorName\" = ?,\"Timeouts\" = ?,\"MarkTime\" = ? ,\"MarkerId\" = ? where \"HomeworkId\" = ? end ";
             OdbcParameter[] parametersets = OdbcSpace.OdbcHelperParameterCache.GetCachedParameterSet(ConnectionString.KingbaseES, cmdText);
             if (parametersets == null)
 			{    
@@ -269,8 +269,10 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
             {
 				parametersets[15].Value = DBNull.Value;
             }
-			// The statement text decides which of the sixteen values are actually consumed.
-			OdbcSpace.OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES,CommandType.Text,cmdText,parametersets);
+			// ODBC binds by position: result text, id, state, scores, marker test, creator, name,
+			// timeouts, mark time, marker, id. A parameter joins one command only once, so the marker
+			// and the id are bound a second time through copies.
+			OdbcSpace.OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES,CommandType.Text,cmdText,new OdbcParameter[] { parametersets[3], parametersets[0], parametersets[4], parametersets[5], parametersets[6], (OdbcParameter)((ICloneable)parametersets[10]).Clone(), parametersets[11], parametersets[12], parametersets[14], parametersets[9], parametersets[10], (OdbcParameter)((ICloneable)parametersets[0]).Clone() });
         }
 
         #endregion
@@ -282,13 +284,20 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
         /// </summary>
         public void Remove(Guid HomeworkID)
         {
-            const string cmdText = "select StudentCode =\"StudentCode\",CourseExerciseID =\"CourseExerciseID\" from \"online_r_HomeworkFinish\" where \"HomeworkId\" = HomeworkId  if(rowcount=0) begin select StudentCode = \"StudentCode\",CourseExerciseID =\"CourseExerciseID\"from \"online_r_Homework\" where \"HomeworkId\" =HomeworkId if(ROWCOUNT=0) begin return end end insert into  \"online_r_HomeworkRemove\" (\"HomeworkId\",\"CourseExerciseID\",\"ExerciseTestpaperID\",\"ResultXML\",\"State\",\"ObjectiveScore\",\"SubjectiveScore\",\"BeginTime\",\"SubmitTime\",\"MarkTime\",\"MarkerId\",\"CreatorId\",\"CreatorName\",\"Createtime\",\"Timeouts\" ,\"StudentCode\") select A.\"HomeworkId\",\"CourseExerciseID\",\"ExerciseTestpaperID\", B.\"ResultXML\",\"State\",\"ObjectiveScore\",\"SubjectiveScore\",\"BeginTime\",\"SubmitTime\",\"MarkTime\",\"MarkerId\",\"CreatorId\",\"CreatorName\",\"Createtime\",\"Timeouts\",\"StudentCode\"  from \"online_r_Homework\" A  inner join \"online_r_HomeworkResult\" B on A.\"HomeworkId\"=B.\"HomeworkId\" where A.\"HomeworkId\" = HomeworkId and state in (2,3) delete from \"online_r_Homework\" where \"HomeworkId\" = HomeworkId insert into \"online_r_HomeworkRemove\" (\"HomeworkId\",\"CourseExerciseID\",\"ExerciseTestpaperID\",\"ResultXML\",\"State\" ,\"ObjectiveScore\",\"SubjectiveScore\",\"BeginTime\",\"SubmitTime\",\"MarkTime\",\"MarkerId\",\"CreatorId\",\"CreatorName\",\"Createtime\",\"Timeouts\" ,\"StudentCode\") select A.\"HomeworkId\",\"CourseExerciseID\",\"ExerciseTestpaperID\",B.\"ResultXML\", 4 as \"Statev\",\"ObjectiveScore\",\"SubjectiveScore\",\"BeginTime\",\"SubmitTime\",\"MarkTime\",\"MarkerId\", \"CreatorId\",\"CreatorName\",\"Createtime\",\"Timeouts\",\"StudentCode\" from \"online_r_Homeworkfinish\" A inner join \"online_r_HomeworkResult\" B on A.\"HomeworkId\"=B.\"HomeworkId\"  where A.\"HomeworkId\" = HomeworkId delete from \"online_r_Homeworkfinish\" where   \"HomeworkId\" = HomeworkId delete from \"online_r_HomeworkResult\" where \"HomeworkId\" = HomeworkId declare SubmitCount int,MaxScore float select SubmitCount=count(*) from \"online_r_Homework\" where \"StudentCode\" =StudentCode and \"CourseExerciseID\" =CourseExerciseID and \"State\" in (2,3) select \"SubmitCount\"=SubmitCount+count(*),MaxScore=max(ObjectiveScore+SubjectiveScore) from \"online_r_HomeworkFinish\" where \"StudentCode\" =StudentCode and \"CourseExerciseID\" =CourseExerciseID update \"online_r_StudentExercise\" set SubmitCount = SubmitCount,\"MaxScore\"= isnull(MaxScore,0) where \"StudentCode\" =StudentCode and \"CourseExerciseID\" =CourseExerciseID ";  
+            const string cmdText = "select StudentCode =\"StudentCode\",CourseExerciseID =\"CourseExerciseID\" from \"online_r_HomeworkFinish\" where \"HomeworkId\" = ?  if(rowcount=0) begin select StudentCode = \"StudentCode\",CourseExerciseID =\"CourseExerciseID\"from \"online_r_Homework\" where \"HomeworkId\" =? if(ROWCOUNT=0) begin return end end insert into  \"online_r_HomeworkRemove\" (\"HomeworkId\",\"CourseExerciseID\",\"ExerciseTestpaperID\",\"ResultXML\",\"State\",\"ObjectiveScore\",\"SubjectiveScore\",\"BeginTime\",\"SubmitTime\",\"MarkTime\",\"MarkerId\",\"CreatorId\",\"CreatorName\",\"Createtime\",\"Timeouts\" ,\"StudentCode\") select A.\"HomeworkId\",\"CourseExerciseID\",\"ExerciseTestpaperID\", B.\"ResultXML\",\"State\",\"ObjectiveScore\",\"SubjectiveScore\",\"BeginTime\",\"SubmitTime\",\"MarkTime\",\"MarkerId\",\"CreatorId\",\"CreatorName\",\"Createtime\",\"Timeouts\",\"StudentCode\"  from \"online_r_Homework\" A  inner join \"online_r_HomeworkResult\" B on A.\"HomeworkId\"=B.\"HomeworkId\" where A.\"HomeworkId\" = ? and state in (2,3) delete from \"online_r_Homework\" where \"HomeworkId\" = ? insert into \"online_r_HomeworkRemove\" (\"HomeworkId\",\"CourseExerciseID\",\"ExerciseTestpaperID\",\"ResultXML\",\"State\" ,\"ObjectiveScore\",\"SubjectiveScore\",\"BeginTime\",\"SubmitTime\",\"MarkTime\",\"MarkerId\",\"CreatorId\",\"CreatorName\",\"Createtime\",\"Timeouts\" ,\"StudentCode\") select A.\"HomeworkId\",\"CourseExerciseID\",\"ExerciseTestpaperID\",B.\"ResultXML\", 4 as \"Statev\",\"ObjectiveScore\",\"SubjectiveScore\",\"BeginTime\",\"SubmitTime\",\"MarkTime\",\"MarkerId\", \"CreatorId\",\"CreatorName\",\"Createtime\",\"Timeouts\",\"StudentCode\" from \"online_r_Homeworkfinish\" A inner join \"online_r_HomeworkResult\" B on A.\"HomeworkId\"=B.\"HomeworkId\"  where A.\"HomeworkId\" = ? delete from \"online_r_Homeworkfinish\" where   \"HomeworkId\" = ? delete from \"online_r_HomeworkResult\" where \"HomeworkId\" = ? declare SubmitCount int,MaxScore float select SubmitCount=count(*) from \"online_r_Homework\" where \"StudentCode\" =StudentCode and \"CourseExerciseID\" =CourseExerciseID and \"State\" in (2,3) select \"SubmitCount\"=SubmitCount+count(*),MaxScore=max(ObjectiveScore+SubjectiveScore) from \"online_r_HomeworkFinish\" where \"StudentCode\" =StudentCode and \"CourseExerciseID\" =CourseExerciseID update \"online_r_StudentExercise\" set SubmitCount = SubmitCount,\"MaxScore\"= isnull(MaxScore,0) where \"StudentCode\" =StudentCode and \"CourseExerciseID\" =CourseExerciseID ";  
          OdbcParameter[] parametersets = OdbcSpace.OdbcHelperParameterCache.GetCachedParameterSet(ConnectionString.KingbaseES, cmdText);
                 if (parametersets == null)
                 {
-                    // Only the homework id is bound. The command text refers to the other names
-                    // such as StudentCode and CourseExerciseID as variables it fills for itself.
+                    // Only the homework id is bound, once for each of its seven markers. The command
+                    // text refers to the other names such as StudentCode and CourseExerciseID as
+                    // variables it fills for itself.
                     parametersets = new OdbcParameter[] { 
+                    new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier),
+                    new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier),
+                    new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier),
+                    new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier),
+                    new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier),
+                    new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier),
                     new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier)
                      };
 
@@ -296,7 +305,8 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
                 }
                 // HomeworkID is a Guid value type, so it is never null here. An id that matches no
                 // row is handled inside the statement text, not in C#.
-                parametersets[0].Value = HomeworkID;
+                for (int i = 0; i < parametersets.Length; i++)
+                    parametersets[i].Value = HomeworkID;
 
 			OdbcSpace.OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES,CommandType.Text,cmdText,parametersets);
         }
@@ -308,17 +318,19 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
         /// </summary>
         public void UpdateState(Guid HomeworkID)
         {
-            const string cmdText = "update \"Online_r_HomeWorkResult\" set \"ResultXML\" = ResultXML where \"HomeworkId\" = HomeworkId if rowcount = 1  begin   update \"online_r_Homework\" set \"State\" = State,\"ObjectiveScore\" = ObjectiveScore,\"SubjectiveScore\" = SubjectiveScore ,\"SubmitTime\" = case when MarkerId IS NULL then getdate() else SubmitTime end ,\"CreatorId\" = CreatorId,\"CreatorName\" = CreatorName,\"Timeouts\" = Timeouts,\"MarkTime\" = MarkTime,\"MarkerId\" = MarkerId where \"HomeworkId\" = HomeworkId end";
+            const string cmdText = "update \"Online_r_HomeWorkResult\" set \"ResultXML\" = ResultXML where \"HomeworkId\" = ? if rowcount = 1  begin   update \"online_r_Homework\" set \"State\" = State,\"ObjectiveScore\" = ObjectiveScore,\"SubjectiveScore\" = SubjectiveScore ,\"SubmitTime\" = case when MarkerId IS NULL then getdate() else SubmitTime end ,\"CreatorId\" = CreatorId,\"CreatorName\" = CreatorName,\"Timeouts\" = Timeouts,\"MarkTime\" = MarkTime,\"MarkerId\" = MarkerId where \"HomeworkId\" = ? end";
             OdbcParameter[] parametersets = OdbcSpace.OdbcHelperParameterCache.GetCachedParameterSet(ConnectionString.KingbaseES, cmdText);
                 if (parametersets == null)
                 {
                     parametersets = new OdbcParameter[] { 
+                    new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier),
                     new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier)
                      };
 
                     OdbcSpace.OdbcHelperParameterCache.CacheParameterSet(ConnectionString.KingbaseES, cmdText, parametersets);
                 }
                 parametersets[0].Value = HomeworkID;
+                parametersets[1].Value = HomeworkID;
              
             
 			OdbcSpace.OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES,CommandType.Text,cmdText,parametersets);
