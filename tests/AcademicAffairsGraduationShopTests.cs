@@ -98,6 +98,24 @@ namespace TALRENIX.Tests
             }
         }
 
+        // condition 17, the credits that he chose: his C001 (4) and C002, given 3.5 credits here
+        [Fact]
+        public void DegreeConditionOfChosenCredits_ShowsHisFractionalCredits()
+        {
+            site.AcademicSql("INSERT INTO dic_DegreeCondition (ConditionCode, Name, ConditionType, SortSerialNumber, Attribute) VALUES (17, '所选课程学分', '3', 3, '4');"
+                + "INSERT INTO jw_Tplan_DegreeInfo (TeachPlanID, ConditionCode, Mark) VALUES (1, 17, 7);"
+                + "UPDATE jw_TPlan_CourseInfo SET CreditHour = 3.5 WHERE TeachPlanID = 1 AND CourseID = 2");
+            try
+            {
+                Assert.Matches("<td>所选课程学分</td><td>7</td><td>7.5</td><td>\\s*<span[^>]*>符合</span>", site.Page(Degree, site.SignIn("student")));
+            }
+            finally
+            {
+                site.AcademicSql("UPDATE jw_TPlan_CourseInfo SET CreditHour = 3 WHERE TeachPlanID = 1 AND CourseID = 2;"
+                    + "DELETE FROM jw_Tplan_DegreeInfo WHERE TeachPlanID = 1 AND ConditionCode = 17; DELETE FROM dic_DegreeCondition WHERE ConditionCode = 17");
+            }
+        }
+
         [Fact]
         public void Student_AppliesForTheDegreeWithHisMaterial_AndIsListedAsApplied()
         {

@@ -259,10 +259,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentGraduate
                     switch (dr[0].ToString())
                     {
                         case "17":
-                            // Only code 17 is converted to an integer, so a non-numeric or empty
-                            // sumchoosech value throws FormatException here, while the other codes
-                            // copy the text unchanged.
-                            dr["studentmark"] = Convert.ToInt32(_dtStudentCredit.Rows[0]["sumchoosech"].ToString()); break;
+                            dr["studentmark"] = _dtStudentCredit.Rows[0]["sumchoosech"].ToString(); break;
                         case "18":
                             dr["studentmark"] = _dtStudentCredit.Rows[0]["bxgetch"].ToString(); break;
                         case "19":
