@@ -902,7 +902,7 @@ Inner Join jw_Student_course i on a.StuCourseID=i.StuCourseID Left Join kw_Cours
             // (academic-year system) takes the sum of the per-term tuition. Any other mode shows
             // '未知'.
             strSQL = @"select a.studentcode,a.studymode,decode(a.STUDYMODE,2,'学分制',1,'学年制','未知') studymodename";
-            strSQL += @",decode(a.STUDYMODE,2,g.FactTuition,1,t.facttuition,'未知') facttuition ";
+            strSQL += @",decode(a.STUDYMODE,2,to_char(g.FactTuition),1,to_char(t.facttuition),'未知') facttuition ";
             strSQL += @" from student a ";
             strSQL += @" Left Join zs_Student_Tuition g On a.StudentCode=g.StudentCode";
             strSQL += @" Left Join (select sum(facttuition) facttuition,StudentCode from ZS_STUDENT_termtuition where StudentCode=:StudentCode " + l_sTerm + " group by StudentCode) t On a.StudentCode=t.StudentCode";
