@@ -41,7 +41,7 @@ END;
 //
 
 CREATE PACKAGE pkg_jallanor_TV AS
-    PROCEDURE proc_jallanor_TVID_i(p_TVIDs VARCHAR2, p_Factorys VARCHAR2, p_TVDates VARCHAR2, p_Moneys VARCHAR2,
+    PROCEDURE proc_jallanor_TVID_i(p_TVIDs VARCHAR2, p_Factorys VARCHAR2, p_TVDates VARCHAR2, p_CheckCodes VARCHAR2, p_Moneys VARCHAR2,
         p_tempLoginname VARCHAR2, p_FileID VARCHAR2, p_operator VARCHAR2, o_message OUT VARCHAR2);
 END;
 //
@@ -56,11 +56,11 @@ CREATE PACKAGE BODY pkg_jallanor_TV AS
     END;
 
     -- takes in the boxes of the lists (the n-th entries of the lists are the n-th box: its TVID,
-    -- factory, day (yyyy-mm-dd), money and temporary login name, whose account becomes its
-    -- default user), each with a new check code; a box known already, or a login name of no
-    -- account, is not taken; hands back each box with its check code or the reason, and in
+    -- factory, day (yyyy-mm-dd), check code (a new one where none comes), money and temporary
+    -- login name, whose account becomes its default user); a box known already, or a login name
+    -- of no account, is not taken; hands back each box with its check code or the reason, and in
     -- o_message how many were taken
-    PROCEDURE proc_jallanor_TVID_i(p_TVIDs VARCHAR2, p_Factorys VARCHAR2, p_TVDates VARCHAR2, p_Moneys VARCHAR2,
+    PROCEDURE proc_jallanor_TVID_i(p_TVIDs VARCHAR2, p_Factorys VARCHAR2, p_TVDates VARCHAR2, p_CheckCodes VARCHAR2, p_Moneys VARCHAR2,
         p_tempLoginname VARCHAR2, p_FileID VARCHAR2, p_operator VARCHAR2, o_message OUT VARCHAR2) AS
         v_Count NUMBER := LENGTH(p_TVIDs) - LENGTH(REPLACE(p_TVIDs, ',', '')) + 1;
         v_TVID VARCHAR2(50);
@@ -84,7 +84,7 @@ CREATE PACKAGE BODY pkg_jallanor_TV AS
             ELSIF v_Login IS NOT NULL AND v_UserID IS NULL THEN
                 INSERT INTO Jallanor_TVInfo_Result (TVID, Result) VALUES (v_TVID, '临时帐号' || v_Login || '不存在');
             ELSE
-                v_Code := LPAD(FLOOR(RAND() * 1000000), 6, '0');
+                v_Code := NVL(entry(p_CheckCodes, i), LPAD(FLOOR(RAND() * 1000000), 6, '0'));
                 INSERT INTO Jallanor_TVInfo (TVID, CheckCode, Factory, TVDate, Money, UserID, FileID, Operator)
                 VALUES (v_TVID, v_Code, entry(p_Factorys, i), TO_DATE(entry(p_TVDates, i), 'yyyy-mm-dd'),
                     TO_NUMBER(entry(p_Moneys, i)), v_UserID, p_FileID, p_operator);

@@ -273,6 +273,7 @@ where TVID = (select tvID from JALLANOR_TVINFO where UserID=:v_UserID)";
             oracleParameters.Add("p_TVIDs", OracleType.VarChar, 30000).Value = s_TVIds;
             oracleParameters.Add("p_Factorys", OracleType.VarChar, 30000).Value = s_Factorys;
             oracleParameters.Add("p_TVDates", OracleType.VarChar, 30000).Value = s_TVDates;
+            oracleParameters.Add("p_CheckCodes", OracleType.VarChar, 30000).Value = s_checkcodes;
             oracleParameters.Add("p_Moneys", OracleType.VarChar, 30000).Value = s_moneys;
             oracleParameters.Add("p_tempLoginname", OracleType.VarChar, 30000).Value = s_tempLoginname;
             // FileID is always sent as NULL from this method.
@@ -289,10 +290,10 @@ where TVID = (select tvID from JALLANOR_TVINFO where UserID=:v_UserID)";
                 dt = o.ExecuteDataTable(CommandType.StoredProcedure, "pkg_jallanor_TV.proc_jallanor_TVID_i", oracleParameters);
             }
 
-            // Index 7 is o_message only because of the order of the Add calls above, so inserting
+            // Index 8 is o_message only because of the order of the Add calls above, so inserting
             // a parameter earlier shifts this index.
-            if (oracleParameters[7].Value != null)
-                o_message = oracleParameters[7].Value.ToString();
+            if (oracleParameters[8].Value != null)
+                o_message = oracleParameters[8].Value.ToString();
             else
                 o_message = null;
 
