@@ -207,5 +207,30 @@ namespace TALRENIX.Tests
             Assert.Equal("1", ((SingleChoice)section.Question[2]).CorrectAnswer);
             Assert.Contains("<choiceInteraction", paper.ToIMSXML());
         }
+
+        [Fact]
+        public void ChoiceQuestions_DeclareTheirResponsesUnderTheInteractionsIdentifiers_WithTheirCardinality()
+        {
+            XmlDocument item = new XmlDocument();
+            item.LoadXml(BuildPaper().TestPaperSection[0].Question[5].ToIMSXML());
+            XmlNodeList choices = item.SelectNodes("assessmentItem/itemBody/choiceInteraction");
+            Assert.Equal(2, choices.Count);
+            foreach (XmlElement choice in choices)
+            {
+                XmlElement declaration = (XmlElement)item.SelectSingleNode("assessmentItem/responseDeclaration[@identifier='" + choice.GetAttribute("responseIdentifier") + "']");
+                Assert.Equal(choice.GetAttribute("maxChoices") == "1" ? "Single" : "Multiple", declaration.GetAttribute("cardinality"));
+            }
+            Assert.Contains("cardinality=\"Multiple\"", BuildPaper().TestPaperSection[0].Question[1].ToIMSXML());
+        }
+
+        [Fact]
+        public void ChoiceItem_WithoutMaxChoices_OrWithALimitOfThree_IsParsedAsSingleOrMultipleChoice()
+        {
+            TestPaperSection section = BuildPaper().TestPaperSection[0];
+            string single = section.Question[0].ToIMSXML().Replace(" maxChoices=\"1\"", "");
+            Assert.Equal("B", ((SingleChoice)Question.parseQuestion(single)).CorrectAnswer);
+            string multiple = section.Question[1].ToIMSXML().Replace("maxChoices=\"0\"", "maxChoices=\"3\"");
+            Assert.Equal(new[] { "A", "C" }, ((MultipelChoice)Question.parseQuestion(multiple)).CorrectAnswer);
+        }
     }
 }

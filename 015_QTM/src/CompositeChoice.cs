@@ -157,10 +157,10 @@ namespace QTM
             for ( int i=0;i<this._lstSubChoices.Count;i++)
             {
                 ResponseDeclaration responseDeclaration = new ResponseDeclaration();
-                // Declarations are named Response_0, Response_1 and so on, but the interactions
-                // below bind to the sub-item IDs instead.
-                responseDeclaration.Identifier = "Response_"+ i.ToString();
-                responseDeclaration.Cardinality = Cardinality.Single;
+                // Each declaration is named after its sub-item's ID, which the interaction below
+                // binds to as well.
+                responseDeclaration.Identifier = this._lstSubChoices[i].ID;
+                responseDeclaration.Cardinality = this._lstSubChoices[i].ChoiceType == "single" ? Cardinality.Single : Cardinality.Multiple;
                 responseDeclaration.BaseType = BaseType.Identifier;
 
                 CorrectResponse cr = new CorrectResponse();

@@ -66,7 +66,7 @@ namespace QTM
 			IMS.ResponseDeclaration rdResponse = new IMS.ResponseDeclaration();
 			rdResponse.Identifier = "Response";
 			rdResponse.BaseType = IMS.BaseType.Identifier;
-			rdResponse.Cardinality = IMS.Cardinality.Single;
+			rdResponse.Cardinality = IMS.Cardinality.Multiple;
 
 			IMS.CorrectResponse crResponse = new IMS.CorrectResponse();
 

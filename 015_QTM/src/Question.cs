@@ -169,9 +169,9 @@ namespace QTM
 
             if (list.Count == 1)
             {
-                // A choice interaction without a maxChoices attribute makes this line throw a
-                // NullReferenceException.
-                if (list[0].Attributes["maxChoices"].Value == "1")
+                // A choice interaction without a maxChoices attribute allows one choice, as
+                // IMS.ChoiceInteraction reads it.
+                if ((DomUtil.GetAttribute(list[0], "maxChoices") ?? "1") == "1")
                 {
                     return parseSingleChoice(imsXml);
                 }
@@ -182,13 +182,14 @@ namespace QTM
                 else
                 {
                     // When maxChoices is neither "1" nor "0", exactly two options mark a
-                    // true/false question. Any other count falls through to the text checks below.
+                    // true/false question. Any other count is a multiple choice with a limit.
                     list = list[0].SelectNodes("simpleChoice");
 
                     if (list.Count == 2)
                     {
                         return parseJudgement(imsXml);
                     }
+                    return parseMultipelChoice(imsXml);
                 }
             }
 
