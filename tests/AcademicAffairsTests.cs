@@ -69,6 +69,24 @@ namespace TALRENIX.Tests
             Assert.Contains("<td>演示学习中心</td>", record);
         }
 
+        // a student who was studying at another school when he enrolled is shown as studying there,
+        // under the heading of its column
+        [Fact]
+        public void StudentsRecordPage_WithHisSchoolOfStudyRecorded_SaysThatHeWasStudying()
+        {
+            CookieContainer cookies = site.SignIn("student");
+            site.AcademicSql("UPDATE Student SET StudySchool = '演示中学' WHERE StudentCode = '109991001'");
+            try
+            {
+                Assert.Contains("前置学历信息</span></caption><tr><th>是否在读：</th><td>是</td>",
+                    site.Page("StudentCenter/StudentInfo/StudentInfo.aspx", cookies));
+            }
+            finally
+            {
+                site.AcademicSql("UPDATE Student SET StudySchool = NULL WHERE StudentCode = '109991001'");
+            }
+        }
+
         // the password page of the account: a wrong old password is refused, a new one signs in and
         // the old one no longer does; the password is set back to 123456
         void ChangesHisPassword(string user, string view, string home)

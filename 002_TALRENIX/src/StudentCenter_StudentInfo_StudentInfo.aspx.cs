@@ -56,7 +56,7 @@ public partial class StudentCenter_StudentInfo_StudentInfo : System.Web.UI.Page
                 }
                 table.Append("<th>");
 
-                string colName = "其他";
+                string colName = dt.Columns[i].Caption;
                 switch (dt.Columns[i].Caption)
                 {
                     case "Column1":
@@ -147,7 +147,7 @@ public partial class StudentCenter_StudentInfo_StudentInfo : System.Web.UI.Page
                 }
                 table.Append("<th>");
 
-                string colName = "其他";
+                string colName = dt.Columns[i].Caption;
                 switch (dt.Columns[i].Caption)
                 {
                     case "Column1":

@@ -44,7 +44,7 @@ namespace TALRENIX.LMS.DataAccess.Oracle.StudentQuery
         /// <returns>DataTable</returns>
         public DataTable GetStudentPreInfo(string strStudentCode)
         {
-            strSQL = @"select case studyschool when '' then '是' else '否' end  是否在读,graduateschool 毕业院校,studentsource 学生来源,maxdegree 最高学历,case isaccordrecruit when 'Y' then '是' else '否' end 是否通过招生验证,studyschool 在读院校,graduatespeciality 毕业专业,studyspeciality 在读专业,pregraduatecardno 原毕业证编号,To_Char(graduatedate,'yyyy-mm-dd') 毕业时间,case isadmitdegree when 'Y' then '是' else '否' end 最高学历是否国家承认 from studentinfo_v where studentcode=:studentcode";
+            strSQL = @"select case when studyschool is null then '否' else '是' end  是否在读,graduateschool 毕业院校,studentsource 学生来源,maxdegree 最高学历,case isaccordrecruit when 'Y' then '是' else '否' end 是否通过招生验证,studyschool 在读院校,graduatespeciality 毕业专业,studyspeciality 在读专业,pregraduatecardno 原毕业证编号,To_Char(graduatedate,'yyyy-mm-dd') 毕业时间,case isadmitdegree when 'Y' then '是' else '否' end 最高学历是否国家承认 from studentinfo_v where studentcode=:studentcode";
             OracleParameterCollection oraParameters = new OracleParameterCollection();
             oraParameters.Add("StudentCode", OracleType.VarChar).Value = strStudentCode;
             OracleHelper oraHelper = new OracleHelper(ConnectionString.OracleConn);
