@@ -252,6 +252,26 @@ namespace TALRENIX.Tests
             }
         }
 
+        // leaving (the only change that the seed opens) C001, begun 150 days ago, past the four months:
+        // its refund takes the university's other coefficient
+        [Fact]
+        public void Leaving_ACourseBegunFiveMonthsAgo_RefundsByTheOtherCoefficient()
+        {
+            const string view = Manage + "StudentApplyStudyStatusChange.aspx";
+            site.AcademicSql("UPDATE jw_Student_Course SET BeginStudyTime = CURDATE() - INTERVAL 150 DAY WHERE StuCourseID = 1;"
+                + "UPDATE uni_Course_BackFee SET BackFee_Oth = 0.5 WHERE UniversityCode = '10999';");
+            try
+            {
+                Assert.Matches("<td>计算机应用基础</td><td>4</td><td>400</td><td>[-0-9]+</td><td>[-0-9]+</td><td>0.5</td><td>1</td><td>200</td>",
+                    site.Page(view, site.SignIn("student")));
+            }
+            finally
+            {
+                site.AcademicSql("UPDATE jw_Student_Course SET BeginStudyTime = CURDATE() - INTERVAL 30 DAY WHERE StuCourseID = 1;"
+                    + "UPDATE uni_Course_BackFee SET BackFee_Oth = 0 WHERE UniversityCode = '10999';");
+            }
+        }
+
         // C003 of his plan, which he has not chosen: exempted from studying, waiting for the audit
         [Fact]
         public void Student_AppliesForACourseExemption_FoundInTheExemptionList()
@@ -271,9 +291,12 @@ namespace TALRENIX.Tests
             }
         }
 
-        // the subject ticked, the reason (a degree, no province) chosen, the application saved
-        [Fact]
-        public void Student_AppliesForAUnifiedExamExemption_FoundInHisApplications()
+        // the subject ticked, the reason chosen (a degree, no province; or a certificate, with its province
+        // and number), the application saved: it is listed, with the certificate's number where one was entered
+        [Theory]
+        [InlineData("2", "已具有大学专科以上学历", null)]
+        [InlineData("1", "已取得全国计算机等级考试一级及以上证书", "11")]
+        public void Student_AppliesForAUnifiedExamExemption_FoundInHisApplications(string reasonId, string reasonName, string province)
         {
             const string view = "StudentCenter/UnitExamExemption/UnitExamExemptionApply.aspx";
             CookieContainer cookies = site.SignIn("student");
@@ -283,11 +306,14 @@ namespace TALRENIX.Tests
                 string check = Name(page, "chkCheckBox");
                 page = site.Post(view, cookies, page, "__EVENTTARGET", check, check, "on");
                 string reason = Name(page, "ddlReason");
-                page = site.Post(view, cookies, page, "__EVENTTARGET", reason, check, "on", reason, "2");
-                string answer = site.Post(view, cookies, page, check, "on", reason, "2", "TxtRemark", "已有专科学历", "BtnSave", "申请");
+                page = site.Post(view, cookies, page, "__EVENTTARGET", reason, check, "on", reason, reasonId);
+                string answer = province == null
+                    ? site.Post(view, cookies, page, check, "on", reason, reasonId, "TxtRemark", "已有专科学历", "BtnSave", "申请")
+                    : site.Post(view, cookies, page, check, "on", reason, reasonId, Name(page, "ddlProvinceList"), province, "txtCertificateNo", "NCRE2024001", "BtnSave", "申请");
                 Assert.Contains("alert('申请成功！')", answer);
-                Assert.Matches("<td>计算机应用基础</td><td>计算机应用基础</td><td>已具有大学专科以上学历</td><td>[^<]+</td><td>0</td><td>待审核</td>",
+                Assert.Matches("<td>计算机应用基础</td><td>计算机应用基础</td><td>" + reasonName + "</td><td>[^<]+</td><td>0</td><td>待审核</td>",
                     site.Page(view, cookies));
+                Assert.Equal(province == null ? "" : "NCRE2024001", site.AcademicSql("SELECT CertificateNo FROM jw_UnitExamVoid_Student WHERE CertificateNo IS NOT NULL").Trim());
             }
             finally
             {

@@ -1249,10 +1249,9 @@ public partial class StudentCenter_TeachingManage_StudentApplyStudyStatusChange 
                             }
                             break;
                         default:
-                            // The default branch covers 120 days or more. Only 180 days or more
-                            // (Days/30 > 5) use backfee_oth. From 120 to 179 days, the coefficient
-                            // and the refund are both "0".
-                            if (tp.Days / 30 > 5)
+                            // The default branch covers 120 days or more (Days/30 > 3), which all
+                            // use backfee_oth.
+                            if (tp.Days / 30 > 3)
                             {
                                 e.Row.Cells[5].Text = m_strBackScaleModulus[4];
                                 try

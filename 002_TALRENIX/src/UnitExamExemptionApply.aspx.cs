@@ -260,6 +260,7 @@ public partial class StudentCenter_UnitExamExemption_UnitExamExemptionApply : Sy
         string msg=String.Empty;
         if (this.CheckSelectedInfo(out msg))
         {
+            CertificateNo = this.txtCertificateNo.Text;
             DataTable dt = this.ueDataAccess.SaveUnitexamvoidStudentData(batchid,this.studentcode, this.UnionExamSubjectStr, this.ReasonIdStr, this.TxtRemark.Text, this.loginname, role, ProvinceCodeStr,CertificateNo);
             if (dt != null && dt.Rows.Count == 0)
             {
