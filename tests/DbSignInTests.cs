@@ -52,6 +52,14 @@ namespace TALRENIX.Tests
             }
         }
 
+        // the administrator signs in at the other login page with the same name, password and digits
+        [Fact]
+        public void Administrator_SignsInAtTheOtherLoginPage_AndReachesHisMenu()
+        {
+            CookieContainer admin = site.SignInAdministrator("Admin/LoginCyriFen.aspx");
+            Assert.Contains("Mall_e_PointUnit.aspx", site.Page("Adminr/Left.aspx", admin));
+        }
+
         // the saved name and password, which the next visit fills in, sign in again
         [Fact]
         public void SavedNameAndPassword_FilledInOnTheNextVisit_SignIn()

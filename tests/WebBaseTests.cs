@@ -256,14 +256,14 @@ namespace TALRENIX.Tests
         }
 
         /// <summary>
-        /// The administrator signs in at Admin/login.aspx with the digits that its validation
+        /// The administrator signs in at Admin/login.aspx (or another login page) with the digits that its validation
         /// picture shows, read as a person reads them: each place takes the digit whose drawing
         /// (ValidatePic's font and brush) differs least from the picture.
         /// </summary>
-        public CookieContainer SignInAdministrator()
+        public CookieContainer SignInAdministrator(string page = "Admin/login.aspx")
         {
             var cookies = new CookieContainer();
-            string login = Text(Get(BaseUrl + "Admin/login.aspx", cookies));
+            string login = Text(Get(BaseUrl + page, cookies));
             char[] digits;
             using (HttpWebResponse answer = Get(BaseUrl + "Admin/ValidatePic.aspx", cookies))
             using (var picture = new Bitmap(answer.GetResponseStream()))
@@ -303,7 +303,7 @@ namespace TALRENIX.Tests
                         digits[place] = best;
                     }
             }
-            Get(BaseUrl + "Admin/login.aspx", cookies, Form(login, "__EVENTTARGET", "lbtnLogin", "txtUserName", "admin", "txtPassword", "123456", "txtValidateNum", new string(digits))).Close();
+            Get(BaseUrl + page, cookies, Form(login, "__EVENTTARGET", "lbtnLogin", "txtUserName", "admin", "txtPassword", "123456", "txtValidateNum", new string(digits))).Close();
             return cookies;
         }
 

@@ -5,6 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
+using Open.Security.Provider;
 using TALRENIX.LMS.WebBase;
 using TALRENIX.LMS.BusinessLogic.Security;
 using TALRENIX.LMS.BusinessEntities.Security;
@@ -58,7 +59,7 @@ public partial class Admin_LoginCyriFen : System.Web.UI.Page
             return;
         }
        
-        SecurityUtility.AdminLogin(userName, password, NavUrl, this.Page);
+        SecurityUtility.AdminLogin(userName, CrypProvider.Encryptor(password), NavUrl, this.Page);
     }
     protected void CustomValidator1_ServerValidate(object source, ServerValidateEventArgs args)
     {
