@@ -20,7 +20,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
 
 	    public void Add(int CourseID,Guid ExerciseID)
         {
-		    const string cmdText = @"insert into ""online_r_CourseExercise""(""CourseID"",""ExerciseID"",""ExerciseName"",""ExerciseDesc"",""ExerciseType"",""IsShowAnswer"",""ShowAnswerCondition"",""MaxTimesOfTrying"",""PaperLimitingTime"",""StartDate"",""EndDate"",""CreatorId"",""CreateName"",""CreateTime"",""PassScore"",""State"",""IsDeleted"")values(?,?,?,?,?,?,?,?,?,?,?,?,?,getdate(),?,0,0)";
+		    const string cmdText = @"insert into ""online_r_CourseExercise""(""CourseID"",""ExerciseID"",""ExerciseName"",""ExerciseDesc"",""ExerciseType"",""IsShowAnswer"",""ShowAnswerCondition"",""MaxTimesOfTrying"",""PaperLimitingTime"",""StartDate"",""EndDate"",""CreatorId"",""CreateName"",""CreateTime"",""PassScore"",""State"",""IsDeleted"")select ?,""ExerciseId"",""ExerciseName"",""ExerciseDesc"",""ExerciseType"",""IsShowAnswer"",""ShowAnswerCondition"",""MaxTimesOfTrying"",""PaperLimitingTime"",""StartDate"",""EndDate"",""CreatorId"",""CreateName"",getdate(),""PassScore"",0,0 from ""online_e_Exercise"" where ""ExerciseId""=?";
 
 		    OdbcParameter[] cmdParms = OdbcHelperParameterCache.GetCachedParameterSet(ConnectionString.KingbaseES, cmdText);
 			if (cmdParms == null)
@@ -191,7 +191,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
         {
 		    Online_r_CourseExercise online_r_CourseExercise = null;
 		    
-			const string cmdText = "dbo.Pr_online_r_CourseExercise_GetByPk";
+			const string cmdText = @"select ""CourseExerciseID"",""CourseID"",""ExerciseID"",""ExerciseName"",""ExerciseDesc"",""ExerciseType"",""IsShowAnswer"",""ShowAnswerCondition"",""MaxTimesOfTrying"",""PaperLimitingTime"",""StartDate"",""EndDate"",""CreatorId"",""CreateName"",""CreateTime"",""PassScore"",""State"" from ""online_r_CourseExercise"" where ""CourseExerciseID"" = ?";
 
 		    OdbcParameter[] cmdParms = OdbcHelperParameterCache.GetCachedParameterSet(ConnectionString.KingbaseES, cmdText);
 			if (cmdParms == null)
@@ -403,7 +403,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
 
         public void ChangeState(int State,string OptionString)
         {
-            const string cmdText = @"set ? = 'update ""online_r_CourseExercise"" set ""State""= '+ cast(? as varchar(2)) + ' where ""CourseExerciseId"" in (' + ? + ')'";
+            const string cmdText = @"update ""online_r_CourseExercise"" set ""State"" = ? where ""CourseExerciseID"" in (select ""TokenVal"" from ""TL_fn_ConvertListToTable""(?))";
 		    OdbcParameter[] cmdParms = OdbcHelperParameterCache.GetCachedParameterSet(ConnectionString.KingbaseES, cmdText);
 			if (cmdParms == null)
 			{
@@ -427,7 +427,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
         /// </summary>
         public int ModBeginTimeBatch(string OptionString, DateTime ModBeginTime, int CreatorID, string CreateName)
         {
-            const string cmdText = @"update ""online_r_CourseExercise"" set ""StartDate"" = ?,""CreatorID""=?,""CreateName""=? where  ""CourseExerciseID"" in (select ""TokenVal"" from ""TL_fn_ConvertListToTable""(?)) and ? <""EndDate"" set ?  = ?  + ?";
+            const string cmdText = @"update ""online_r_CourseExercise"" set ""StartDate"" = ?,""CreatorID""=?,""CreateName""=? where  ""CourseExerciseID"" in (select ""TokenVal"" from ""TL_fn_ConvertListToTable""(?)) and ? <""EndDate""";
 
 		    OdbcParameter[] cmdParms = OdbcHelperParameterCache.GetCachedParameterSet(ConnectionString.KingbaseES, cmdText);
 			if (cmdParms == null)
@@ -447,7 +447,7 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
             cmdParms[2].Value = CreatorID;
             cmdParms[3].Value = CreateName;
 
-			return OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, CommandType.Text, cmdText, cmdParms);
+			return OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES, CommandType.Text, cmdText, new OdbcParameter[] { cmdParms[1], cmdParms[2], cmdParms[3], cmdParms[0], (OdbcParameter)((ICloneable)cmdParms[1]).Clone() });
         }
 
         /// <summary>

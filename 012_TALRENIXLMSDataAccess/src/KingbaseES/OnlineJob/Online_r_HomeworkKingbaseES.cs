@@ -34,9 +34,9 @@ namespace TALRENIX.LMS.DataAccess.KingbaseES.OnlineJob
             OdbcParameter[] parametersets = OdbcSpace.OdbcHelperParameterCache.GetCachedParameterSet(ConnectionString.KingbaseES, cmdText);
             if (parametersets == null)
 			{    
-                 // ODBC binds "?" markers by position, not by name. This array must stay in the
-                 // same order as the column list of the insert, and each index set below must
-                 // match that position.
+                 // ODBC binds "?" markers by position, not by name. This array follows the column
+                 // list of the insert; Createtime (index 13) takes getdate() and has no marker, so
+                 // the call below leaves that entry out.
                  parametersets = new OdbcParameter[]{
 new OdbcParameter("?",OdbcType.UniqueIdentifier),
 					new OdbcParameter("?",OdbcType.Int,4),
@@ -150,7 +150,7 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
             
 			// This runs as a single non-query with no return value checked, so an insert that
 			// affects no rows is not reported to the caller.
-			OdbcSpace.OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES,CommandType.Text,cmdText,parametersets);
+			OdbcSpace.OdbcHelper.ExecuteNonQuery(ConnectionString.KingbaseES,CommandType.Text,cmdText,new OdbcParameter[] { parametersets[0], parametersets[1], parametersets[2], parametersets[3], parametersets[4], parametersets[5], parametersets[6], parametersets[7], parametersets[8], parametersets[9], parametersets[10], parametersets[11], parametersets[12], parametersets[14], parametersets[15] });
         }
         #endregion
 
@@ -389,34 +389,38 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
         {
             // The returned IsCanDoHomework column is 1 while the current database time falls
             // between StartDate and EndDate, and 0 otherwise.
-            const string cmdText = " select E.\"CourseExerciseID\",E.\"CourseID\",E.\"StartDate\" ,E.\"EndDate\",E.\"MaxTimesOfTrying\",E.\"PaperLimitingTime\",E.\"ExerciseName\",case when getdate() between E.\"StartDate\" and E.\"EndDate\" then 1 else 0 end IsCanDoHomework  from \"online_r_CourseExercise\" E join \"vw_InStudyStudentMasterCourse\" SC on E.\"CourseID\" = SC.\"CourseID\"   where SC.\"StudentCode\" = StudentCode and E.\"State\" = 1  and E.\"IsDeleted\"=0  and  not exists(select \"CourseExerciseID\" from \"online_r_StudentExercise\" where \"StudentCode\" = StudentCode and \"CourseExerciseID\"=E.\"CourseExerciseID\") and \"Fn_online_IsExistBatchID\"(RecruitBatchID,E.\"CourseExerciseID\")=1 ";
+            const string cmdText = " select E.\"CourseExerciseID\",E.\"CourseID\",E.\"StartDate\" ,E.\"EndDate\",E.\"MaxTimesOfTrying\",E.\"PaperLimitingTime\",E.\"ExerciseName\",case when getdate() between E.\"StartDate\" and E.\"EndDate\" then 1 else 0 end IsCanDoHomework  from \"online_r_CourseExercise\" E join \"vw_InStudyStudentMasterCourse\" SC on E.\"CourseID\" = SC.\"CourseID\"   where SC.\"StudentCode\" = ? and E.\"State\" = 1  and E.\"IsDeleted\"=0  and  not exists(select \"CourseExerciseID\" from \"online_r_StudentExercise\" where \"StudentCode\" = ? and \"CourseExerciseID\"=E.\"CourseExerciseID\") and \"Fn_online_IsExistBatchID\"(?,E.\"CourseExerciseID\")=1 ";
             
 
             OdbcParameter[] parametersets = new OdbcParameter[]{
 					new OdbcParameter("StudentCode",OdbcType.NVarChar,30),
+					new OdbcParameter("StudentCode",OdbcType.NVarChar,30),
 					new OdbcParameter("RecruitBatchID",OdbcType.Int,4)
                 };
             parametersets[0].Value = studentCode;
-            parametersets[1].Value = RecruitBatchID;
+            parametersets[1].Value = studentCode;
+            parametersets[2].Value = RecruitBatchID;
 
             return OdbcSpace.OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, parametersets).Tables[0];
         }
         /// <summary>
-        /// Returns a row count as an int. The (int) cast expects the driver to hand back a boxed
-        /// Int32; a null or a differently typed scalar would throw InvalidCastException.
+        /// Returns a row count as an int. The count can come back as a bigint, so it is converted
+        /// rather than unboxed.
         /// </summary>
         public int GetStudentNotVisitedListCount(string studentCode, int RecruitBatchID)
         {
-            const string cmdText = "select count(1) from \"online_r_CourseExercise\" E join \"vw_InStudyStudentMasterCourse\" SC on E.\"CourseID\" = SC.\"CourseID\" where SC.\"StudentCode\" = StudentCode and E.\"State\" = 1 and E.\"IsDeleted\"=0 and E.\"CourseExerciseID\" not in (select \"CourseExerciseID\" from \"online_r_StudentExercise\" where \"StudentCode\" = StudentCode)and \"Fn_online_IsExistBatchID\"(RecruitBatchID,E.\"CourseExerciseID\")=1"; 
+            const string cmdText = "select count(1) from \"online_r_CourseExercise\" E join \"vw_InStudyStudentMasterCourse\" SC on E.\"CourseID\" = SC.\"CourseID\" where SC.\"StudentCode\" = ? and E.\"State\" = 1 and E.\"IsDeleted\"=0 and E.\"CourseExerciseID\" not in (select \"CourseExerciseID\" from \"online_r_StudentExercise\" where \"StudentCode\" = ?)and \"Fn_online_IsExistBatchID\"(?,E.\"CourseExerciseID\")=1"; 
             
             OdbcParameter[] parametersets = new OdbcParameter[]{
+					new OdbcParameter("StudentCode",OdbcType.NVarChar,30),
 					new OdbcParameter("StudentCode",OdbcType.NVarChar,30),
 					new OdbcParameter("RecruitBatchID",OdbcType.Int,4)
                 };
             parametersets[0].Value = studentCode;
-            parametersets[1].Value = RecruitBatchID;
+            parametersets[1].Value = studentCode;
+            parametersets[2].Value = RecruitBatchID;
 
-            return (int)OdbcSpace.OdbcHelper.ExecuteScalar(ConnectionString.KingbaseES, CommandType.Text, cmdText, parametersets);
+            return Convert.ToInt32(OdbcSpace.OdbcHelper.ExecuteScalar(ConnectionString.KingbaseES, CommandType.Text, cmdText, parametersets));
         }
         /// <summary>
         /// 获取学员即将开考的试卷信息
@@ -556,18 +560,22 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
         public BusinessEntities.OnlineJob.Online_r_Homework GetById(Guid homeworkId)
         {
             BusinessEntities.OnlineJob.Online_r_Homework homework = null;
-            const string cmdText = "if exists(select 1 from \"online_r_Homework\" where \"HomeworkId\"=HomeworkId) select \"HomeworkId\", \"CourseExerciseID\",\"ExerciseTestpaperID\", \"ResultXML\",\"State\",\"ObjectiveScore\",\"SubjectiveScore\",\"BeginTime\",\"SubmitTime\",\"MarkTime\",\"MarkerId\",\"CreatorId\",\"CreatorName\",\"Createtime\",  \"Timeouts\",  \"StudentCode\" from \"online_r_Homework\" where \"HomeworkId\" = HomeworkId  else select  \"HomeworkId\", \"CourseExerciseID\", \"ExerciseTestpaperID\", '' as [ResultXML\",  4 as \"State\",\"ObjectiveScore\", \"SubjectiveScore\",\"BeginTime\", \"SubmitTime\",\"MarkTime\", \"MarkerId\",\"CreatorId\", \"CreatorName\",\"Createtime\",\"Timeouts\", \"StudentCode\" from \"online_r_HomeworkFinish\" where \"HomeworkId\" = HomeworkId ";
+            const string cmdText = "if exists(select 1 from \"online_r_Homework\" where \"HomeworkId\"=?) select \"HomeworkId\", \"CourseExerciseID\",\"ExerciseTestpaperID\", \"ResultXML\",\"State\",\"ObjectiveScore\",\"SubjectiveScore\",\"BeginTime\",\"SubmitTime\",\"MarkTime\",\"MarkerId\",\"CreatorId\",\"CreatorName\",\"Createtime\",  \"Timeouts\",  \"StudentCode\" from \"online_r_Homework\" where \"HomeworkId\" = ?  else select  \"HomeworkId\", \"CourseExerciseID\", \"ExerciseTestpaperID\", '' as \"ResultXML\",  4 as \"State\",\"ObjectiveScore\", \"SubjectiveScore\",\"BeginTime\", \"SubmitTime\",\"MarkTime\", \"MarkerId\",\"CreatorId\", \"CreatorName\",\"Createtime\",\"Timeouts\", \"StudentCode\" from \"online_r_HomeworkFinish\" where \"HomeworkId\" = ? ";
             
             OdbcParameter[] parametersets = OdbcSpace.OdbcHelperParameterCache.GetCachedParameterSet(ConnectionString.KingbaseES, cmdText);
                 if (parametersets == null)
                 {
                     parametersets = new OdbcParameter[] { 
+                    new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier),
+                    new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier),
                     new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier)
                      };
 
                     OdbcSpace.OdbcHelperParameterCache.CacheParameterSet(ConnectionString.KingbaseES, cmdText, parametersets);
                 }
                 parametersets[0].Value = homeworkId;
+                parametersets[1].Value = homeworkId;
+                parametersets[2].Value = homeworkId;
  
 
             using (OdbcDataReader rdr = OdbcSpace.OdbcHelper.ExecuteReader(ConnectionString.KingbaseES, CommandType.Text,cmdText, parametersets))
@@ -584,7 +592,7 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
         {
 			BusinessEntities.OnlineJob.Online_r_Homework homework = null;
             // The "order by Createtime desc" with "top 1" picks the most recently created attempt.
-            const string cmdText = "select top 1 \"HomeworkId\",\"CourseExerciseID\" ,\"ExerciseTestpaperID\" ,\"ResultXML\" ,\"State\" ,\"ObjectiveScore\" ,\"SubjectiveScore\" ,\"BeginTime\" ,\"SubmitTime\",\"MarkTime\",\"MarkerId\" ,\"CreatorId\" ,\"CreatorName\" ,\"Createtime\" ,\"Timeouts\",\"StudentCode\" from  \"online_r_Homework\" where \"studentcode\" = StudentCode and \"CourseExerciseId\" = CourseExerciseID order by \"CreateTime\" desc";
+            const string cmdText = "select top 1 \"HomeworkId\",\"CourseExerciseID\" ,\"ExerciseTestpaperID\" ,\"ResultXML\" ,\"State\" ,\"ObjectiveScore\" ,\"SubjectiveScore\" ,\"BeginTime\" ,\"SubmitTime\",\"MarkTime\",\"MarkerId\" ,\"CreatorId\" ,\"CreatorName\" ,\"Createtime\" ,\"Timeouts\",\"StudentCode\" from  \"online_r_Homework\" where \"studentcode\" = ? and \"CourseExerciseId\" = ? order by \"CreateTime\" desc";
 			    
             OdbcParameter[] parametersets =OdbcSpace.OdbcHelperParameterCache.GetCachedParameterSet(ConnectionString.KingbaseES, cmdText);
                 if (parametersets == null)
@@ -683,7 +691,7 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
         /// </summary>
         public int GetStudentListByCourseExercise(int CourseExerciseID)
         {
-            const string cmdText = " select 1-\"Fn_online_IsDeleteCourseExercise\"(CourseExerciseID) ";
+            const string cmdText = " select 1-\"Fn_online_IsDeleteCourseExercise\"(?) ";
 
 
             OdbcParameter[] parametersets = OdbcSpace.OdbcHelperParameterCache.GetCachedParameterSet(ConnectionString.KingbaseES, cmdText);
