@@ -256,9 +256,9 @@ namespace TALRENIX.Tests
         }
 
         /// <summary>
-        /// The administrator signs in at Admin/login.aspx (or another login page) with the digits that its validation
-        /// picture shows, read as a person reads them: each place takes the digit whose drawing
-        /// (ValidatePic's font and brush) differs least from the picture.
+        /// The administrator signs in at Admin/login.aspx (or another login page) with the digits
+        /// that its validation picture shows, read as a person reads them: each place takes the
+        /// digit whose drawing (ValidatePic's font and brush) differs least from the picture.
         /// </summary>
         public CookieContainer SignInAdministrator(string page = "Admin/login.aspx")
         {
