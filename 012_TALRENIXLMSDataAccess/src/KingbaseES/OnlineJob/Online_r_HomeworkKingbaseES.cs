@@ -343,7 +343,7 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
         /// </summary>
         public DataTable GetGoodsStudentExerciseList(string studentCode, int courseID, int RecruitBatchID, int ExerciseType)
         {
-            const string cmdText = "select A.\"CourseExerciseID\",A.\"CourseID\",A.\"ExerciseID\",A.\"MaxTimesOfTrying\",A.\"PaperLimitingTime\",A.\"StartDate\",A.\"EndDate\",A.\"ExerciseName\",B.\"PaperBuildingMode\",isnull(C.SubmitCount,0) as SubmitCount,isnull(C.MaxScore,-1) as \"MaxScore\",case when getdate() between A.\"StartDate\" and A.\"EndDate\" then 1 else 0 end \"IsCanDoHomework\" into #jobfrom \"vw_ValidStudentExercise\" A inner join \"online_e_Exercise\" B on B.\"ExerciseId\"=A.\"ExerciseId\"  left join \"online_r_StudentExercise\" C on C.\"studentcode\"=StudentCode and C.\"CourseExerciseID\"=A.\"CourseExerciseID\" where A.\"courseID\"=CourseId and A.\"ExerciseType\"=ExerciseType";           
+            const string cmdText = "select A.\"CourseExerciseID\",A.\"CourseID\",A.\"ExerciseID\",A.\"MaxTimesOfTrying\",A.\"PaperLimitingTime\",A.\"StartDate\",A.\"EndDate\",A.\"ExerciseName\",B.\"PaperBuildingMode\",isnull(C.SubmitCount,0) as SubmitCount,isnull(C.MaxScore,-1) as \"MaxScore\",case when getdate() between A.\"StartDate\" and A.\"EndDate\" then 1 else 0 end \"IsCanDoHomework\" from \"vw_ValidStudentExercise\" A inner join \"online_e_Exercise\" B on B.\"ExerciseId\"=A.\"ExerciseId\"  left join \"online_r_StudentExercise\" C on C.\"studentcode\"=? and C.\"CourseExerciseID\"=A.\"CourseExerciseID\" where A.\"courseID\"=? and A.\"ExerciseType\"=?";           
 
             // This parameter array is built fresh on each call and is not cached, unlike the
             // insert and update methods.
@@ -360,15 +360,15 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
 
 
             // Only the first result table is returned. Any further result sets produced by the
-            // command are discarded.
-            return OdbcSpace.OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, parametersets).Tables[0];
+            // command are discarded. RecruitBatchID has no marker, so the call leaves it out.
+            return OdbcSpace.OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, new OdbcParameter[] { parametersets[0], parametersets[1], parametersets[3] }).Tables[0];
         }
         /// <summary>
         /// 根据学员编号获取所有的课程练习列表
         /// </summary>
         public DataTable GetStudentExerciseList(string studentCode, int courseID, int RecruitBatchID)
         {
-            const string cmdText = "select A.\"CourseExerciseID\",A.\"CourseID\",A.\"ExerciseID\",A.\"MaxTimesOfTrying\",A.\"PaperLimitingTime\",A.\"StartDate\",A.\"EndDate\",A.\"ExerciseName\",B.\"PaperBuildingMode\",isnull(C.SubmitCount,0) as SubmitCount,isnull(C.MaxScore,-1) as \"MaxScore\",case when getdate() between A.\"StartDate\" and A.\"EndDate\" then 1 else 0 end \"IsCanDoHomework\" into #jobfrom \"vw_ValidStudentExercise\" A inner join \"online_e_Exercise\" B on B.\"ExerciseId\"=A.\"ExerciseId\"  left join \"online_r_StudentExercise\" C on C.\"studentcode\"=StudentCode and C.\"CourseExerciseID\"=A.\"CourseExerciseID\" where A.\"courseID\"=CourseId and A.\"ExerciseType\"=ExerciseType";           
+            const string cmdText = "select A.\"CourseExerciseID\",A.\"CourseID\",A.\"ExerciseID\",A.\"MaxTimesOfTrying\",A.\"PaperLimitingTime\",A.\"StartDate\",A.\"EndDate\",A.\"ExerciseName\",B.\"PaperBuildingMode\",isnull(C.SubmitCount,0) as SubmitCount,isnull(C.MaxScore,-1) as \"MaxScore\",case when getdate() between A.\"StartDate\" and A.\"EndDate\" then 1 else 0 end \"IsCanDoHomework\" from \"vw_ValidStudentExercise\" A inner join \"online_e_Exercise\" B on B.\"ExerciseId\"=A.\"ExerciseId\"  left join \"online_r_StudentExercise\" C on C.\"studentcode\"=? and C.\"CourseExerciseID\"=A.\"CourseExerciseID\" where A.\"courseID\"=?";           
 
             OdbcParameter[] parametersets = new OdbcParameter[]{
 					new OdbcParameter("StudentCode",OdbcType.NVarChar,30),
@@ -380,7 +380,8 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
             parametersets[2].Value = RecruitBatchID;
 
 
-            return OdbcSpace.OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, parametersets).Tables[0];
+            // RecruitBatchID has no marker, so the call leaves it out.
+            return OdbcSpace.OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText, new OdbcParameter[] { parametersets[0], parametersets[1] }).Tables[0];
         }
         /// <summary>
         /// 查询学员所有未做的我的作业
@@ -503,18 +504,24 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
         public BusinessEntities.OnlineJob.HomeworkTestPaper GetHomeworkInfo(Guid homeworkID)
         {
             BusinessEntities.OnlineJob.HomeworkTestPaper hwtp = null;
-            const string cmdText = "select * into \"#tmp\" from \"Online_r_HomeWorkResult\" where \"homeworkID\"=homeworkID if exists(select 1 from \"online_r_HomeworkFinish\" where \"homeworkID\"=homeworkID) select A.\"TimeOuts\",B.\"MaxScore\",F.\"ResultXml\",D.\"TestPaperContent\",A.\"StudentCode\",4 as \"state\", e.ExerciseName, \"Fn_online_IsShowAnswer\"(A.\"CourseExerciseID\",A.\"StudentCode\",1) as \"IsCanLookAnswer\"  ,E.\"CourseExerciseID\" from  \"online_r_HomeworkFinish\" A  inner join \"online_r_StudentExercise\" B on B.\"StudentCode=A.\"StudentCode\" and A.\"CourseExerciseID\"=B.\"CourseExerciseID\" inner join \"online_r_ExerciseTestPaper\" C on C.\"ExerciseTestPaperID\"=A.\"ExerciseTestPaperID\" inner join \"online_e_TestPaper\" D on D.\"TestPaperID\"=C.\"TestPaperID\" inner join \"online_r_CourseExercise\" E on E.\"CourseExerciseID\"=A.\"CourseExerciseID\" inner join \"#tmp\" F on A.\"homeworkID\"=F.\"homeworkID\" where A.\"homeworkID\"=homeworkID  else  select A.\"TimeOuts\",B.\"MaxScore\",F.\"ResultXml\",D.\"TestPaperContent\",A.\"StudentCode\",A.\"state\", E.\"ExerciseName\", \"Fn_online_IsShowAnswer\"(A.\"CourseExerciseID\",A.\"StudentCode\",1) as \"IsCanLookAnswer\"  ,E.\"CourseExerciseID\"  from  \"online_r_Homework\" A inner join \"online_r_StudentExercise\" B on B\"StudentCode\"=A.\"StudentCode\" and a.CourseExerciseID=b.CourseExerciseID inner join \"online_r_ExerciseTestPaper\" C on C.\"ExerciseTestPaperID\"=A.\"ExerciseTestPaperID\" inner join \"online_e_TestPaper\" D on D.\"TestPaperID\"=C.\"TestPaperID\" inner join \"online_r_CourseExercise\" E on E.\"CourseExerciseID\"=A.\"CourseExerciseID\" inner join \" #tmp\" F on A.\"homeworkID\"=F.\"homeworkID\"  where A.\"homeworkID\"=homeworkID ";
+            const string cmdText = "select * into \"#tmp\" from \"Online_r_HomeWorkResult\" where \"homeworkID\"=? if exists(select 1 from \"online_r_HomeworkFinish\" where \"homeworkID\"=?) select A.\"TimeOuts\",B.\"MaxScore\",F.\"ResultXml\",D.\"TestPaperContent\",A.\"StudentCode\",4 as \"state\", e.ExerciseName, \"Fn_online_IsShowAnswer\"(A.\"CourseExerciseID\",A.\"StudentCode\",1) as \"IsCanLookAnswer\"  ,E.\"CourseExerciseID\" from  \"online_r_HomeworkFinish\" A  inner join \"online_r_StudentExercise\" B on B.\"StudentCode\"=A.\"StudentCode\" and A.\"CourseExerciseID\"=B.\"CourseExerciseID\" inner join \"online_r_ExerciseTestPaper\" C on C.\"ExerciseTestPaperID\"=A.\"ExerciseTestPaperID\" inner join \"online_e_TestPaper\" D on D.\"TestPaperID\"=C.\"TestPaperID\" inner join \"online_r_CourseExercise\" E on E.\"CourseExerciseID\"=A.\"CourseExerciseID\" inner join \"#tmp\" F on A.\"homeworkID\"=F.\"homeworkID\" where A.\"homeworkID\"=?  else  select A.\"TimeOuts\",B.\"MaxScore\",F.\"ResultXml\",D.\"TestPaperContent\",A.\"StudentCode\",A.\"state\", E.\"ExerciseName\", \"Fn_online_IsShowAnswer\"(A.\"CourseExerciseID\",A.\"StudentCode\",1) as \"IsCanLookAnswer\"  ,E.\"CourseExerciseID\"  from  \"online_r_Homework\" A inner join \"online_r_StudentExercise\" B on B.\"StudentCode\"=A.\"StudentCode\" and a.CourseExerciseID=b.CourseExerciseID inner join \"online_r_ExerciseTestPaper\" C on C.\"ExerciseTestPaperID\"=A.\"ExerciseTestPaperID\" inner join \"online_e_TestPaper\" D on D.\"TestPaperID\"=C.\"TestPaperID\" inner join \"online_r_CourseExercise\" E on E.\"CourseExerciseID\"=A.\"CourseExerciseID\" inner join \"#tmp\" F on A.\"homeworkID\"=F.\"homeworkID\"  where A.\"homeworkID\"=? ";
         
             OdbcParameter[] parametersets = OdbcSpace.OdbcHelperParameterCache.GetCachedParameterSet(ConnectionString.KingbaseES, cmdText);
                 if (parametersets == null)
                 {
                     parametersets = new OdbcParameter[] { 
+                    new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier),
+                    new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier),
+                    new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier),
                     new OdbcParameter("HomeworkId",OdbcType.UniqueIdentifier)
                      };
 
                     OdbcSpace.OdbcHelperParameterCache.CacheParameterSet(ConnectionString.KingbaseES, cmdText, parametersets);
                 }
                 parametersets[0].Value = homeworkID;
+                parametersets[1].Value = homeworkID;
+                parametersets[2].Value = homeworkID;
+                parametersets[3].Value = homeworkID;
                 
 
             using (OdbcDataReader rdr = OdbcSpace.OdbcHelper.ExecuteReader(ConnectionString.KingbaseES, CommandType.Text,cmdText, parametersets))
@@ -628,12 +635,14 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
             // This list is never filled or returned. The method returns the DataTable from the
             // query instead.
             List<BusinessEntities.OnlineJob.Online_r_Homework> homeworklist = new List<BusinessEntities.OnlineJob.Online_r_Homework>();
-            const string cmdText = "select \"HomeworkId\", \"State\", \"ObjectiveScore\", \"SubjectiveScore\", \"BeginTime\", \"SubmitTime\",\"MarkTime\" into \"#StudentHomework\"  from \"online_r_homework\" where \"StudentCode\" = StudentCode and \"CourseExerciseID\" = CourseExerciseID and state in (2,3) insert into \"#StudentHomework\"(\"HomeworkId\", \"State\", \"ObjectiveScore\", \"SubjectiveScore\", \"BeginTime\", \"SubmitTime\",\"MarkTime\") select \"HomeworkId\", 4 as \"State\", \"ObjectiveScore\", \"SubjectiveScore\", \"BeginTime\", \"SubmitTime\",\"MarkTime\" from \"online_r_homeworkFinish\" where \"StudentCode\" = StudentCode and \"CourseExerciseID\" = CourseExerciseID";
+            const string cmdText = "select \"HomeworkId\", \"State\", \"ObjectiveScore\", \"SubjectiveScore\", \"BeginTime\", \"SubmitTime\",\"MarkTime\" into \"#StudentHomework\"  from \"online_r_homework\" where \"StudentCode\" = ? and \"CourseExerciseID\" = ? and state in (2,3) insert into \"#StudentHomework\"(\"HomeworkId\", \"State\", \"ObjectiveScore\", \"SubjectiveScore\", \"BeginTime\", \"SubmitTime\",\"MarkTime\") select \"HomeworkId\", 4 as \"State\", \"ObjectiveScore\", \"SubjectiveScore\", \"BeginTime\", \"SubmitTime\",\"MarkTime\" from \"online_r_homeworkFinish\" where \"StudentCode\" = ? and \"CourseExerciseID\" = ? select * from \"#StudentHomework\"";
 
 			  OdbcParameter[] parametersets = OdbcSpace.OdbcHelperParameterCache.GetCachedParameterSet(ConnectionString.KingbaseES, cmdText);
                 if (parametersets == null)
                 {
                     parametersets = new OdbcParameter[] { 
+					new OdbcParameter("StudentCode",OdbcType.NVarChar,30),
+					new OdbcParameter("CourseExerciseID",OdbcType.Int,4),
 					new OdbcParameter("StudentCode",OdbcType.NVarChar,30),
 					new OdbcParameter("CourseExerciseID",OdbcType.Int,4)
                     
@@ -643,6 +652,8 @@ new OdbcParameter("?",OdbcType.UniqueIdentifier),
                 }
                 parametersets[0].Value = StudentCode;
                 parametersets[1].Value = CourseExerciseID;
+                parametersets[2].Value = StudentCode;
+                parametersets[3].Value = CourseExerciseID;
                 
             return OdbcSpace.OdbcHelper.ExecuteDataset(ConnectionString.KingbaseES, CommandType.Text, cmdText,parametersets).Tables[0];
         }

@@ -150,8 +150,8 @@ SELECT
  ,a.Type
 FROM ec_ProductMainType a 
 Left join  EC_PRODUCTIMAGE b on a.PRODUCTMAINTYPEID=b.PRODUCTID and b.TermialTypeCode=:v_TerminalType 
-and b.ProductImageTypeCode='02' and b.IsThumbnail=1   AND a.STATE=1
-WHERE a.Way=:v_Type and  PARENTPRODUCTMAINTYPEID=:v_MainTypeID
+and b.ProductImageTypeCode='02' and b.IsThumbnail=1
+WHERE a.Way=:v_Type and  PARENTPRODUCTMAINTYPEID=:v_MainTypeID   AND a.STATE=1
 {0}
 ORDER BY SAMELEVELNO ASC
 ";
